@@ -1,0 +1,11 @@
+namespace NXFirstRunWizard
+{
+    internal partial class MainDBScript
+    {
+        internal static string query2(string OIB)
+        {
+            return @"USE [master]
+        CREATE DATABASE [SelsaRa" + (OIB ?? "").Replace("]", "]]") + "]";
+        }
+    }
+}

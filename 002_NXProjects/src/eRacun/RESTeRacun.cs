@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+using DataEvvaren;
+using DataEvvarenMaster;
+using DataEvvarenMain.Helper;
+using DataManager;
+using DataMaster;
+using DataMain;
+using static DataMaster.Constants;
+using Newtonsoft.Json;
+using DataServicePostavke;
+using NewExport;
+using DataServiceKPr;
+using NXFirstRunWizard.REST;
+using System.Net.Http.Headers;
+
+namespace NXFirstRunWizard
+{
+    public class eRacunData
+    {
+        public string OiB { get; set; }
+        public string Naziv { get; set; }
+        public string Email { get; set; }
+        public string eRacunID { get; set; }
+        public string PrvaInstalacija { get; set; }
+        public eRacunData()
+        {
+            OiB = string.Empty;
+            Naziv = string.Empty;
+            Email = string.Empty;
+            eRacunID = string.Empty;
+            PrvaInstalacija = "0";
+        }
+    }
+}

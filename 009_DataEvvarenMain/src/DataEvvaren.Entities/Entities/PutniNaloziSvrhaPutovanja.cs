@@ -1,0 +1,9 @@
+namespace DataEvvarenMain
+{
+    public partial class PutniNaloziSvrhaPutovanja
+    {
+        public int Id { get; set; }
+        public string Naziv { get; set; }
+        public bool Aktivan { get; set; }
+    }
+}

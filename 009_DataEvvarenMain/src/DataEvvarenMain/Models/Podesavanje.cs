@@ -1,0 +1,7 @@
+namespace DataEvvarenMain
+{
+    public partial class Podesavanje
+    {
+        public byte ID { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace DataEvvarenMain
+{
+    using System.Collections.Generic;
+    
+    public partial class ProtokolVrsteTroska
+    {
+        public ProtokolVrsteTroska()
+        {
+            this.Protokol = new HashSet<Protokol>();
+        }
+    
+        public int Id { get; set; }
+        public string Naziv { get; set; }
+        public bool Osnovni { get; set; }
+        public bool Aktivan { get; set; }
+    
+        public virtual ICollection<Protokol> Protokol { get; set; }
+    }
+}

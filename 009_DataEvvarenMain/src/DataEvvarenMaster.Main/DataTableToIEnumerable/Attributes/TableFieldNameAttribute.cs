@@ -1,0 +1,7 @@
+namespace DataTableToIEnumerable.Attributes
+{
+    public class TableFieldNameAttribute : AttributeBase
+    {
+        public TableFieldNameAttribute(string name):base(name) { }
+    }
+}

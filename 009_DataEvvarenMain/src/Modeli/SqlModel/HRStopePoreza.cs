@@ -1,0 +1,18 @@
+using System;
+using System.Data.Entity;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DataEvvarenMain
+{
+    public class HRStopePoreza
+    {
+        public int Id { get; set; }
+        public string Sifra { get; set; }
+        public Nullable<int> OsnovaObracunaId { get; set; }
+        public Nullable<decimal> OsnovniOdbitak { get; set; }
+        public Nullable<System.DateTime> DatumOd { get; set; }
+        public Nullable<System.DateTime> DatumDo { get; set; }
+        public Nullable<System.DateTime> OsnovicaZaOdbitke { get; set; }
+        public bool Aktivan { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Data.Entity;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DataEvvarenMain
+{
+    public class HRVrsteObveznika
+    {
+
+        public int Id { get; set; }
+        public string Sifra { get; set; }
+        public Nullable<bool> JeAktivan { get; set; }
+        public string Naziv { get; set; }
+        public bool Aktivan { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DataEvvarenMain.DatabaseExpressions
+{
+    using System.Data.Entity;
+    
+    public class QuateTiaEntities : DbContext
+    {
+        public QuateTiaEntities(bool custom)
+        {
+        }
+    }
+}

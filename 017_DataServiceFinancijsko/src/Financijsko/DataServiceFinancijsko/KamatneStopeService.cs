@@ -1,0 +1,10 @@
+using DataEvvarenMain;
+using System.Data.SqlClient;
+
+
+namespace DataServiceFinancijsko
+{
+    class DSKamatneStope
+    {
+    }
+}

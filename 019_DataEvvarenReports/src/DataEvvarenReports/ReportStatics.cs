@@ -1,0 +1,7 @@
+namespace DataEvvarenReports
+{
+    public static class ReportStatics
+    {
+        public static string UserId = "";
+    }
+}

@@ -1,0 +1,9 @@
+namespace HelpManager.Enumerations
+{
+    public enum Preracunavanje
+    {
+        None,
+        IzDomaceValuteUStranu,
+        IzStraneValuteUDomacu
+    }
+}

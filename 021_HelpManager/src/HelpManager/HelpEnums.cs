@@ -1,0 +1,61 @@
+namespace HelpManager
+{
+    public class HelpEnums
+    {
+        #region Enumerations
+
+        /// <summary>
+        /// Izvršava se automatsko izmjenjivanje stavki između dva frameworka, na primjer Win Forms i WPF
+        /// </summary>
+        public enum ExchangeValues
+        {
+            /// <summary>
+            /// Jednosmjerno izvršavanje prijenosa podataka
+            /// </summary>
+            OneWay,
+
+            /// <summary>
+            /// Dvosmjerno izvršavanje prijenosa vrijednosti. Combobox1 <=> Combobox2
+            /// </summary>
+            TwoWays,
+
+            /// <summary>
+            /// Izvršava se samo jednom kada se otvori aplikacija
+            /// </summary>
+            OneWayOnce,
+
+            /// <summary>
+            /// Vezan prijenos podataka
+            /// </summary>
+            Bind
+        }
+
+        /// <summary>
+        /// Enumeracija baze podataka
+        /// </summary>
+        public enum DatabaseActions
+        {
+            /// <summary>
+            /// None, basic value
+            /// </summary>
+            None,
+
+            /// <summary>
+            /// Save, pressed button save was pressed
+            /// </summary>
+            Save,
+
+            /// <summary>
+            /// Add, click add button
+            /// </summary>
+            Add,
+
+            /// <summary>
+            /// Update, click update button
+            /// </summary>
+            Update
+        }
+
+        #endregion Enumerations
+    }
+}

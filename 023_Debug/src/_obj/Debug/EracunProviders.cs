@@ -1,0 +1,8 @@
+namespace eRacunCenter
+{
+    public enum EracunProviders
+    {
+        Fina = 0,
+        MojERacun = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DataEvvarenMaster
+{
+    public partial class SystemVerzija
+    {
+        public string ID { get; set; }
+        public int DatabaseVersion { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using NXControlLibrary;
+using NXControlLibrary.UserControls.Interfaces;
+
+
+namespace NXControlLibrary
+{
+    public delegate void HiddenColumnsDelegate(HiddenColumnsEventArgs _args);
+}

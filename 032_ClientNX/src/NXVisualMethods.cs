@@ -1,0 +1,11 @@
+using NXControlLibrary.HelpMethods;
+using NXControlLibrary.UserControls;
+
+
+namespace NXControlLibrary
+{
+    public class NXVisualMethods
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace NXControlLibrary
+{
+    public class SortedColumnsClass
+    {
+        public string ColumnName { get; set; }
+        public int ColumnDisplayIndex { get; set; }
+        public bool Visible { get; set; }
+    }
+}

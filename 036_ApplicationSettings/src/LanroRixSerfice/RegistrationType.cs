@@ -1,0 +1,7 @@
+namespace LanroRix
+{
+    internal enum RegistrationType
+    {
+        RegV1
+    }
+}

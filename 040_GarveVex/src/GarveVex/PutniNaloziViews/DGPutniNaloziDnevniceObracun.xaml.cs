@@ -1,0 +1,15 @@
+using NXControlLibrary.UserControls;
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace GarveVex
+{
+    public partial class DGPutniNaloziDnevniceObracun : NXDataGrid
+    {
+        public DGPutniNaloziDnevniceObracun()
+        {
+            InitializeComponent();
+        }        
+    }
+}

@@ -1,0 +1,14 @@
+using NXControlLibrary.UserControls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GarveVex
+{
+    public partial class DGPutniNaloziStavke : NXDataGrid
+    {
+        public DGPutniNaloziStavke()
+        {
+            InitializeComponent();
+        }
+    }    
+}

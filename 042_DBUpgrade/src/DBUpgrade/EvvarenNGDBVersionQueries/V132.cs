@@ -1,0 +1,12 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V132
+    {
+        public const string query =
+            @"
+
+UPDATE Dokument SET VidljivUProtokol = '0'
+
+";
+    }
+}

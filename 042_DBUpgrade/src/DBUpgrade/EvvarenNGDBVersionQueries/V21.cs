@@ -1,0 +1,42 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    class V21
+    {
+        public const string query =
+            @"CREATE TABLE [dbo].[TecajnaListaMaster](
+	                                [Id] [int] IDENTITY(1,1) NOT NULL,
+	                                [DatumUtvrde] [date] NULL,
+	                                [Datum] [date] NOT NULL,
+	                                [BrojTecajneListe] [varchar](50) NOT NULL,
+	                                [Aktivan] [bit] NOT NULL,
+	                                [Napomena] [varchar](255) NOT NULL,
+                                 CONSTRAINT [PK_TecajnaListaMaster] PRIMARY KEY CLUSTERED 
+                                (
+	                                [Id] ASC
+                                )WITH (PAD_INDEX  = OFF, STATISTICS_NORECOMPUTE  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]
+                                ) ON [PRIMARY]
+
+                            
+
+                                SET ANSI_PADDING OFF
+                               
+
+                                ALTER TABLE [dbo].[TecajnaListaMaster] ADD  CONSTRAINT [DF_TecajnaListaMaster_BrojTecajneListe]  DEFAULT ('') FOR [BrojTecajneListe]
+                             
+
+                                ALTER TABLE [dbo].[TecajnaListaMaster] ADD  CONSTRAINT [DF_TecajnaListaMaster_Aktivan]  DEFAULT ((1)) FOR [Aktivan]
+                              
+
+                                ALTER TABLE [dbo].[TecajnaListaMaster] ADD  CONSTRAINT [DF_TecajnaListaMaster_Napomena]  DEFAULT ('') FOR [Napomena]
+                                
+                                ALTER TABLE TecajnaLista ADD TecajnaListaMaster_ID int not null
+
+                                ALTER TABLE [dbo].[TecajnaLista]  WITH CHECK ADD  CONSTRAINT [FK_TecajnaLista_TecajnaListaMaster] FOREIGN KEY([TecajnaListaMaster_ID])
+                                REFERENCES [dbo].[TecajnaListaMaster] ([Id])
+
+                                ALTER TABLE TecajnaLista DROP COLUMN Datum
+                                ALTER TABLE TecajnaLista DROP COLUMN IznosBanka
+
+                                ";
+    }
+}

@@ -1,0 +1,13 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V58
+    {
+        public const string query =
+            @"
+ALTER TABLE DRZAVA  add ISOnumber varchar(3) null
+alter table drzava alter column naziv varchar(100) not null
+alter table drzava alter column PozivniBroj smallint null 
+
+        ";
+    }
+}

@@ -1,0 +1,11 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V75
+   {
+      public const string query = @"
+
+
+
+        ";
+   }
+}

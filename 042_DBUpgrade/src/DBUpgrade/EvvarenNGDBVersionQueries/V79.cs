@@ -1,0 +1,7 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V79
+   {
+      public const string query = @"ALTER TABLE PoslovniSubjekt ALTER COLUMN PoreznaOznaka Varchar(50)";
+   }
+}

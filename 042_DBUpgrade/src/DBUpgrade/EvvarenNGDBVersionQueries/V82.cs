@@ -1,0 +1,11 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V82
+   {
+      public const string query = @"
+
+
+
+            ";
+   }
+}

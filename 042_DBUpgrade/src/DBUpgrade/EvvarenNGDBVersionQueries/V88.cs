@@ -1,0 +1,11 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V88
+   {
+      public const string query = @"
+
+            ALTER TABLE Protokol ALTER COLUMN DokumentStatus_Id smallint null
+         
+        ";
+   }
+}

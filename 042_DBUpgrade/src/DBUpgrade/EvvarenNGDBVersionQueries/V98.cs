@@ -1,0 +1,7 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V98
+   {
+      public const string query = @"ALTER TABLE BlagajnaStavke ADD COLUMN ArhivskaGodina_Id int null";
+   }
+}

@@ -1,0 +1,7 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+   public class V99
+   {
+      public const string query = @"ALTER TABLE PostavkeAplikacija ADD COLUMN ZakljucenjePoreznogPeriodaDanUMjesecu int null";
+   }
+}

@@ -1,0 +1,9 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V2
+    {
+
+        public const string query = @"";
+
+    }
+}

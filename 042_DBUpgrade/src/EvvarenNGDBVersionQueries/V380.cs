@@ -1,0 +1,17 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V380
+    {
+        public const string query = @"
+
+  ALTER TABLE [EraPristupnaTockaPostavke] ADD [DemoKanal] int NOT NULL DEFAULT 0;
+  ALTER TABLE [EraPristupnaTockaPostavke] ADD [DemoKanalOpis] varchar(255) NULL;
+  ALTER TABLE [EraPristupnaTockaPostavke] ADD [Kanal] int NOT NULL DEFAULT 0;
+  ALTER TABLE [EraPristupnaTockaPostavke] ADD [KanalOpis] varchar(255) NULL;
+
+";
+    }
+
+    
+
+}

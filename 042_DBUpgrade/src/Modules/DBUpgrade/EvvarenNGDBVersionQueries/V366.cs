@@ -1,0 +1,15 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V366
+    {
+        public const string query = @"
+
+if not exists( select KodTeksta from TekstoviZaglavlje where KodTeksta='FINSLD010-001') 
+begin
+INSERT INTO TekstoviZaglavlje (KodTeksta, Opis)
+VALUES ('FINSLD010-001','Opomena: Pečat (slika)')
+end
+
+";
+    }
+}

@@ -1,0 +1,15 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V369
+    {
+        public const string query = @"
+
+ALTER TABLE [BlagajnaStavke] ADD [ArhivskaGodina_Id] [int] NULL
+ALTER TABLE [FinObracunKamataZaglavlje] ADD [ArhivskaGodina_Id] [int] NULL
+ALTER TABLE [ProtokolIzvod] ADD [ArhivskaGodina_Id] [int] NULL
+ALTER TABLE [TransparentnostZaglavlje] ADD [ArhivskaGodina_Id] [int] NULL
+
+
+";
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V345
+    {
+        public const string query = "ALTER TABLE [RenteonPravilaKnjizenjaStavke] ADD [isPartnerRezident] [bit] NULL";
+    }
+}

@@ -1,0 +1,30 @@
+namespace DBUpgrade.EvvarenNGDBVersionQueries
+{
+    public class V279
+    {
+        public const string query =
+
+ $@"
+
+           if (NOT exists (SELECT * FROM information_schema.COLUMNS WHERE TABLE_NAME = 'PostavkeFinancijsko' AND COLUMN_NAME = 'DatumPdvMozeBitiVeciOdTemeljnice')) 
+begin
+      ALTER TABLE PostavkeFinancijsko ADD DatumPdvMozeBitiVeciOdTemeljnice bit null
+End
+
+
+
+if (NOT exists (SELECT * FROM information_schema.COLUMNS WHERE TABLE_NAME = 'PoslovniSubjekt' AND COLUMN_NAME = 'JeObrt')) 
+begin
+      ALTER TABLE PoslovniSubjekt ADD JeObrt bit null
+End
+
+
+if (NOT exists (SELECT * FROM information_schema.COLUMNS WHERE TABLE_NAME = 'Uplata' AND COLUMN_NAME = 'VrstaPlacanjaId')) 
+begin
+      ALTER TABLE Uplata ADD VrstaPlacanjaId int null
+End
+
+
+        ";
+    }
+}
