@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using DataEvvarenMain;
 using Convert = System.Convert;
 
 namespace DBUpgrade
@@ -33,7 +32,7 @@ namespace DBUpgrade
             {
                 Encoding encode = System.Text.Encoding.UTF8;
                 DateTime value = System.DateTime.Now;
-                return Convert.ToBase64String(encode.GetBytes(value.ToString()));
+                return Convert.ToBase64String(encode.GetBytes(value.ToString("ddMMyyyyHHmmss")));
             }
             catch
             {
@@ -45,7 +44,7 @@ namespace DBUpgrade
 
         public static void ShowErrorMessage(string errorType, string message)
         {
-     
+            MessageBox.Show(message, errorType, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public static bool TableExistsInDatabase(SqlConnection conn, string tableName)

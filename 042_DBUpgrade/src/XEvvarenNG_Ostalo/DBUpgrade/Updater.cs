@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using System.Data;
 using DataManager;
 using Newtonsoft.Json;
-using DataEvvarenMain;
 using System.Security.Principal;
-using DBUpgrade.Queries;
 
 namespace DBUpgrade {
     partial class EvvarenNGDBUpdater {

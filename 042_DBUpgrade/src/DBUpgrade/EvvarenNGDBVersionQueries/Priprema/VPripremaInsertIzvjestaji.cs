@@ -3,13 +3,6 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries.Priprema
     using System.Data.Entity;
     using System.Data.SqlClient;
 
-    using DataEvvarenMain;
-
-    using global::DBUpgrade.Classes;
-
-    using NXControlLibrary.Classes.NXException;
-
-    using EvvarenDataManager.DataBase;
 
     class VPripremaInsertIzvjestaji
     {

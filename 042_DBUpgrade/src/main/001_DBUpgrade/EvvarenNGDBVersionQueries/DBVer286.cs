@@ -1,7 +1,6 @@
 #region using
 
 using DataManager;
-using NXControlLibrary.Helpers;
 
 #endregion
 

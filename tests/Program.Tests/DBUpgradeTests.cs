@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using DataManager;
+using DBUpgrade;
+using DBUpgrade.EvvarenNGDBVersionQueries;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class DBUpgradeTests
+    {
+        // EvvarenNGDBUpdater je internal: skripta koju petlja izvršava za verziju baze
+        static readonly Func<int, string> Skripta = (Func<int, string>)Delegate.CreateDelegate(typeof(Func<int, string>),
+            typeof(EvvarenNGUpdateDB).Assembly.GetType("DBUpgrade.EvvarenNGDBUpdater").GetMethod("GetVersionQuery", BindingFlags.NonPublic | BindingFlags.Static));
+
+        [Fact]
+        public void CheckIfUpdateNeededWithoutServerReturnsFalseWithConnectionError()
+        {
+            EvvarenNGUpdateDB cls = new EvvarenNGUpdateDB(ConnectionStringData.ConnStrEvvarenData);
+            Assert.False(cls.CheckIfUpdateNeeded(out string greska));
+            Assert.False(string.IsNullOrEmpty(greska));
+        }
+
+        [Fact]
+        public void RunUpdateWithoutServerFailsAtFirstVersion()
+        {
+            EvvarenNGUpdateDB cls = new EvvarenNGUpdateDB(ConnectionStringData.ConnStrEvvarenData);
+            Assert.False(cls.RunUpdate(out string greska));
+            Assert.StartsWith("Pogreška prilikom nadogradnje na verziju: 2 ,", greska);
+        }
+
+        [Fact]
+        public void Base64DateRoundTrips()
+        {
+            DateTime prije = DateTime.Today;
+            DateTime datum = DBHelper.GetDateFromBase64(DBHelper.GetBase64DateNow());
+            Assert.InRange(datum, prije, DateTime.Today);
+        }
+
+        [Fact]
+        public void UpgradeStepsOverAbsentScriptsInOrder()
+        {
+            int[] bezSkripte = Enumerable.Range(1, 389).Where(v => Skripta(v) == null).Select(v => v + 1).ToArray();
+            int[] izgubljene = new[] { 22, 47, 128, 130, 144, 146, 270, 295, 301, 302, 354 }
+                .Concat(Enumerable.Range(103, 21)).Concat(Enumerable.Range(160, 101))
+                .Concat(Enumerable.Range(305, 18)).Concat(Enumerable.Range(337, 7)).OrderBy(v => v).ToArray();
+            Assert.Equal(izgubljene, bezSkripte);
+
+            Assert.Contains("ZakonskaSifraValute", Skripta(19));
+            Assert.Contains("Faktor", Skripta(19));
+            Assert.Contains("CREATE TABLE [dbo].[TecajnaListaMaster]", Skripta(20));
+            Assert.Contains("ADD UlaziUKnjige", Skripta(36));
+            Assert.Contains("SET UlaziUKnjige = 1", Skripta(37));
+            Assert.Equal(V390.query, Skripta(389));
+        }
+    }
+}
