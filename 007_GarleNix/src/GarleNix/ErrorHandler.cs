@@ -54,7 +54,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -77,7 +77,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -100,7 +100,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -123,7 +123,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -146,7 +146,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -169,7 +169,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -192,7 +192,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -215,7 +215,7 @@ namespace GarleNix
             if (message.InnerException != null)
             {
                 myString = "Inner Exception Type: " + message.InnerException.GetType().ToString() + "\r\n";
-                myString += "Inner Exception : " + message.InnerException.GetType().ToString() + "\r\n";
+                myString += "Inner Exception : " + message.InnerException.Message + "\r\n";
                 myString += "Inner Source : " + message.InnerException.Source + "\r\n";
                 if (message.InnerException.StackTrace != null)
                 {
@@ -360,7 +360,7 @@ namespace GarleNix
                 if (message.InnerException != null)
                 {
                     sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception Type: " + message.InnerException.GetType().ToString());
-                    sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception : " + message.InnerException.GetType().ToString());
+                    sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception : " + message.InnerException.Message);
                     sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Source : " + message.InnerException.Source);
                     if (message.InnerException.StackTrace != null)
                     {
@@ -397,7 +397,7 @@ namespace GarleNix
                 if (message.InnerException != null)
                 {
                     sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception Type: " + message.InnerException.GetType().ToString());
-                    sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception : " + message.InnerException.GetType().ToString());
+                    sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Exception : " + message.InnerException.Message);
                     sw.WriteLine(DateTime.Now.ToString("dd.MM.yyyy - HH:mm:ss.fff tt") + " > Inner Source : " + message.InnerException.Source);
                     if (message.InnerException.StackTrace != null)
                     {

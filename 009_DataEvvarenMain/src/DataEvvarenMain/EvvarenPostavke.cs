@@ -41,6 +41,7 @@ namespace DataEvvarenMain
                         context.PostavkeFinancijsko.Add(noviZapisPostavki);
 
                         PostavkeAplikacije = noviZapisPostavki;
+                        context.SaveChanges();
                     }
                     else
                     {
@@ -65,6 +66,7 @@ namespace DataEvvarenMain
                         context.PostavkeAplikacija.Add(noviZapisPostavkiProtokol);
 
                         PostavkeProtokol = noviZapisPostavkiProtokol;
+                        context.SaveChanges();
                     }
                     else
                     {

@@ -216,10 +216,10 @@ namespace DataEvvarenMain
             {
               
 
-                var tmp = db.Dnevnik.Where(x => x.Uplata_Id == id && x.Aktivan && (!x.Temeljnica.NalogVrsta.TemTecajnihRazlika.HasValue || !x.Temeljnica.NalogVrsta.TemTecajnihRazlika.Value)).Include(x => x.Temeljnica).Select(x => x.Temeljnica.Datum.ToString("dd.MM.yyyy")).FirstOrDefault();
+                var tmp = db.Dnevnik.Where(x => x.Uplata_Id == id && x.Aktivan && (!x.Temeljnica.NalogVrsta.TemTecajnihRazlika.HasValue || !x.Temeljnica.NalogVrsta.TemTecajnihRazlika.Value)).Include(x => x.Temeljnica).Select(x => (DateTime?)x.Temeljnica.Datum).FirstOrDefault();
                 if (tmp != null)
                 {
-                    return tmp;
+                    return tmp.Value.ToString("dd.MM.yyyy");
                 }
                 return "";
 
@@ -867,6 +867,24 @@ namespace DataEvvarenMain
             catch
             {
                 return 0;
+            }
+        }
+
+        // Konto se smije brisati samo ako ga ne koristi nijedna tablica koja se na njega veže.
+        internal bool DaLiSeKontoSmijeBrisati(short id)
+        {
+            try
+            {
+                return !db.KontniPlan.Where(x => x.Id == id).Any(x => x.Dnevnik.Any() || x.DnevnikRadna.Any() || x.Uplata.Any() || x.Blagajna.Any()
+                    || x.IzvodiKontiranja.Any() || x.ProtokolKontiranje.Any() || x.TecRazlikeStavke.Any() || x.TecRazlikeZaglavlje.Any()
+                    || x.KontoPozicijaPDV.Any() || x.KontniPlanBudzet.Any() || x.KontniPlanRaspodjelaMjestaTroska.Any() || x.KontniPlanGrupa.Any()
+                    || x.KnjizenjePraviloStavka.Any() || x.PravilaKnjizenja_PostavkeKontiranja.Any() || x.BilancnePozicijePredlozakStavke.Any()
+                    || x.IspisiKonta.Any() || x.FinObracunKamataZaglavljePartner.Any() || x.RenteonPravilaKnjizenjaStavke.Any()
+                    || x.ValreniaPravilaKnjizenjaStavke.Any() || x.EskulapPravilaKnjizenjaStavke.Any() || x.EskulapPravilaKnjizenjaStavke1.Any());
+            }
+            catch
+            {
+                return false;
             }
         }
 

@@ -42,7 +42,8 @@ public class Protokol
                     if (docStatusExp.StatusOdbijen.Value)
                         status = docStatusExp.ProtokolStatusStavke.NazivOdbijen;
 
-                status = docStatusExp.StatusNaziv;
+                if (status == "")
+                    status = docStatusExp.StatusNaziv;
 
                 if (status == "")
                     return ProtokolStatusStavke.Naziv;
@@ -139,7 +140,7 @@ public class Protokol
                 if (PlacenObrocno.Value)
                     return false;
 
-            if ((Iznos - UkupnoPlacenoEURExp - RezerviraniIznosEURExp - UPlacanjuIznosEURExp) > 0)
+            if ((IznosEUR - UkupnoPlacenoEURExp - RezerviraniIznosEURExp - UPlacanjuIznosEURExp) > 0)
                 return true;
 
             return false;

@@ -497,7 +497,9 @@ namespace DataEvvarenMaster
         {
             try
             {
-                korisnik.Brojac += incrementFor;
+                var aaa = db.Korisnik.Where(x => x.Id == korisnik.Id).Single();
+                aaa.Brojac += incrementFor;
+                korisnik.Brojac = aaa.Brojac;
                 db.SaveChanges();
                 return true;
             }

@@ -1,6 +1,7 @@
 #region Namespaces
 
 using MicrosoftRegistry = Microsoft.Win32.Registry;
+using R = GarleNix.Registry;
 
 #endregion
 

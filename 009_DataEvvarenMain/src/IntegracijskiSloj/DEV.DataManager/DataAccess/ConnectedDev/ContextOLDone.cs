@@ -165,7 +165,7 @@ namespace DataEvvarenMain
         public virtual DbSet<ValutaApoen> ValutaApoen { get; set; }
         public virtual DbSet<VrstaPlacanja> VrstaPlacanja { get; set; }
         public virtual DbSet<EvidencijaPremjestanjaDobara> EvidencijaPremjestanjaDobara { get; set; }
-        public virtual DbSet<ZalnotecEvvarenVeza> ZalnotecEvvarenVeza { get; set; }
+        public virtual DbSet<VizitEvvarenVeza> VizitEvvarenVeza { get; set; }
         public virtual DbSet<Djelatnik> Djelatnik { get; set; }
         public virtual DbSet<IspisiKonta> IspisiKonta { get; set; }
         public virtual DbSet<Protokol> Protokol { get; set; }
