@@ -21,7 +21,7 @@ namespace NgenInstaller
                 if (ndpKey.GetValue("Version") != null)
                 {
                     dotnet.Version = ndpKey.GetValue("Version").ToString();
-                    dotnet.ReleaseKey = (int)ndpKey.GetValue("Release");
+                    dotnet.ReleaseKey = (int)(ndpKey.GetValue("Release") ?? 0);
                 }
                 else
                 {

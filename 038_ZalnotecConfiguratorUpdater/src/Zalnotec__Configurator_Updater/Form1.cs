@@ -229,6 +229,7 @@ namespace SyviVia
             foreach (ZipArchiveEntry file in archive.Entries)
             {
                 string completeFileName = System.IO.Path.Combine(destinationDirectoryName, file.FullName);
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(completeFileName));
                 if (file.Name == "")
                 {// Assuming Empty for Directory
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(completeFileName));

@@ -368,7 +368,7 @@ namespace InstallShield_Base64_encoder__GUI_
         /// <summary>
         /// Zapisivanje u registar.
         /// </summary>
-        private void SetInRegistry(List<SQLServer> result)
+        internal static void SetInRegistry(List<SQLServer> result)
         {
             SQLServer serv = new SQLServer();
             foreach (var se in result)
@@ -458,7 +458,7 @@ namespace InstallShield_Base64_encoder__GUI_
 
                 RegistryKey regKey;
 
-                regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Almenix\Vizit\PutniNalozi", true);
+                regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Almenix\Vizit\PutniNalozi");
 
                 if (regKey != null)
                 {
@@ -700,7 +700,7 @@ namespace InstallShield_Base64_encoder__GUI_
                 }
                 else
                 {
-                    lblSideStatus.Text = "Detektiran2 " + rep.counter + " VizitBis instance... Pretražujem dalje...";
+                    lblSideStatus.Text = "Detektirane " + rep.counter + " VizitBis instance... Pretražujem dalje...";
                 }
             }
 
