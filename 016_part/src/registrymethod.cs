@@ -58,7 +58,7 @@ namespace BriviTra
                 {
                     if (kind != RegistryValueKind.None && value2 != null)
                     {
-                        SetKey(name, value2, kind);
+                        SetKey(name, regSubKey, regSubAppName, regKeyPrefix, value2, kind);
                         return value2.ToString();
                     }
                     return string.Empty;
@@ -87,7 +87,7 @@ namespace BriviTra
                 {
                     if (kind != RegistryValueKind.None && value2 != null)
                     {
-                        SetKeyLocalMachine(name, value2, kind);
+                        SetKeyLocalMachine(name, regSubKey, regSubAppName, regKeyPrefix, value2, kind);
                         return value2.ToString();
                     }
                     return string.Empty;
@@ -116,7 +116,7 @@ namespace BriviTra
                 {
                     if (kind != RegistryValueKind.None && value2 != null)
                     {
-                        SetKey(name, value2, kind);
+                        SetStringKeyCodedBase64(name, value2, kind);
                         return value2.ToString();
                     }
                     return string.Empty;
@@ -146,7 +146,7 @@ namespace BriviTra
                 {
                     if (kind != RegistryValueKind.None && value2 != null)
                     {
-                        SetKeyLocalMachine(name, value2, kind);
+                        SetStringKeyCodedBase64LocalMachine(name, value2, kind);
                         return value2.ToString();
                     }
                     return string.Empty;

@@ -11,7 +11,11 @@ namespace AldaLix
 			{
 				Description = ex.Message,
 				Extras = "Stacktrace: " + ex.StackTrace + "\r\nInnerException:" + ex.InnerException?.ToString(),
-					
+				SystemInfo = ToolClasses.GetSystemInfo(),
+				LogSource = ToolClasses.GetMethod(mb),
+				LogLevel = LogLevels.Error,
+				LogLevelID = 10,
+				LogDateTime = DateTime.Now,
 			};
 			return GetallArgs;
         }
@@ -42,7 +46,7 @@ namespace AldaLix
                 Description = information,
                 Extras = "",
                 SystemInfo = ToolClasses.GetSystemInfo(),
-                LogSource = ToolClasses.GetMethod(MethodInfo.GetCurrentMethod()),
+                LogSource = ToolClasses.GetMethod(new System.Diagnostics.StackFrame(1).GetMethod()),
                 LogLevel = LogLevels.Information,
                 LogLevelID = 5,
                 LogDateTime = DateTime.Now,
@@ -61,7 +65,7 @@ namespace AldaLix
                 Description = information,
                 Extras = "",
                 SystemInfo = ToolClasses.GetSystemInfo(),
-                LogSource = ToolClasses.GetMethod(MethodInfo.GetCurrentMethod()),
+                LogSource = ToolClasses.GetMethod(new System.Diagnostics.StackFrame(1).GetMethod()),
                 LogLevel = LogLevels.Information,
                 LogLevelID = 5,
                 LogDateTime = DateTime.Now,
@@ -80,7 +84,7 @@ namespace AldaLix
                 Description = information,
                 Extras = "",
                 SystemInfo = ToolClasses.GetSystemInfo(),
-                LogSource = ToolClasses.GetMethod(MethodInfo.GetCurrentMethod()),
+                LogSource = ToolClasses.GetMethod(new System.Diagnostics.StackFrame(1).GetMethod()),
                 LogLevel = LogLevels.Information,
                 LogLevelID = 5,
                 LogDateTime = DateTime.Now,
@@ -99,7 +103,7 @@ namespace AldaLix
                 Description = information,
                 Extras = "",
                 SystemInfo = ToolClasses.GetSystemInfo(),
-                LogSource = ToolClasses.GetMethod(MethodInfo.GetCurrentMethod()),
+                LogSource = ToolClasses.GetMethod(new System.Diagnostics.StackFrame(1).GetMethod()),
                 LogLevel = LogLevels.Information,
                 LogLevelID = 5,
                 LogDateTime = DateTime.Now,
@@ -118,7 +122,7 @@ namespace AldaLix
                 Description = information,
                 Extras = "",
                 SystemInfo = ToolClasses.GetSystemInfo(),
-                LogSource = ToolClasses.GetMethod(MethodInfo.GetCurrentMethod()),
+                LogSource = ToolClasses.GetMethod(new System.Diagnostics.StackFrame(1).GetMethod()),
                 LogLevel = LogLevels.Information,
                 LogLevelID = 5,
                 LogDateTime = DateTime.Now,

@@ -25,6 +25,7 @@ namespace GBarcode
                 //Provjeri barcode.
                 BarcodeValidate greske = new BarcodeValidate();
                 greske = ValidateBarcode(barcode);
+                if (greske.isErrorDetected) return new BarcodeResponse() { barkod = null, error = greske };
 
                 //Uhvati barcode i odkreši sve nepotrebne prazne znakove
                 Barcode trimBarcode = TrimBarcode(barcode);
@@ -172,7 +173,7 @@ namespace GBarcode
                 gress += " - Valuta ne može biti prazna" + Environment.NewLine;
                 greska = true;
             }
-            if (barkod.OznakaValute != string.Empty)
+            if (!string.IsNullOrEmpty(barkod.OznakaValute))
             {
                 string greskaValuta = ValidateValute(barkod.OznakaValute);
                 if (greskaValuta.Length > 3)
@@ -243,7 +244,7 @@ namespace GBarcode
                 gress += " - Model ne može biti prazan" + Environment.NewLine;
                 greska = true;
             }
-            if (barkod.Model != string.Empty)
+            if (!string.IsNullOrEmpty(barkod.Model))
             {
                 string greskaValuta = ValidateModelLenght(barkod.Model);
                 if (greskaValuta != string.Empty)

@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Controls;
+using BigInt = System.Numerics.BigInteger;
 
 namespace HelpManager
 {
@@ -49,7 +50,7 @@ namespace HelpManager
                     return false;
                 }
 
-                return CompactIban(value).Length == 21 ? true : false;
+                return CompactIban(value).Length == 21 && value.TrimStart().ToUpper().StartsWith("HR") ? true : false;
             }
 
             /// <summary>

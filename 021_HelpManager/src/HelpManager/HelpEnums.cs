@@ -53,7 +53,24 @@ namespace HelpManager
             /// <summary>
             /// Update, click update button
             /// </summary>
-            Update
+            Update,
+
+            /// <summary>
+            /// Select, podaci se samo pregledavaju
+            /// </summary>
+            Select,
+
+            /// <summary>
+            /// Delete, brisanje stavke
+            /// </summary>
+            Delete,
+
+            // Druga imena istih stanja koja koriste pozivatelji
+            NONE = None, Undefined = None, Unknown = None, NoAction = None, Nothing = None, NothingYetSelected = None, Idle = None, Default = None, NoChange = None,
+            SAVE = Save,
+            ADD = Add, ADDING = Add, AddNew = Add, Insert = Add, INSERT = Add, Create = Add,
+            UPDATE = Update, Edit = Update, EDIT = Update, EDITING = Update,
+            SELECT = Select, ReadSelect = Select, Query = Select, LoadData = Select, View = Select
         }
 
         #endregion Enumerations

@@ -47,7 +47,7 @@ namespace NXTransakcije
             return i;
         }
         static List<string> listaZabranjenih = new List<string> { "è", "æ", "ð", "š", "ž", "È", "Æ", "Ð", "Š", "Ž" };
-        static List<string> listaZamijeni = new List<string> { "č", "ć", "đ", "š", "ž", "Č", "Ć", "Ð", "Š", "Ž" };
+        static List<string> listaZamijeni = new List<string> { "č", "ć", "đ", "š", "ž", "Č", "Ć", "Đ", "Š", "Ž" };
 
     }
 }

@@ -1,0 +1,179 @@
+using System.Drawing;
+using System.IO;
+using AldaLix;
+using BriviTra;
+using GBarcode;
+using HelpManager;
+using Microsoft.Win32;
+using NXTransakcije;
+using Xunit;
+using static HelpManager.HelpEnums;
+
+namespace Program.Tests
+{
+    public class SmallLibrariesTests
+    {
+        private static Barcode Uplatnica() => new Barcode
+        {
+            OznakaValute = "eur", Iznos = "150", NazivPlatitelja = "Ivo Ivić", AdresaPlatitelja1 = "Ilica 1",
+            AdresaPlatitelja2 = "10000 Zagreb", NazivPrimatelja = "Tvrtka d.o.o.", AdresaPrimatelja1 = "Vukovarska 2",
+            AdresaPrimatelja2 = "21000 Split", IBANPrimatelja = "HR1210010051863000160", Model = "HR01",
+            PozivNaBroj = "123-456", SifraNamjene = "COST", OpisPlacanja = "Račun 1/2024"
+        };
+
+        [Fact]
+        public void Hub3BarcodeDecodesToPaymentData()
+        {
+            BarcodeResponse odg = BarcodeGeneratorMain.Generate2DCode(Uplatnica());
+            Assert.False(odg.error.isErrorDetected, odg.error.errorMessage);
+            using (var bmp = new Bitmap(new MemoryStream(odg.barkod)))
+            {
+                var rezultat = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, CharacterSet = "utf-8" } }.Decode(bmp);
+                Assert.Equal("HRVHUB30\nEUR\n000000000015000\nIVO IVIĆ\nILICA 1\n10000 ZAGREB\nTVRTKA D.O.O.\nVUKOVARSKA 2\n21000 SPLIT\nHR1210010051863000160\nHR01\n123-456\nCOST\nRAČUN 1/2024\n", rezultat.Text);
+            }
+        }
+
+        [Fact]
+        public void Hub3BarcodeWithMissingFieldsListsThem()
+        {
+            Barcode b = Uplatnica();
+            b.OznakaValute = null;
+            b.Model = null;
+            b.Iznos = "0";
+            BarcodeResponse odg = BarcodeGeneratorMain.Generate2DCode(b);
+            Assert.True(odg.error.isErrorDetected);
+            Assert.Null(odg.barkod);
+            Assert.Contains("Valuta ne može biti prazna", odg.error.errorMessage);
+            Assert.Contains("Model ne može biti prazan", odg.error.errorMessage);
+            Assert.Contains("Iznos ne može biti 0", odg.error.errorMessage);
+        }
+
+        [Theory]
+        [InlineData("12345678903", true)]
+        [InlineData("69246163118", true)]
+        [InlineData("12345678901", false)]
+        [InlineData("1234567890", false)]
+        [InlineData("1234567890a", false)]
+        public void OibCheckDigit(string oib, bool ispravan)
+        {
+            Assert.Equal(ispravan, HelpBusinessMethods.CheckOIB(oib));
+        }
+
+        [Fact]
+        public void IbanChecks()
+        {
+            string greska = null;
+            Assert.True(HelpBusinessMethods.Iban.KontrolaIbanBroja("HR12 1001 0051 8630 0016 0", ref greska));
+            Assert.False(HelpBusinessMethods.Iban.KontrolaIbanBroja("HR1310010051863000160", ref greska));
+            Assert.Equal("Kontrolni broj IBAN broja nije ispravan!", greska);
+            Assert.False(HelpBusinessMethods.Iban.KontrolaIbanBroja("1210010051863000160", ref greska));
+            Assert.True(HelpBusinessMethods.Iban.ValidateIban("hr1210010051863000160"));
+            Assert.True(HelpBusinessMethods.Iban.IsHRIban("HR12-1001-0051-8630-0016-0"));
+            Assert.False(HelpBusinessMethods.Iban.IsHRIban("CH9300762011623852957"));
+            Assert.True(HelpBusinessMethods.Iban.TryConvertZiroToHRIban("1001005-1863000160", out string iban));
+            Assert.Equal("HR1210010051863000160", iban);
+            Assert.Equal("1001005-1863000160", HelpBusinessMethods.Iban.IbanToZiro(iban));
+        }
+
+        [Fact]
+        public void DatabaseActionsAliasesAreTheSameState()
+        {
+            DatabaseActions stanje = DatabaseActions.Insert;
+            Assert.True(stanje == DatabaseActions.Add && stanje == DatabaseActions.ADDING && stanje == DatabaseActions.Create);
+            Assert.Equal(DatabaseActions.Update, DatabaseActions.EDITING);
+            Assert.Equal(DatabaseActions.None, DatabaseActions.NothingYetSelected);
+            Assert.Equal(DatabaseActions.Select, DatabaseActions.Query);
+            Assert.NotEqual(DatabaseActions.None, DatabaseActions.ReadSelect);
+            Assert.NotEqual(DatabaseActions.Delete, DatabaseActions.Update);
+        }
+
+        [Fact]
+        public void LogRecordsNameTheCallingMethod()
+        {
+            LogArguments info = MainClass.GetInformationLogFinancijsko("Prijava.", "1", "Ivo");
+            Assert.Equal("Program.Tests.SmallLibrariesTests.LogRecordsNameTheCallingMethod", info.LogSource);
+            Assert.Equal("Vizit Financijsko", info.Aplikacija);
+
+            LogArguments greska = MainClass.GetErrorLog(new System.InvalidOperationException("Pukla veza"), System.Reflection.MethodBase.GetCurrentMethod());
+            Assert.Equal(LogLevels.Error, greska.LogLevel);
+            Assert.Equal("Pukla veza", greska.Description);
+            Assert.Equal(info.LogSource, greska.LogSource);
+        }
+
+        [Fact]
+        public void RegistryDefaultsLandInTheAskedKey()
+        {
+            const string put = @"SOFTWARE\ALMENIX\", app = "VizitTest", prefiks = @"\Testovi";
+            try
+            {
+                Assert.Equal("D:\\Vizit", RegistryMethods.GetKey("Direktorij", put, app, prefiks, RegistryValueKind.String, "D:\\Vizit"));
+                Assert.Equal("D:\\Vizit", Registry.CurrentUser.OpenSubKey(put + app + prefiks).GetValue("Direktorij"));
+
+                Assert.Equal("tajna", RegistryMethods.GetStringKeyDecodedBase64Key("TestLozinka", RegistryValueKind.String, "tajna"));
+                Assert.Equal("tajna", RegistryMethods.GetStringKeyDecodedBase64Key("TestLozinka"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(put + app, false);
+                Registry.CurrentUser.OpenSubKey(@"SOFTWARE\ALMENIX\Vizit\Financijsko", true)?.DeleteValue("TestLozinka", false);
+            }
+        }
+
+        [Fact]
+        public void MojibakeLettersAreRepaired()
+        {
+            Assert.Equal("ČĆĐŠŽ čćđšž", "ÈÆÐŠŽ èæðšž".ToStringHRV());
+        }
+
+        [Theory]
+        [InlineData("", "", "", "HR99")]
+        [InlineData("", "123", "A", "HR00123-A")]
+        [InlineData("01", "123-45", "B", "HR01123-45-B")]
+        [InlineData("hr05", "2024", "", "hr052024")]
+        public void SepaReferenceModel(string model, string poziv, string vrsta, string ocekivano)
+        {
+            Assert.Equal(ocekivano, SepaHelpMethods.GetModel(model, poziv, vrsta));
+        }
+
+        [Fact]
+        public void MojERacunApprovalResponseRoundTrips()
+        {
+            var odg = new MojERacunTest.OutgoingDocumentsData
+            {
+                Header = new MojERacunTest.OutgoingDocumentsDataHeader { Sender = new MojERacunTest.OutgoingDocumentsDataHeaderSender { CompanyID = 12345678903 } },
+                ResponseDocument = new MojERacunTest.OutgoingDocumentsDataResponseDocument
+                {
+                    ResponseEnvelope = new MojERacunTest.OutgoingDocumentsDataResponseDocumentResponseEnvelope { ApplicationResponse = new MojERacunTest.ApplicationResponse
+                    {
+                        ID = "O-7", IssueDate = new System.DateTime(2024, 5, 6),
+                        DocumentResponse = new MojERacunTest.DocumentResponse { Response = new MojERacunTest.DocumentResponseResponse { Status = new MojERacunTest.DocumentResponseResponseStatus
+                        {
+                            StatusReasonCode = new MojERacunTest.StatusReasonCode { listAgencyID = 5, Value = "APPROVED" },
+                            StatusReason = new[] { "Odobrenje prihvaćeno." }
+                        } } }
+                    } },
+                    AttachedDocumentEnvelope = new MojERacunTest.OutgoingDocumentsDataResponseDocumentAttachedDocumentEnvelope { AttachedDocument = new MojERacunTest.AttachedDocument
+                    {
+                        SenderParty = new MojERacunTest.SenderParty { PartyLegalEntity = new MojERacunTest.SenderPartyPartyLegalEntity { CompanyID = 12345678903, RegistrationName = "Tvrtka d.o.o." } }
+                    } }
+                }
+            };
+            var x = new System.Xml.Serialization.XmlSerializer(typeof(MojERacunTest.OutgoingDocumentsData));
+            var sw = new StringWriter();
+            x.Serialize(sw, odg);
+            Assert.Contains("<StatusReasonCode listAgencyID=\"5\"", sw.ToString());
+            var nazad = (MojERacunTest.OutgoingDocumentsData)x.Deserialize(new StringReader(sw.ToString()));
+            Assert.Equal("APPROVED", nazad.ResponseDocument.ResponseEnvelope.ApplicationResponse.DocumentResponse.Response.Status.StatusReasonCode.Value);
+            Assert.Equal(new[] { "Odobrenje prihvaćeno." }, nazad.ResponseDocument.ResponseEnvelope.ApplicationResponse.DocumentResponse.Response.Status.StatusReason);
+            Assert.Equal(2024, nazad.ResponseDocument.ResponseEnvelope.ApplicationResponse.IssueDate.Year);
+            Assert.Equal(12345678903UL, nazad.ResponseDocument.AttachedDocumentEnvelope.AttachedDocument.SenderParty.PartyLegalEntity.CompanyID);
+        }
+
+        [Fact]
+        public void SqlConnectionStringAndBase64()
+        {
+            Assert.Equal("Data Source=srv;Initial Catalog=EvvarenData;User id=sa;Password=x;", RegistryMethods.GenerateSQLConnectionString("srv", "EvvarenData", "sa", "x"));
+            Assert.Equal("Šifra", RegistryMethods.DecodeFromBase64ToString(RegistryMethods.CodeToBase64String("Šifra")));
+        }
+    }
+}
