@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 using NXControlLibrary.UserControls;
 
-namespace NXControlLibrary
+namespace NXControlLibrary.UserControls
 {
     /// <summary>
     /// Statična kontrola koja se koristi za obavljanje longrunning operacija. Statična klasa sprečava da se pokrenu više trenutnih kopija progress bara.
@@ -172,7 +172,7 @@ namespace NXControlLibrary
         /// Povečati progress bar za predanu vrijednost
         /// </summary>
         /// <param name="value">Iznos povećanja</param>
-        public static void IncreaseProgress(int value)
+        public static void IncreaseProgress(int value = 1)
         {
             if (_loader != null)
                 _loader.IncreaseProgress(value);

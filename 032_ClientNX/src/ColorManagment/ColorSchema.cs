@@ -67,6 +67,9 @@ namespace NXControlLibrary.ColorManagment
                 case 2:
                 ColorSchema.SetBussinesBlueTheme(resources);
                         break;
+                case 3:
+                ColorSchema.SetOrangeTheme(resources);
+                        break;
                 case 7:
                 ColorSchema.SetYellowTheme(resources);
                         break;

@@ -89,8 +89,7 @@ namespace NXControlLibrary.UserControls
                 }
                 try
                 {
-                    _selectedDate.Value.AddHours(txtHour.ValueAsI32);
-                    _selectedDate.Value.AddMinutes(txtMinutes.ValueAsI32);
+                    _selectedDate = _selectedDate.Value.Date.AddHours(txtHour.ValueAsI32).AddMinutes(txtMinutes.ValueAsI32);
                 }
                 catch
                 {

@@ -2967,9 +2967,10 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 			}
 			else
 			{
+				base.Cursor = Cursors.Arrow;
 				return;
 			}
-			iTextSharp.text.Font font = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 9f);
+			iTextSharp.text.Font font = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 9f);
 			string strReportName = txtNazivIspisa.Text + " - " + DateTime.Today.ToString("dd.MM.yyyy.");
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.AppendLine(strReportName);
@@ -2981,6 +2982,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 			pdfPTable.WidthPercentage = 90f;
 			pdfPTable.HorizontalAlignment = 1;
 			pdfPTable.DefaultCell.BorderWidth = 1f;
+			pdfPTable.AddCell(new iTextSharp.text.Phrase("", font));
 			foreach (DataGridColumn column in custDataGrid.Columns)
 			{
 				if (column.Visibility == Visibility.Visible)
@@ -3033,6 +3035,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 				iTextSharp.text.pdf.PdfWriter.GetInstance(document, os);
 				document.Open();
 				document.Add(new iTextSharp.text.Paragraph(stringBuilder.ToString()));
+				document.Add(pdfPTable);
 				document.Add(pdfPTable2);
 				document.Close();
 				os.Close();
@@ -3057,6 +3060,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 		}
 		else
 		{
+			base.Cursor = Cursors.Arrow;
 			return;
 		}
 		List<ExcelPositions> list = new List<ExcelPositions>();
@@ -3122,6 +3126,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 		}
 		else
 		{
+			base.Cursor = Cursors.Arrow;
 			return;
 		}
 		using (ExcelPackage pckg = new ExcelPackage())
@@ -3213,6 +3218,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 		}
 		else
 		{
+			base.Cursor = Cursors.Arrow;
 			return;
 		}
 		List<ExcelPositions> list = new List<ExcelPositions>();

@@ -18,11 +18,11 @@ namespace NXControlLibrary.UserControls
             new FrameworkPropertyMetadata()
           );
 
-        public static string GetMyProperty(UIElement element)
+        public static bool GetMyProperty(UIElement element)
         {
             if (element == null)
                 throw new System.ArgumentNullException("element");
-            return (string)element.GetValue(IsActive);
+            return (bool)element.GetValue(IsActive);
         }
 
         public static void SetMyProperty(UIElement element, bool value)

@@ -192,7 +192,8 @@ namespace NXControlLibrary.UserControls
             }
             set
             {
-                this.nxMIButton = value;
+                this.nxMIButton = this._nxMIBtn = value;
+                this._nxMIBtn.Click += Button_Click;
             }
         }
 
@@ -339,7 +340,7 @@ namespace NXControlLibrary.UserControls
             }
         }
 
-        public void AddSubMenuButton(string content, System.Windows.RoutedEventHandler click, string name = "")
+        public void AddSubMenuButton(string content, System.Windows.RoutedEventHandler click = null, string name = "")
         {
             NXMenuItemButton nxMenuBtn = new NXMenuItemButton();
 

@@ -100,7 +100,7 @@ namespace NXControlLibrary.UserControls
         {
             this.SetMessageBoxStuff();
             this.ShowDialog();
-            return MessageBoxResult.None;
+            return _msgBoXResult;
         }
 
         /// <summary>
@@ -125,22 +125,22 @@ namespace NXControlLibrary.UserControls
             {
                 case MessageBoxImage.Hand:
                     {
-                        imgMain.Source = new BitmapImage(new System.Uri("../Images/error2.png", UriKind.Relative));
+                        imgMain.Source = new BitmapImage(new System.Uri("/NXControlLibrary;component/Images/error2.png", UriKind.Relative));
                         break;
                     }
                 case MessageBoxImage.Asterisk:
                     {
-                        imgMain.Source = new BitmapImage(new System.Uri("../Images/information1.png", UriKind.Relative));
+                        imgMain.Source = new BitmapImage(new System.Uri("/NXControlLibrary;component/Images/information1.png", UriKind.Relative));
                         break;
                     }
                 case MessageBoxImage.Question:
                     {
-                        imgMain.Source = new BitmapImage(new System.Uri("../Images/question1.png", UriKind.Relative));
+                        imgMain.Source = new BitmapImage(new System.Uri("/NXControlLibrary;component/Images/question1.png", UriKind.Relative));
                         break;
                     }
                 case MessageBoxImage.Exclamation:
                     {
-                        imgMain.Source = new BitmapImage(new System.Uri("../Images/exclamation1.png", UriKind.Relative));
+                        imgMain.Source = new BitmapImage(new System.Uri("/NXControlLibrary;component/Images/exclamation1.png", UriKind.Relative));
                         break;
                     }
                 case MessageBoxImage.None:

@@ -12,6 +12,8 @@ namespace NXControlLibrary.UserControls
         /// </summary>
         private static NXMessageBox msg;
 
+        private static string attachedPath = string.Empty;
+
         /// <summary>
         /// Initializes static members of the <see cref="NXMsgBox"/> class.
         /// </summary>
@@ -26,6 +28,8 @@ namespace NXControlLibrary.UserControls
         private static void CreateInternMsgBox()
         {
             msg = new NXMessageBox();
+            msg.FileAttached = attachedPath;
+            attachedPath = string.Empty;
         }
 
         /// <summary>
@@ -34,7 +38,7 @@ namespace NXControlLibrary.UserControls
         /// <param name="path">The file path.</param>
         public static void SetAttachedPath(string path)
         {
-            msg.FileAttached = path;
+            attachedPath = path;
         }
 
         /// <summary> 
@@ -68,6 +72,19 @@ namespace NXControlLibrary.UserControls
         {
             CreateInternMsgBox();
             return msg.ShowAutoHide(message, headerText, seconds);
+        }
+
+        /// <summary>
+        /// Shows the message for one second with the given animation and auto hides it.
+        /// </summary>
+        public static MessageBoxResult ShowAutoHide(string message, string headerText, MessageBoxAnimationEnum animation)
+        {
+            CreateInternMsgBox();
+            if (animation == MessageBoxAnimationEnum.FadeIn)
+            {
+                msg.BeginAnimation(UIElement.OpacityProperty, new System.Windows.Media.Animation.DoubleAnimation(0, 1, new Duration(System.TimeSpan.FromMilliseconds(300))));
+            }
+            return msg.ShowAutoHide(message, headerText, 1);
         }
 
         /// <summary>
@@ -177,7 +194,7 @@ namespace NXControlLibrary.UserControls
         public static MessageBoxResult Show(string message, string headerText, MessageBoxButton button, MessageBoxImage image, string btnOkText = "", string btnYesText = "", string btnNoText = "", string filePath = "")
         {
             CreateInternMsgBox();
-            return msg.Show(message, headerText, button, image, btnOkText, btnYesText, btnNoText, filePath);
+            return msg.Show(message, headerText, button, image, btnOkText, btnYesText, btnNoText, filePath == string.Empty ? msg.FileAttached : filePath);
         }
     }
 }

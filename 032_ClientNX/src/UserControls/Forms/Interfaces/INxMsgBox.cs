@@ -1,5 +1,4 @@
 using NXControlLibrary.ColorManagment;
-using NXControlLibrary.UserControls.Forms;
 using System.Windows;
 
 namespace NXControlLibrary.UserControls
