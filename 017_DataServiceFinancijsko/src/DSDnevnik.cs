@@ -139,7 +139,7 @@ namespace DataServiceFinancijsko
         public static bool AddDnevnikCustom(Dnevnik item)
         {
             var repo = new DnevnikService();
-            return repo.AddDnevnik(item);
+            return repo.AddDnevnikCustom(item);
         }
 
         public static bool CheckIfUplataIsConnectedByUplataID(int iD)

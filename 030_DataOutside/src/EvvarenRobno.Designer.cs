@@ -322,7 +322,7 @@ namespace DataOutside {
         ///</summary>
         [global::System.Serializable()]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
-        public partial class AVENorvoRioTable : global::System.Data.TypedTableBase<AVEPRORow> {
+        public partial class AVEPRODataTable : global::System.Data.TypedTableBase<AVEPRORow> {
             
             private global::System.Data.DataColumn columnPPSBRD;
             
@@ -504,7 +504,7 @@ namespace DataOutside {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
-            public AVENorvoRioTable() {
+            public AVEPRODataTable() {
                 this.TableName = "AVEPRO";
                 this.BeginInit();
                 this.InitClass();
@@ -513,7 +513,7 @@ namespace DataOutside {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
-            internal AVENorvoRioTable(global::System.Data.DataTable table) {
+            internal AVEPRODataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
                 if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
                     this.CaseSensitive = table.CaseSensitive;
@@ -530,7 +530,7 @@ namespace DataOutside {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
-            protected AVENorvoRioTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
+            protected AVEPRODataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }

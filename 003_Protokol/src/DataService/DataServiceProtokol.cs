@@ -684,6 +684,7 @@ namespace DataServiceProtokol
     }
     #endregion
     #region DSDMSUredi
+#if false // duplicate of VizitONE2-0/Services/DataService/DSDMSUredi.cs, which is built
     public static class DSDMSUredi
     {
         public static List<DMSUredi> GetAllDMSUredi(bool samoAktivni = true)
@@ -710,5 +711,6 @@ namespace DataServiceProtokol
             return ds.GetDMSUrediById(id);
         }
     }
+#endif
     #endregion
 }

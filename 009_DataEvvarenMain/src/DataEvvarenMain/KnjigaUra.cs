@@ -880,6 +880,7 @@ namespace DataEvvarenMain
         public short? ValutaEURId { get; set; }
         public string VrstaPartnera { get; set; }
         public decimal? TecajVrijednostEUR { get; set; }
+        public short? PozicijaPDVId { get; set; }
 
         public virtual ICollection<Dnevnik> Dnevnik { get; set; }
         public virtual ICollection<DnevnikRadna> DnevnikRadna { get; set; }

@@ -39,7 +39,7 @@ namespace DataServiceFinancijsko
         public static IQueryable<DataEvvarenMain.KnjigaIra> GetAll(bool onlyActive = true)
         {
             var service = new KnjigaIRAService();
-            return service.GetAll(true);
+            return service.GetAll(onlyActive);
         }
         public static IQueryable<DataEvvarenMain.KnjigaIra> GetAllForPovezivanjeUplate(int partnerID, bool onlyActive = true)
         {
@@ -68,7 +68,7 @@ namespace DataServiceFinancijsko
                 KnjigaIra c2 = y as KnjigaIra;
                 int i = c1.KnjigaIraBroj.CompareTo(c2.KnjigaIraBroj);
                 if (i == -1) return 1;
-                else return -1;
+                else return -i;
             }
         }
 

@@ -50,16 +50,16 @@ namespace DataServiceFinancijsko
             return db.GetByNaziv(naziv);
         }
 
-        public static bool Update(KnjizenjePravilo item)
+        public static bool Update(NalogVrsta item)
         {
             VrsteTemeljniceService db =new VrsteTemeljniceService();
             return db.Update(item);
         }
 
-        public static bool AddKnjizenjePravilo(KnjizenjePravilo item)
+        public static bool AddNalogVrsta(NalogVrsta item)
         {
             VrsteTemeljniceService db = new VrsteTemeljniceService();
-            return db.AddKnjizenjePravilo(item);
+            return db.AddNalogVrsta(item);
         }
 
     }
@@ -145,11 +145,11 @@ namespace DataServiceFinancijsko
 
         }
 
-        public bool Update(KnjizenjePravilo item)
+        public bool Update(NalogVrsta item)
         {
             try
             {
-                var tmp = db.KnjizenjePravilo.Where(x => x.Id == item.Id).Single();
+                var tmp = db.NalogVrsta.Where(x => x.Id == item.Id).Single();
                 if (tmp == null)
                     return false;
                 db.Entry(tmp).CurrentValues.SetValues(item);
@@ -165,11 +165,11 @@ namespace DataServiceFinancijsko
             }
         }
 
-        public bool AddKnjizenjePravilo(KnjizenjePravilo item)
+        public bool AddNalogVrsta(NalogVrsta item)
         {
             try
             {
-                db.KnjizenjePravilo.Add(item);
+                db.NalogVrsta.Add(item);
                 db.SaveChanges();
                 return true;
             }

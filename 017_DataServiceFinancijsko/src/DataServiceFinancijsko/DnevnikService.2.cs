@@ -5,9 +5,8 @@ using DataEvvarenMain;
 
 namespace DataServiceFinancijsko
 {
-    class DnevnikService
+    partial class DnevnikService
     {
-        EvvarenDataContext db;
 
         public bool UpdateVirtual2(Dnevnik item)
         {
@@ -77,7 +76,7 @@ namespace DataServiceFinancijsko
                     try { edit.VirtualTemeljnicaBroj = edit.TemeljnicaBrojExp; } catch { edit.VirtualTemeljnicaBroj = ""; }
                     try { edit.VirtualTemeljnicaDuguje = System.Convert.ToDecimal(edit.TemeljnicaDugujeExp); } catch { }
                     try { edit.VirtualTemeljnicaPotrazuje = System.Convert.ToDecimal(edit.TemeljnicaPotrazujeExp); } catch { }
-                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.VirtualTemeljnicaSaldo); } catch { }
+                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.TemeljnicaSaldoExp); } catch { }
 
                     db.SaveChanges();
                 }
@@ -211,7 +210,7 @@ namespace DataServiceFinancijsko
                     try { edit.VirtualTemeljnicaBroj = edit.TemeljnicaBrojExp; } catch { edit.VirtualTemeljnicaBroj = ""; }
                     try { edit.VirtualTemeljnicaDuguje = System.Convert.ToDecimal(edit.TemeljnicaDugujeExp); } catch { }
                     try { edit.VirtualTemeljnicaPotrazuje = System.Convert.ToDecimal(edit.TemeljnicaPotrazujeExp); } catch { }
-                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.VirtualTemeljnicaSaldo); } catch { }
+                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.TemeljnicaSaldoExp); } catch { }
 
                     db.SaveChanges();
                     try
@@ -341,7 +340,7 @@ namespace DataServiceFinancijsko
                     try { edit.VirtualTemeljnicaBroj = edit.TemeljnicaBrojExp; } catch { edit.VirtualTemeljnicaBroj = ""; }
                     try { edit.VirtualTemeljnicaDuguje = System.Convert.ToDecimal(edit.TemeljnicaDugujeExp); } catch { }
                     try { edit.VirtualTemeljnicaPotrazuje = System.Convert.ToDecimal(edit.TemeljnicaPotrazujeExp); } catch { }
-                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.VirtualTemeljnicaSaldo); } catch { }
+                    try { edit.VirtualTemeljnicaSaldo = System.Convert.ToDecimal(edit.TemeljnicaSaldoExp); } catch { }
 
                     db.SaveChanges();
                 }

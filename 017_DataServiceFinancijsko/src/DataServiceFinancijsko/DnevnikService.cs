@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace DataServiceFinancijsko
 {
-    class DnevnikService
+    partial class DnevnikService
     {
         private EvvarenDataContext db;
 
@@ -61,7 +61,7 @@ namespace DataServiceFinancijsko
 
                     try
                     {
-                        t.VirtualTemeljnicaSaldo = Convert.ToDecimal(t.VirtualTemeljnicaSaldo);
+                        t.VirtualTemeljnicaSaldo = Convert.ToDecimal(t.TemeljnicaSaldoExp);
                     }
                     catch { }
 

@@ -1041,7 +1041,7 @@ namespace DataServiceFinancijsko
                 if (!this.VodeciSlog.IZ903VLRN.Equals(this.ZakljucniSlog.IZ907VLRN, StringComparison.InvariantCultureIgnoreCase))
                     return false;
 
-                if (!this.VodeciSlog.IZ903VLRN.Equals("HRK", StringComparison.InvariantCultureIgnoreCase))
+                if (!this.VodeciSlog.IZ903VLRN.Equals("HRK", StringComparison.InvariantCultureIgnoreCase) && !this.VodeciSlog.IZ903VLRN.Equals("EUR", StringComparison.InvariantCultureIgnoreCase))
                     return false;
 
                 if (this.VodeciSlog.IZ903RBIZV != this.ZakljucniSlog.IZ907RBIZV)

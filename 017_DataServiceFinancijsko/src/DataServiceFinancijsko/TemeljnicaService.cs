@@ -14,7 +14,7 @@ namespace DataServiceFinancijsko
         EvvarenDataContext db;
         public TemeljnicaService()
         {
-            db = new EvvarenDataContext(followChange: true);
+            db = new EvvarenDataContext(custom: true);
         }
 
         public bool Delete(Temeljnica item)
@@ -142,7 +142,7 @@ namespace DataServiceFinancijsko
             int lastBroj;
             try
             {
-                lastBroj = db.Temeljnica.Where(x => x.Aktivan && x.Godina == godina).Max(x => x.TemeljnicaBroj);
+                lastBroj = db.Temeljnica.Where(x => x.Aktivan && x.Godina == godina && x.NalogVrsta_Id == vrstaID).Max(x => x.TemeljnicaBroj);
             }
             catch (Exception e)
             {

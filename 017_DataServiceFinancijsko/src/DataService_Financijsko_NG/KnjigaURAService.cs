@@ -1,8 +1,5 @@
-using Common.Synch;
 using DataEvvarenMain;
 using DataServiceFinancijsko.Helpers;
-using DataServiceFinancijsko.Services;
-using DataServiceFinancijsko.Services_6_1_7;
 using DataServiceMaticni;
 using System;
 using System.Collections;
@@ -77,7 +74,7 @@ namespace DataServiceFinancijsko
                                 string prPass = korisnik.EvvarenRobnoPass;
                                 string prDataBase = korisnik.EvvarenRobnoDBName;
 
-                                var veze = db.ZalnotecEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == ura.Id).FirstOrDefault();
+                                var veze = db.VizitEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == ura.Id).FirstOrDefault();
                                 if (veze != null)
                                 {
 
@@ -186,7 +183,7 @@ namespace DataServiceFinancijsko
                                     return true;
                                 }
 
-                                var veze = dbUra.ZalnotecEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == ura.Id).FirstOrDefault();
+                                var veze = dbUra.VizitEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == ura.Id).FirstOrDefault();
                                 if (veze != null)
                                 {
 
@@ -239,7 +236,7 @@ namespace DataServiceFinancijsko
                 return true;
             }
         }
-        public List<DatabaseExpressions.KnjigaUraCustom> GetAllDirect(bool onlyActive = true, int brojZapisa = 0)
+        public List<DataEvvarenMain.DatabaseExpressions.KnjigaUraCustom> GetAllDirect(bool onlyActive = true, int brojZapisa = 0)
         {
 
             try
@@ -258,7 +255,7 @@ namespace DataServiceFinancijsko
 
                     sda.SelectCommand.CommandText = "select " + top + " from (select U.Id, ltrim(v.sifra)+'/'+REPLICATE('0',5-LEN(RTRIM(T.TemeljnicaBroj)))+RTRIM(T.TemeljnicaBroj) +'-'+substring(ltrim(str(T.Godina)),3,2) as BrojTemeljnice,\r\n\t   U.KnjigaUrabroj,U.DokumentBroj,  U.IznosRacun, P.Naziv As Partner  \r\n\t  -- coalesce(sum(s.zatvoreniiznoskn)+sum(abs(s.zatvoreniiznosknstorno)),0) as ZatvoreniIznos,\r\n\t  --U.IznosRacun - Coalesce((sum(s.zatvoreniiznoskn)+sum(abs(s.zatvoreniiznosknstorno))),0) as Saldo\r\n\t\tfrom KnjigaUra U\r\n\t\tinner join  Valuta L on (L.Id=U.Valuta_Id)\r\n\t\tinner join Partner P on (P.Id=U.Partner_Id)\r\n\t\tinner join Dnevnik d on (d.KnjigaUra_Id=U.ID )\r\n\t\tinner join Temeljnica t on (t.ID=d.Temeljnica_Id)\r\n\t\tinner join NalogVrsta V on (v.id=t.NalogVrsta_Id)\r\n\t\tjoin KontniPlan k on (k.id=d.Konto_Id)\r\n\t    --left join SaldakontiVeze s on  (coalesce(s.Knjigaura_id,0)=U.id ) \r\n\t\twhere \r\n\t\tu.IznosRacun>0 and\r\n\t\tU.Aktivan=1  and  l.Aktivan=1 and p.Aktivan=1 and coalesce(TemTecajnihRazlika,0)=0 and coalesce(k.analiticki,0)=1\r\n\t\tand t.Aktivan=1 and d.aktivan=1 and k.aktivan=1\r\n\t\t--and U.id = 910\r\n\t\tgroup by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina\r\n\t\t\r\n\t\tunion all\r\n\t\t\r\n\t\t\r\n\t\tselect U.id, Null as BrojTemeljnice,\r\n\t\tU.KnjigaUrabroj,U.DokumentBroj,  U.IznosRacun, P.Naziv As Partner\r\n\t\t--coalesce(sum(s.zatvoreniiznoskn)+sum(abs(s.zatvoreniiznosknstorno)),0) as ZatvoreniIznos,\r\n\t\t--U.IznosRacun - Coalesce((sum(s.zatvoreniiznoskn)+sum(abs(s.zatvoreniiznosknstorno))),0) as Saldo\r\n\t\tfrom KnjigaUra U\r\n\t\tinner join  Valuta L on (L.Id=U.Valuta_Id)\r\n\t\tinner join Partner P on (P.Id=U.Partner_Id)\r\n\t\t--left join SaldakontiVeze s on  (coalesce(s.Knjigaura_id,0)=U.id ) \r\n\t\tleft join Dnevnik d on (U.Id=d.knjigaura_id)\r\n\t\twhere \r\n\t\td.Knjigaura_Id is null and\r\n\t\tu.IznosRacun>0 and\r\n\t\tU.Aktivan=1  and  l.Aktivan=1 and p.Aktivan=1\r\n\t\t--and U.id =910\r\n\t\tgroup by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj\r\n\t\t\r\n\t\tunion all\r\n\t\t\r\n\t\tselect U.id, ltrim(v.sifra)+'/'+REPLICATE('0',5-LEN(RTRIM(T.TemeljnicaBroj)))+RTRIM(T.TemeljnicaBroj) +'-'+substring(ltrim(str(T.Godina)),3,2) as BrojTemeljnice,\r\n\t\tU.KnjigaUrabroj,U.DokumentBroj,  U.IznosRacun, P.Naziv As Partner  \r\n\t\t--coalesce(sum(s.zatvoreniiznoskn)+sum((s.zatvoreniiznosknstorno)),0) as ZatvoreniIznos,\r\n\t\t--U.IznosRacun - Coalesce((sum(s.zatvoreniiznoskn)+sum((s.zatvoreniiznosknstorno))),0) as Saldo\r\n\t\tfrom KnjigaUra U\r\n\t\tinner join  Valuta L on (L.Id=U.Valuta_Id)\r\n\t\tinner join Partner P on (P.Id=U.Partner_Id)\r\n\t\tinner join Dnevnik d on (d.KnjigaUra_Id=U.ID)\r\n\t\tinner join Temeljnica t on (t.ID=d.Temeljnica_Id)\r\n\t\tinner join NalogVrsta V on (v.id=t.NalogVrsta_Id)\r\n\t\tjoin KontniPlan k on (k.id=d.Konto_Id)\r\n\t\t--left join SaldakontiVeze s on  ( coalesce(S.StornoKnjigaUraId,0) =U.Id  or coalesce(S.KnjigaUra_Id,0) =U.Id)\r\n\t\twhere \r\n\t\tu.IznosRacun<0 and\r\n\t\tU.Aktivan=1  and  l.Aktivan=1 and p.Aktivan=1 and coalesce(TemTecajnihRazlika,0)=0 and coalesce(k.analiticki,0)=1\r\n\t\tand t.Aktivan=1 and d.aktivan=1 and k.aktivan=1\r\n\t\t--and u.id=910\r\n\t\tgroup by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina\r\n\t\t\r\n\t\tunion all\r\n\t\t\r\n\t\tselect U.id, Null as BrojTemeljnice,\r\n\t\tU.KnjigaUrabroj,U.DokumentBroj,  U.IznosRacun, P.Naziv As Partner  \r\n\t\t--coalesce(sum(s.zatvoreniiznoskn)+sum((s.zatvoreniiznosknstorno)),0) as ZatvoreniIznos,\r\n\t\t--U.IznosRacun - Coalesce((sum(s.zatvoreniiznoskn)+sum((s.zatvoreniiznosknstorno))),0) as Saldo\r\n\t\tfrom KnjigaUra U\r\n\t\tinner join  Valuta L on (L.Id=U.Valuta_Id)\r\n\t\tinner join Partner P on (P.Id=U.Partner_Id)\r\n\t\tleft join dnevnik d on (u.id=d.knjigaura_id)\r\n\t\t--left join SaldakontiVeze s on  ( coalesce(S.StornoKnjigaUraId,0) =U.Id  or coalesce(S.KnjigaUra_Id,0) =U.Id)\r\n\t\twhere \r\n\t\tu.IznosRacun<0 and\r\n\t\td.Knjigaura_Id is null and\r\n\t\tU.Aktivan=1  and  l.Aktivan=1 and p.Aktivan=1 \r\n\t\t--and u.id=910\r\n\r\n\t\tgroup by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj) b\r\n                        ";
                     sda.Fill(dtbl);
-                    return DSKnjigaURA.ToEnumerable<DatabaseExpressions.KnjigaUraCustom>(dtbl).ToList();
+                    return DSKnjigaURA.ToEnumerable<DataEvvarenMain.DatabaseExpressions.KnjigaUraCustom>(dtbl).ToList();
                 }
             }
             catch (Exception ex)
@@ -558,7 +555,7 @@ namespace DataServiceFinancijsko
                             string prPass = korisnik.EvvarenRobnoPass;
                             string prDataBase = korisnik.EvvarenRobnoDBName;
 
-                            var veze = db.ZalnotecEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == original.Id).FirstOrDefault();
+                            var veze = db.VizitEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == original.Id).FirstOrDefault();
                             if (veze != null)
                             {
 
@@ -699,7 +696,7 @@ namespace DataServiceFinancijsko
                                 return true;
                             }
 
-                            var veze = dbUra.ZalnotecEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == original.Id).FirstOrDefault();
+                            var veze = dbUra.VizitEvvarenVeza.Where(x => x.KnjigaUraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value == true && x.KnjigaUraId.Value == original.Id).FirstOrDefault();
                             if (veze != null)
                             {
                                 string CONNECTIONSTRING = DataManager.ConnectionStringData.GenerateConnStringByAllData(prServer, prUsername, prPass, prDataBase);
@@ -920,7 +917,7 @@ namespace DataServiceFinancijsko
                         try
                         {
                             var dok = db.Dokument.Where(x => x.Id == knjiga.Dokument_Id.Value).FirstOrDefault();
-                            var pozPDV = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == (int)dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.Id).FirstOrDefault();
+                            var pozPDV = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == (int)dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.KategorijaPorezaId).FirstOrDefault();
                             if (pozPDV != null)
                             {
                                 rpu.PozicijaPdvId = pozPDV.PozicijaPDVId;
@@ -1001,6 +998,55 @@ namespace DataServiceFinancijsko
             catch (Exception ex)
             {
                 System.Console.WriteLine("PROTOKOL !!!! U U RA: " + ex.Message);
+                return false;
+            }
+        }
+
+        public PostavkeKnjizenjaVrsteDokumenta GetPostavkeKnjizenjaForVrstuDcoumentFromMasterFin(int dokumentId)
+        {
+            try
+            {
+                var dok = db.Dokument.Where(x => x.Id == dokumentId).FirstOrDefault();
+                if (dok == null)
+                    return null;
+                short? praviloId = dok.KnjizenjePravilo_Id;
+                bool reverseCharge = praviloId.HasValue && db.PravilaKnjizenja_PostavkeKontiranja
+                    .Any(x => x.Aktivan && x.PraviloKnjizenjaId == praviloId.Value && x.ReverseCharge == true);
+                return new PostavkeKnjizenjaVrsteDokumenta
+                {
+                    DokumentId = dok.Id,
+                    GospodarskiDogadjajId = reverseCharge ? PostavkeKnjizenjaVrsteDokumenta.PrijenosPorezneObveze : PostavkeKnjizenjaVrsteDokumenta.Redovni
+                };
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Greška:" + ex.Message);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Provjera razrade poreza nakon uvoza: zbroj osnovica i poreza aktivnih stavaka razrade uz neoporezivi iznos
+        /// mora odgovarati iznosu računa (kn i EUR, do 0,01). Kod prijenosa porezne obveze porez nije dio iznosa računa.
+        /// </summary>
+        public bool VelikiPorezi(int knjigaUraId)
+        {
+            try
+            {
+                var ura = db.KnjigaUra.Where(x => x.Id == knjigaUraId).FirstOrDefault();
+                if (ura == null)
+                    return false;
+                var razrada = db.RazradaPorezaUra.Where(x => x.Aktivan && x.KnjigaUraId == knjigaUraId).ToList();
+                decimal iznos = ura.IznosNePodlijeze.GetValueOrDefault() + razrada.Sum(x => x.IznosOsnovica + (x.ReverseCharge ? 0 : x.IznosPorezMozeOdbiti + x.IznosPorezNeMozeOdbiti));
+                decimal iznosEUR = ura.IznosNePodlijezeEUR.GetValueOrDefault() + razrada.Sum(x => x.IznosOsnovicaEUR.GetValueOrDefault() + (x.ReverseCharge ? 0 : x.IznosPorezMozeSeOdbitiEUR.GetValueOrDefault() + x.IznosPorezNeMozeSeOdbitiEUR.GetValueOrDefault()));
+                bool uredu = Math.Abs(iznos - ura.IznosRacun) <= 0.01m && Math.Abs(iznosEUR - ura.IznosRacunEUR.GetValueOrDefault()) <= 0.01m;
+                if (!uredu)
+                    Console.WriteLine("Razrada poreza URA " + ura.KnjigaURABroj + " ne odgovara iznosu računa: " + iznos + " / " + ura.IznosRacun);
+                return uredu;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Greška:" + ex.Message);
                 return false;
             }
         }
@@ -1310,7 +1356,7 @@ namespace DataServiceFinancijsko
                             try
                             {
                                 var dok = db.Dokument.Where(x => x.Id == knjiga.Dokument_Id.Value).FirstOrDefault();
-                                var pozPDV = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == (int)dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.Id).FirstOrDefault();
+                                var pozPDV = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == (int)dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.KategorijaPorezaId).FirstOrDefault();
                                 if (pozPDV != null)
                                 {
                                     rpu.PozicijaPdvId = pozPDV.PozicijaPDVId;
@@ -2228,7 +2274,7 @@ namespace DataServiceFinancijsko
                 if (rezultat == -1)
                     return 1;
                 else
-                    return -1;
+                    return -rezultat;
             }
         }
         #endregion KnjigaUraSorter

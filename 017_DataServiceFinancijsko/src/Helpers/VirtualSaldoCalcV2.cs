@@ -39,17 +39,17 @@ namespace DataServiceFinancijsko.Helpers
 
         internal decimal UPLATA_IznosZaPovezivanjeEUR(Uplata uplata, EvvarenDataContext dbContext)
         {
-            if (uplata.IznosKunski.Value >= 0)
+            if (uplata.IznosEUR.Value >= 0)
             {
                 var IznosStornoEUR = StaticQueries.KolikoJeUplataStorniranaEUR(uplata.ID, dbContext, false);
                 var IznosiskoristenEURPovrat = StaticQueries.KolikoJePovratIskoristenEUR(uplata.ID, dbContext, false);
-                return uplata.IznosKunski.Value - uplata.UplataIskoristena - Math.Abs(IznosStornoEUR) - Math.Abs(IznosiskoristenEURPovrat);
+                return uplata.IznosEUR.Value - uplata.UplataIskoristenaEUR - Math.Abs(IznosStornoEUR) - Math.Abs(IznosiskoristenEURPovrat);
             }
             else
             {
                 var IznosStornoEUROstalo = StaticQueries.KolikoJeUplataStorniralaOstaleEUR(uplata.ID, dbContext, false);
                 var IznosiskoristenEURPovrat = StaticQueries.KolikoJePovratIskoristenEUR(uplata.ID, dbContext, false);
-                return uplata.IznosKunski.Value - uplata.UplataIskoristena - IznosStornoEUROstalo - Math.Abs(IznosiskoristenEURPovrat);
+                return uplata.IznosEUR.Value - uplata.UplataIskoristenaEUR - IznosStornoEUROstalo - Math.Abs(IznosiskoristenEURPovrat);
             }
         }
 
@@ -263,7 +263,7 @@ namespace DataServiceFinancijsko.Helpers
 
         internal string IRA_TemeljnicaExp(KnjigaIra ira, EvvarenDataContext dbContext)
         {
-            var ret = StaticQueries.GetTemeljnicaByRacunID(ira.Id, dbContext, isURA: false);
+            var ret = StaticQueries.GetTemeljnicaByRacunID(ira.Id, dbContext, ulazniRacun: false);
             return ret;
         }
         internal decimal URA_Saldo(KnjigaUra ura, EvvarenDataContext dbContext)
@@ -407,7 +407,7 @@ namespace DataServiceFinancijsko.Helpers
         }
         internal string URA_TemeljnicaExp(KnjigaUra ura, EvvarenDataContext dbContext)
         {
-            var ret = StaticQueries.GetTemeljnicaByRacunID(ura.Id, dbContext, isURA: true);
+            var ret = StaticQueries.GetTemeljnicaByRacunID(ura.Id, dbContext, ulazniRacun: true);
             return ret;
         }
     }

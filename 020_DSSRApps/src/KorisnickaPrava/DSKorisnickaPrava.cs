@@ -218,6 +218,7 @@ namespace DataServiceKPr
                             var newitem = new Prava_Razina_Korisnik();
                             newitem.Razina_Id = novaraz.Id;
                             newitem.Korisnik_id = u.Korisnik_id;
+                            newitem.Aplikacija_Id = u.Aplikacija_Id;
 
                             db.Prava_Razina_Korisnik.Add(newitem);
                             db.Prava_Razina_Korisnik.Remove(u);
@@ -331,6 +332,7 @@ namespace DataServiceKPr
                         var newitem = new Prava_Razina_Korisnik();
                         newitem.Razina_Id = novaRazina.Id;
                         newitem.Korisnik_id = u.Korisnik_id;
+                        newitem.Aplikacija_Id = u.Aplikacija_Id;
 
                         db.Prava_Razina_Korisnik.Add(newitem);
                         db.Prava_Razina_Korisnik.Remove(u);
@@ -442,7 +444,7 @@ namespace DataServiceKPr
         }
         private static void HandleContext()
         {
-            db = new EvvarenDataContext(bEnableProxy: true);
+            db = new EvvarenDataContext(custom: true);
         }
     }
 }

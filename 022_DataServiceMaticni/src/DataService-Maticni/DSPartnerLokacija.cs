@@ -31,6 +31,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PartnerLokacija.Attach(item);
             db.PartnerLokacija.Remove(item);
+            db.SaveChanges();
         }
 
         public static IQueryable<PartnerLokacija> GetAllActive()

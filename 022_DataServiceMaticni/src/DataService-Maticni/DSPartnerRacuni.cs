@@ -25,6 +25,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PartnerRacun.Attach(item);
             db.PartnerRacun.Remove(item);
+            db.SaveChanges();
         }
 
         public static void Deactivate(PartnerRacun item)

@@ -25,6 +25,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.Funkcija.Attach(item);
             db.Funkcija.Remove(item);
+            db.SaveChanges();
         }
         public static void Deactivate(Funkcija item)
         {

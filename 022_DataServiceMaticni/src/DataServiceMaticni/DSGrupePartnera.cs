@@ -25,6 +25,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PartnerGrupa.Attach(item);
             db.PartnerGrupa.Remove(item);
+            db.SaveChanges();
         }
         public static void Deactivate(PartnerGrupa item)
         {

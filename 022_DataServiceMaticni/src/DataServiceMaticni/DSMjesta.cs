@@ -27,6 +27,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.Mjesto.Attach(item);
             db.Mjesto.Remove(item);
+            db.SaveChanges();
         }
         public static void Deactivate(Mjesto item)
         {

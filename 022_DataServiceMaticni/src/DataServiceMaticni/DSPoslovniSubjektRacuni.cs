@@ -23,6 +23,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PoslovniSubjektRacun.Attach(item);
             db.PoslovniSubjektRacun.Remove(item);
+            db.SaveChanges();
 
         }
 

@@ -23,6 +23,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PoslovniSubjekt.Attach(item);
             db.PoslovniSubjekt.Remove(item);
+            db.SaveChanges();
 
         }
 

@@ -25,6 +25,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.Valuta.Attach(item);
             db.Valuta.Remove(item);
+            db.SaveChanges();
         }
         public static Valuta GetDefaultValuta()
         {

@@ -377,7 +377,7 @@ namespace DataServiceMaticni
                                         if (adresa.Length > 250)
                                         {
                                             string myStringStart = adresa.Substring(0, 30);
-                                            string myStringEnd = adresa.Substring(29, adresa.Length - 30);
+                                            string myStringEnd = adresa.Substring(30, adresa.Length - 30);
                                             adresa = myStringStart;
                                             adresa1 = myStringEnd;
                                         }
@@ -396,7 +396,7 @@ namespace DataServiceMaticni
                                         if (naziv.Length > 40)
                                         {
                                             string myStringStart = naziv.Substring(0, 40);
-                                            string myStringEnd = naziv.Substring(39, naziv.Length - 40);
+                                            string myStringEnd = naziv.Substring(40, naziv.Length - 40);
                                             naziv = myStringStart;
                                             naziv1 = myStringEnd;
                                         }
@@ -505,7 +505,6 @@ namespace DataServiceMaticni
                                                 pService.Sifra = zaDodati["PPKPAR"].ToString().Trim().TrimEnd().TrimStart();
                                                 pService.Adresa = zaDodati.IsNull("POPAD1") ? "" : zaDodati["POPAD1"].ToString().Trim();
                                                 pService.Aktivan = true;
-                                                pService.Email = zaDodati["PPKPAR"].ToString().Trim().TrimEnd().TrimStart();
                                                 pService.Fax = "";
                                                 pService.KrajnjaPotrosnja = zaDodati.IsNull("KRAJNJA_POTROSNJA") ? false : zaDodati["KRAJNJA_POTROSNJA"].ToString().Trim() == "D" ? true : false;
                                                 string mj = zaDodati.IsNull("nazivmjesta") ? "" : zaDodati["nazivmjesta"].ToString();
@@ -666,7 +665,7 @@ namespace DataServiceMaticni
                                             if (adresa.Length > 250)
                                             {
                                                 string myStringStart = adresa.Substring(0, 30);
-                                                string myStringEnd = adresa.Substring(29, adresa.Length - 30);
+                                                string myStringEnd = adresa.Substring(30, adresa.Length - 30);
                                                 adresa = myStringStart;
                                                 adresa1 = myStringEnd;
                                             }
@@ -682,7 +681,7 @@ namespace DataServiceMaticni
                                             if (naziv.Length > 40)
                                             {
                                                 string myStringStart = naziv.Substring(0, 40);
-                                                string myStringEnd = naziv.Substring(39, naziv.Length - 40);
+                                                string myStringEnd = naziv.Substring(40, naziv.Length - 40);
                                                 naziv = myStringStart;
                                                 naziv1 = myStringEnd;
                                             }
@@ -772,8 +771,8 @@ namespace DataServiceMaticni
                 Partner p = db.Partner.Where(x => x.Id == item.Id).FirstOrDefault();
                 if (p == null)
                     return false;
-                p.ZadnjeAzuriranje = DateTime.Now;
                 db.Entry(p).CurrentValues.SetValues(item);
+                p.ZadnjeAzuriranje = DateTime.Now;
                 db.SaveChanges();
                 return true;
             }

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using DataEvvarenMain;
 using NXControlLibrary.Extensions;
 using NXControlLibrary.UserControls;
-using DataOUTSIDE.Managers;
 using DataServiceMaticni.HelpMethods;
 
 namespace DataServiceMaticni
@@ -29,6 +28,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.MjestoTroska.Attach(item);
             db.MjestoTroska.Remove(item);
+            db.SaveChanges();
         }
 
         public static MjestoTroska GetDefaultMjestoTroska()

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using DataEvvarenMain;
 using NXControlLibrary.Extensions;
 using NXControlLibrary.UserControls;
-using DataOUTSIDE.Managers;
 using DataServiceMaticni.HelpMethods;
 
 namespace DataServiceMaticni
@@ -25,8 +24,10 @@ namespace DataServiceMaticni
 
         public static void Delete(OrganizacijskaJedinica item)
         {
+            HandleContext();
             db.OrganizacijskaJedinica.Attach(item);
             db.OrganizacijskaJedinica.Remove(item);
+            db.SaveChanges();
         }
 
         public static void Deactivate(OrganizacijskaJedinica item)

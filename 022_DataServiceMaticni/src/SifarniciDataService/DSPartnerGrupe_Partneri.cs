@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DataEvvarenMain;
 using NXControlLibrary.Extensions;
-using DataOUTSIDE.Managers;
 using NXControlLibrary.UserControls;
 using DataServiceMaticni.HelpMethods;
 using System.Windows.Input;
@@ -27,6 +26,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.PartnerGrupa_Partner.Attach(item);
             db.PartnerGrupa_Partner.Remove(item);
+            db.SaveChanges();
         }
 
         public static void Deactivate(PartnerGrupa_Partner item)
@@ -59,7 +59,7 @@ namespace DataServiceMaticni
             listaPartnerGrupe_Partneri = GetAll().ToList();
             btn.Click += Btn_Click;
             cbo.ItemsSource = listaPartnerGrupe_Partneri;
-            cbo.DisplayMemberPath = "Naziv";
+            cbo.DisplayMemberPath = "Partner.Naziv";
             txtPartnerGrupa_Partner = cbo;
         }
         private static void HandleContext()
@@ -98,13 +98,13 @@ namespace DataServiceMaticni
                     listaPartnerGrupe_Partneri = GetAll().ToList();
                     txtPartnerGrupa_Partner.ItemsSource = null;
                     txtPartnerGrupa_Partner.ItemsSource = listaPartnerGrupe_Partneri;
-                    txtPartnerGrupa_Partner.DisplayMemberPath = "Naziv";
+                    txtPartnerGrupa_Partner.DisplayMemberPath = "Partner.Naziv";
 
                     var SelectedItem = nxWin.UserControl.GetPropValue("SelectedRow");
                     if (SelectedItem != null)
                     {
                         txtPartnerGrupa_Partner.SelectedItem = SelectedItem;
-                        txtPartnerGrupa_Partner.Text = SelectedItem.GetPropValue("Naziv").ToString();
+                        txtPartnerGrupa_Partner.Text = SelectedItem.GetPropValue("Partner.Naziv").ToString();
                         DataServiceMaticni.HelpMethods.HelpSystem.SendKey(System.Windows.Input.Key.Tab);
 
                     }

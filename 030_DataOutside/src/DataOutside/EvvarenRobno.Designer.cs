@@ -2,7 +2,7 @@ namespace DataOutside {
     
     
     public partial class EvvarenRobno : global::System.Data.DataSet {
-        public partial class AVENorvoRioTable : global::System.Data.TypedTableBase<global::DataOutside.EvvarenRobno.AVEPRORow> {
+        public partial class AVEPRODataTable : global::System.Data.TypedTableBase<global::DataOutside.EvvarenRobno.AVEPRORow> {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
@@ -116,7 +116,7 @@ namespace DataOutside {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public override global::System.Data.DataTable Clone() {
-                AVENorvoRioTable cln = ((AVENorvoRioTable)(base.Clone()));
+                AVEPRODataTable cln = ((AVEPRODataTable)(base.Clone()));
                 cln.InitVars();
                 return cln;
             }
@@ -124,7 +124,7 @@ namespace DataOutside {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override global::System.Data.DataTable CreateInstance() {
-                return new AVENorvoRioTable();
+                return new AVEPRODataTable();
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

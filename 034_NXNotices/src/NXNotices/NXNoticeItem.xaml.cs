@@ -238,7 +238,7 @@ namespace NXNotices
                 if (notice.ProtokolStatus.HasValue)
                 {
 
-                    if (notice.ProtokolStatus.HasValue || notice.ProtokolStatus.Value)
+                    if (notice.ProtokolStatus.HasValue && notice.ProtokolStatus.Value)
                     {
 
 

@@ -51,7 +51,7 @@ namespace LanroRix
             try
             {
                 RegistrationModes retVal = RegistrationModes.Trial;
-                var mode = licKey.Substring(19, 1);
+                var mode = licKey.Replace("-", "").Substring(19, 1);
                 switch (mode)
                 {
                     case "1":
@@ -67,10 +67,10 @@ namespace LanroRix
                         retVal = RegistrationModes.Monthly;
                         break;
                     case "5":
-                        retVal = RegistrationModes.Yearly;
+                        retVal = RegistrationModes.Quartal;
                         break;
                     case "6":
-                        retVal = RegistrationModes.Quartal;
+                        retVal = RegistrationModes.Yearly;
                         break;
                     default:
                         retVal = RegistrationModes.Trial;

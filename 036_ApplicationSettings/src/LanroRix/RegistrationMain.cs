@@ -84,7 +84,7 @@ namespace LanroRix
             RegistryHandler.regSubAppName = registryAppName;
             LocalDataStatics.SoftwareID = SoftwareUniqueID;
             this.SoftwareId = SoftwareUniqueID;
-            RegistryHandler.regSubAppName = regSubAppName;
+            RegistryHandler.regSubAppName = string.IsNullOrEmpty(regSubAppName) ? registryAppName : regSubAppName;
             RegMode = RegistrationModes.Trial;
             IsRegistered = false;
 
@@ -102,6 +102,7 @@ namespace LanroRix
                 Args.RegistrationMode = registration.GetModeFromRegKey();
             }
             LocalRegistrationValuesOK = registration.InitializeRegValues();
+            RegMode = registration.regMode;
 
             //provjera valjanosti reg klucja prema trenutnoj konfiguraciji
             IsRegistered = registration.CheckIfRegKeyIsValid();
@@ -287,9 +288,6 @@ namespace LanroRix
         {
             try
             {
-                //provjera valjanosti reg klucja prema trenutnoj konfiguraciji
-                IsRegistered = registration.CheckIfRegKeyIsValid();
-                Bits = registration.Bits;
                 RunZavrseno();
                 bw.CancelAsync();
             }
@@ -303,8 +301,11 @@ namespace LanroRix
         {
             try
             {
+                //provjera valjanosti reg klucja prema trenutnoj konfiguraciji, prije pravila o datumima da ih ništa ne poništi
+                IsRegistered = registration.CheckIfRegKeyIsValid();
+                Bits = registration.Bits;
 
-                if (LicenceHelpMethods.IsInternetAvailable)
+                if (RegistryHandler.IsInternetAvailable)
                 {
                     if (Args != null)
                     {
@@ -502,6 +503,7 @@ namespace LanroRix
 
             registration = new RegV1(Args);
             LocalRegistrationValuesOK = registration.InitializeRegValues();
+            RegMode = registration.regMode;
             if (Args != null)
             {
                 Args.RegistrationMode = registration.GetModeFromRegKey();

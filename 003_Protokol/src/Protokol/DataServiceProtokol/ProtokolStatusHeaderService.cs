@@ -86,7 +86,7 @@ namespace DataServiceProtokol
             try
             {
                 int? brojGrupa = db.ProtokolStatusHeader.Where(x => x.Aktivan == true).Max(x => x.RedniBroj);
-                return brojGrupa.Value;
+                return (brojGrupa ?? 0) + 1;
             }
             catch (Exception dx)
             {

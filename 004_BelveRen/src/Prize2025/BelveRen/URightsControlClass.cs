@@ -132,7 +132,7 @@ namespace BelveRen
                                         Razina_id = admin.Id,
                                         Pristup = item.GetAccessRuleByLevel(admin.Sifra),
                                         Citanje = item.GetReadRuleByLevel(admin.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(admin.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(admin.Sifra)
                                     });
                                 }
 
@@ -149,7 +149,7 @@ namespace BelveRen
                                         Razina_id = operater.Id,
                                         Pristup = item.GetAccessRuleByLevel(operater.Sifra),
                                         Citanje = item.GetReadRuleByLevel(operater.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(operater.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(operater.Sifra)
                                     });
                                 }
                             }
@@ -165,7 +165,7 @@ namespace BelveRen
                                         Razina_id = gost.Id,
                                         Pristup = item.GetAccessRuleByLevel(gost.Sifra),
                                         Citanje = item.GetReadRuleByLevel(gost.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(gost.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(gost.Sifra)
                                     });
                                 }
                             }
@@ -181,7 +181,7 @@ namespace BelveRen
                                         Razina_id = prilagodjeno.Id,
                                         Pristup = item.GetAccessRuleByLevel(prilagodjeno.Sifra),
                                         Citanje = item.GetReadRuleByLevel(prilagodjeno.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(prilagodjeno.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(prilagodjeno.Sifra)
                                     });
                                 }
                             }
@@ -202,9 +202,9 @@ namespace BelveRen
                                 {
                                     Objekt_id = right.Code,
                                     Razina_id = razina.Id,
-                                    Pristup = right.GetReadRuleByLevel(razina.Sifra),
+                                    Pristup = right.GetAccessRuleByLevel(razina.Sifra),
                                     Citanje = right.GetReadRuleByLevel(razina.Sifra),
-                                    Pisanje = right.GetReadRuleByLevel(razina.Sifra)
+                                    Pisanje = right.GetWriteRuleByLevel(razina.Sifra)
                                 });
                             }
                         }
@@ -260,7 +260,7 @@ namespace BelveRen
                                         Razina_id = admin.Id,
                                         Pristup = item.GetAccessRuleByLevel(admin.Sifra),
                                         Citanje = item.GetReadRuleByLevel(admin.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(admin.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(admin.Sifra)
                                     });
                                 }
 
@@ -277,7 +277,7 @@ namespace BelveRen
                                         Razina_id = operater.Id,
                                         Pristup = item.GetAccessRuleByLevel(operater.Sifra),
                                         Citanje = item.GetReadRuleByLevel(operater.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(operater.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(operater.Sifra)
                                     });
                                 }
                             }
@@ -293,7 +293,7 @@ namespace BelveRen
                                         Razina_id = gost.Id,
                                         Pristup = item.GetAccessRuleByLevel(gost.Sifra),
                                         Citanje = item.GetReadRuleByLevel(gost.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(gost.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(gost.Sifra)
                                     });
                                 }
                             }
@@ -309,7 +309,7 @@ namespace BelveRen
                                         Razina_id = prilagodjeno.Id,
                                         Pristup = item.GetAccessRuleByLevel(prilagodjeno.Sifra),
                                         Citanje = item.GetReadRuleByLevel(prilagodjeno.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(prilagodjeno.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(prilagodjeno.Sifra)
                                     });
                                 }
                             }
@@ -330,9 +330,9 @@ namespace BelveRen
                                 {
                                     Objekt_id = right.Code,
                                     Razina_id = razina.Id,
-                                    Pristup = right.GetReadRuleByLevel(razina.Sifra),
+                                    Pristup = right.GetAccessRuleByLevel(razina.Sifra),
                                     Citanje = right.GetReadRuleByLevel(razina.Sifra),
-                                    Pisanje = right.GetReadRuleByLevel(razina.Sifra)
+                                    Pisanje = right.GetWriteRuleByLevel(razina.Sifra)
                                 });
                             }
                         }
@@ -388,7 +388,7 @@ namespace BelveRen
                                         Razina_id = admin.Id,
                                         Pristup = item.GetAccessRuleByLevel(admin.Sifra),
                                         Citanje = item.GetReadRuleByLevel(admin.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(admin.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(admin.Sifra)
                                     });
                                 }
 
@@ -405,7 +405,7 @@ namespace BelveRen
                                         Razina_id = operater.Id,
                                         Pristup = item.GetAccessRuleByLevel(operater.Sifra),
                                         Citanje = item.GetReadRuleByLevel(operater.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(operater.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(operater.Sifra)
                                     });
                                 }
                             }
@@ -421,7 +421,7 @@ namespace BelveRen
                                         Razina_id = gost.Id,
                                         Pristup = item.GetAccessRuleByLevel(gost.Sifra),
                                         Citanje = item.GetReadRuleByLevel(gost.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(gost.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(gost.Sifra)
                                     });
                                 }
                             }
@@ -437,7 +437,7 @@ namespace BelveRen
                                         Razina_id = prilagodjeno.Id,
                                         Pristup = item.GetAccessRuleByLevel(prilagodjeno.Sifra),
                                         Citanje = item.GetReadRuleByLevel(prilagodjeno.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(prilagodjeno.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(prilagodjeno.Sifra)
                                     });
                                 }
                             }
@@ -458,9 +458,9 @@ namespace BelveRen
                                 {
                                     Objekt_id = right.Code,
                                     Razina_id = razina.Id,
-                                    Pristup = right.GetReadRuleByLevel(razina.Sifra),
+                                    Pristup = right.GetAccessRuleByLevel(razina.Sifra),
                                     Citanje = right.GetReadRuleByLevel(razina.Sifra),
-                                    Pisanje = right.GetReadRuleByLevel(razina.Sifra)
+                                    Pisanje = right.GetWriteRuleByLevel(razina.Sifra)
                                 });
                             }
                         }
@@ -516,7 +516,7 @@ namespace BelveRen
                                         Razina_id = admin.Id,
                                         Pristup = item.GetAccessRuleByLevel(admin.Sifra),
                                         Citanje = item.GetReadRuleByLevel(admin.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(admin.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(admin.Sifra)
                                     });
                                 }
 
@@ -533,7 +533,7 @@ namespace BelveRen
                                         Razina_id = operater.Id,
                                         Pristup = item.GetAccessRuleByLevel(operater.Sifra),
                                         Citanje = item.GetReadRuleByLevel(operater.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(operater.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(operater.Sifra)
                                     });
                                 }
                             }
@@ -549,7 +549,7 @@ namespace BelveRen
                                         Razina_id = gost.Id,
                                         Pristup = item.GetAccessRuleByLevel(gost.Sifra),
                                         Citanje = item.GetReadRuleByLevel(gost.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(gost.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(gost.Sifra)
                                     });
                                 }
                             }
@@ -565,7 +565,7 @@ namespace BelveRen
                                         Razina_id = prilagodjeno.Id,
                                         Pristup = item.GetAccessRuleByLevel(prilagodjeno.Sifra),
                                         Citanje = item.GetReadRuleByLevel(prilagodjeno.Sifra),
-                                        Pisanje = item.GetReadRuleByLevel(prilagodjeno.Sifra)
+                                        Pisanje = item.GetWriteRuleByLevel(prilagodjeno.Sifra)
                                     });
                                 }
                             }
@@ -586,9 +586,9 @@ namespace BelveRen
                                 {
                                     Objekt_id = right.Code,
                                     Razina_id = razina.Id,
-                                    Pristup = right.GetReadRuleByLevel(razina.Sifra),
+                                    Pristup = right.GetAccessRuleByLevel(razina.Sifra),
                                     Citanje = right.GetReadRuleByLevel(razina.Sifra),
-                                    Pisanje = right.GetReadRuleByLevel(razina.Sifra)
+                                    Pisanje = right.GetWriteRuleByLevel(razina.Sifra)
                                 });
                             }
                         }
@@ -608,7 +608,9 @@ namespace BelveRen
             None = -1,
             Access = 0,
             Read = 1,
-            Write = 2
+            Write = 2,
+            Zabrana = Access,
+            VIEW = Read
         }
 
 

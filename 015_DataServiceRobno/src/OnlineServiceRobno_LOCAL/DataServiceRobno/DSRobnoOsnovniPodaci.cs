@@ -470,7 +470,7 @@ namespace DataServiceRobno
             {
                 try
                 {
-                    return db.eRacunIzjavaOslobodjenjaPDV;                    
+                    return db.eRacunIzjavaOslobodjenjaPDV.Where(x => !onlyActive || x.Aktivan);                    
                 }
                 catch (Exception ex)
                 {
@@ -512,7 +512,7 @@ namespace DataServiceRobno
                     List<eRacunArtikal> itemsTemp = db.eRacunArtikal
                      .Where(x => x.Aktivan).ToList();
 
-                    int sifraFinal = 1;
+                    int sifraFinal = 0;
 
                     foreach (var item in itemsTemp)
                     {

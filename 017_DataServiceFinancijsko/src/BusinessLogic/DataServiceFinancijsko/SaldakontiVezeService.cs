@@ -395,7 +395,7 @@ namespace DataServiceFinancijsko
                                 {
                                     var kik = DataServiceFinancijsko.DSKnjigaIRA.GetByID(skv.KnjigaIra_Id.Value);
                                     decimal kikNijePodlong = kik.IznosNePodlijezeEUR.HasValue ? kik.IznosNePodlijezeEUR.Value : 0;
-                                    Console.WriteLine("PRVA: " + DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaIRAEurSTORNO(kik.Id, skv.StornoKnjigaIRAId.Value, kikNijePodlong, skv.Id, Math.Abs(skv.ZatvoreniIznosKnStorno), kik.IznosRacun).ToString());
+                                    Console.WriteLine("PRVA: " + DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaIRAEurSTORNO(kik.Id, skv.StornoKnjigaIRAId.Value, kikNijePodlong, skv.Id, Math.Abs(skv.ZatvoreniIznosEURStorno ?? 0), kik.IznosRacunEUR ?? 0).ToString());
                                     try
                                     {
                                         var kik2 = DataServiceFinancijsko.DSKnjigaIRA.GetByID(skv.StornoKnjigaIRAId.Value);
@@ -536,8 +536,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }
@@ -556,8 +556,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }
@@ -746,8 +746,8 @@ namespace DataServiceFinancijsko
                             v2.VirtualSaldo = v2.Saldo;
                             v2.VirtualSaldoEUR = v2.SaldoEUR;
                             v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                            v2.VirtualDMinP = v2.VirtualDMinP;
-                            v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                            v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                            v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                             db.SaveChanges();
 
                         }
@@ -766,8 +766,8 @@ namespace DataServiceFinancijsko
                             v2.VirtualSaldo = v2.Saldo;
                             v2.VirtualSaldoEUR = v2.SaldoEUR;
                             v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                            v2.VirtualDMinP = v2.VirtualDMinP;
-                            v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                            v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                            v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                             db.SaveChanges();
 
                         }
@@ -920,8 +920,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }
@@ -940,8 +940,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }
@@ -960,8 +960,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }
@@ -1315,8 +1315,8 @@ namespace DataServiceFinancijsko
                                 v2.VirtualSaldo = v2.Saldo;
                                 v2.VirtualSaldoEUR = v2.SaldoEUR;
                                 v2.VirtualTemeljnica = v2.TemeljnicaExp;
-                                v2.VirtualDMinP = v2.VirtualDMinP;
-                                v2.VirtualDMinPEUR = v2.VirtualDMinPEUR;
+                                v2.VirtualDMinP = v2.SaldoPripremeKnjizenja;
+                                v2.VirtualDMinPEUR = v2.SaldoPripremeKnjizenjaEUR;
                                 db.SaveChanges();
 
                             }

@@ -134,6 +134,18 @@ namespace DataServiceFinancijsko
             return knjigaURAService.PonistiRazraduZaUraID(ura);
         }
 
+        public static PostavkeKnjizenjaVrsteDokumenta GetPostavkeKnjizenjaForVrstuDcoumentFromMasterFin(int dokumentId)
+        {
+            KnjigaURAService knjigaURAService = new KnjigaURAService();
+            return knjigaURAService.GetPostavkeKnjizenjaForVrstuDcoumentFromMasterFin(dokumentId);
+        }
+
+        public static bool VelikiPorezi(int knjigaUraId)
+        {
+            KnjigaURAService knjigaURAService = new KnjigaURAService();
+            return knjigaURAService.VelikiPorezi(knjigaUraId);
+        }
+
         public static bool AddKnjigaURA(KnjigaUra item, string vrstaRacuna = "")
         {
             KnjigaURAService knjigaURAService = new KnjigaURAService();
@@ -286,7 +298,7 @@ namespace DataServiceFinancijsko
                 if (r == -1)
                     return 1;
                 else
-                    return -1;
+                    return -r;
             }
         }
     }

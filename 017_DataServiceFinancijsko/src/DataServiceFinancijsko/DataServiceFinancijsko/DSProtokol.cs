@@ -289,7 +289,7 @@ namespace DataServiceFinancijsko
                 if (rezultat == -1)
                     return 1;
                 else
-                    return -1;
+                    return -rezultat;
             }
         }
     }

@@ -51,8 +51,6 @@ namespace DataServiceFinancijsko
                 if (zapisRadnogDnevnika == null)
                     return false;
 
-                zapisRadnogDnevnika = item;
-
                 db.Entry(zapisRadnogDnevnika).CurrentValues.SetValues(item);
                 db.SaveChanges();
 
@@ -167,7 +165,7 @@ namespace DataServiceFinancijsko
                     {
                     }
 
-                    try { temeljnica.VirtualTemeljnicaSaldo = Convert.ToDecimal(temeljnica.VirtualTemeljnicaSaldo); }
+                    try { temeljnica.VirtualTemeljnicaSaldo = Convert.ToDecimal(temeljnica.TemeljnicaSaldoExp); }
                     catch
                     {
                     }

@@ -14,7 +14,7 @@ namespace DataServiceFinancijsko
 		{
 			try
 			{
-				return  Math.Round((iznos / TecajPrijelaza));
+				return  Math.Round((iznos / TecajPrijelaza), 2);
 			}
 			catch (Exception ex)
 			{
@@ -26,7 +26,7 @@ namespace DataServiceFinancijsko
 		{
 			try
 			{
-				return Math.Round((iznos * TecajPrijelaza));
+				return Math.Round((iznos * TecajPrijelaza), 2);
 			}
 			catch (Exception ex)
 			{
@@ -303,7 +303,7 @@ Update Uplata SET TecajIznosEUR										        = CASE WHEN COALESCE(TecajIznos
         ";
 
 
-					var result = cmd.ExecuteNonQueryAsync();
+					var result = await cmd.ExecuteNonQueryAsync();
 					Console.WriteLine(result);
 
 
@@ -575,7 +575,7 @@ Update Uplata SET TecajIznosEUR										        = CASE WHEN COALESCE(TecajIznos
 
 
                 //po unesenoj valuti
-                if (DateTime.Today.Year > 2022)
+                if (oznakaValute.ToLower() != "hrk" && oznakaValute.ToLower() != "eur")
                 {
                     if (datum != null)
                     {

@@ -26,6 +26,7 @@ namespace DataServiceFinancijsko
             try
             {
                 item.Aktivan = false;
+                _db.Protokol.Where(x => x.Id == item.Id).First().Aktivan = false;
                 _db.SaveChanges();
                 return true;
             }
@@ -558,7 +559,7 @@ namespace DataServiceFinancijsko
         {
             try
             {
-                return _db.KnjigaIra.Where(x => x.ReverseChargeUraID == protokol).FirstOrDefault();
+                return _db.KnjigaIra.Where(x => x.ReverseChargeProtokolId == protokol).FirstOrDefault();
             }
             catch
             {
@@ -694,7 +695,7 @@ namespace DataServiceFinancijsko
                 if (answer == -1)
                     return +1;
                 else
-                    return -1;
+                    return -answer;
             }
         }
 

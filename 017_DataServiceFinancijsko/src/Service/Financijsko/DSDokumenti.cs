@@ -12,7 +12,7 @@ namespace DataServiceFinancijsko
         }
 
         static List<Dokument> listaDokumenata = new List<Dokument>();
-        static System.Windows.Controls.ComboBox txtKnjigDokument = new System.Windows.Controls.ComboBox();
+        static System.Windows.Controls.ComboBox txtKnjigDokument;
         public static void GetForCombo(System.Windows.Controls.ComboBox cbo, System.Windows.Controls.Button btn)
         {
             txtKnjigDokument = cbo;

@@ -108,7 +108,7 @@ namespace DataServiceKPr
 
         private static void HandleContext()
         {
-            db = new EvvarenMasterContext(bEnableProxy: true);
+            db = new EvvarenMasterContext(custom: true);
 
         }
     }

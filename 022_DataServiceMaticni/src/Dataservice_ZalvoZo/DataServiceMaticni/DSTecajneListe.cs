@@ -94,6 +94,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.TecajnaLista.Attach(item);
             db.TecajnaLista.Remove(item);
+            db.SaveChanges();
         }
         public static void Deactivate(TecajnaLista item)
         {
@@ -119,7 +120,7 @@ namespace DataServiceMaticni
             listaTecajneListe = GetAll().ToList();
             btn.Click += Btn_Click;
             cbo.ItemsSource = listaTecajneListe;
-            cbo.DisplayMemberPath = "Naziv";
+            cbo.DisplayMemberPath = "Valuta.Naziv";
             txtTecajnaLista = cbo;
         }
 
@@ -162,12 +163,12 @@ namespace DataServiceMaticni
                     listaTecajneListe = GetAll().ToList();
                     txtTecajnaLista.ItemsSource = null;
                     txtTecajnaLista.ItemsSource = listaTecajneListe;
-                    txtTecajnaLista.DisplayMemberPath = "Naziv";
+                    txtTecajnaLista.DisplayMemberPath = "Valuta.Naziv";
                     var res = window.UserControl.GetPropValue("SelectedRow");
                     if (res != null)
                     {
                         txtTecajnaLista.SelectedItem = res;
-                        txtTecajnaLista.Text = res.GetPropValue("Naziv").ToString();
+                        txtTecajnaLista.Text = res.GetPropValue("Valuta.Naziv").ToString();
 
                         HelpMethods.HelpSystem.SendKey(System.Windows.Input.Key.Tab);
                     }

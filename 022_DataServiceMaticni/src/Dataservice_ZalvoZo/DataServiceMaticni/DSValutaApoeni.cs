@@ -32,6 +32,7 @@ namespace DataServiceMaticni
             HandleContext();
             db.ValutaApoen.Attach(item);
             db.ValutaApoen.Remove(item);
+            db.SaveChanges();
         }
 
         /// <summary>
@@ -67,7 +68,7 @@ namespace DataServiceMaticni
             listaValutaApoeni = GetAll().ToList();
             btn.Click += Btn_Click;
             cbo.ItemsSource = listaValutaApoeni;
-            cbo.DisplayMemberPath = "Naziv";
+            cbo.DisplayMemberPath = "Apoen";
             cbo.SelectedValuePath = "Id";
             txtValutaApoen = cbo;
         }
@@ -112,12 +113,12 @@ namespace DataServiceMaticni
                     listaValutaApoeni = GetAll().ToList();
                     txtValutaApoen.ItemsSource = null;
                     txtValutaApoen.ItemsSource = listaValutaApoeni;
-                    txtValutaApoen.DisplayMemberPath = "Naziv";
+                    txtValutaApoen.DisplayMemberPath = "Apoen";
                     var res = window.UserControl.GetPropValue("SelectedRow");
                     if (res != null)
                     {
                         txtValutaApoen.SelectedItem = res;
-                        txtValutaApoen.Text = res.GetPropValue("Naziv").ToString();
+                        txtValutaApoen.Text = res.GetPropValue("Apoen").ToString();
 
                         HelpMethods.HelpSystem.SendKey(System.Windows.Input.Key.Tab);
                     }

@@ -54,7 +54,7 @@ namespace DataServiceMaticni
             listaDjelatnici = GetAll().ToList();
             btn.Click += Btn_Click;
             cbo.ItemsSource = listaDjelatnici;
-            cbo.DisplayMemberPath = "Naziv";
+            cbo.DisplayMemberPath = "ImePrezime";
             txtDjelatnik = cbo;
         }
         #endregion
@@ -96,7 +96,7 @@ namespace DataServiceMaticni
                 if (selectedItem != null)
                 {
                     txtDjelatnik.SelectedItem = selectedItem;
-                    txtDjelatnik.Text = selectedItem.GetPropValue("Naziv").ToString();
+                    txtDjelatnik.Text = selectedItem.GetPropValue("ImePrezime").ToString();
                     txtDjelatnik.Focus();
                     HelpMethods.HelpSystem.SendKey(Key.Tab);
                 }
@@ -113,7 +113,7 @@ namespace DataServiceMaticni
             listaDjelatnici = GetAll().ToList();
             txtDjelatnik.ItemsSource = null;
             txtDjelatnik.ItemsSource = listaDjelatnici;
-            txtDjelatnik.DisplayMemberPath = "Naziv";
+            txtDjelatnik.DisplayMemberPath = "ImePrezime";
         }
         #endregion
     }

@@ -178,10 +178,10 @@ namespace DataServiceERacun
             var serv = new eRacunServiceLocal();
             return serv.UpdateUlazni(item);
         }
-        public static List<eRacun_Ulazni> GetAllIzlazni(bool onlyActive = true)
+        public static List<eRacun_Poslani> GetAllIzlazni(bool onlyActive = true)
         {
             var serv = new eRacunServiceLocal();
-            return serv.GetAllUlazni(onlyActive);
+            return serv.GetAllPoslani(onlyActive);
         }
         public static List<eRacun_Dostavljen> GetAllDostavljeni(bool onlyActive = true)
         {
@@ -816,7 +816,7 @@ namespace DataServiceERacun
             {
                 try
                 {
-                    foreach (var x in db.eRacun_Ulazni)
+                    foreach (var x in db.eRacun_Ulazni.Where(x => !x.IsRead && x.Aktivan).ToList().Where(x => lista == null || lista.Any(l => l.Id == x.Id)))
                         x.IsRead = true;
                     db.SaveChanges();
                     return true;
@@ -874,7 +874,7 @@ namespace DataServiceERacun
             {
                 try
                 {
-                    foreach (var x in db.eRacun_Dostavljen)
+                    foreach (var x in db.eRacun_Dostavljen.Where(x => !x.IsRead && x.Aktivan).ToList())
                         x.IsRead = true;
                     db.SaveChanges();
                     return true;
@@ -903,7 +903,7 @@ namespace DataServiceERacun
             {
                 try
                 {
-                    foreach (var x in db.eRacun_Otkazani)
+                    foreach (var x in db.eRacun_Otkazani.Where(x => !x.IsRead && x.Aktivan).ToList())
                         x.IsRead = true;
                     db.SaveChanges();
                     return true;
@@ -995,7 +995,7 @@ namespace DataServiceERacun
             {
                 try
                 {
-                    foreach (var x in db.eRacun_OpomeneUlazne)
+                    foreach (var x in db.eRacun_OpomeneUlazne.Where(x => !x.IsRead && x.Aktivan).ToList())
                         x.IsRead = true;
                     db.SaveChanges();
                     return true;

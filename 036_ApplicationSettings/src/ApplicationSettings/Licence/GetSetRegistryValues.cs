@@ -22,7 +22,7 @@ namespace LanroRix
 
             if (!string.IsNullOrEmpty(oib))
             {
-                oib = LicenceHelpMethods.DecodeFromBase64ToString(oib);
+                oib = RegistryHandler.DecodeFromBase64ToString(oib);
             }
             
             return oib;
@@ -37,7 +37,7 @@ namespace LanroRix
             string tempOib = string.Empty;
             if (!string.IsNullOrEmpty(oib))
             {
-                tempOib = LicenceHelpMethods.CodeToBase64String(oib);
+                tempOib = RegistryHandler.CodeToBase64String(oib);
             }
 
             RegistryHandler.SetKey("Identifier", tempOib, Microsoft.Win32.RegistryValueKind.String);
@@ -54,7 +54,7 @@ namespace LanroRix
                 string licKey = RegistryHandler.GetKey("apRaLk0x00001", Microsoft.Win32.RegistryValueKind.String, string.Empty);
                 if (!string.IsNullOrEmpty(licKey))
                 {
-                    licKey = LicenceHelpMethods.DecodeFromBase64ToString(licKey);
+                    licKey = RegistryHandler.DecodeFromBase64ToString(licKey);
                 }
 
                 return licKey;
@@ -76,7 +76,7 @@ namespace LanroRix
                 string pinCode = RegistryHandler.GetKey("apISnu0x00001", Microsoft.Win32.RegistryValueKind.String, string.Empty);
                 if (!string.IsNullOrEmpty(pinCode))
                 {
-                    pinCode = LicenceHelpMethods.DecodeFromBase64ToString(pinCode);
+                    pinCode = RegistryHandler.DecodeFromBase64ToString(pinCode);
                 }
 
                 return pinCode;
@@ -96,7 +96,7 @@ namespace LanroRix
             string vcpuid = RegistryHandler.GetKey("vc0x0000i0xd", Microsoft.Win32.RegistryValueKind.String, string.Empty);
             if (!string.IsNullOrEmpty(vcpuid))
             {
-                vcpuid = LicenceHelpMethods.DecodeFromBase64ToString(vcpuid);
+                vcpuid = RegistryHandler.DecodeFromBase64ToString(vcpuid);
             }
 
             return vcpuid;
@@ -111,7 +111,7 @@ namespace LanroRix
             string tempvcpuid = string.Empty;
             if (!string.IsNullOrEmpty(vcpID))
             {
-                tempvcpuid = LicenceHelpMethods.CodeToBase64String(vcpID);
+                tempvcpuid = RegistryHandler.CodeToBase64String(vcpID);
             }
 
             RegistryHandler.SetKey("vc0x0000i0xd", tempvcpuid, Microsoft.Win32.RegistryValueKind.String);
@@ -126,7 +126,7 @@ namespace LanroRix
             string wke = RegistryHandler.GetKey("tsApRgSwtch0x0000", Microsoft.Win32.RegistryValueKind.String, string.Empty);
             if (!string.IsNullOrEmpty(wke))
             {
-                wke = LicenceHelpMethods.DecodeFromBase64ToString(wke);
+                wke = RegistryHandler.DecodeFromBase64ToString(wke);
             }
 
             return wke;
@@ -141,7 +141,7 @@ namespace LanroRix
             string templicKey = string.Empty;
             if (!string.IsNullOrEmpty(licKey))
             {
-                templicKey = LicenceHelpMethods.CodeToBase64String(licKey);                
+                templicKey = RegistryHandler.CodeToBase64String(licKey);                
             }
 
             RegistryHandler.SetKey("apRaLk0x00001", templicKey, Microsoft.Win32.RegistryValueKind.String);
@@ -156,7 +156,7 @@ namespace LanroRix
             string temppinCode = string.Empty;
             if (!string.IsNullOrEmpty(pinCode))
             {
-                temppinCode = LicenceHelpMethods.CodeToBase64String(pinCode);
+                temppinCode = RegistryHandler.CodeToBase64String(pinCode);
             }
 
             RegistryHandler.SetKey("apISnu0x00001", temppinCode, Microsoft.Win32.RegistryValueKind.String);
@@ -171,7 +171,7 @@ namespace LanroRix
             string temppinCode = string.Empty;
             if (!string.IsNullOrEmpty(pinCode))
             {
-                temppinCode = LicenceHelpMethods.CodeToBase64String(pinCode);
+                temppinCode = RegistryHandler.CodeToBase64String(pinCode);
             }
 
             RegistryHandler.SetKey("apISnu0x00001EdL23", temppinCode, Microsoft.Win32.RegistryValueKind.String);
@@ -186,7 +186,7 @@ namespace LanroRix
             string environment = string.Empty;
             if (!string.IsNullOrEmpty(text))
             {
-                environment = LicenceHelpMethods.CodeToBase64String(text);
+                environment = RegistryHandler.CodeToBase64String(text);
             }
 
             RegistryHandler.SetKey("tsApRgSwtch0x0000", environment, Microsoft.Win32.RegistryValueKind.String);
@@ -209,12 +209,12 @@ namespace LanroRix
 
             if (!string.IsNullOrEmpty(appRandIdentifier))
             {
-                appRandIdentifier = LicenceHelpMethods.DecodeFromBase64ToString(appRandIdentifier);
+                appRandIdentifier = RegistryHandler.DecodeFromBase64ToString(appRandIdentifier);
             }
             else
             {
-                int pinCode = LicenceHelpMethods.GetRandomNumber(10000, 99999);
-                string temppinCode = LicenceHelpMethods.CodeToBase64String(pinCode.ToString());
+                int pinCode = RegistryHandler.GetRandomNumber(10000, 99999);
+                string temppinCode = RegistryHandler.CodeToBase64String(pinCode.ToString());
                 RegistryHandler.SetKey("apISnu0x00001", temppinCode, Microsoft.Win32.RegistryValueKind.String);
                 appRandIdentifier = pinCode.ToString();
             }

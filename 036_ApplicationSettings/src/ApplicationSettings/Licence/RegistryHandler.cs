@@ -121,7 +121,7 @@ namespace LanroRix
 
                 if (kind != RegistryValueKind.Unknown && value2 != null)
                 {
-                    RegistryHandler.SetKey(name, value2, kind);
+                    RegistryHandler.SetKeyLocalMachine(name, value2, kind);
                     return value2.ToString();
                 }
 

@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace DataServiceProtokol
 {
+#if false // duplicate of DataService/ProtokolKontiranje/DSProtokolKontiranje.cs (filters Protokol_Id), which is built
     internal class ProtokolKontiranjeService
     {
         private EvvarenDataContext db;
@@ -66,6 +67,7 @@ namespace DataServiceProtokol
             }
         }
     }
+#endif
     public static class DSProtokolKontiranje
     {
         public static List<ProtokolKontiranje> GetAllProtokolKontiranje(bool samoAktivni = true)

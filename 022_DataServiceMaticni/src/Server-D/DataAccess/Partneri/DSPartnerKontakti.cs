@@ -23,6 +23,7 @@ namespace DataServiceMaticni
             HandleContext();
             db!.PartnerKontakt.Attach(item);
             db!.PartnerKontakt.Remove(item);
+            db!.SaveChanges();
         }
         #endregion
 

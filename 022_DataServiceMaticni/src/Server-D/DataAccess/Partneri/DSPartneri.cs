@@ -24,6 +24,7 @@ namespace DataServiceMaticni
             HandleContext();
             db!.Partner.Attach(item);
             db!.Partner.Remove(item);
+            db!.SaveChanges();
         }
 
         #endregion

@@ -60,7 +60,7 @@ namespace DataServiceFinancijsko
 
                     }
 
-                    return false;
+                    return true;
                 }
                 catch (Exception ex)
                 {
@@ -72,7 +72,7 @@ namespace DataServiceFinancijsko
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return true;
+                return false;
             }
         }
 

@@ -71,7 +71,7 @@ namespace DataServiceFinancijsko
                             string evvarenPass = pk.EvvarenRobnoPass;
                             string evvarenDB = pk.EvvarenRobnoDBName;
 
-                            ZalnotecEvvarenVeza v = db.ZalnotecEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == i.Id).FirstOrDefault();
+                            VizitEvvarenVeza v = db.VizitEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == i.Id).FirstOrDefault();
                             if (v != null)
                             {
                                 string connini = ConnectionStringData.GenerateConnStringByAllData(evvarenServ, evvarenUserName, evvarenPass, evvarenDB, "");
@@ -139,7 +139,7 @@ namespace DataServiceFinancijsko
                             if (string.IsNullOrEmpty(evvarenServ) || string.IsNullOrEmpty(evvarenUserName) || string.IsNullOrEmpty(evvarenPass) || string.IsNullOrEmpty(evvarenDB))
                                 return true;
 
-                            ZalnotecEvvarenVeza v = dbIra.ZalnotecEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == i.Id).FirstOrDefault();
+                            VizitEvvarenVeza v = dbIra.VizitEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == i.Id).FirstOrDefault();
                             if (v != null)
                             {
                                 string connini = ConnectionStringData.GenerateConnStringByAllData(evvarenServ, evvarenUserName, evvarenPass, evvarenDB, "");
@@ -525,6 +525,7 @@ namespace DataServiceFinancijsko
                         r.IznosPorezNeMozeOdbiti = 0;
                         r.IznosPorezNeMozeSeOdbitiEUR = 0;
                         r.KnjigaIraId = knjiga.Id;
+                        r.VrijednostPorezneStope = p.StopaPoreza != null ? p.StopaPoreza.Value : 0;
                         try
                         {
                             decimal? pdvKoef = DSFinPDVKoeficijent.GetPDVKoeficijentForGodina(knjiga.DatumPDV.Year);
@@ -566,7 +567,7 @@ namespace DataServiceFinancijsko
                         try
                         {
                             Dokument dok = db.Dokument.Where(x => x.Id == knjiga.Dokument_Id.Value).FirstOrDefault();
-                            PravilaKnjizenja_PostavkeKontiranja pretpPorez = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.Id).FirstOrDefault();
+                            PravilaKnjizenja_PostavkeKontiranja pretpPorez = db.PravilaKnjizenja_PostavkeKontiranja.Where(x => x.Aktivan && x.PraviloKnjizenjaId == dok.KnjizenjePravilo_Id && x.KategorijaPorezaId == katporeza.KategorijaPorezaId).FirstOrDefault();
 
                             if (pretpPorez != null)
                             {
@@ -792,7 +793,7 @@ namespace DataServiceFinancijsko
                             string evvarenUserName = pk.EvvarenRobnoUserName;
                             string evvarenPass = pk.EvvarenRobnoPass;
                             string evvarenDB = pk.EvvarenRobnoDBName;
-                            ZalnotecEvvarenVeza v = db.ZalnotecEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == k.Id).FirstOrDefault();
+                            VizitEvvarenVeza v = db.VizitEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == k.Id).FirstOrDefault();
                             if (v != null)
                             {
                                 string connini = ConnectionStringData.GenerateConnStringByAllData(evvarenServ, evvarenUserName, evvarenPass, evvarenDB, "");
@@ -879,7 +880,7 @@ namespace DataServiceFinancijsko
                             if (string.IsNullOrEmpty(evvarenServ) || string.IsNullOrEmpty(evvarenUserName) || string.IsNullOrEmpty(evvarenPass) || string.IsNullOrEmpty(evvarenDB))
                                 return true;
 
-                            ZalnotecEvvarenVeza v = dbIra.ZalnotecEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == k.Id).FirstOrDefault();
+                            VizitEvvarenVeza v = dbIra.VizitEvvarenVeza.Where(x => x.KnjigaIraId.HasValue && x.Aktivan.HasValue && x.Aktivan.Value && x.KnjigaIraId.Value == k.Id).FirstOrDefault();
                             if (v != null)
                             {
                                 string connini = ConnectionStringData.GenerateConnStringByAllData(evvarenServ, evvarenUserName, evvarenPass, evvarenDB, "");
@@ -1653,7 +1654,7 @@ namespace DataServiceFinancijsko
                 }
                 else
                 {
-                    return -1;
+                    return -result;
                 }
             }
         }

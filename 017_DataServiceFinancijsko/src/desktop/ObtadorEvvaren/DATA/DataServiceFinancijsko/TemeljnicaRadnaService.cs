@@ -670,7 +670,7 @@ namespace DataServiceFinancijsko
         {
             try
             {
-                int br = db.TemeljnicaRadna.Where(x => x.Aktivan && x.Godina == godina).Max(x => x.TemeljnicaBroj);
+                int br = db.TemeljnicaRadna.Where(x => x.Aktivan && x.Godina == godina && x.NalogVrsta_Id == vrstaID).Max(x => x.TemeljnicaBroj);
                 return br;
 
             }
@@ -922,7 +922,7 @@ namespace DataServiceFinancijsko
                 {
                     return db.TemeljnicaRadna.Where(x => x.Aktivan && !x.ArhivskaGodina_Id.HasValue).Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
                 }
-                else return db.TemeljnicaRadna.Where(x => x.Aktivan).Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
+                else return db.TemeljnicaRadna.Where(x => x.Aktivan && (x.Datum.Year == DateTime.Today.Year || (x.ArhivskaGodina_Id.HasValue && x.ArhivskaGodina_Id == arhivskaid))).Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
             }
             else
             {
@@ -930,7 +930,7 @@ namespace DataServiceFinancijsko
                 {
                     return db.TemeljnicaRadna.Where(x => !x.ArhivskaGodina_Id.HasValue).Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
                 }
-                else return db.TemeljnicaRadna.Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
+                else return db.TemeljnicaRadna.Where(x => x.Datum.Year == DateTime.Today.Year || (x.ArhivskaGodina_Id.HasValue && x.ArhivskaGodina_Id == arhivskaid)).Include(x => x.NalogVrsta).OrderByDescending(x => x.ID);
                 
             }
             
