@@ -16,7 +16,7 @@ namespace DataEvvarenMaster
     
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            throw new UnintentionalCodeFirstException();
+            EvvarenMasterModel.Izgradi(modelBuilder);
         }
     
         public virtual DbSet<Aplikacija> Aplikacija { get; set; }

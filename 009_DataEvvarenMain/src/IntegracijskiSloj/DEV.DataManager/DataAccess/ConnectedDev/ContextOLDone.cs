@@ -23,7 +23,7 @@ namespace DataEvvarenMain
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            throw new UnintentionalCodeFirstException();
+            EvvarenModel.Izgradi(modelBuilder);
         }
 
         public virtual DbSet<ArhivskeGodine> ArhivskeGodine { get; set; }
