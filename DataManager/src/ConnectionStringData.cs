@@ -19,7 +19,7 @@ namespace DataManager
         public static string ServerName { get; set; } = Postavka("SqlServer", "localhost");
         public static string UserName { get; set; } = Postavka("SqlUser", "");
         public static string Password { get; set; } = Postavka("SqlPassword", "");
-        public static string EvvarenMasterName { get; set; } = Postavka("MasterDatabase", "VizitMaster");
+        public static string EvvarenMasterName { get; set; } = Postavka("MasterDatabase", "ZalnotecMaster");
         public static string EvvarenData_1part { get; set; } = Postavka("EvvarenData_1part", "SelsaRa");
         public static string EvvarenData_2part { get; set; } = Postavka("EvvarenData_2part", "");
 

@@ -6,7 +6,8 @@ namespace BrinoRen
 {
     public class APIData
     {
-        public  const string server = "https://api.reports.example";
+        /// <summary>Adresa poslužitelja izvještaja: postavka "ReportApiServer" (app.config appSettings), zadano pravi poslužitelj.</summary>
+        public static string server = System.Configuration.ConfigurationManager.AppSettings["ReportApiServer"] ?? "https://api.reports.example";
         public const string reportPath = "/api/produkcija/reports/public/";
         public const string username = "<API_USERNAME>";
         public const string pass = "<API_PASSWORD>";

@@ -86,7 +86,7 @@ namespace DataServiceEventLog
 		{
 			try
 			{
-				using (EvvarenDataContext dbCont = new EvvarenDataContext(UseSqlForAll: true))
+				using (EvvarenDataContext dbCont = new EvvarenDataContext(custom: true))
 				{
 					EventLog el = new EventLog();
 
@@ -108,7 +108,7 @@ namespace DataServiceEventLog
 
         private static void HandleContext()
         {
-            db = new EvvarenDataContext(UseSqlForAll: true);
+            db = new EvvarenDataContext(custom: true);
         }
         #endregion
     }

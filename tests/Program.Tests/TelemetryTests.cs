@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using DataServiceEventLog;
+using DataServiceEventLog.REST;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class TelemetryTests
+    {
+        [Fact]
+        public void MetaStatsAndContactMessageReachTheService()
+        {
+            string mapa = Path.Combine(Path.GetTempPath(), "ProgramTestsTelemetrija" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                using (var stub = new StubPosluzitelj("Telemetry/telemetry_server.py", mapa))
+                {
+                    APIData.Server = stub.Url;
+                    Assert.True(DataLogCommunicator.InsertUpdateInformation(new MetaStats { OiB = "12345678903", SoftwareId = "9", RegistrationMode = "1" }));
+                    Assert.True(DataLogCommunicator.InsertInAppMessage(new ContactArgs(9, "Ispis", "Tvrtka d.o.o.", "a@b.hr", "01234", "ana", "Ne radi ispis.")));
+                }
+
+                JObject meta = JObject.Parse(File.ReadAllText(Path.Combine(mapa, "0001_add_meta.json")));
+                Assert.Equal("12345678903", (string)meta["OiB"]);
+                Assert.False(string.IsNullOrEmpty((string)meta["PublicIP"]));
+                JObject poruka = JObject.Parse(File.ReadAllText(Path.Combine(mapa, "0002_ins_com.json")));
+                Assert.Equal("Ne radi ispis.", (string)poruka["Message"]);
+                Assert.Equal(9, (int)poruka["AppId"]);
+            }
+            finally
+            {
+                if (Directory.Exists(mapa)) Directory.Delete(mapa, true);
+            }
+        }
+
+        [Fact]
+        public void EventLogIsReadNewestFirst()
+        {
+            string sql = DSEventLog.GetAllEventLogs().ToString();
+
+            Assert.Contains("FROM [dbo].[EventLog] AS [Extent1]", sql);
+            Assert.Contains("ORDER BY [Extent1].[ID] DESC", sql);
+        }
+
+        [Fact]
+        public void ContactMessageFailsWhenServiceIsDown()
+        {
+            APIData.Server = "http://127.0.0.1:9";
+
+            Assert.False(DataLogCommunicator.InsertInAppMessage(new ContactArgs(9, "Ispis", message: "Ne radi ispis.")));
+        }
+    }
+}
