@@ -8,14 +8,14 @@ namespace eRacunAPI
 {
     class RestExeService
     {
-        string userPath = "https://api.stats.example/api/produkcija/erasender/stats/public/PinsUser";
-        string racunPath = "https://api.stats.example/api/produkcija/erasender/stats/public/PinsEracun";
+        string userPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/PinsUser";
+        string racunPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/PinsEracun";
 
-        string insertProdUserPath = "https://api.stats.example/api/produkcija/erasender/stats/public/PinsUser";
-        string insertProdRacunPath = "https://api.stats.example/api/produkcija/erasender/stats/public/PinsEracun";
+        string insertProdUserPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/PinsUser";
+        string insertProdRacunPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/PinsEracun";
 
-        string insertTestRacunPath = "https://api.stats.example/api/produkcija/erasender/stats/public/TinsEracun";
-        string insertTestUserPath = "https://api.stats.example/api/produkcija/erasender/stats/public/TinsUser";
+        string insertTestRacunPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/TinsEracun";
+        string insertTestUserPath = StaticsAndConstants.StatsServer + "/api/produkcija/erasender/stats/public/TinsUser";
 
         string username = "<username>";
         string pass = "<password>";
@@ -68,7 +68,7 @@ namespace eRacunAPI
                 httpWebRequest.ContentType = "application/json";
 
                 httpWebRequest.Method = "POST";
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
 
                 httpWebRequest.SendChunked = false;
 
@@ -113,7 +113,7 @@ namespace eRacunAPI
                 httpWebRequest.ContentType = "application/json";
 
                 httpWebRequest.Method = "POST";
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
 
                 httpWebRequest.SendChunked = false;
 

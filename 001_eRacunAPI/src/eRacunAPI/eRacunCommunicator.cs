@@ -13,7 +13,7 @@ namespace eRacunAPI
 {
     public static class eRacunCommunicator
     {
-        public static bool GetInbox(bool onlyNew, string brojRacuna, DateTime? beginDate, DateTime? endDate, out string error, string primio = "unknown", bool samoOpomene = false)
+        public static bool GetInbox(bool onlyNew, string brojRacuna, DateTime? beginDate, DateTime? endDate, ref string error, string primio = "unknown", bool samoOpomene = false)
         {
             eRacunComunnicatorService Serv = new eRacunComunnicatorService();
             return Serv.GetInbox(onlyNew, beginDate, brojRacuna, endDate, out error, primio, samoOpomene);
@@ -39,7 +39,7 @@ namespace eRacunAPI
 
 
 
-        public static bool GetStatus(bool onlyNew, string brojRacuna, DateTime? beginDate, out string error)
+        public static bool GetStatus(bool onlyNew, string brojRacuna, DateTime? beginDate, ref string error)
         {
             eRacunComunnicatorService Serv = new eRacunComunnicatorService();
             return Serv.GetStatus(onlyNew, beginDate, brojRacuna, out error);

@@ -143,13 +143,13 @@ namespace EracunCommunicator
 
 
 
-                        return true;
+                        return false;
 
 
 
                     case EracunProviders.MojERacun:
-
-                        return false;
+                        string id = "", greska = "";
+                        return PosaljiMojERacun(xml, ref id, ref greska);
                     default:
 
                         return true;
@@ -229,8 +229,8 @@ namespace EracunCommunicator
 
 
                     case EracunProviders.MojERacun:
-
-                        return true;
+                        XmlDocument racun = CreateERacun(provider, item, ListaAttachments) as XmlDocument;
+                        return racun != null && PosaljiMojERacun(racun.OuterXml, ref invoiceId, ref error);
                     default:
 
                         break;
@@ -244,6 +244,20 @@ namespace EracunCommunicator
                 return false;
             }
 
+        }
+
+        private static bool PosaljiMojERacun(string xml, ref string invoiceId, ref string error)
+        {
+            MojERacun.QuerySend upit = new MojERacun.QuerySend { Username = MojERacun.MojERacunProfile.Username, Password = MojERacun.MojERacunProfile.Password, CompanyId = MojERacun.MojERacunProfile.OIB, SoftwareId = MojERacun.MojERacunProfile.SoftwareId, File = xml };
+            MojERacun.ResponseMojERacun odgovor;
+            MojERacun.ResponseError greska;
+            if (MojERacun.APICommunicator.Send(upit, out odgovor, out greska))
+            {
+                invoiceId = odgovor.ElectronicId;
+                return true;
+            }
+            error = MojERacun.APICommunicator.GetErrorMessageFromResponse(greska);
+            return false;
         }
 
         public static eRacunCenter.RacunDostavljenInfo ProvjeriRacunJeDostavljen(eRacunCenter.PodaciPosiljatelja posiljatelj, string brojRacuna, string godinaIzdavanja, string serviceCert, string clientCert, string clientCertPass)

@@ -6,7 +6,7 @@ namespace NXDeviznoPoslovanje
     {
         public static string HNBInternaSifraBanke = "HNB001";
         public static string HNBInternaNazivBanke = "HRVATSKA NARODNA BANKA";
-        public static string Server = "https://api.hnb.hr";
+        public static string Server = System.Configuration.ConfigurationManager.AppSettings["HnbServer"] ?? "https://api.hnb.hr";
         public static string Path = "tecajn/v1";
         public static string PathEUR = "tecajn-eur/v3";
         public static string APIUsername = "";

@@ -333,11 +333,8 @@ namespace NXDeviznoPoslovanje
                         return 0;
                     }
                 }
-                else
-                {
-                    tecaj_kupovni_default = tecLista.TecajnaListaZaglavljeBanka.KupovniTecajDefault;
-                    tecaj_srednji_default = tecLista.TecajnaListaZaglavljeBanka.SrednjiTecajDefault;
-                }
+                tecaj_kupovni_default = tecLista.TecajnaListaZaglavljeBanka.KupovniTecajDefault;
+                tecaj_srednji_default = tecLista.TecajnaListaZaglavljeBanka.SrednjiTecajDefault;
 
                 var tecajVrijednostStavka = db.TecajnaLista.Where(x => x.Aktivan && x.TecajnaListaMaster_ID == tecLista.Id && x.Valuta_Id == valutaID).FirstOrDefault();
 
@@ -403,11 +400,8 @@ namespace NXDeviznoPoslovanje
                         return null;
                     }
                 }
-                else
-                {
-                    tecaj_kupovni_default = tecLista.TecajnaListaZaglavljeBanka.KupovniTecajDefault;
-                    tecaj_srednji_default = tecLista.TecajnaListaZaglavljeBanka.SrednjiTecajDefault;
-                }
+                tecaj_kupovni_default = tecLista.TecajnaListaZaglavljeBanka.KupovniTecajDefault;
+                tecaj_srednji_default = tecLista.TecajnaListaZaglavljeBanka.SrednjiTecajDefault;
 
                 var tecajVrijednostStavka = db.TecajnaLista.Where(x => x.Aktivan && x.TecajnaListaMaster_ID == tecLista.Id && x.Valuta_Id == valutaID).FirstOrDefault();
 
@@ -432,7 +426,7 @@ namespace NXDeviznoPoslovanje
                     return tecajVrijednostStavka.KupovniTecaj;
                 }
 
-                return 0;
+                return tecajVrijednostStavka.ProdajniTecaj;
 
             }
             catch (Exception)

@@ -146,6 +146,11 @@ namespace NXDeviznoPoslovanje
             {
                 try
                 {
+                    if (_datumDokumenta.SelectedDate.Value.Year > 2022)
+                    {
+                        _txtVrijednostTecaja.ValueAsDcm = Math.Round(_txtDevIznos.ValueAsDcm / _txtIznos.ValueAsDcm, 6);
+                        return;
+                    }
                     _txtVrijednostTecaja.ValueAsDcm = Math.Round(_txtIznos.ValueAsDcm / _txtDevIznos.ValueAsDcm, 6);
                 }
                 catch (Exception ex)
@@ -317,7 +322,7 @@ namespace NXDeviznoPoslovanje
                 {
                     var tecaj = (_txtVrijednostTecaja.ValueAsDbl == 0) ? 0 : _txtVrijednostTecaja.ValueAsDbl;
 
-                    _txtIznos.ValueAsDbl = Math.Round(_txtDevIznos.ValueAsDbl / tecaj, 2);
+                    _txtIznos.ValueAsDbl = (tecaj == 0) ? 0 : Math.Round(_txtDevIznos.ValueAsDbl / tecaj, 2);
                 }
                 else
                 {

@@ -182,7 +182,7 @@ namespace NXDeviznoPoslovanje
                 var tecaj = (_txtVrijednostTecaja.ValueAsDbl == 0) ? 0 : _txtVrijednostTecaja.ValueAsDbl;
                 if (_datumDokumenta.Value.Year > 2022)
                 {
-                    _txtIznos.ValueAsDbl = Math.Round(_txtDevIznos.ValueAsDbl / tecaj, 2);
+                    _txtIznos.ValueAsDbl = (tecaj == 0) ? 0 : Math.Round(_txtDevIznos.ValueAsDbl / tecaj, 2);
                 }
                 else
                 {

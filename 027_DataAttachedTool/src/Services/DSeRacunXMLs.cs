@@ -268,7 +268,7 @@ namespace DataServiceAttached
                     byte[] xmlBytes = System.Text.Encoding.Default.GetBytes(eRacunUlazni.Xml);
                     if (xmlBytes != null)
                     {
-                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Ulazni, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
+                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Ulazni, VizitUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
                         if (uspjesno)
                         {
 
@@ -325,7 +325,7 @@ namespace DataServiceAttached
                     byte[] xmlBytes = System.Text.Encoding.Default.GetBytes(eRacunDostavljen.Xml);
                     if (xmlBytes != null)
                     {
-                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Dostavljeni, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
+                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Dostavljeni, VizitUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
                         if (uspjesno)
                         {
 
@@ -382,7 +382,7 @@ namespace DataServiceAttached
                     byte[] xmlBytes = System.Text.Encoding.Default.GetBytes(eRacunNeuspjeli.Xml);
                     if (xmlBytes != null)
                     {
-                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Neuspjeli, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
+                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Neuspjeli, VizitUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
                         if (uspjesno)
                         {
 
@@ -439,7 +439,7 @@ namespace DataServiceAttached
                     byte[] xmlBytes = System.Text.Encoding.Default.GetBytes(eRacunPoslani.Xml);
                     if (xmlBytes != null)
                     {
-                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Poslani, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
+                        bool uspjesno = SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(novi, SaveAndFetchDocuments.VrstaRacuna.Poslani, VizitUserData.ERacunStatic.eracunFileSystemLokacija, xmlBytes);
                         if (uspjesno)
                         {
 

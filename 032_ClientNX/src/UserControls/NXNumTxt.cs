@@ -25,6 +25,8 @@ namespace NXControlLibrary.UserControls
             MaxLength = 18;
         }
 
+        public bool TextBoxChangingHandle { get; set; }
+
         public decimal ValueAsDcm
         {
             get { return decimal.TryParse(Text, numberStyle, numberFormatInfo, out decimal value) ? value : 0; }

@@ -1,19 +1,14 @@
 using DataManager;
 using DataEvvarenMain;
-using NXControlLibrary.Business;
-using NXControlLibrary.GridTableControl;
-using NXControlLibrary.LogoControl;
 using System;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.Entity;
-using SevenZip;
 
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using NXControlLibrary.Add_Refrence_And_Store_Procedures;
 using System.ComponentModel;
 
 namespace DataServiceAttached

@@ -42,7 +42,7 @@ namespace DataServiceAttached
         {
             try
             {
-                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(brendirano: true))
+                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(custom: true))
                 {
                     List<int> allRecords = pc.eRacun_Neuspjeh.Where(x => x.Aktivan == true).Select(x => x.Id).ToList();
 
@@ -96,7 +96,7 @@ namespace DataServiceAttached
         {
             try
             {
-                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(brendirano: true))
+                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(custom: true))
                 {
                     List<int> allRecords = pc.eRacun_Dostavljen.Where(x => x.Aktivan == true).Select(x => x.Id).ToList();
 
@@ -150,7 +150,7 @@ namespace DataServiceAttached
         {
             try
             {
-                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(brendirano: true))
+                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(custom: true))
                 {
                     List<int> allRecords = pc.eRacun_Poslani.Where(x => x.Aktivan == true).Select(x => x.Id).ToList();
 
@@ -227,7 +227,7 @@ namespace DataServiceAttached
         {
             try
             {
-                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(brendirano: true))
+                using (DataEvvarenMain.EvvarenDataContext pc = new DataEvvarenMain.EvvarenDataContext(custom: true))
                 {
                     List<int> allRecords = pc.eRacun_Ulazni.Where(x => x.Aktivan == true).Select(x => x.Id).ToList();
 

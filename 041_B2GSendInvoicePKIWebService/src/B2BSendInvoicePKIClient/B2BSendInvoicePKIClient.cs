@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using B2BSendInvoicePKIClient.B2BSendInvoicePKIWebService;
+using eRacunCenter;
+
+// Slanje eRačuna FINA B2B servisu: isti postupak kao B2G (B2GSendInvoicePKIClient), drugi servis i poruke
+namespace B2BSendInvoicePKIClient
+{
+    public class AttachmentFina : B2GSendInvoicePKIClient.AttachmentFina
+    {
+    }
+
+    public static class SendInvoiceClient
+    {
+        public const string PROD_URL = "https://webservisi.fina.hr/B2BSendInvoicePKIWebService/services/B2BSendInvoicePKIWebService";
+        public const string DEMO_URL = "https://prez.fina.hr/B2BSendInvoicePKIWebService/services/B2BSendInvoicePKIWebService";
+        private const string SEND_MESSAGE_TYPE = "9101";
+
+        public static void PosaljiFinaERacun(EracunClass item, List<AttachmentFina> atts, ref string invoiceId, ref string error, string certificateUrl, string certificatePass, string serviceCert, bool demo)
+        {
+            try
+            {
+                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
+                SendB2BOutgoingInvoiceMsg poruka = new SendB2BOutgoingInvoiceMsg
+                {
+                    HeaderSupplier = new SupplierHeaderType { MessageID = Guid.NewGuid().ToString(), SupplierID = "9934:" + item.PodaciPosiljatelja.OIB, MessageType = SEND_MESSAGE_TYPE },
+                    XMLStandard = "UBL",
+                    SupplierInvoiceID = item.Racun.BrojRacuna,
+                    BuyerID = "9934:" + item.PodaciPrimatelja.OIB,
+                    InvoiceEnvelope = Encoding.UTF8.GetBytes(potpisan.OuterXml)
+                };
+                using (var tvornica = B2GSendInvoicePKIClient.FinaVeza.Kreiraj<eRacunB2BPortType>("FinaB2BSendServiceUrl", demo ? DEMO_URL : PROD_URL, certificateUrl, certificatePass, serviceCert))
+                {
+                    SendB2BOutgoingInvoiceAckMsg ack = tvornica.CreateChannel().sendB2BOutgoingInvoice(new SendZahtjev { SendB2BOutgoingInvoiceMsg = poruka }).SendB2BOutgoingInvoiceAckMsg;
+                    if (ack?.MessageAck != null && ack.MessageAck.AckStatus == "ACCEPTED")
+                        invoiceId = ack.InvoiceID;
+                    else
+                        error = "FINA nije zaprimila račun: " + (ack?.MessageAck == null ? "nema odgovora" : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
+                }
+            }
+            catch (Exception ex)
+            {
+                error = "Greška kod slanja računa FINA servisu: " + ex.Message;
+            }
+        }
+    }
+
+    public static class GetOutgoingStatusClient
+    {
+        private const string STATUS_MESSAGE_TYPE = "9111";
+
+        public static RacunDostavljenInfo ProvjeriDaLiJeRacunDostavljen(PodaciPosiljatelja posiljatelj, string brojRacuna, string godinaIzdavanja, string serviceCert, string clientCert, string clientCertPass)
+        {
+            GetB2BOutgoingInvoiceStatusMsg poruka = new GetB2BOutgoingInvoiceStatusMsg
+            {
+                HeaderSupplier = new SupplierHeaderType { MessageID = Guid.NewGuid().ToString(), SupplierID = "9934:" + posiljatelj.OIB, MessageType = STATUS_MESSAGE_TYPE },
+                SupplierInvoiceID = brojRacuna,
+                InvoiceYear = godinaIzdavanja
+            };
+            using (var tvornica = B2GSendInvoicePKIClient.FinaVeza.Kreiraj<eRacunB2BPortType>("FinaB2BSendServiceUrl", SendInvoiceClient.PROD_URL, clientCert, clientCertPass, serviceCert))
+            {
+                GetB2BOutgoingInvoiceStatusAckMsg ack = tvornica.CreateChannel().getB2BOutgoingInvoiceStatus(new StatusZahtjev { GetB2BOutgoingInvoiceStatusMsg = poruka }).GetB2BOutgoingInvoiceStatusAckMsg;
+                return B2GSendInvoicePKIClient.GetOutgoingInvoiceStatusClient.Info(ack?.InvoiceID, ack?.StatusCode, ack?.StatusText, ack?.StatusTimestamp, ack?.MessageAck?.AckStatusText);
+            }
+        }
+    }
+}
+
+namespace B2BSendInvoicePKIClient.XML
+{
+    public class CreateInvoiceXML
+    {
+        public XmlDocument getSignedInvoice(EracunClass item, List<AttachmentFina> atts, string certPath, string certPass, bool prod)
+        {
+            return new B2GSendInvoicePKIClient.XML.CreateInvoiceXML().getSignedInvoice(item, atts?.Cast<B2GSendInvoicePKIClient.AttachmentFina>().ToList(), certPath, certPass, prod);
+        }
+    }
+}

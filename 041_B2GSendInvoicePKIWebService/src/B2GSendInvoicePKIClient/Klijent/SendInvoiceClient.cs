@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Xml;
+using B2GSendInvoicePKIClient.B2GSendInvoicePKIWebService;
+using eRacunCenter;
+
+namespace B2GSendInvoicePKIClient
+{
+    /// <summary>
+    /// Slanje potpisanog eRačuna FINA B2G servisu (sendB2GOutgoingInvoice)
+    /// </summary>
+    public static class SendInvoiceClient
+    {
+        public const string PROD_URL = "https://webservisi.fina.hr/B2GSendInvoicePKIWebService/services/B2GSendInvoicePKIWebService";
+        public const string DEMO_URL = "https://prez.fina.hr/B2GSendInvoicePKIWebService/services/B2GSendInvoicePKIWebService";
+        private const string SEND_MESSAGE_TYPE = "9001";
+
+        public static void PosaljiFinaERacun(EracunClass item, List<AttachmentFina> atts, ref string invoiceId, ref string error, string certificateUrl, string certificatePass, string serviceCert, bool demo)
+        {
+            try
+            {
+                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
+
+                SendB2GOutgoingInvoiceMsg poruka = new SendB2GOutgoingInvoiceMsg
+                {
+                    HeaderSupplier = new SupplierHeaderType { MessageID = Guid.NewGuid().ToString(), SupplierID = "9934:" + item.PodaciPosiljatelja.OIB, MessageType = SEND_MESSAGE_TYPE },
+                    Data = new SendB2GOutgoingInvoiceData
+                    {
+                        XMLStandard = "UBL",
+                        SupplierInvoiceID = item.Racun.BrojRacuna,
+                        BuyerID = "9934:" + item.PodaciPrimatelja.OIB,
+                        InvoiceEnvelope = Encoding.UTF8.GetBytes(potpisan.OuterXml)
+                    }
+                };
+
+                using (var tvornica = FinaVeza.Kreiraj<eRacunB2GPortType>("FinaB2GServiceUrl", demo ? DEMO_URL : PROD_URL, certificateUrl, certificatePass, serviceCert))
+                {
+                    sendB2GOutgoingInvoiceResponse odgovor = tvornica.CreateChannel().sendB2GOutgoingInvoice(new sendB2GOutgoingInvoiceRequest { SendB2GOutgoingInvoiceMsg = poruka });
+                    SendB2GOutgoingInvoiceAckMsg ack = odgovor.SendB2GOutgoingInvoiceAckMsg;
+                    if (ack?.MessageAck != null && ack.MessageAck.AckStatus == "ACCEPTED")
+                        invoiceId = ack.InvoiceID;
+                    else
+                        error = "FINA nije zaprimila račun: " + (ack?.MessageAck == null ? "nema odgovora" : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
+                }
+            }
+            catch (Exception ex)
+            {
+                error = "Greška kod slanja računa FINA servisu: " + ex.Message;
+            }
+        }
+    }
+}
