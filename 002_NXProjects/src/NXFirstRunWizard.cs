@@ -5,7 +5,10 @@ namespace NXFirstRunWizard
         Financijsko = 2,
         PutniNalozi = 9,
         ERacun = 10,
-        None = -1
+        None = -1,
+        GarveVex = PutniNalozi,
+        Vizit_E_Racun = ERacun,
+        EvvarenNG = ERacun
     }
 
     public enum FinishType
@@ -48,7 +51,7 @@ namespace NXFirstRunWizard
         VelbeTia
     }
 
-    interface UCBasic
+    public interface UCBasic
     {
         bool Validacija();
     }
@@ -70,5 +73,14 @@ namespace NXFirstRunWizard
         vizitChangeCompanyApplication = 12,
         vizitKatalogBilancne = 13,
         vizitKatalogKontniPlan = 14,
+        zalnotecFinancijskoFirstRunWithAllDatabases = vizitFinancijskoFirstRunWithAllDatabases,
+        Global = garveVexFirstRunWithAllDatabases,
+        Local = garveVexOnlyCatalogs,
+        Setup = velbeTiaFirstRunWithAllDatabases,
+        DatabaseChange = velbeTiaOnlyCatalogs,
+        NewUser = vizitNewUser,
+        AddNewUserMode = vizitNewUser,
+        AddCompany = vizitNewCompany,
+        EditUserProfile = vizitChangeCompanyUser,
     }
 }

@@ -1,10 +1,5 @@
-using DataEvvarenMain.Helper;
 using DataServiceMaticni;
-using DataServicePostavke;
 using DataServicePutniNalozi;
-using Valravik.CashRegister.Data.Translations;
-using NewExport;
-using NewImport;
 using System;
 using System.Windows.Forms;
 

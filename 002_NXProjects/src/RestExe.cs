@@ -1,11 +1,8 @@
 using DataEvvarenMain;
-using DataEvvarenMain.Helper;
-using DataServicePostavke;
 using Newtonsoft.Json;
 using NXFirstRunWizard.REST;
 using System.Collections.Generic;
 using System.Net.Http;
-using BelveRen.ADOP;
 
 namespace NXFirstRunWizard
 {

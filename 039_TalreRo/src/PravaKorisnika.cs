@@ -1,7 +1,5 @@
 using DataManager;
 using DataEvvarenMain;
-using NXControlLibrary.DataGrid;
-using NXControlLibrary.Dropdown;
 using BelveRen;
 using System;
 using System.Collections.Generic;
@@ -15,8 +13,6 @@ using DataServiceKPr;
 
 
 using DataManager;
-using DataServiceMaticni.Entities.Mapping;
-using DataServicePostavke.Entities.Mapping;
 using DataServicePostavke;
 using Newtonsoft.Json;
 using DataServiceMaticni;

@@ -1,3 +1,4 @@
+using DataEvvarenMain;
 using Newtonsoft.Json;
 using NXFirstRunWizard.REST;
 using System;
@@ -14,14 +15,14 @@ namespace NXFirstRunWizard
     {
         #region REST Varijable
 
-        private string ServerName = "https://api.catalog-service.example";
+        private string ServerName = StaticVariables.catalogServer;
         private string ServerPath = "/api/produkcija/catalogs/public/";
 
-        private string insertProdUserPath = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/PinsUser";
-        private string insertProdRacunPath = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/PinsEracun";
+        private string insertProdUserPath = StaticVariables.catalogServer + "/api/produkcija/erasender/stats/public/PinsUser";
+        private string insertProdRacunPath = StaticVariables.catalogServer + "/api/produkcija/erasender/stats/public/PinsEracun";
 
-        private string insertTestRacunPath = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/TinsEracun";
-        private string insertTestUserPath = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/TinsUser";
+        private string insertTestRacunPath = StaticVariables.catalogServer + "/api/produkcija/erasender/stats/public/TinsEracun";
+        private string insertTestUserPath = StaticVariables.catalogServer + "/api/produkcija/erasender/stats/public/TinsUser";
 
         private string username = "estats";
         private string pass = "<STATS_PASSWORD>";
@@ -29,8 +30,8 @@ namespace NXFirstRunWizard
         private string path = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/PinsUser";
         private string pathColl = "https://api.catalog-service.example/api/produkcija/erasender/stats/public/PinsEracun";
 
-        private string catalogUsername = "katalog";
-        private string catalogPass = "<CATALOG_PASSWORD>";
+        private string catalogUsername = StaticVariables.catalogUser;
+        private string catalogPass = StaticVariables.catalogPass;
 
         BackgroundWorker bwData = new BackgroundWorker();
         BackgroundWorker bwGetMjestaGradovi = new BackgroundWorker();
@@ -213,7 +214,7 @@ namespace NXFirstRunWizard
                 httpWebRequest.Credentials = new NetworkCredential(this.username, this.pass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
 
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))

@@ -39,12 +39,34 @@ namespace NXFirstRunWizard
         public static string TvrtkaID = "";
         public static bool test = false;
 
-        public static string serverName = ".\\VIZITBIS";
-        public static string serverUser = "sa";
-        public static string serverPass = "<SQL_SERVER_PASSWORD>";
+        public static string serverName = DataManager.ConnectionStringData.ServerName;
+        public static string serverUser = DataManager.ConnectionStringData.UserName;
+        public static string serverPass = DataManager.ConnectionStringData.Password;
         public static bool DodajBanku = true;
         public static bool DodajBankovniRacun = true;
         public static string AplikacijaID = "";
+
+        // Kataloški API: adresa i prijava iz postavki (appSettings "CatalogApiServer", "CatalogApiUser", "CatalogApiPassword")
+        public static string catalogServer = Postavka("CatalogApiServer", "https://api.catalog-service.example");
+        public static string catalogUser = Postavka("CatalogApiUser", "katalog");
+        public static string catalogPass = Postavka("CatalogApiPassword", "<CATALOG_PASSWORD>");
+
+        // Podaci koje upisuju stranice čarobnjaka
+        public static string tvrtkaNaziv = "";
+        public static string tvrtkaMjesto = "";
+        public static string tvrtkaEmail = "";
+        public static string korisnikOIB = "";
+        public static string korisnikIme = "";
+        public static string korisnikPrezime = "";
+        public static string korisnikEmail = "";
+        public static string korisnikLozinka = "";
+        public static string eRacunID = "";
+
+        private static string Postavka(string kljuc, string zadano)
+        {
+            string vrijednost = System.Configuration.ConfigurationManager.AppSettings[kljuc];
+            return string.IsNullOrEmpty(vrijednost) ? zadano : vrijednost;
+        }
     }
 
     public class StageOrder

@@ -1,15 +1,7 @@
 using System.Windows.Forms;
-using DataEvvaren;
 using DataEvvarenMaster;
-using DataEvvarenMain.Helper;
 using DataManager;
-using DataMaster;
-using DataMain;
-using static DataMaster.Constants;
 using Newtonsoft.Json;
-using DataServicePostavke;
-using NewExport;
-using DataServiceKPr;
 using NXFirstRunWizard.REST;
 using System.Net.Http.Headers;
 

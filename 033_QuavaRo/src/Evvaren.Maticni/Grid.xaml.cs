@@ -4,21 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using QuavaRo.ConvertersHelper;
-using DevExpress.Xpf.Grid;
 using DataEvvarenMain;
 using System.Data.Entity;
 using QuavaRo.VizitMaticniEnums;
-using QuavaRo.Search;
-using DevExpress.XtraEditors.Filtering;
-using DevExpress.Xpf.Editors.Filtering;
 using System.Data.SqlTypes;
-using DevExpress.Xpf.Core;
 using NXControlLibrary.UserControls;
-using QuavaRo.Repository;
 using QuavaRo.VizitMaticniEnums;
-using QuavaRo.Modules;
-using DevExpress.Xpf.Printing.Native;
 
 namespace Evvaren.Views.MaticniPodaci
 {

@@ -1,7 +1,4 @@
-using AldaLix;
 
-using NXLAj;
-using NXLAj.Nx.Resources.Authentication;
 
 using System;
 using System.ComponentModel;
@@ -9,14 +6,12 @@ using System.Windows;
 
 using Evvaren.Views.MaticniPodaci.DataPanels;
 using System.Windows.Controls;
-using DevExpress.Xpf.Grid;
 using NXControlLibrary.UserControls;
 using DataEvvarenMaster;
-using MoreLinq;
 using DataEvvarenMain;
 using QuavaRo.ZalnotecMaticniEnums;
 using DataManager;
-using static QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum;
+using static QuavaRo.VizitMaticniEnums.VizitMaticniEnum;
 using NXControlLibrary;
 
 namespace Evvaren.Views.MaticniPodaci
@@ -35,6 +30,10 @@ namespace Evvaren.Views.MaticniPodaci
                 switch (_mat)
                 {
                     case EvvarenMaticni.Funkcije:
+                        (obrada as DPFunkcije).txtNaziv.Text = (b as Funkcija).Naziv;
+                        break;
+                    case EvvarenMaticni.RadnaMjesta:
+                        (obrada as DPRadnoMjesto).txtNaziv.Text = (b as DjelatnikRadnoMjesto).Naziv;
                         break;
                     case EvvarenMaticni.KategorijePoreza:
                         (obrada as DPKategorijePoreza).txtOpis.Text = (b as KategorijaPoreza).Opis;

@@ -1,7 +1,7 @@
-using DataManager.SelectModel;
 using DataEvvarenMain;
 using DataServiceMaticni;
-using HelpManager.HelpEnums;
+using HelpManager;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
 using System;
 using System.Collections.Generic;
@@ -240,6 +240,7 @@ namespace QuavaRo
                         Status newItemStatus = new Status();
 
                         newItemStatus.Naziv = txtNaziv.Text;
+                        newItemStatus.Aktivan = true;
                         newItemStatus.PocetniStatus = txtPocetniStatus.IsChecked.Value;
                         newItemStatus.ZavrsniStatus = txtZavrsniStatus.IsChecked.Value;
                         newItemStatus.RedniBroj = txtRedniBroj.ValueAsI32;
@@ -308,8 +309,6 @@ namespace QuavaRo
             try
             {
                 StringBuilder sbErrorMessage = new StringBuilder();
-
-                if (txtNaziv.Text == "") { sbErrorMessage.AppendLine(" Potrebno je navesti naziv "); }
 
                 if (txtNaziv.Text == "") { sbErrorMessage.AppendLine(" Potrebno je navesti naziv "); }
                

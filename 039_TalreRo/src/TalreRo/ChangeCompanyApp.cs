@@ -91,7 +91,7 @@ namespace TalreRo
 
                     try
                     {
-                        Aplikacija A = ctx.Aplikacija.Where(x => x.Aktivan && x.Kod == "PRT").FirstOrDefault();
+                        Aplikacija A = ctx.Aplikacija.Where(x => x.Aktivan && x.Kod == "PRO").FirstOrDefault();
                         if (A == null)
                         {
                             A = new Aplikacija();

@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static NXFirstRunWizard.PelririoTvrtkaPostavkePrijeInstalacije;
+using static NXFirstRunWizard.VizitTvrtkaPostavkePrijeInstalacije;
 
 namespace NXFirstRunWizard
 {

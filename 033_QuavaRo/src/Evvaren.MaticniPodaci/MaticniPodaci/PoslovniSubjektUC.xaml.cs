@@ -45,7 +45,7 @@ namespace Evvaren.Views.MaticniPodaci
             txtBanke.IsEnabled = value;
             txtIBAN.IsEnabled = value;
             txtOsnovni.IsEnabled = value;
-            btnSpremi.IsEnabled = value;
+            btnSpremiRacun.IsEnabled = value;
         }
 
 
@@ -363,31 +363,16 @@ namespace Evvaren.Views.MaticniPodaci
                     try
                     {
                         var srls = DSPoslovniSubjektRacuni.GetAll().ToList();
-                        bool noWay = false;
-                        PoslovniSubjektRacun srl = null;
-                        if (srls.Count > 0)
+                        // postojeće račune uređuje kartica računa (btnSpremiRacun_Click); ovdje se upisuje samo prvi račun tvrtke
+                        if (srls.Count == 0)
                         {
-                            srl = srls[0];
-                        }
-                        else
-                        {
-                            srl = new PoslovniSubjektRacun();
-                            noWay = true;
-                        }
-
-                        srl.Banka_Id = (short)txtBanke.SelectedValue;
-                        srl.Aktivan = true;
-                        srl.IBAN = txtIBAN.Text;
-                        srl.Naziv = "Račun tvrtke";
-                        srl.Osnovni = true;
-
-                        if (noWay)
-                        {
+                            PoslovniSubjektRacun srl = new PoslovniSubjektRacun();
+                            srl.Banka_Id = (short)txtBanke.SelectedValue;
+                            srl.Aktivan = true;
+                            srl.IBAN = txtIBAN.Text;
+                            srl.Naziv = "Račun tvrtke";
+                            srl.Osnovni = true;
                             DSPoslovniSubjektRacuni.AddRacun(srl);
-                        }
-                        else
-                        {
-                            DSPoslovniSubjektRacuni.UpdateRacun(srl);
                         }
                     }
                     catch (Exception ex)

@@ -2,9 +2,7 @@ using HelpManager;
 using NXControlLibrary.UserControls;
 using DataManager;
 using DataEvvarenMain;
-using DataServiceEventLog;
 using DataServiceMaticni;
-using SK.EventLog;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -16,8 +14,8 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using QuavaRo.ZalnotecMaticniEnums;
-using ZalnotecUserData;
-using static QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum;
+using VizitUserData;
+using static QuavaRo.VizitMaticniEnums.VizitMaticniEnum;
 
 namespace Evvaren.Views.MaticniPodaci
 {
@@ -108,15 +106,15 @@ namespace Evvaren.Views.MaticniPodaci
                         }
                     case ZalnotecMaticniEnum.EvvarenMaticni.Partneri:
                         {
-                            if (ZalnotecApp == ZalnotecApplications.Evvaren)
+                            if (ZalnotecApp == VizitApplications.Evvaren)
                                 DSPartner.SyncDataWithRobno(EvvarenStatic.evvarenUser.KorisnikID);
-                            else if (ZalnotecApp == ZalnotecApplications.MaterijalnoFinancijskoPoslovanje)
+                            else if (ZalnotecApp == VizitApplications.MaterijalnoFinancijskoPoslovanje)
                                 DSPartner.SyncDataWithRobno(ProtokolStatic.evvarenUser.KorisnikID);
-                            else if (ZalnotecApp == ZalnotecApplications.UlazniRacuni)
+                            else if (ZalnotecApp == VizitApplications.UlazniRacuni)
                                 DSPartner.SyncDataWithRobno(ERacunStatic.evvarenUser.KorisnikID);
-                            else if (ZalnotecApp == ZalnotecApplications.HumanRecources)
+                            else if (ZalnotecApp == VizitApplications.HumanRecources)
                                 DSPartner.SyncDataWithRobno(HRStatic.evvarenUser.KorisnikID);
-                            else if (ZalnotecApp == ZalnotecApplications.PutniNalozi)
+                            else if (ZalnotecApp == VizitApplications.PutniNalozi)
                                 DSPartner.SyncDataWithRobno(PutniNaloziStatic.evvarenUser.KorisnikID);
 
                             if (_oneRowLoad && _filterRow != null)

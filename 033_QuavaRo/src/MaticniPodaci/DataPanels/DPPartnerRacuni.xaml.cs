@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum;
+using static QuavaRo.VizitMaticniEnums.VizitMaticniEnum;
 
 namespace Evvaren.Views.MaticniPodaci.DataPanels
 {

@@ -1,18 +1,11 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using DevExpress.Data.Helpers;
-using DevExpress.Xpf.Grid;
 using Evvaren.Views.MaticniPodaci;
 using DataEvvarenMain;
-using Evvaren.Data;
-using BelveRen.Autorizacija;
 using HelpManager;
-using VizitUserData.VizitUserEnums;
-using NXControlLibrary.Views;
 using DataServiceMaticni;
 using NXControlLibrary.UserControls;
-using QuavaRo.VizitMaticniService.EvvarenMaticni;
 using QuavaRo.VizitMaticniEnums;
 
 namespace Evvaren.Views.MaticniPodaci.DataPanels

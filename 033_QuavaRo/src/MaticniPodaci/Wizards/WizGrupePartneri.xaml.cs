@@ -8,9 +8,7 @@ using System.Collections.ObjectModel;
 using DataEvvarenMain;
 using HelpManager;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Views;
 using System.Windows.Data;
-using QuavaRo.VizitMaticniService.EvvarenMaticni;
 
 
 namespace Evvaren.Views.MaticniPodaci.Wizards
@@ -63,7 +61,10 @@ namespace Evvaren.Views.MaticniPodaci.Wizards
         {
             worker.CancelAsync();
             load.Close();
-            NXMsgBox.Show("Grupiranje završeno, program će zatvoriti prozor grupiranja partnera.", "Vizit", MessageBoxButton.OK, MessageBoxImage.Information);
+            if (e.Result is Exception exc)
+                NXMsgBox.Show(HelpLogData.ShowException(exc, true, "BWORKER -> Automatsko dodavanje partnerGrupa_partner zapisa u bazu!"), "Vizit", MessageBoxButton.OK, MessageBoxImage.Error);
+            else
+                NXMsgBox.Show("Grupiranje završeno, program će zatvoriti prozor grupiranja partnera.", "Vizit", MessageBoxButton.OK, MessageBoxImage.Information);
             this.Close();
         }
 
@@ -99,7 +100,7 @@ namespace Evvaren.Views.MaticniPodaci.Wizards
             }
             catch (Exception exc)
             {
-                NXMsgBox.Show(HelpLogData.ShowException(exc, true, "BWORKER -> Automatsko dodavanje partnerGrupa_partner zapisa u bazu!"), "Vizit", MessageBoxButton.OK, MessageBoxImage.Error);
+                e.Result = exc;
             }
          
 

@@ -5,15 +5,10 @@ using System.Windows.Controls;
 using QuavaRo.ZalnotecMaticniEnums;
 using DataManager;
 using DataServiceMaticni;
-using NXControlLibrary.Helpers;
-using ZalnotecUserData;
-using AldaLix;
+using VizitUserData;
 using System.Data.SqlClient;
 using HelpManager;
 using NXControlLibrary.UserControls;
-using DataServiceEventLog;
-using Evvaren.DataInterface;
-using NXControlLibrary.Classes;
 
 namespace Evvaren.Views.MaticniPodaci
 {

@@ -30,7 +30,33 @@ namespace QuavaRo.VizitMaticniEnums
             TecajneListeMaster,
             PorezneIspostave,
             TecajneListeZagBanke,
-            RadnaMjesta
+            RadnaMjesta,
+
+            // starija (Zalnotec) imena i imena iz izbornika: iste vrste pod drugim imenom
+            Nedefinirano = None,
+            NepoznateSifre = None,
+            Lokacije = PartnerLokacije,
+            PartneriAdrese = PartnerLokacije,
+            PartneriBankovniRacuni = PartnerRacuni,
+            PartneriKontaktOsobe = PartnerKontakti,
+            PartneriStr = PartnerGrupa_Partneri,
+            TecajneListeStr = TecajneListeMaster,
+            TecajneListeValuteTecajevi = TecajneListe,
+            PoslovniSubjektiRacuni = PoslovniSubbjektRacuni,
+            KategorijePorezaStavke = PorezneStope,
+            Banka = Banke,
+            Drzava = Drzave,
+            Grad = Mjesta,
+            Djelatnik = Djelatnici,
+            Funkcija = Funkcije,
+            MjestoTroska = MjestaTroska,
+            Mjesto_troska = MjestaTroska,
+            OrganizacijskaJedinica = OrganizacijskeJedinice,
+            Org_jed = OrganizacijskeJedinice,
+            PoreznaIspostava = PorezneIspostave,
+            PoreznoMjesto = PoreznaMjesta,
+            Partner = Partneri,
+            Basic = Partneri
         }
 
         public enum EvvarenMaticniTab
@@ -42,7 +68,12 @@ namespace QuavaRo.VizitMaticniEnums
             GrupePartnera,
             PoslovniSubjekt,
             KategorijePoreza,
-            TecajneListe
+            TecajneListe,
+
+            // imena iz izbornika
+            PorezneStope = KategorijePoreza,
+            TecajnaLista = TecajneListe,
+            VrsteValuta = Valute
         }
 
         public enum UvozFinancijskoEnum

@@ -35,7 +35,7 @@ namespace QuavaRo
             LoadData();
 
 
-            listPartner = DSPartner.GetAllPartner(ZalnotecUserData.EvvarenStatic.evvarenUser.KorisnikID,true).ToList();
+            listPartner = DSPartner.GetAllPartner(VizitUserData.EvvarenStatic.evvarenUser.KorisnikID,true).ToList();
             txtPartner.DisplayMemberPath = "Naziv";
             txtPartner.SelectedValuePath = "Id";
             txtPartner.ItemsSource = listPartner;

@@ -7,10 +7,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DataManager;
-using DataManager.DataServices;
 using DataEvvarenMaster;
-using DataEvvarenMaster.Models;
 using NXControlLibrary.UserControls;
+using NXFirstRunWizard;
 
 namespace TalreRo
 {
@@ -103,6 +102,7 @@ namespace TalreRo
                     {
                         k.MasterAdminExp = false;
                     }
+                    else return;
                 }
                 else
                 {
@@ -110,8 +110,10 @@ namespace TalreRo
                     {
                         k.MasterAdminExp = true;                        
                     }
+                    else return;
                 }
-                MasterDataService.UpdateKorisnik(k);
+                if (!MasterDataService.UpdateKorisnik(k))
+                    throw new Exception("Korisnik nije spremljen!");
                 MessageBox.Show("Uspjeh!", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch(Exception ex)
@@ -152,7 +154,7 @@ namespace TalreRo
                     string godina = "";
                     string idApp = cboAplikacija.Value.ToString();
                     this.Cursor = Cursors.WaitCursor;
-                    PravaKorisnika p = new PravaKorisnika(ime, idk, naziv, idTvrtke, godina, idApp);
+                    PravaKorisnika p = new PravaKorisnika(ime, idk, naziv, idTvrtke, cboAplikacija.FormattedValue.ToString(), idApp);
                     p.ShowDialog();
                     this.Cursor = Cursors.Default;
                 }                
@@ -231,7 +233,7 @@ namespace TalreRo
                     listaKorisnika = new List<Korisnik>();
                     listaKorisnika = MasterDataService.GetAllKorisnici().ToList();
                     dgvKorisnici.DataSource = listaKorisnika;
-                    dgvKorisnici.SelectedRows[brojac].Selected = true;
+                    dgvKorisnici.Rows[brojac].Selected = true;
                 }
             }
             catch (Exception ex)
@@ -268,6 +270,7 @@ namespace TalreRo
                                     userX.PasswordHash = hash;
                                     ctx.SaveChanges();
                                     DialogResult = DialogResult.OK;
+                                    NXMsgBox.Show("Lozinka je uspješno promijenjena!", "Vizit", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                                 }
                             }
                         }
@@ -276,7 +279,6 @@ namespace TalreRo
                             Console.WriteLine("Greška:" + ex.Message);
                             NXMsgBox.Show(ex.Message);
                         }
-                        NXMsgBox.Show("Lozinka je uspješno promijenjena!", "Vizit", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                     }
                 }
             }

@@ -1,11 +1,9 @@
 using DataEvvarenMain;
 using NXControlLibrary;
 using NXControlLibrary.UserControls;
-using AldaLix;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Evvaren.Controls.MaticniPodaci.SearchPanels;
 
 namespace Evvaren.Views.MaticniPodaci.DataPanels
 {

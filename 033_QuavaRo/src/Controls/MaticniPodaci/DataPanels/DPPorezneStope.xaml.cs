@@ -1,12 +1,10 @@
 using DataEvvarenMain;
 using NXControlLibrary;
 using NXControlLibrary.UserControls;
-using AldaLix;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Evvaren.Controls.MaticniPodaci.SearchPanels;
 using DataServiceMaticni;
 
 namespace Evvaren.Views.MaticniPodaci.DataPanels

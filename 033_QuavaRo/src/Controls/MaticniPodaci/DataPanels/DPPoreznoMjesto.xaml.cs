@@ -1,10 +1,7 @@
-using Evvaren.Controls.MaticniPodaci.SearchPanels;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using NXControlLibrary;
-using NXControlLibrary.Helper;
 using NXControlLibrary.UserControls;
-using AldaLix;
 using Evvaren.Views.MaticniPodaci;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,13 +6,11 @@ using System.Security.Policy;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Evvaren.Controls.MaticniPodaci.SearchPanels;
 using DataServiceMaticni;
 using HelpManager;
 using Newtonsoft.Json.Linq;
 using NXControlLibrary;
 using NXControlLibrary.UserControls;
-using AldaLix;
 using Evvaren.Views.MaticniPodaci;
 using QuavaRo.ZalnotecMaticniEnums;
 
@@ -60,7 +58,7 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
                 nxWindow = new NXWindow(new WMaticni(QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum.EvvarenMaticni.Banke));
             }
 
-            DSMjesta.GetForCombo(txtBanka, btnAddBanka, nxWindow);
+            DSBanke.GetForCombo(txtBanka, btnAddBanka, nxWindow, nxWindow);
         }
     }
 }

@@ -1,8 +1,6 @@
-using Evvaren.Controls.MaticniPodaci.SearchPanels;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using Newtonsoft.Json;
-using AldaLix;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,12 +1,8 @@
-using NX.Engine;
-using NXMessageBox;
-using Evvaren.Strings.Messages;
 using Evvaren.Views.MaticniPodaci.DataPanels;
 using System.ComponentModel;
 using System.Windows.Controls;
-using ZalnotecAppTextBox;
 using QuavaRo;
-using static QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum;
+using static QuavaRo.VizitMaticniEnums.VizitMaticniEnum;
 
 namespace Evvaren.Views.MaticniPodaci
 {
@@ -15,18 +11,7 @@ namespace Evvaren.Views.MaticniPodaci
     /// </summary>
     public partial class WMaticni : UserControl, INotifyPropertyChanged
     {
-        #region private_variables
 
-
-        private EvvarenMaticni _mat;
-
-
-        /// <summary>
-        /// Obrada
-        /// </summary>
-        private UserControl obrada;
-
-        #endregion
 
         private void FocusMainTextBoxForData()
         {
@@ -38,175 +23,175 @@ namespace Evvaren.Views.MaticniPodaci
                     DPBanke banke = obrada as DPBanke;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)banke.Ime_banke).Focus();
+                        banke.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PoreznaMjesta:
                     DPPoreznoMjesto poreznoMjesto = obrada as DPPoreznoMjesto;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)poreznoMjesto.Oznaka).Focus();
+                        poreznoMjesto.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PorezneIspostave:
                     DPPoreznaIspostava poreznaIspostava = obrada as DPPoreznaIspostava;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)poreznaIspostava.Ispostava_naziv).Focus();
+                        poreznaIspostava.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Drzave:
                     DPDrzave drzave = obrada as DPDrzave;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Placeholder)drzave.Oznaka_drzave).Focus();
+                        drzave.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Mjesta:
                     DPMjesta mjesta = obrada as DPMjesta;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)mjesta.Oznaka_mjesta).Focus();
+                        mjesta.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PorezneStope:
                     DPPorezneStope porezneStope = obrada as DPPorezneStope;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)porezneStope.Oznaka_stope).Focus();
+                        porezneStope.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.MjestaTroska:
                     DPMjestaTroska mjestaTroska = obrada as DPMjestaTroska;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)mjestaTroska.Oznaka_mjesta).Focus();
+                        mjestaTroska.txtSifra.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PoslovniSubjekti:
                     DPPoslovniSubjekti poslovniSubjekti = obrada as DPPoslovniSubjekti;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Placeholder)poslovniSubjekti.Naziv).Focus();
+                        poslovniSubjekti.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.TecajneListeZagBanke:
                     DPTecZagBanke tecZagBanke = obrada as DPTecZagBanke;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)tecZagBanke.Tecaj).Focus();
+                        tecZagBanke.txtBanke.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Partneri:
                     DPPartneri partneri = obrada as DPPartneri;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Placeholder)partneri.Naziv).Focus();
+                        partneri.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.GrupePartnera:
                     DPPartnerGrupe partnerGrupe = obrada as DPPartnerGrupe;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)partnerGrupe.Oznaka_grupe).Focus();
+                        partnerGrupe.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PartnerGrupa_Partneri:
                     DPPartnerGrupe_Partneri partnerGrupePartneri = obrada as DPPartnerGrupe_Partneri;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)partnerGrupePartneri.Partner_sifra).Focus();
+                        partnerGrupePartneri.txtPartnerGrupa.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PartnerKontakti:
                     DPPartnerKontakti partnerKontakti = obrada as DPPartnerKontakti;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)partnerKontakti.Partner_sifra).Focus();
+                        partnerKontakti.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PartnerLokacije:
                     DPPartnerLokacije partnerLokacije = obrada as DPPartnerLokacije;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)partnerLokacije.Partner_sifra).Focus();
+                        partnerLokacije.txtSifra.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PartnerRacuni:
                     DPPartnerRacuni partnerRacuni = obrada as DPPartnerRacuni;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)partnerRacuni.Partner_sifra).Focus();
+                        partnerRacuni.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.TecajneListe:
                     DPTecajnaLista tecajnaLista = obrada as DPTecajnaLista;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)tecajnaLista.Tecajna_lista_oznaka).Focus();
+                        tecajnaLista.txtTecLista.Focus();
                     }));
                     break;
                 case EvvarenMaticni.TecajneListeMaster:
                     DPTecajnaListaMaster tecajnaListaMaster = obrada as DPTecajnaListaMaster;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)tecajnaListaMaster.Tecajna_lista_oznaka).Focus();
+                        tecajnaListaMaster.txtBrojListe.Focus();
                     }));
                     break;
                 case EvvarenMaticni.KategorijePoreza:
                     DPKategorijePoreza kategorijePoreza = obrada as DPKategorijePoreza;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)kategorijePoreza.Kategorija_naziv).Focus();
+                        kategorijePoreza.txtOpis.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Valute:
                     DPValute valute = obrada as DPValute;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)valute.Naziv_valute).Focus();
+                        valute.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Funkcije:
                     DPFunkcije funkcije = obrada as DPFunkcije;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)funkcije.Funkcija_opis).Focus();
+                        funkcije.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.RadnaMjesta:
                     DPRadnoMjesto radnoMjesto = obrada as DPRadnoMjesto;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)radnoMjesto.Oznaka_radnog_mjesta).Focus();
+                        radnoMjesto.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.OrganizacijskeJedinice:
                     DPOrganizacijskeJedinice organizacijskeJedinice = obrada as DPOrganizacijskeJedinice;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)organizacijskeJedinice.Naziv_org_jedinice).Focus();
+                        organizacijskeJedinice.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.PoslovniSubbjektRacuni:
                     DPPoslovniSubRacun poslovniSubRacun = obrada as DPPoslovniSubRacun;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)poslovniSubRacun.Broj_racuna).Focus();
+                        poslovniSubRacun.txtNaziv.Focus();
                     }));
                     break;
                 case EvvarenMaticni.Djelatnici:
                     DPDjelatnik djelatnik = obrada as DPDjelatnik;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)djelatnik.Sifra_djelatnika).Focus();
+                        djelatnik.txtIme.Focus();
                     }));
                     break;
                 case EvvarenMaticni.ValuteApoeni:
                     DPValutaApoeni valutaApoeni = obrada as DPValutaApoeni;
                     Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Input, new System.Threading.ThreadStart(delegate ()
                     {
-                        ((TextBox_Obavezno)valutaApoeni.Oznaka_apoena).Focus();
+                        valutaApoeni.txtValuta.Focus();
                     }));
                     break;
             }

@@ -8,42 +8,6 @@ namespace Evvaren.Views.MaticniPodaci {
     /// </summary>
     public partial class WMaticni : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector {
         
-        internal System.Windows.Controls.Button btnDodaj;
-        
-        internal System.Windows.Controls.Button Uredi;
-        
-        internal System.Windows.Controls.Button btnIzbrisi;
-        
-        internal System.Windows.Controls.Button btnOsvjezi;
-        
-        internal System.Windows.Controls.Button btnFilter;
-        
-        internal System.Windows.Controls.Button btnObradaPodataka;
-        
-        internal System.Windows.Controls.Button btnButton1;
-        
-        internal System.Windows.Controls.Button btnButton2;
-        
-        internal System.Windows.Controls.TextBlock maticniName;
-        
-        internal System.Windows.Controls.Grid gridMainData;
-        
-        internal System.Windows.Controls.TextBlock txtBlockUkupnoZapisa;
-        
-        internal System.Windows.Controls.TextBlock txtBlockBrZapisa;
-        
-        internal System.Windows.Controls.Grid gridFilters;
-        
-        internal NXControlLibrary.UserControls.NXCustomDataGrid mainDataGridControl;
-        
-        internal System.Windows.Controls.Border obradaPod;
-        
-        internal System.Windows.Controls.Grid gridObrada;
-        
-        internal System.Windows.Controls.Button btnSpremi;
-        
-        internal System.Windows.Controls.Button btnPonisti;
-        
         private bool _obradaManjeVise;
         
         private object owner;
@@ -127,13 +91,11 @@ namespace Evvaren.Views.MaticniPodaci {
         
         private bool _hideDataInput;
         
-        private bool _contentLoaded;
-        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         private string _dataText = "";
         
-        private ZalnotecUserData.ZalnotecApplications ZalnotecApp = ((ZalnotecUserData.ZalnotecApplications)(-1));
+        private VizitUserData.VizitApplications ZalnotecApp = ((VizitUserData.VizitApplications)(-1));
         
         private bool readAccess = true;
 
@@ -143,6 +105,7 @@ namespace Evvaren.Views.MaticniPodaci {
             this._hideDataInput = hideDataInput;
             this.maticniName.DataContext = this;
             this.Loaded += WMaticni_Loaded;
+            this.Loaded += UserControl_Loaded;
             this._filterRow = filterRow;
             this.owner = owner;
             this._oneRowLoad = oneRowLoad;
@@ -155,28 +118,28 @@ namespace Evvaren.Views.MaticniPodaci {
             ObradaHandle(false);
             SpecialControls();
             this.mainDataGridControl._FilterChanged += MainDataGridControl__FilterChanged;
-            this.ZalnotecApp = QuavaRo.MaticniStatic.ZalnotecApp;
+            this.ZalnotecApp = QuavaRo.MaticniStatic.VizitApp;
             System.GC.Collect();
             System.GC.WaitForPendingFinalizers();
             System.GC.Collect();
         }
 
         private void WMaticni_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.Evvaren) {
-                readAccess = ZalnotecUserData.EvvarenLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.EvvarenStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "MAT001", null, ZalnotecUserData.EvvarenStatic.SUPERADMIN);
-                writeAccess = ZalnotecUserData.EvvarenLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.EvvarenStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "MAT001", null, ZalnotecUserData.EvvarenStatic.SUPERADMIN);
+            if (ZalnotecApp == VizitUserData.VizitApplications.Evvaren) {
+                readAccess = VizitUserData.EvvarenLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.EvvarenStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "MAT001", null, VizitUserData.EvvarenStatic.SUPERADMIN);
+                writeAccess = VizitUserData.EvvarenLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.EvvarenStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "MAT001", null, VizitUserData.EvvarenStatic.SUPERADMIN);
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.Protokol) {
-                readAccess = ZalnotecUserData.ProtokolLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.ProtokolStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "MAT001", null, ZalnotecUserData.ProtokolStatic.SUPERADMIN);
-                writeAccess = ZalnotecUserData.ProtokolLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.ProtokolStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "MAT001", null, ZalnotecUserData.ProtokolStatic.SUPERADMIN);
+            if (ZalnotecApp == VizitUserData.VizitApplications.Protokol) {
+                readAccess = VizitUserData.ProtokolLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.ProtokolStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "MAT001", null, VizitUserData.ProtokolStatic.SUPERADMIN);
+                writeAccess = VizitUserData.ProtokolLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.ProtokolStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "MAT001", null, VizitUserData.ProtokolStatic.SUPERADMIN);
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.PutniNalozi) {
-                readAccess = ZalnotecUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "PNA001", null, ZalnotecUserData.PutniNaloziStatic.SUPERADMIN);
-                writeAccess = ZalnotecUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "PNA001", null, ZalnotecUserData.PutniNaloziStatic.SUPERADMIN);
+            if (ZalnotecApp == VizitUserData.VizitApplications.PutniNalozi) {
+                readAccess = VizitUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "PNA001", null, VizitUserData.PutniNaloziStatic.SUPERADMIN);
+                writeAccess = VizitUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "PNA001", null, VizitUserData.PutniNaloziStatic.SUPERADMIN);
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.ERacun) {
-                readAccess = ZalnotecUserData.ERacunLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.ERacunStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "ERA001", null, ZalnotecUserData.ERacunStatic.SUPERADMIN);
-                writeAccess = ZalnotecUserData.ERacunLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.ERacunStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "ERA001", null, ZalnotecUserData.ERacunStatic.SUPERADMIN);
+            if (ZalnotecApp == VizitUserData.VizitApplications.ERacun) {
+                readAccess = VizitUserData.ERacunLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.ERacunStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Read, "ERA001", null, VizitUserData.ERacunStatic.SUPERADMIN);
+                writeAccess = VizitUserData.ERacunLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.ERacunStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "ERA001", null, VizitUserData.ERacunStatic.SUPERADMIN);
             }
 
             switch (_mat) {
@@ -276,7 +239,7 @@ namespace Evvaren.Views.MaticniPodaci {
                     obrada = new Evvaren.Views.MaticniPodaci.DataPanels.DPDjelatnik();
                     _maticniName = "djelatnici";
                     try {
-                        bool? inkasatorBlagajna = ZalnotecUserData.EvvarenStatic.evvarenPostavke.PostavkeAplikacije.InkasatorBlagajna;
+                        bool? inkasatorBlagajna = VizitUserData.EvvarenStatic.evvarenPostavke.PostavkeAplikacije.InkasatorBlagajna;
                         if (!inkasatorBlagajna.HasValue || !inkasatorBlagajna.Value) {
                             Evvaren.Views.MaticniPodaci.DataPanels.DPDjelatnik djelatnikPanel = obrada as Evvaren.Views.MaticniPodaci.DataPanels.DPDjelatnik;
                             djelatnikPanel.txtInkasator.Visibility = System.Windows.Visibility.Collapsed;
@@ -301,29 +264,29 @@ namespace Evvaren.Views.MaticniPodaci {
             _dbActions = HelpManager.HelpEnums.DatabaseActions.None;
             GenerateDataGrid();
 
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.Evvaren) {
-                mainDataGridControl.WriteHiddenColumnsInDatabase += ZalnotecUserData.EvvarenStatic.SaveHiddenColumnsEvent;
-                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
-                mainDataGridControl.ReadListSortedColumns = ZalnotecUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
-                mainDataGridControl.WriteSortedColumnsInDatabase += ZalnotecUserData.EvvarenStatic.SaveSortedColumnsEvent;
+            if (ZalnotecApp == VizitUserData.VizitApplications.Evvaren) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.EvvarenStatic.SaveHiddenColumnsEvent;
+                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
+                mainDataGridControl.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.Protokol) {
-                mainDataGridControl.WriteHiddenColumnsInDatabase += ZalnotecUserData.ProtokolStatic.SaveHiddenColumnsEvent;
-                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
-                mainDataGridControl.ReadListSortedColumns = ZalnotecUserData.ProtokolStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
-                mainDataGridControl.WriteSortedColumnsInDatabase += ZalnotecUserData.ProtokolStatic.SaveSortedColumnsEvent;
+            if (ZalnotecApp == VizitUserData.VizitApplications.Protokol) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.ProtokolStatic.SaveHiddenColumnsEvent;
+                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
+                mainDataGridControl.ReadListSortedColumns = VizitUserData.ProtokolStatic.GetSortedColumnsByOIBAndId(VizitUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.ProtokolStatic.SaveSortedColumnsEvent;
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.PutniNalozi) {
-                mainDataGridControl.WriteHiddenColumnsInDatabase += ZalnotecUserData.PutniNaloziStatic.SaveHiddenColumnsEvent;
-                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
-                mainDataGridControl.ReadListSortedColumns = ZalnotecUserData.PutniNaloziStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
-                mainDataGridControl.WriteSortedColumnsInDatabase += ZalnotecUserData.PutniNaloziStatic.SaveSortedColumnsEvent;
+            if (ZalnotecApp == VizitUserData.VizitApplications.PutniNalozi) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.PutniNaloziStatic.SaveHiddenColumnsEvent;
+                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
+                mainDataGridControl.ReadListSortedColumns = VizitUserData.PutniNaloziStatic.GetSortedColumnsByOIBAndId(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.PutniNaloziStatic.SaveSortedColumnsEvent;
             }
-            if (ZalnotecApp == ZalnotecUserData.ZalnotecApplications.ERacun) {
-                mainDataGridControl.WriteHiddenColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent;
-                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
-                mainDataGridControl.ReadListSortedColumns = ZalnotecUserData.ERacunStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
-                mainDataGridControl.WriteSortedColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveSortedColumnsEvent;
+            if (ZalnotecApp == VizitUserData.VizitApplications.ERacun) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
+                mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
+                mainDataGridControl.ReadListSortedColumns = VizitUserData.ERacunStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.ERacunStatic.SaveSortedColumnsEvent;
             }
 
             LoadData();

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using QuavaRo.ZalnotecMaticniEnums;
-using ZalnotecUserData;
+using VizitUserData;
 
 namespace Evvaren.Views.MaticniPodaci.DataPanels
 {

@@ -316,7 +316,7 @@ namespace Evvaren.Validations
         /// <returns>Is validation correct?</returns>
         private static bool CheckComboBoxValid(ComboBox cbo)
         {
-            if (cbo != null && (cbo.Text == string.Empty && cbo.SelectedItem == null)) 
+            if (cbo != null && (cbo.Text != string.Empty && cbo.SelectedItem == null)) 
                 return false;
 
             return true;

@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using System.Windows.Data;
 using HelpManager;
 using NXControlLibrary.UserControls;
-using AldaLix;
 using DataEvvarenMain;
 using NXDeviznoPoslovanje;
 using QuavaRo.VizitMaticniEnums;
@@ -262,6 +261,12 @@ namespace Evvaren.Views.MaticniPodaci
                             {
                                 returnValue = dContext.PoslovniSubjektRacun.Where(x=> x.Id == Item24.Id).Include(x => x.Banka).First();
                             }
+                            break;
+                        case VizitMaticniEnum.EvvarenMaticni.Funkcije:
+                            returnValue = mainDataGridControl.CustDataGrid.SelectedItem as Funkcija;
+                            break;
+                        case VizitMaticniEnum.EvvarenMaticni.RadnaMjesta:
+                            returnValue = mainDataGridControl.CustDataGrid.SelectedItem as DjelatnikRadnoMjesto;
                             break;
                     }//END OF SWITCH
                 }

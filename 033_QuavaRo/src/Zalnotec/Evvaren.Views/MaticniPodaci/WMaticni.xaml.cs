@@ -1,5 +1,5 @@
 using HelpManager;
-using HelpManager.HelpEnums;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
 using Evvaren.Views.MaticniPodaci.DataPanels;
 using System;

@@ -100,7 +100,7 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
         {
             if (e.Key == Key.Return)
             {
-                HelpEvents.KeyDown_Tab(sender, e);
+                HelpSystemMethods.SendKey(Key.Tab);
                 e.Handled = true;
             }
         }
@@ -113,7 +113,7 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
         {
             if (e.Key == Key.Return)
             {
-                HelpEvents.KeyDown_Tab(sender, e);
+                HelpSystemMethods.SendKey(Key.Tab);
                 e.Handled = true;
             }
         }
@@ -124,7 +124,7 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
         {
             if (e.Key == Key.Return)
             {
-                HelpEvents.KeyDown_Tab(sender, e);
+                HelpSystemMethods.SendKey(Key.Tab);
                 e.Handled = true;
             }
         }

@@ -1,29 +1,8 @@
-using ClassLibraryNX.Util;
-using ClassPersistence;
-using ConfigNX;
-using Contract;
 using DataManager;
 using DataEvvarenMain;
 using HelpManager;
-using HelpManager.HelpEnums;
-using NXControlLibrary.Controls;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
-using NXDataGridLikeExcel;
-using AldaLix.UserControls;
-using NXLogicLibrary.Radovi;
-using BelveRen.Controls;
-using NXUtils;
-using NXUtils.DateTimeFormatting;
-using NXUtils.Globalizations;
-using NXUtils.UnitsOfMeasurement;
-using NXWinFormsLibrary.Calendar;
-using Evvaren.Models.Enums;
-using Evvaren.SharedVMEvvaren;
-using EvvarenUtil.Enumerations;
-using Scripting.Helpers;
-using SharedAppHelp;
-using SharedResourcesNX.Properties;
-using SifEnums;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -31,16 +10,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using QuavaRo.Podaci.SharedClasses;
-using QuavaRo.Session;
 using Evvaren.Views.MaticniPodaci.DataGrids;
 using QuavaRo.ZalnotecMaticniEnums;
-using QuavaRo.ZalnotecMaticniSifarnici;
-using QuavaRo.ZalnotecMaticniSlike;
-using NXControlLibrary.StaticReadOnly;
-using QuavaRo.Podaci;
-using AutocompleteMenu;
-using QuavaRo.Session;
 
 namespace Evvaren.Views.MaticniPodaci
 {

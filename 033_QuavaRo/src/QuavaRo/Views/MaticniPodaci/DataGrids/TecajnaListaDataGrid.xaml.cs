@@ -1,9 +1,6 @@
-using DataEvvarenMain.Main.Partneri;
 using NXControlLibrary.UserControls;
-using Evvaren.ViewModels.MaticniPodaci.Sifranici;
 using System.Windows;
 using System.Windows.Controls;
-using VM = Evvaren.ViewModels.MaticniPodaci;
 namespace Evvaren.Views.MaticniPodaci.DataGrids
 {
     /// <summary>

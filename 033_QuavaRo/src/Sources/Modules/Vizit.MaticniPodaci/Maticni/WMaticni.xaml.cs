@@ -271,7 +271,7 @@ namespace Evvaren.Views.MaticniPodaci
                                 (_selected as DataEvvarenMain.Djelatnik).Mjesto_Id = (Convert.ToInt32(dpDjelatnik.txtMjestoPrebivalista.SelectedValue));
                             }
 
-                            if (_selected != null)
+                            if (_selected != null && _dbActions == HelpEnums.DatabaseActions.Edit)
                             {
                                 DjelatnikInfo djelInfo = DSDjelatnikInfo.GetDjelatnikInfoByDjelatnikId((_selected as DataEvvarenMain.Djelatnik).Id);
 
@@ -488,7 +488,7 @@ namespace Evvaren.Views.MaticniPodaci
                                 {
                                     if (context.Partner.Where(x => x.Aktivan && x.OIB.Trim() == dpPartneri.txtOIB.Text.Trim()).Count() > 0)
                                     {
-                                        if (VizitApp == VizitApplications.VizitRobnoPoslovanje)
+                                        if (ZalnotecApp == VizitApplications.VizitRobnoPoslovanje)
                                         {
                                             if(EvvarenStatic.evvarenPostavke.PostavkeAplikacije.UnosDuplogOiba != null)
                                             {
@@ -511,7 +511,7 @@ namespace Evvaren.Views.MaticniPodaci
                                                 return;
                                             }
                                         }
-                                        else if (VizitApp == VizitApplications.VizitFinancijsko)
+                                        else if (ZalnotecApp == VizitApplications.VizitFinancijsko)
                                         {
                                             PostavkeFinancijsko postavkeFin = null;
 
@@ -562,7 +562,7 @@ namespace Evvaren.Views.MaticniPodaci
 
                                     if (context.Partner.Where(x => x.Aktivan && x.OIB.Trim() != "" && x.OIB == dpPartneri.txtOIB.Text.Trim() && x.Id != id).Count() > 0)
                                     {
-                                        if (VizitApp == VizitApplications.VizitRobnoPoslovanje)
+                                        if (ZalnotecApp == VizitApplications.VizitRobnoPoslovanje)
                                         {
                                             if (EvvarenStatic.evvarenPostavke.PostavkeAplikacije.UnosDuplogOiba != null)
                                             {
@@ -585,7 +585,7 @@ namespace Evvaren.Views.MaticniPodaci
                                                 return;
                                             }
                                         }
-                                        else if (VizitApp == VizitApplications.VizitFinancijsko)
+                                        else if (ZalnotecApp == VizitApplications.VizitFinancijsko)
                                         {
                                             PostavkeFinancijsko postavkeFin = null;
 
@@ -658,11 +658,11 @@ namespace Evvaren.Views.MaticniPodaci
                             (_selected as DataEvvarenMain.Partner).Web = dpPartneri.txtWeb.Text;
                             (_selected as DataEvvarenMain.Partner).PDVBroj = dpPartneri.txtPDVBroj.Text;
                             (_selected as DataEvvarenMain.Partner).KamatnaStopaZaObracun = dpPartneri.txtDogKamata.ValueAsDcm;
-                            (_selected as DataEvvarenMain.Partner).RokDospijecaKupac = dpPartneri.txtRokDospijecaKupac.ValueAsI16;
-                            (_selected as DataEvvarenMain.Partner).RokDospijecaDobavljac = dpPartneri.txtRokDospijecaDobavljac.ValueAsI16;
+                            (_selected as DataEvvarenMain.Partner).RokDospijecaKupac = (short)dpPartneri.txtRokDospijecaKupac.ValueAsI32;
+                            (_selected as DataEvvarenMain.Partner).RokDospijecaDobavljac = (short)dpPartneri.txtRokDospijecaDobavljac.ValueAsI32;
                             (_selected as DataEvvarenMain.Partner).KrajnjaPotrosnja = dpPartneri.chkKrajnjaPotrosnja.IsChecked.Value;
                             (_selected as DataEvvarenMain.Partner).PorezniBroj = dpPartneri.txtPorezniBroj.Text;
-                            (_selected as DataEvvarenMain.Partner).VrstaRacuna = (dpPartneri.txtVrstaRacuna.SelectedItem as HelpBussinessClasses.BVrstaRacuna).Vrijednost.ToString();
+                            (_selected as DataEvvarenMain.Partner).VrstaRacuna = (dpPartneri.txtVrstaRacuna.SelectedItem as HelpManager.HelpBussinessClasses.BVrstaRacuna).Vrijednost.ToString();
                             (_selected as DataEvvarenMain.Partner).PoslovniSubjekt = dpPartneri.chkPoslovniSubjekt.IsChecked.Value;
 
                             if (dpPartneri.txtNazivMjesta.SelectedItem != null)
@@ -755,7 +755,7 @@ namespace Evvaren.Views.MaticniPodaci
 
                             _selected = new ValutaApoen();
                             (_selected as ValutaApoen).Valuta_Id = (valutaApoen.txtValuta.SelectedItem as Valuta).Id;
-                            (_selected as ValutaApoen).Apoen = valutaApoen.txtApoen.ValueAsI16;
+                            (_selected as ValutaApoen).Apoen = (short)valutaApoen.txtApoen.ValueAsI32;
                             (_selected as ValutaApoen).Aktivan = true;
 
                             _newOrUpdatedRow = _selected;
@@ -765,7 +765,7 @@ namespace Evvaren.Views.MaticniPodaci
                         {
                             DPPartnerLokacije dpPartnerLokacije = obrada as DPPartnerLokacije;
 
-                            if (!MaticniPodaciValidation.PartnerLokacijeAddValidation(dpPartnerLokacije.txtNaziv.Text, dpPartnerLokacije.txtNaziv.Text, dpPartnerLokacije.txtPartner.Text, "", "", "", "", "", dpPartnerLokacije.txtMjesto))
+                            if (!MaticniPodaciValidation.PartnerLokacijeAddValidation(dpPartnerLokacije.txtNaziv.Text, dpPartnerLokacije.txtAdresa.Text, dpPartnerLokacije.txtPartner.Text, "", "", "", "", "", dpPartnerLokacije.txtMjesto))
                             {
                                 return;
                             }
@@ -1468,7 +1468,8 @@ namespace Evvaren.Views.MaticniPodaci
                             {
                                 using (SqlCommand cmd = new SqlCommand("", new SqlConnection(DataManager.ConnectionStringData.ConnStrEvvarenData)))
                                 {
-                                    cmd.CommandText = "UPDATE MjestoTroska set Osnovno = 0 where aktivan = 1";
+                                    cmd.CommandText = "UPDATE MjestoTroska set Osnovno = 0 where aktivan = 1 and Id <> @id";
+                                    cmd.Parameters.AddWithValue("@id", _dbActions == HelpEnums.DatabaseActions.Edit ? (_newOrUpdatedRow as DataEvvarenMain.MjestoTroska).Id : 0);
                                     cmd.Connection.Open();
                                     cmd.ExecuteNonQuery();
                                 }
@@ -1484,7 +1485,8 @@ namespace Evvaren.Views.MaticniPodaci
                             {
                                 using (SqlCommand cmd = new SqlCommand("", new SqlConnection(DataManager.ConnectionStringData.ConnStrEvvarenData)))
                                 {
-                                    cmd.CommandText = "UPDATE PartnerRacun set Osnovni = 0 where aktivan = 1 and Partner_Id = @partnerId";
+                                    cmd.CommandText = "UPDATE PartnerRacun set Osnovni = 0 where aktivan = 1 and Partner_Id = @partnerId and Id <> @id";
+                                    cmd.Parameters.AddWithValue("@id", _dbActions == HelpEnums.DatabaseActions.Edit ? (_newOrUpdatedRow as DataEvvarenMain.PartnerRacun).Id : 0);
                                     cmd.Parameters.AddWithValue("@partnerId", (object)(_selected as DataEvvarenMain.PartnerRacun).Partner_Id ?? DBNull.Value);
                                     cmd.Connection.Open();
                                     cmd.ExecuteNonQuery();
@@ -1589,23 +1591,23 @@ namespace Evvaren.Views.MaticniPodaci
                             case EvvarenMaticni.Valute:
                                 break;
                             case EvvarenMaticni.Partneri:
-                                if (VizitApp == VizitApplications.VizitRobnoPoslovanje)
+                                if (ZalnotecApp == VizitApplications.VizitRobnoPoslovanje)
                                 {
                                     DataServiceMaticniPodaci.SyncDataWithRobno(EvvarenStatic.evvarenUser.KorisnikID);
                                 }
-                                else if (VizitApp == VizitApplications.VizitProtokol)
+                                else if (ZalnotecApp == VizitApplications.VizitProtokol)
                                 {
                                     DataServiceMaticniPodaci.SyncDataWithRobno(ProtokolStatic.evvarenUser.KorisnikID);
                                 }
-                                else if (VizitApp == VizitApplications.VelbeTia)
+                                else if (ZalnotecApp == VizitApplications.VelbeTia)
                                 {
                                     DataServiceMaticniPodaci.SyncDataWithRobno(ERacunStatic.evvarenUser.KorisnikID);
                                 }
-                                else if (VizitApp == VizitApplications.GarveVex)
+                                else if (ZalnotecApp == VizitApplications.GarveVex)
                                 {
                                     DataServiceMaticniPodaci.SyncDataWithRobno(PutniNaloziStatic.evvarenUser.KorisnikID);
                                 }
-                                else if(VizitApp == VizitApplications.VizitHR)
+                                else if(ZalnotecApp == VizitApplications.VizitHR)
                                 {
                                     DataServiceMaticniPodaci.SyncDataWithRobno(HRStatic.evvarenUser.KorisnikID);
                                 }
@@ -1650,7 +1652,6 @@ namespace Evvaren.Views.MaticniPodaci
 
                                         info.Zvanje = (obrada as DPDjelatnik).txtZvanje.Text;
                                         info.Iban = (obrada as DPDjelatnik).txtIban.Text;
-                                        context.DjelatnikInfo.Add(info);
                                         context.SaveChanges();
                                     }
                                 }

@@ -1,10 +1,7 @@
-using CommonClassLibrary;
 using DataManager;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Windows;
-using Evvaren.Views.General;
 using System.Windows;
 using System.Windows.Controls;
 using QuavaRo.ZalnotecMaticniEnums;

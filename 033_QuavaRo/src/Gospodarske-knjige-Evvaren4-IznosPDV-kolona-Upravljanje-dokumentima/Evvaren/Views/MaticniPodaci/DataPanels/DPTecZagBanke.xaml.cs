@@ -1,11 +1,7 @@
-using CommonClassLibrary;
 using DataManager;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Windows;
-using Evvaren.Logic;
-using Evvaren.Views.General.DataPanels;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

@@ -1,12 +1,7 @@
-using CommonClassLibrary;
 using DataManager;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Windows;
-using NXDeviznoPoslovanje.ValutaKnjizenja;
-using Evvaren.Logic;
-using Evvaren.Views.General.DataPanels;
 using System.Windows;
 using System.Windows.Controls;
 using QuavaRo.ZalnotecMaticniEnums;

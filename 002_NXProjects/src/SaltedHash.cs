@@ -1,0 +1,47 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace NXFirstRunWizard
+{
+    /// <summary>Lozinke korisnika (Korisnik.PasswordHash / PasswordSalt): SHA-256 lozinke sa slučajnom soli, Base64.</summary>
+    public class SaltedHash
+    {
+        private const int DuljinaSoli = 32;
+
+        public void GetHashAndSaltString(string data, out string hash, out string salt)
+        {
+            byte[] sol = new byte[DuljinaSoli];
+            using (var rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(sol);
+            }
+            salt = Convert.ToBase64String(sol);
+            hash = IzracunajHash(data, sol);
+        }
+
+        public bool VerifyHashString(string data, string hash, string salt)
+        {
+            try
+            {
+                return hash != null && salt != null && IzracunajHash(data, Convert.FromBase64String(salt)) == hash;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+        }
+
+        private static string IzracunajHash(string data, byte[] sol)
+        {
+            byte[] lozinka = Encoding.UTF8.GetBytes(data ?? "");
+            byte[] ulaz = new byte[lozinka.Length + sol.Length];
+            Buffer.BlockCopy(lozinka, 0, ulaz, 0, lozinka.Length);
+            Buffer.BlockCopy(sol, 0, ulaz, lozinka.Length, sol.Length);
+            using (var sha = SHA256.Create())
+            {
+                return Convert.ToBase64String(sha.ComputeHash(ulaz));
+            }
+        }
+    }
+}

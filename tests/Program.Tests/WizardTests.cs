@@ -1,0 +1,107 @@
+using System.Linq;
+using System.Windows.Forms;
+using NXFirstRunWizard;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class WizardTests
+    {
+        /// <summary>Global (GarveVex): prva instalacija putnih naloga; Dalje prolazi provjere stranica, Natrag vraća.</summary>
+        [Fact]
+        public void GlobalniPrviPokretanjeHodaSvojimStranicama()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                StaticVariables.catalogPass = "tajna";
+                using (var wizard = new Main(WizardType.Global, ErpApplications.GarveVex, false))
+                {
+                    Assert.Equal(new[] { Stages.WelcomeScreen, Stages.UserAndServer, Stages.PoslovniSubjektPodaci, Stages.NewUser, Stages.VizitTvrtkaPostavkePrijeInstalacijePutniNalozi, Stages.Finish },
+                        wizard.StageOrder.Select(x => x.Stage).ToArray());
+                    Assert.Equal(Stages.WelcomeScreen, wizard.TrenutniStage);
+                    Assert.True(wizard.Dalje());
+                    Assert.True(wizard.Dalje());
+                    Assert.Equal(Stages.PoslovniSubjektPodaci, wizard.TrenutniStage);
+                    Assert.Equal("localhost", StaticVariables.serverName);
+                    wizard.Natrag();
+                    Assert.Equal(Stages.UserAndServer, wizard.TrenutniStage);
+                    Assert.Equal("9", StaticVariables.AplikacijaID);
+                }
+            }
+        }
+
+        /// <summary>Katalog kontnog plana: stranica se puni iz kataloškog API-ja, odabir vodi na Završetak.</summary>
+        [Fact]
+        public void KatalogKontniPlanPuniStranicuIzKataloga()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                StaticVariables.catalogPass = "tajna";
+                using (var wizard = new Main(WizardType.vizitKatalogKontniPlan, false))
+                {
+                    var stranica = (KontniPlanUvoz)wizard.StageOrder[0].UCStage;
+                    Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
+                    Assert.Contains(stranica.listaKonta, k => k.Konto == "1000" && k.Naziv == "Novac u banci");
+                    ((ComboBox)stranica.Controls.Find("cboKontniPlan", true)[0]).SelectedIndex = 1;
+                    Assert.True(wizard.Dalje());
+                    Assert.Equal(Stages.Finish, wizard.TrenutniStage);
+                    Assert.Equal(1, StaticVariables.OdabraniKontniPlan);
+                    Assert.False(wizard.Dalje());
+                    wizard.Natrag();
+                    Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
+                }
+            }
+        }
+
+        /// <summary>Kriva prijava: katalog odbija, stranica ostaje bez podataka.</summary>
+        [Fact]
+        public void KatalogSKrivomPrijavomNemaPodataka()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                StaticVariables.catalogPass = "kriva";
+                Assert.Null(RestExe.GetKontniPlanRRIF());
+                Assert.Equal("", RestExe.GetNKDTitleByCode("62.01"));
+                StaticVariables.catalogPass = "tajna";
+                Assert.Equal("Računalno programiranje", RestExe.GetNKDTitleByCode("62.01"));
+            }
+        }
+
+        /// <summary>Završetak nove tvrtke izvršava SQL preko SqlConnection; bez SQL Servera greška ide u ErrorReporting.</summary>
+        [Fact]
+        public void ZavrsetakBezServeraBiljeziGresku()
+        {
+            string server = StaticVariables.serverName;
+            try
+            {
+                using (var wizard = new Main(WizardType.AddCompany, ErpApplications.ERacun, true))
+                {
+                    Assert.Equal(Stages.NewCompany, wizard.TrenutniStage);
+                    StaticVariables.serverName = "127.0.0.1,1";
+                    ErrorReporting.Reset();
+                    Assert.False(wizard.IzvrsiZavrsetak());
+                    Assert.StartsWith("[NewCompany] ", ErrorReporting.Errors.ToString());
+                }
+            }
+            finally
+            {
+                StaticVariables.serverName = DataManager.ConnectionStringData.ServerName = server;
+            }
+        }
+
+        [Fact]
+        public void LozinkaSeProvjeravaSaSvojomSolju()
+        {
+            var sh = new SaltedHash();
+            sh.GetHashAndSaltString("Lozinka1", out string hash, out string salt);
+            sh.GetHashAndSaltString("Lozinka1", out string hash2, out string salt2);
+            Assert.NotEqual(salt, salt2);
+            Assert.True(sh.VerifyHashString("Lozinka1", hash, salt));
+            Assert.False(sh.VerifyHashString("Lozinka2", hash, salt));
+            Assert.False(sh.VerifyHashString("Lozinka1", hash, salt2));
+        }
+    }
+}
