@@ -1,10 +1,7 @@
 using System.Linq;
 using System.Windows;
 
-using DMBaze;
-using NXControlLibrary.Windows;
 
-using NXTransakcije.Administration;
 
 using GarveVex;
 using System.Management;

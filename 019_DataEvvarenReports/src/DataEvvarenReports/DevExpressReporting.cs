@@ -85,7 +85,7 @@ namespace DataEvvarenReports
         public static void OpenReport(Reports wf, out string error, out string licence, string reportCheckSerialNum, List<ReportParameterInfo> listaParametara, bool direktanIspis = false, bool koristiZadaniPisac = true, bool notSyncLocal = false)
         {
             DevExpressReportingService des = new DevExpressReportingService(reportCheckSerialNum);
-            des.OpenReport(wf, out error, out licence, listaParametara, direktanIspis, koristiZadaniPisac, false, null);
+            des.OpenReport(wf, out error, out licence, listaParametara, direktanIspis, koristiZadaniPisac, notSyncLocal, null);
         }
         public static DocumentPreviewWindow ShowBlankReport(string reportCheckSerialNum)
         {

@@ -81,7 +81,7 @@ namespace DataEvvarenReports
                         // Generiranje parametara i smještanje uporničkog sučelja u ovaj prozor
                         string errMsg = string.Empty;
                         string licenseMsg = string.Empty;
-                        listParams = DevExpressReporting.GetReportParameters(webreport, out errMsg, out licenseMsg, connString, false);
+                        listParams = DevExpressReporting.GetReportParameters(webreport, out errMsg, out licenseMsg, DataManager.ConnectionStringData.EvvarenData_2part, false);
 
                         uc = new RepParametersUC(connString, listParams, webreport.Title, webreport.CodeExp, false);
                         uc.PrintReport += Uc_PrintReport;
@@ -97,7 +97,7 @@ namespace DataEvvarenReports
                         // Generiranje parametara i smještanje uporničkog sučelja u ovaj prozor
                         string errMsg = string.Empty;
                         string licenseMsg = string.Empty;
-                        listParams = DevExpressReporting.GetReportParameters(report, out errMsg, out licenseMsg, connString);
+                        listParams = DevExpressReporting.GetReportParameters(report, out errMsg, out licenseMsg, DataManager.ConnectionStringData.EvvarenData_2part);
 
                         uc = new RepParametersUC(connString, listParams, report.Title, report.CodeExp, false);
                         uc.PrintReport += Uc_PrintReport;

@@ -92,13 +92,13 @@ namespace DataEvvarenReports {
 
                     if (flag1) {
                         if (DSReportSettingsMaster.AddReportSettings(rsforsvetvrtke)) {
-                            NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1, false);
+                            NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1);
                         } else {
                             NXMsgBox.ShowError("Promjene nisu uspješno spremljene. Pokušajte ponovo.", "Greška!", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                             flag = false;
                         }
                     } else if (DSReportSettingsMaster.UpdateReportSettings(rsforsvetvrtke)) {
-                        NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1, false);
+                        NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1);
                     } else {
                         NXMsgBox.ShowError("Promjene nisu uspješno spremljene. Pokušajte ponovo.", "Greška!", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                         flag = false;
@@ -143,13 +143,13 @@ namespace DataEvvarenReports {
 
                     if (flagforreports) {
                         if (DSReportSettings.AddReportSettings(rs)) {
-                            NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1, false);
+                            NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1);
                         } else {
                             NXMsgBox.ShowError("Promjene nisu uspješno spremljene. Pokušajte ponovo.", "Greška!", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                             flag = false;
                         }
                     } else if (DSReportSettings.UpdateReportSettings(rs)) {
-                        NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1, false);
+                        NXMsgBox.ShowAutoHide("Promjene uspješno spremljene!", "Uspjeh.", 1);
                     } else {
                         NXMsgBox.ShowError("Promjene nisu uspješno spremljene. Pokušajte ponovo.", "Greška!", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                         flag = false;

@@ -1,7 +1,6 @@
 using DataEvvarenReports;
 using System;
 using System.Collections.Generic;
-using DataEvvarenMain.DataService;
 using BrinoRen;
 using DevExpress.Utils;
 using DevExpress.XtraReports.UI;
@@ -12,7 +11,6 @@ using System.Windows;
 using DevExpress.Xpf.Printing;
 using DevExpress.Xpf.Core;
 using DevExpress.DataAccess.Sql;
-using DataEvvarenReports.Core.Services;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.DocumentViewer;
 

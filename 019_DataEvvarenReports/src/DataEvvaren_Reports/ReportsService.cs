@@ -1,6 +1,5 @@
 using DataEvvarenMain;
 using DataEvvarenMaster;
-using DataEvvarenMaster.DataService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,8 +105,8 @@ namespace DataEvvarenReports
                     CodeModuleDescription = item.CodeModuleDescription,
                     CreatedDate = DateTime.Now,
                     CreatedUser = item.CreatedUser,
-                    Licenced = false,
-                    Notes = "",
+                    Licenced = item.Licenced,
+                    Notes = item.Notes,
                     Size = 0
                 };
                 db.Reports.Add(noviReport);
@@ -147,8 +146,7 @@ namespace DataEvvarenReports
                         temp.CodeModuleDescription = item.CodeModuleDescription;
                         temp.CreatedDate = DateTime.Now;
                         temp.CreatedUser = item.CreatedUser;
-                        temp.Licenced = false;
-                        temp.Notes = "";
+                        temp.Licenced = item.Licenced;
                         temp.Size = 0;
                         db.SaveChanges();
                     }
@@ -175,7 +173,7 @@ namespace DataEvvarenReports
                 {
                     return false;
                 }
-                return temp.VersionNumber == version;
+                return temp.VersionNumber != version;
             }
             catch
             {

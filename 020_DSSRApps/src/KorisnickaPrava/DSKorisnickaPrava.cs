@@ -11,6 +11,20 @@ namespace DataServiceKPr
     {
         private static EvvarenDataContext db;
 
+        /// <summary>
+        /// Id aplikacije (tablica Aplikacija: putni nalozi 9, eRačun 10) programa koji je pokrenut, prema imenu izvršne datoteke; 0 kad program nije poznat.
+        /// </summary>
+        public static int GetCurrentAplikacijaEnumID()
+        {
+            string program = (System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? "").ToLowerInvariant();
+            switch (program)
+            {
+                case "garvevex": return 9;
+                case "velbetia": return 10;
+                default: return 0;
+            }
+        }
+
         public static string GetRazinaByKorisnikID(string kor_id)
         {
             try

@@ -20,8 +20,6 @@ using DataServicePutniNalozi;
 using DataServiceMaticni;
 using DataServicePostavke;
 using QuavaRo.VizitMaticniEnums;
-using GarveVex.PutniNalozi;
-using GarveVex.MaticniPodaci;
 using GarveVex.Views;
 using System.Runtime.CompilerServices;
 using System.Windows.Threading;
@@ -29,7 +27,6 @@ using AldaLix;
 using DataEvvarenReports;
 using System.Globalization;
 using System.Threading;
-using DataManager.DataServices;
 using DataServiceKPr;
 using NXupgtls;
 using System.Diagnostics;
@@ -41,7 +38,6 @@ using NXDeviznoPoslovanje;
 using DataServiceEventLog.EventLogData;
 using NXFirstRunWizard;
 using PutniNalozi.Reporting;
-using Evvaren.Views.KatalogUsluga;
 using System.Reflection;
 using System.Security.AccessControl;
 
@@ -359,7 +355,7 @@ namespace GarveVex
                 }
                 PosaljiPravaKomponentiZaOdluku(DataServiceKPr.DSKorisnickaPrava.GetListaPravaByRazina(PutniNaloziStatic.KorisnikRazinaID));
 
-                bwUserLogedInChecker = new DispatcherTimer();
+                bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
                 bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
                 bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
 
@@ -378,7 +374,7 @@ namespace GarveVex
                 {
                     try
                     {
-                        bwUserLogedInChecker = new DispatcherTimer();
+                        bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
                         bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
                         bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
                         bwUserLogedInChecker.Start();
@@ -472,7 +468,7 @@ namespace GarveVex
                     try
                     {
                         KorisnikPostavke kp = MasterDataService.GetKorisnikPostavkeByKorisnikID(PutniNaloziStatic.evvarenUser.KorisnikID);
-                        if (kp != null && kp.SifraTeme != string.Empty)
+                        if (kp != null && kp.SifraTemePutniNalozi != string.Empty)
                         {
                             int ret = -1;
                             if (int.TryParse(kp.SifraTemePutniNalozi, out ret))
@@ -790,10 +786,10 @@ namespace GarveVex
             try
             {
                 KorisnikPostavke kp = DataEvvarenMaster.MasterDataService.GetKorisnikPostavkeByKorisnikID(PutniNaloziStatic.evvarenUser.KorisnikID);
-                if (kp != null && kp.SifraTeme != string.Empty)
+                if (kp != null && kp.SifraTemePutniNalozi != string.Empty)
                 {
                     int ret = -1;
-                    if (int.TryParse(kp.SifraTemeProtokol, out ret))
+                    if (int.TryParse(kp.SifraTemePutniNalozi, out ret))
                         NXControlLibrary.ColorManagment.ColorSchema.SetThemeByThemeID(ret, this.Resources);
                 }
             }
@@ -1204,7 +1200,7 @@ namespace GarveVex
 
         private void dogadjanja_Click(object sender, RoutedEventArgs e)
         {
-            if (!LicenceStatics.CheckLicence(SelsaRa14790746284LS.DataLicence.LicenceEnums.ProgramGrupa.PutniNalozi_dogadaji))
+            if (!LicenceStatics.CheckLicence((int)LicenceModules.Dogadanja))
             {
                 return;
             }
@@ -1283,7 +1279,7 @@ namespace GarveVex
             NXLoad.Show();
 
             string exitMsg = string.Empty;
-            while (DataManagerMain.CheckSqlConnection(out exitMsg) == false)
+            while (DataManagerMain.CheckSqlConnection(ref exitMsg) == false)
             {
                 NXMsgBox.Show("Problem u komunikaciji sa serverom!" + "\r\n" + exitMsg, "Vizit", MessageBoxButton.OK, MessageBoxImage.Error);
             }
@@ -1490,7 +1486,7 @@ namespace GarveVex
                 else
                 {
                     Login lg = new Login();
-                    if (lg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (lg.ShowDialog() == true)
                     {
                         VizitUserData.PutniNaloziStatic.SUPERADMIN = true;
                         grpSuperAdmin.Visibility = Visibility.Visible;
@@ -1696,6 +1692,7 @@ namespace GarveVex
 
         private void Button_Click(object sender, ExecutedRoutedEventArgs e)
         {
+            Button_Click(sender, (RoutedEventArgs)e);
         }
 
         private void CallNXSqlManager_Click(object sender, ExecutedRoutedEventArgs e)
@@ -1746,7 +1743,7 @@ namespace GarveVex
             {
                 var kpClass = DataEvvarenMaster.MasterDataService.GetKorisnikPostavkeByKorisnikID(PutniNaloziStatic.evvarenUser.KorisnikID);
 
-                NXControlLibrary.ColorManagment.VizitThemes vt = NXControlLibrary.ColorManagment.VizitThemes.HumanTheme;
+                NXControlLibrary.ColorManagment.VizitThemes vt = NXControlLibrary.ColorManagment.VizitThemes.Green;
                 try
                 {
                     vt = NXControlLibrary.ColorManagment.ColorSchema.GetThemeById(Convert.ToInt32(kpClass.SifraTemePutniNalozi));
@@ -1794,7 +1791,7 @@ namespace GarveVex
                 else
                 {
                     Login lg = new Login();
-                    if (lg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (lg.ShowDialog() == true)
                     {
                         VizitUserData.PutniNaloziStatic.SUPERADMIN = true;
                         grpSuperAdmin.Visibility = Visibility.Visible;
@@ -2041,6 +2038,7 @@ namespace GarveVex
             osnovniPodaciMBtn.AddSubMenuButton("Polazišta / Odredišta", Odredista_Click);
             osnovniPodaciMBtn.AddSubMenuButton("Dnevnice", Dnevnice_Click);
             osnovniPodaciMBtn.AddSubMenuButton("Vrste putnih troškova", PutniTroskoviVrste_Click);
+            osnovniPodaciMBtn.AddSubMenuButton("Statusi putnih naloga", PutniStatusi_Click);
             _menuLista.Add(osnovniPodaciMBtn);
 
             postavkeMI.AddSubMenuButton("Postavke korisnika", postavkeKorisnika_Click);
@@ -2068,7 +2066,7 @@ namespace GarveVex
         {
             try
             {
-                if (!LicenceStatics.CheckLicence(SelsaRa14790746284LS.DataLicence.LicenceEnums.ProgramGrupa.PutniNalozi))
+                if (!LicenceStatics.CheckLicence((int)LicenceModules.PutniNalozi))
                 {
                     return;
                 }
@@ -2078,7 +2076,7 @@ namespace GarveVex
                     return;
                 }
                 NXLoad.Show("Učitavanje putnih naloga.. Pričekajte molim..", false, true, true);
-                OpenUserControlMethod(new PutniNalozi.PutniNalozi(), "Učitavanje putnih naloga.. Pričekajte molim..");
+                OpenUserControlMethod(new PutniNalozi(), "Učitavanje putnih naloga.. Pričekajte molim..");
                 RefreshActiveButtons(sender as Button);
             }
             catch
@@ -2091,7 +2089,7 @@ namespace GarveVex
         {
             try
             {
-                if (!LicenceStatics.CheckLicence(SelsaRa14790746284LS.DataLicence.LicenceEnums.ProgramGrupa.PutniNalozi_locco))
+                if (!LicenceStatics.CheckLicence((int)LicenceModules.LoccoVoznja))
                 {
                     return;
                 }

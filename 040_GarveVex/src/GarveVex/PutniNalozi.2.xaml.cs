@@ -508,7 +508,7 @@ namespace GarveVex
 
                 btnDodajPutniNaloziAkontacije.IsEnabled = !value;
                 btnUrediPutniNaloziAkontacije.IsEnabled = !value;
-                btnRemovePutniNaloziStavke.IsEnabled = !value;
+                btnRemovePutniNaloziAkontacije.IsEnabled = !value;
                 dgPutniNaloziAkontacije.IsEnabled = !value;
 
             }

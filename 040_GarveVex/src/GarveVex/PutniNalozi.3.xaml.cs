@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using DataEvvarenMain;
-using ZalnotecUserData;
+using VizitUserData;
 using NXControlLibrary;
 using DataEvvarenMaster;
 using BelveRen;
@@ -13,10 +13,6 @@ using DataEvvarenReports;
 using QuavaRo;
 using DevExpress.XtraReports.UI;
 using System.Windows.Controls.Primitives;
-using GarveVex.DataSet.Galley_AuxillaryDataTableAdapters;
-using GarveVex.DataSet.GalleyDataTableAdapters;
-using GarveVex.ReportChooser;
-using NXControlLibrary.v2.ViewModels;
 
 namespace GarveVex
 {

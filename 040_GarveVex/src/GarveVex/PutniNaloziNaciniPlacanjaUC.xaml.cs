@@ -1,6 +1,6 @@
 using DataEvvarenMain;
 using DataServicePutniNalozi;
-using HelpManager.HelpEnums;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
 using System;
 using System.Collections.Generic;

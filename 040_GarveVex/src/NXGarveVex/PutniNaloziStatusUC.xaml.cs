@@ -6,9 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NXControlLibrary.UserControls;
 using HelpManager;
-using NXControlLibrary.HelpManager;
 using System.Windows.Media.Animation;
-using NXControlLibrary.UserControls.pomocneForme;
 using System.Windows.Threading;
 using System.Threading;
 

@@ -1,6 +1,6 @@
 using DataEvvarenMain;
 using DataServicePutniNalozi;
-using HelpManager.HelpEnums;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
 using System;
 using System.Collections;
@@ -12,7 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using GarveVex.PutniNaloziViews;
-using ZalnotecUserData;
+using VizitUserData;
 
 namespace GarveVex
 {
@@ -402,6 +402,7 @@ namespace GarveVex
                         Aktivan = true,
                         Broj = DSPutniNaloziZaglavlje.GetNextPutniNaloziBroj(),
                         Godina = this._selected.Godina,
+                        Mjesec = this._selected.Mjesec,
                         Izvjesce = this._selected.Izvjesce,
                         Napomena = this._selected.Napomena,
                         OdredisteText = this._selected.OdredisteText,
@@ -571,7 +572,7 @@ namespace GarveVex
                 else
                     this.txtIzvjesceContent.Text = "";
                 this.DataEnableDisableIzvjesce(false);
-                this.DbActions_PutniNaloziIzvjesce = DatabaseActions.Query;
+                this.DbActions_PutniNaloziIzvjesce = DatabaseActions.None;
             }
             catch
             {
@@ -593,20 +594,20 @@ namespace GarveVex
                     {
                         NXMsgBox.ShowAutoHide("Izvješće uspjepno ažurirano!", "Izvješće!", 1);
                         this.DataEnableDisableIzvjesce(false);
-                        this.DbActions_PutniNaloziIzvjesce = DatabaseActions.Query;
+                        this.DbActions_PutniNaloziIzvjesce = DatabaseActions.None;
                     }
                     else
                     {
                         NXMsgBox.Show("Izvješće nije uspješno ažurirano!", "Izvješće!", MessageBoxButton.OK, MessageBoxImage.Hand);
                         this.DataEnableDisableIzvjesce(false);
-                        this.DbActions_PutniNaloziIzvjesce = DatabaseActions.Query;
+                        this.DbActions_PutniNaloziIzvjesce = DatabaseActions.None;
                     }
                 }
             }
             catch
             {
                 this.DataEnableDisableIzvjesce(false);
-                this.DbActions_PutniNaloziIzvjesce = DatabaseActions.Query;
+                this.DbActions_PutniNaloziIzvjesce = DatabaseActions.None;
             }
         }
 

@@ -4,25 +4,19 @@ using System.Windows.Controls;
 using System.Printing;
 using System.Windows.Automation;
 using NXControlLibrary.UserControls;
-using NXTransakcije.Administration;
-
-
-using DMBaze;
 
 
 
-using NXControlLibrary.Windows;
 
-using NXControlLibrary.Reports.Excel;
 
-using Putnici.Reports.Report;
+
+
 
 
 
 using GarveVex;
 
 using System.Data.SqlTypes;
-using NXControlLibrary.Customization.Data_Abstraction;
 
 
 

@@ -1,5 +1,4 @@
 using DataEvvarenMain;
-using DataEvvarenMaster.DataService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -359,8 +359,9 @@ namespace DataEvvarenReports
                 SqlDataSource ds = new SqlDataSource(connParams);
 
 
+                XtraReport report = XtraReport.FromStream(ms, true);
                 string ttl = "";
-                foreach (DevExpress.XtraReports.Parameters.Parameter par in Report.Parameters)
+                foreach (DevExpress.XtraReports.Parameters.Parameter par in report.Parameters)
                 {
                     var pname = par.Description;
                     var type = par.Type.GetType();
@@ -408,7 +409,6 @@ namespace DataEvvarenReports
 
                 }
                 catch (Exception e) { Console.WriteLine(e.Message); }
-                XtraReport report = XtraReport.FromStream(ms, true);
 
                 if (email != "")
                 {
@@ -575,8 +575,9 @@ namespace DataEvvarenReports
                 SqlDataSource ds = new SqlDataSource(connParams);
 
 
+                XtraReport report = XtraReport.FromStream(ms, true);
                 string ttl = "";
-                foreach (DevExpress.XtraReports.Parameters.Parameter par in Report.Parameters)
+                foreach (DevExpress.XtraReports.Parameters.Parameter par in report.Parameters)
                 {
                     var pname = par.Description;
                     var type = par.Type.GetType();
@@ -624,7 +625,6 @@ namespace DataEvvarenReports
 
                 }
                 catch (Exception e) { Console.WriteLine(e.Message); }
-                XtraReport report = XtraReport.FromStream(ms, true);
 
                 if (email != "")
                 {

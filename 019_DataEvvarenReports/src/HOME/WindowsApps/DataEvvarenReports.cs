@@ -113,7 +113,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listParam, direktanIspis, koristiZadaniPisac, owner);
+                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listParam, direktanIspis, !koristiZadaniPisac, owner);
                 }
             }
             catch (Exception ex)
@@ -143,7 +143,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStream(stream, connString, listParam, direktanIspis, koristiZadaniPisac, null);
+                    PreviewReportFromStream(stream, connString, listParam, direktanIspis, !koristiZadaniPisac, null);
                 }
             }
             catch (Exception ex)
@@ -173,7 +173,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStreamSplash(stream, connString, listParam, direktanIspis, koristiZadaniPisac, null);
+                    PreviewReportFromStreamSplash(stream, connString, listParam, direktanIspis, !koristiZadaniPisac, null);
                 }
             }
             catch (Exception ex)
@@ -213,7 +213,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStream(stream, connString, listaParam, direktanIspis, koristiZadaniPisac, null);
+                    PreviewReportFromStream(stream, connString, listaParam, direktanIspis, !koristiZadaniPisac, null);
                 }
             }
             catch(Exception ex)
@@ -251,7 +251,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listaParam, direktanIspis, koristiZadaniPisac, owner);
+                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listaParam, direktanIspis, !koristiZadaniPisac, owner);
                 }
             }
             catch (Exception ex)
@@ -288,7 +288,7 @@ namespace DataEvvarenReports
                         }
                         return;
                     }
-                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listaParam, direktanIspis, koristiZadaniPisac, owner);
+                    PreviewReportFromStream(stream, DataManager.ConnectionStringData.ConnStrEvvarenData, listaParam, direktanIspis, !koristiZadaniPisac, owner);
                 }
             }
             catch (Exception ex)
@@ -325,6 +325,8 @@ namespace DataEvvarenReports
                         }
                         catch { }
                         Reports report_from_sync = rs.ReportRowResult;
+                        DSReports.AddReport(report_from_sync);
+                        report_from_sync.ID = DSReports.GetReportByWebID(report_from_sync.WebID)?.ID ?? 0;
                             System.Console.WriteLine(report_from_sync.Custom);
                             if (report_from_sync.Custom)
                             {
@@ -443,6 +445,8 @@ namespace DataEvvarenReports
                     if (rs.ShowDialog() == DialogResult.OK)
                     {
                         Reports report_from_sync = rs.ReportRowResult;
+                        DSReports.AddReport(report_from_sync);
+                        report_from_sync.ID = DSReports.GetReportByWebID(report_from_sync.WebID)?.ID ?? 0;
 
                         if (report_from_sync.Custom)
                         {

@@ -5,11 +5,8 @@ using DataServiceMaticni;
 using DataServicePutniNalozi;
 using DevExpress.XtraReports.UI;
 using HelpManager;
-using HelpManager.HelpEnums;
+using static HelpManager.HelpEnums;
 using NXControlLibrary;
-using NXControlLibrary.Classes;
-using NXControlLibrary.MsgBoxButtonsInfo;
-using NXControlLibrary.Providers;
 using NXControlLibrary.UserControls;
 using NXDeviznoPoslovanje;
 using BelveRen;
@@ -24,19 +21,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using Zalnotec.Lib.Utils;
-using Zalnotec.Lib.Utils.MVVM;
-using Zalnotec.PutniNalozi.DataService;
-using Zalnotec.PutniNalozi.Utils.MVVM;
-using Zalnotec.PutniNalozi.Utils.MVVM.ViewModels;
-using Zalnotec.PutniNalozi.Utils.MVVM.Views;
-using QuavaRo.UserControls.WindowMaticni;
 using GarveVex.PutniNaloziViews;
-using GarveVex.PutniNaloziWindows.WindowsOutput_OBR_PNL;
-using ZalnotecUserData;
-using DataEvvarenFunctions;
-using QuavaRo.DataService;
-using DataServiceZalnotec;
+using VizitUserData;
 using DataManager;
 
 namespace GarveVex
@@ -74,14 +60,6 @@ namespace GarveVex
 
         private BackgroundWorker bwUcitListe = new BackgroundWorker();
 
-        private enum InterniDokumenti
-        {
-            Akontacija,
-            PutniTroskovi,
-            Dnevnice,
-            Loko,
-            None
-        }
         private InterniDokumenti prethInterniDok = InterniDokumenti.None;
 
         private List<PutniNaloziStavke> listaSvihPutniNaloziStavke = new List<PutniNaloziStavke>();
@@ -96,8 +74,8 @@ namespace GarveVex
             bwUcitListe.DoWork += BwUcitListe_DoWork;
             bwUcitListe.RunWorkerCompleted += BwUcitListe_RunWorkerCompleted;
 
-            DbActions_PutniNaloziZaglavlje = HelpManager.HelpEnums.DatabaseActions.SELECT;
-            PregledSvihNaloga = ZalnotecUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.PutniNaloziStatic.KorisnikRazinaSifra, URightsControlClass.CheckLevels.Read, "PNA010", null, ZalnotecUserData.PutniNaloziStatic.SUPERADMIN);
+            DbActions_PutniNaloziZaglavlje = HelpManager.HelpEnums.DatabaseActions.None;
+            PregledSvihNaloga = VizitUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.PutniNaloziStatic.KorisnikRazinaSifra, URightsControlClass.CheckLevels.Read, "PNA010", null, VizitUserData.PutniNaloziStatic.SUPERADMIN);
 
             dgPutniNaloziZaglavlje.CustDataGrid = new PutniNaloziViews.DGPutniNaloziZaglavlje();
             dgPutniNaloziZaglavlje.CustDataGrid.SelectionChanged += CustDataGrid_SelectionChanged;
@@ -111,7 +89,7 @@ namespace GarveVex
             // LOAD PUTNI TROSKOVI
             ResetTextDataPutniTroskovi();
 
-            DbActions_PutniNaloziPutniTroskovi = DatabaseActions.SELECT;
+            DbActions_PutniNaloziPutniTroskovi = DatabaseActions.None;
 
             dgPutniNaloziPutniTroskovi.CustDataGrid = new DGPutniTroskovi();
             dgPutniNaloziPutniTroskovi.CustDataGrid.SelectionChanged += CustDataGrid_SelectionChanged2;
@@ -124,21 +102,21 @@ namespace GarveVex
             ResetTextData();
 
             // LOAD AKONTACIJE
-            DbActions_PutniNaloziAkontacije = DatabaseActions.SELECT;
+            DbActions_PutniNaloziAkontacije = DatabaseActions.None;
 
             dgPutniNaloziAkontacije.CustDataGrid = new DGPutniNaloziAkontacije();
             dgPutniNaloziAkontacije.CustDataGrid.SelectionChanged += CustDataGrid_SelectionChangedAkontacije;
 
             // LOAD PLANIRANJE
-            DbActions_PutniNaloziStavke = DatabaseActions.SELECT;
+            DbActions_PutniNaloziStavke = DatabaseActions.None;
             dgPutniNaloziStavke.CustDataGrid = new DGPutniNaloziStavke();
             dgPutniNaloziStavke.CustDataGrid.SelectionChanged += CustDataGrid_SelectionChangedPlaniranje;
             DataEnableDisablePlaniranje(false);
             ResetTextDataPlaniranje();
 
             // LOAD DNEVNICE
-            DbActions_PutniNaloziDnevniceObracun = DatabaseActions.SELECT;
-            DbActions_PutniNaloziIzvjesce = DatabaseActions.SELECT;
+            DbActions_PutniNaloziDnevniceObracun = DatabaseActions.None;
+            DbActions_PutniNaloziIzvjesce = DatabaseActions.None;
             dgPutniNaloziDnevniceObracun.CustDataGrid = new DGPutniNaloziDnevniceObracun();
             dgPutniNaloziLoko.CustDataGrid = new DGLoccoVoznja();
             dgPutniNaloziDnevniceObracun.CustDataGrid.SelectionChanged += CustDataGrid_SelectionChangedDnevnice;
@@ -149,11 +127,11 @@ namespace GarveVex
             ResetTextDataAkontacije();
             bwUcitListe.RunWorkerAsync();
 
-            devPutniTroskovi = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValuta, txtVrijednostTecaja, txtIznos, txtIznosDev, txtDatumObracuna, BankeTecListiEnum.tlDeviznaProdajaSrednji);
+            devPutniTroskovi = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValuta, txtVrijednostTecaja, txtIznos, txtIznosDev, txtDatumObracuna, BankeTecListiEnum.HNB);
             devPutniTroskovi.ActivateControls = ActivateControlsPutniTrosak;
-            devDnevnice = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValutaDnevnice, txtTecajVrijednost, txtIznosKunski, txtIznosUValuti, txtDatumObracuna, BankeTecListiEnum.tlDeviznaProdajaSrednji);
+            devDnevnice = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValutaDnevnice, txtTecajVrijednost, txtIznosKunski, txtIznosUValuti, txtDatumObracuna, BankeTecListiEnum.HNB);
             devDnevnice.ActivateControls = ActivateControlsDnevnice;
-            devAkontacije = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValutaAkontacije, txtTecajIznosAkontacije, txtIznosAkontacije, txtIznosDevAkontacija, txtDatumIsplateAkontacije, BankeTecListiEnum.tlDeviznaProdajaSrednji);
+            devAkontacije = new NXDeviznoPoslovanje.NXDeviznoControlMethods(txtValutaAkontacije, txtTecajIznosAkontacije, txtIznosAkontacije, txtIznosDevAkontacija, txtDatumIsplateAkontacije, BankeTecListiEnum.HNB);
             devAkontacije.ActivateControls = ActivateControlsAkontacije;
 
             DataEnableDisableIzvjesce(false);
@@ -172,7 +150,7 @@ namespace GarveVex
                 var reportParams = new List<ReportParams>();
                 reportParams.Add(new ReportParams("ZaglavljeId", typeof(int), arecord.Id, false));
                 NXLoad.Show("Pokrećem ispis putnog računa.. Pričekajte molim..", false, false, false);
-                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "005", ref izvjsObracun, false, reportParams, "", false, false, "");
+                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "005", out izvjsObracun, false, reportParams, "", false, false, "");
                 NXLoad.Hide();
             }
             catch (Exception ex)
@@ -263,7 +241,7 @@ namespace GarveVex
                 var reportParams = new List<ReportParams>();
                 reportParams.Add(new ReportParams("ZaglavljeId", typeof(int), arecord.Id, false));
                 NXLoad.Show("Pokrećem ispis putnog računa.. Pričekajte molim..", false, false, false);
-                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "002", ref izvjsObracun, false, reportParams, "", false, false, "");
+                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "002", out izvjsObracun, false, reportParams, "", false, false, "");
                 NXLoad.Hide();
             }
             catch (Exception ex)
@@ -295,7 +273,7 @@ namespace GarveVex
                 var reportParams = new List<ReportParams>();
                 reportParams.Add(new ReportParams("ZaglavljeId", typeof(int), arecord.Id, false));
                 NXLoad.Show("Pokrećem ispis putnog naloga.. Pričekajte molim..", false, false, false);
-                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "003", ref izvjsObracun, false, reportParams, "", false, false, "");
+                DevExpressReporting.OpenReportByCodes("OBR", "PNL", "003", out izvjsObracun, false, reportParams, "", false, false, "");
                 NXLoad.Hide();
             }
             catch (Exception ex)

@@ -7,8 +7,7 @@ using Evvaren.Views.MaticniPodaci;
 using QuavaRo.ZalnotecMaticniEnums;
 using NXControlLibrary.UserControls;
 using NXControlLibrary;
-using NXControlLibrary.Functions.CollectionExtensions;
-using ZalnotecUserData;
+using VizitUserData;
 
 namespace GarveVex.Postavke
 {

@@ -6,8 +6,7 @@ using DataServiceMaticni;
 using Evvaren.Views.MaticniPodaci;
 using NXControlLibrary.UserControls;
 using NXControlLibrary;
-using NXControlLibrary.Functions.CollectionExtensions;
-using ZalnotecUserData;
+using VizitUserData;
 using QuavaRo.ZalnotecMaticniEnums;
 
 namespace GarveVex.Postavke

@@ -4,9 +4,7 @@ using System.Windows.Controls;
 
 using DataEvvarenMain;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Functions.CollectionExtensions;
 using NXControlLibrary;
-using NXControlLibrary.UserControls.NXPrompt;
 
 
 namespace GarveVex.PutniNaloziViews

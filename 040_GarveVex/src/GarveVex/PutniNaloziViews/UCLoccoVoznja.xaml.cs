@@ -40,7 +40,7 @@ namespace GarveVex
             txtNacinIsplate.SelectedValuePath = "Id";
             txtNacinIsplate.SelectedIndex = -1;
 
-            PregledSvihNaloga = ZalnotecUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(ZalnotecUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.VIEW, "PNA010", null, ZalnotecUserData.PutniNaloziStatic.SUPERADMIN);
+            PregledSvihNaloga = VizitUserData.PutniNaloziLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.PutniNaloziStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.VIEW, "PNA010", null, VizitUserData.PutniNaloziStatic.SUPERADMIN);
 
             LoadData();
             DataEnableDisable(false);
@@ -194,7 +194,7 @@ namespace GarveVex
                 }
                 else
                 {
-                    listaSvihPutniNaloziLokoVoznja = DataServicePutniNalozi.DSPutniNaloziLokoVoznja.GetAllPutniNaloziLokoVoznjaByOperaterID(ZalnotecUserData.PutniNaloziStatic.evvarenUser.KorisnikID, true);
+                    listaSvihPutniNaloziLokoVoznja = DataServicePutniNalozi.DSPutniNaloziLokoVoznja.GetAllPutniNaloziLokoVoznjaByOperaterID(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID, true);
                     lblVidljivi.Visibility = Visibility.Visible;
                 }
 
@@ -423,8 +423,8 @@ namespace GarveVex
 
                             try
                             {
-                                itemPutniNaloziLokoVoznja.KorisnikId = ZalnotecUserData.PutniNaloziStatic.evvarenUser.KorisnikID;
-                                itemPutniNaloziLokoVoznja.NalogIzradio = ZalnotecUserData.PutniNaloziStatic.evvarenUser.KorisnikImePrezime;
+                                itemPutniNaloziLokoVoznja.KorisnikId = VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID;
+                                itemPutniNaloziLokoVoznja.NalogIzradio = VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikImePrezime;
                             }
                             catch
                             {

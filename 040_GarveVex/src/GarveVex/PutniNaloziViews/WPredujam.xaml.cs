@@ -5,7 +5,6 @@ using DataEvvarenMain;
 using DataServiceMaticni;
 using NXControlLibrary.UserControls;
 using NXControlLibrary;
-using NXControlLibrary.Functions.CollectionExtensions;
 
 namespace GarveVex.PutniNaloziViews
 {

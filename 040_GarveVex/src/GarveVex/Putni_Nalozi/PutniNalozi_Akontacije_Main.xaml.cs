@@ -128,7 +128,7 @@ namespace GarveVex
 
                 if (txtValutaAkontacije.SelectedItem != null)
                 {
-                    var a = txtValutaDnevnice.SelectedItem as Valuta;
+                    var a = txtValutaAkontacije.SelectedItem as Valuta;
                     if (a != null && a.ValutaKnjizenja && txtIznosAkontacije.ValueAsDbl != 0)
                         message.AppendLine("Upisan je devizni iznos a nije odabrana devizna valuta. Potrebno je odabrati deviznu valutu!");
                 }
@@ -308,7 +308,7 @@ namespace GarveVex
                     dgPutniNaloziStavke.CustDataGrid.ItemsSource = listaSvihPutniNaloziStavke;
                 }
                 else
-                    dgPutniNaloziPutniTroskovi.CustDataGrid.ItemsSource = null;
+                    dgPutniNaloziStavke.CustDataGrid.ItemsSource = null;
             }
             catch { }
         }

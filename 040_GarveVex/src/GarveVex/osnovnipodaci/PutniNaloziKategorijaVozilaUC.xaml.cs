@@ -1,15 +1,9 @@
-using DataModel;
-using DataModel.Extensions;
 using DataEvvarenMain;
 using DataServiceMaticni;
 using DataServicePutniNalozi;
-using DataServicePutniNalozi.DTO;
 using HelpManager;
-using HelpManager.Enums;
-using HelpManager.HelpEnums;
-using HelpManager.PutniNaloziServices;
+using static HelpManager.HelpEnums;
 using NXControlLibrary.UserControls;
-using NXControlLibrary.UserControls.Datagrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

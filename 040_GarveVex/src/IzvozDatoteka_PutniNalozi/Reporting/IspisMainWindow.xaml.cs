@@ -94,7 +94,7 @@ namespace PutniNalozi.Reporting
                         string message = string.Empty;
                         string errorMessage = string.Empty;
                         NXLoad.Show("Pokrećem ispis..Pričekajte molim..");
-                        DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, ref message, ref errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listaParametara, direktanIspis, koristiZadaniPisac);
+                        DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, out message, out errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listaParametara, direktanIspis, koristiZadaniPisac);
                         NXLoad.Hide();
                         if (message != string.Empty)
                         {
@@ -115,7 +115,7 @@ namespace PutniNalozi.Reporting
                         string message = string.Empty;
                         string errorMessage = string.Empty;
                         NXLoad.Show("Pokrećem ispis..Pričekajte molim..");
-                        DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo.WebID, reportInfo.VersionNumber, ref message, ref errorMessage, reportInfo.Custom, DataManager.ConnectionStringData.EvvarenData_2part, listaParametara, direktanIspis, koristiZadaniPisac, false,this);
+                        DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo.WebID, reportInfo.VersionNumber, out message, out errorMessage, reportInfo.Custom, DataManager.ConnectionStringData.EvvarenData_2part, listaParametara, direktanIspis, koristiZadaniPisac, false,this);
                         NXLoad.Hide();
                         if (message != string.Empty)
                         {
@@ -157,7 +157,7 @@ namespace PutniNalozi.Reporting
 
             try
             {
-                listaReporta = CallReport.GetAllReports().Where(x => x.CodeApp == "OBR" || x.CodeApp == "ERP").ToList();
+                listaReporta = CallReport.GetAllReports()?.Where(x => x.CodeApp == "OBR" || x.CodeApp == "ERP").ToList();
                 if (listaReporta == null || listaReporta.Count == 0)
                 {
                     listaReportaLokalna = DataEvvarenReports.DSReports.GetAllReports();
@@ -410,7 +410,7 @@ namespace PutniNalozi.Reporting
                     {
                         string message = string.Empty;
                         string errorMessage = string.Empty;
-                        List<DataEvvarenReports.ReportParameterInfo> listParams = DataEvvarenReports.DevExpressReporting.GetReportParameters(reportInfo, ref message, ref errorMessage, DataManager.ConnectionStringData.EvvarenData_2part);
+                        List<DataEvvarenReports.ReportParameterInfo> listParams = DataEvvarenReports.DevExpressReporting.GetReportParameters(reportInfo, out message, out errorMessage, DataManager.ConnectionStringData.EvvarenData_2part);
                         if (listParams != null && listParams.Count > 0)
                         {
                             GenerateParametersUserControl(listParams, reportInfo.Title, reportInfo.CodeExp);
@@ -420,7 +420,7 @@ namespace PutniNalozi.Reporting
                         {
                             ClearParamsUC();
                             NXLoad.Show("Pokrećem ispis..Pričekajte molim..");
-                            DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, ref message, ref errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listParams);
+                            DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, out message, out errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listParams);
                             NXLoad.Hide();
 
                         }
@@ -442,7 +442,7 @@ namespace PutniNalozi.Reporting
                     {
                         string message = string.Empty;
                         string errorMessage = string.Empty;
-                        List<DataEvvarenReports.ReportParameterInfo> listParams = DataEvvarenReports.DevExpressReporting.GetReportParameters(reportInfo, ref message, ref errorMessage, DataManager.ConnectionStringData.EvvarenData_2part);
+                        List<DataEvvarenReports.ReportParameterInfo> listParams = DataEvvarenReports.DevExpressReporting.GetReportParameters(reportInfo, out message, out errorMessage, DataManager.ConnectionStringData.EvvarenData_2part);
                         if (listParams != null && listParams.Count > 0)
                         {
                             GenerateParametersUserControl(listParams, reportInfo.FileName, reportInfo.CodeExp);
@@ -451,7 +451,7 @@ namespace PutniNalozi.Reporting
                         {
                             ClearParamsUC();
                             NXLoad.Show("Pokrećem ispis..Pričekajte molim..");
-                            DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, ref message, ref errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listParams);
+                            DataEvvarenReports.DevExpressReporting.OpenReport(reportInfo, out message, out errorMessage, DataManager.ConnectionStringData.EvvarenData_2part, listParams);
                             NXLoad.Hide();
 
                         }
@@ -496,7 +496,7 @@ namespace PutniNalozi.Reporting
 
                         var pnlJOPPD = pnlDockArgs.Children[0] as PutniNalozi.Reporting.IzvozDatotekaPaneliArgs.JOPPD_Putni;
 
-                        if (!pnlJOPPD.Validacija()) return;
+                        if (!pnlJOPPD.Validacija()) { NXLoad.Hide(); return; }
 
                         DateTime datumOD = (DateTime)pnlJOPPD.txtDatumOD.SelectedDate;
                         DateTime datumDO = (DateTime)pnlJOPPD.txtDatumDO.SelectedDate;
@@ -574,6 +574,7 @@ namespace PutniNalozi.Reporting
                         }
                         if(provjeraStr.Length > 0)
                         {
+                            NXLoad.Hide();
                             NXMsgBox.ShowWarning("Nije moguć izvoz SEPA datoteke! \r\n" + provjeraStr.ToString(),"Upozorenje!",MessageBoxButton.OK,MessageBoxImage.Warning);
                             return;
                         }
@@ -596,6 +597,7 @@ namespace PutniNalozi.Reporting
                         }
                         if (provjeraStrNova.Length > 0)
                         {
+                            NXLoad.Hide();
                             NXMsgBox.ShowWarning("Nije moguć izvoz SEPA datoteke! \r\n" + provjeraStrNova.ToString(), "Upozorenje!", MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -723,7 +725,7 @@ namespace PutniNalozi.Reporting
                     string pozivNaBroj = ((System.Windows.Controls.TextBox)sepaUC.txtPozivNaBrojPrimatelja).Text;
                     sepaDataCdtTrfTxInf.EndToEnd = NXTransakcije.SepaHelpMethods.GetModel("", "", "");
                     sepaDataCdtTrfTxInf.ChrgBr = "SLEV";
-                    sepaDataCdtTrfTxInf.InstdAmt = (putniNalog.UkupanIznosDnevnica + putniNalog.UkupanIznosPutniTroskovi + putniNalog.UkupanIznosTroskoviPrijevoza).ToString("N2");
+                    sepaDataCdtTrfTxInf.InstdAmt = putniNalog.SveukupanIznosIsplate.ToString("N2");
                     sepaDataCdtTrfTxInf.AddtlRmtInf = pozivNaBroj;
                     sepaDataCdtTrfTxInf.CdtrAcct_ID_IBAN = putniNalog.IbanDjelatnika;
                     sepaDataCdtTrfTxInf.CdOrPrtry_Cd = "SCOR";
@@ -934,7 +936,7 @@ namespace PutniNalozi.Reporting
                     var amount = new NXTransakcije.Sepa2023.ActiveOrHistoricCurrencyAndAmount
                     {
                         Ccy = "EUR",
-                        Value = Convert.ToDecimal((putniNalog.UkupanIznosDnevnica + putniNalog.UkupanIznosPutniTroskovi + putniNalog.UkupanIznosTroskoviPrijevoza), new CultureInfo("hr-HR"))
+                        Value = putniNalog.SveukupanIznosIsplate
                     };
 
                     var amountType = new NXTransakcije.Sepa2023.AmountType4Choice

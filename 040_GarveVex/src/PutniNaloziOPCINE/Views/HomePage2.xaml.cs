@@ -19,7 +19,6 @@ using GarveVex.Properties;
 using VizitUserData;
 using Application = System.Windows.Forms.Application;
 using DataEvvarenMain;
-using NXControlLibrary.Educational;
 
 namespace GarveVex.Views
 {

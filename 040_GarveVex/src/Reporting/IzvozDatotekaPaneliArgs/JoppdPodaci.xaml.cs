@@ -154,14 +154,14 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
         {
             try
             {
-                using (var ctx = new EvvarenDataContext(ShareConnetion: true))
+                using (var ctx = new EvvarenDataContext(custom: true))
                 {
                     if (!dolazniPN)
                     { ////AKO NEMA OZNACENIH, SVE OZNACAVAT ZA JOPPD, AKO IMA OZNACENIH, NE RADIRAT LISTU OTPREDA
 
                         this.listaPn = ctx.PutniNaloziZaglavlje.Include(x => x.Djelatnik).Include(x => x.PutniNaloziNaciniPlacanja)
                         .Include(x => x.PutniNaloziPrijevoznaSredstva).Include(x => x.PutniNaloziOdrediste).Include(x => x.PutniNaloziOdrediste1).
-                        Where(x => x.Aktivan && x.Zatvoren && EntityFunctions.TruncateTime(x.DatumObracuna.Value) > this.datumOd.Value
+                        Where(x => x.Aktivan && x.Zatvoren && EntityFunctions.TruncateTime(x.DatumObracuna.Value) >= this.datumOd.Value
                         && EntityFunctions.TruncateTime(x.DatumObracuna.Value) <= this.datumDo.Value).ToList();
 
                         foreach (var item in this.listaPn)
@@ -174,7 +174,7 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
                     {
                         var allOld = ctx.PutniNaloziZaglavlje.Include(x => x.Djelatnik).Include(x => x.PutniNaloziNaciniPlacanja)
                                    .Include(x => x.PutniNaloziPrijevoznaSredstva).Include(x => x.PutniNaloziOdrediste).Include(x => x.PutniNaloziOdrediste1).
-                                   Where(x => x.Aktivan && x.Zatvoren && EntityFunctions.TruncateTime(x.DatumObracuna.Value) > this.datumOd.Value
+                                   Where(x => x.Aktivan && x.Zatvoren && EntityFunctions.TruncateTime(x.DatumObracuna.Value) >= this.datumOd.Value
                                    && EntityFunctions.TruncateTime(x.DatumObracuna.Value) <= this.datumDo.Value).ToList();
 
                         foreach (var item in allOld)
@@ -192,7 +192,7 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
 
                         this.listaLoko = ctx.PutniNaloziLokoVoznja.Include(x => x.Djelatnik).Include(x => x.PutniNaloziNaciniPlacanja)
                         .Include(x => x.PutniNaloziPrijevoznaSredstva).Where(x => x.Aktivan
-                        && EntityFunctions.TruncateTime(x.Polazak.Value) > this.datumOd.Value && EntityFunctions.TruncateTime(x.Povratak.Value) <= this.datumDo.Value
+                        && EntityFunctions.TruncateTime(x.Polazak.Value) >= this.datumOd.Value && EntityFunctions.TruncateTime(x.Povratak.Value) <= this.datumDo.Value
                         && !x.PutniNalogZaglavlje_Id.HasValue).ToList();
 
                         foreach (var item in this.listaLoko)
@@ -204,7 +204,7 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
                     {
                         var allOld = ctx.PutniNaloziLokoVoznja.Include(x => x.Djelatnik).Include(x => x.PutniNaloziNaciniPlacanja)
                        .Include(x => x.PutniNaloziPrijevoznaSredstva).Where(x => x.Aktivan
-                       && EntityFunctions.TruncateTime(x.Polazak.Value) > this.datumOd.Value && EntityFunctions.TruncateTime(x.Povratak.Value) <= this.datumDo.Value
+                       && EntityFunctions.TruncateTime(x.Polazak.Value) >= this.datumOd.Value && EntityFunctions.TruncateTime(x.Povratak.Value) <= this.datumDo.Value
                        && !x.PutniNalogZaglavlje_Id.HasValue).ToList();
 
                         foreach (var item in allOld)

@@ -1,5 +1,3 @@
-using Evvaren.Reporting.ArgumentsInput;
-using Evvaren.Reporting.Exports;
 using System.Text;
 using System.Windows;
 

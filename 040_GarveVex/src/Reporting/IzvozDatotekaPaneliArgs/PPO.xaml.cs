@@ -1,5 +1,3 @@
-using Evvaren.Reporting.ArgumentsInput;
-using Evvaren.Reporting.Exports;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Evvaren.Reporting.ArgumentsInput;
-using Evvaren.Reporting.Exports;
 
 namespace Evvaren.Reporting.IzvozDatotekaPaneliArgs
 {

@@ -13,7 +13,6 @@ using DataEvvarenMaster;
 using DataEvvarenMain;
 using DataServiceEventLog;
 using DataServiceVizit;
-using NXControlLibrary.Classes;
 using DataServicePutniNalozi;
 using DataServicePostavke;
 using static HelpManager.HelpEnums;
@@ -353,7 +352,7 @@ namespace GarveVex
                         newzaglavlje.Broj = txtBroj.ValueAsI32;
                         newzaglavlje.SvrhaPutovanja = txtSvrhaPutovanja.Text;
                         if (txtMjestoIzdavanja.SelectedItem != null)
-                            newzaglavlje.MjestoIzdavanja_Id = (short)txtMjestoIzdavanja.SelectedValue;
+                            newzaglavlje.MjestoIzdavanja_Id = (int)txtMjestoIzdavanja.SelectedValue;
                         if (txtDjelatnik.SelectedItem != null)
                             newzaglavlje.Djelatnik_Id = (string)txtDjelatnik.SelectedValue.ToString();
                         if (txtDatumIzdavanja.SelectedDate.HasValue)
@@ -387,11 +386,11 @@ namespace GarveVex
                         newzaglavlje.Godina = txtDatumIzdavanja.SelectedDate.Value.Year;
                         newzaglavlje.Mjesec = txtDatumIzdavanja.SelectedDate.Value.Month;
                         newzaglavlje.TroskoviTerete = txtTroskoviTerete.Text;
-                        newzaglavlje.Odrediste_Id = null;
                         
                         
                         if (txtNacinIsplate.SelectedItem != null)
                             newzaglavlje.NacinIsplate_Id = (int)txtNacinIsplate.SelectedValue;
+                        newzaglavlje.Status_Id = (int?)txtStatus.SelectedValue;
                         if (txtMjestoPolazista.SelectedItem != null)
                             newzaglavlje.MjestoPolazista_Id = (short)txtMjestoPolazista.SelectedValue;
                         if (txtMjestoTroska.SelectedItem != null)
@@ -431,7 +430,7 @@ namespace GarveVex
                         item.Broj = txtBroj.ValueAsI32;
                         item.SvrhaPutovanja = txtSvrhaPutovanja.Text;
                         if (txtMjestoIzdavanja.SelectedItem != null)
-                            item.MjestoIzdavanja_Id = (short)txtMjestoIzdavanja.SelectedValue;
+                            item.MjestoIzdavanja_Id = (int)txtMjestoIzdavanja.SelectedValue;
                         if (txtDjelatnik.SelectedItem != null)
                             item.Djelatnik_Id = (string)txtDjelatnik.SelectedValue.ToString();
                         if (txtDatumIzdavanja.SelectedDate.HasValue)
@@ -454,6 +453,7 @@ namespace GarveVex
                          
                         if (txtNacinIsplate.SelectedItem != null)
                             item.NacinIsplate_Id = (int)txtNacinIsplate.SelectedValue;
+                        item.Status_Id = (int?)txtStatus.SelectedValue;
                         if (txtMjestoPolazista.SelectedItem != null)
                             item.MjestoPolazista_Id = (short)txtMjestoPolazista.SelectedValue;
                         else item.MjestoPolazista_Id = null;

@@ -1,5 +1,4 @@
 using NXControlLibrary.UserControls;
-using NXControlLibrary.Windows;
 using System.Data;
 using System.Text;
 using System.Windows;
@@ -234,14 +233,14 @@ namespace GarveVex
                         {
                             if (odredisnaDrzava.Kod.ToLower().Trim() == "hrv" || odredisnaDrzava.Kod.ToLower().Trim() == "hr")
                             {
-                                var odredisnaInternaDnevnica = DSPutniNaloziDnevnice.GetDnevnicaByDrzavaId(polaznaId);
-                                if (odredisnaInternaDnevnica == null)
+                                var domacaInternaDnevnica = DSPutniNaloziDnevnice.GetDnevnicaByDrzavaId(polaznaId);
+                                if (domacaInternaDnevnica == null)
                                 {
                                     stringBuilder.AppendLine($"Nije pronađena dnevnica za državu {polaznaDrzava.Naziv} ! \r\nMoguće poteškoće: provjerite katalog država, oznaku države!");
                                     continue;
                                 }
 
-                                ObracunDnevnicaInterno obracunDnevnica = new ObracunDnevnicaInterno(odredisnaId, 0.00m, odredisnaInternaDnevnica.Iznos, odredisnaInternaDnevnica.Valuta_Id.Value, odredisnaDrzava.Kod.ToLower().Trim() == "hrv" ? false : true);
+                                ObracunDnevnicaInterno obracunDnevnica = new ObracunDnevnicaInterno(odredisnaId, 0.00m, domacaInternaDnevnica.Iznos, domacaInternaDnevnica.Valuta_Id.Value, !(odredisnaDrzava.Kod.ToLower().Trim() == "hrv" || odredisnaDrzava.Kod.ToLower().Trim() == "hr"));
 
                                 DateTime? datumOdlaska = null;
                                 DateTime? datumDolaska = null;
@@ -268,7 +267,7 @@ namespace GarveVex
                         }
 
                         var polaznaInternaDnevnica = DSPutniNaloziDnevnice.GetDnevnicaByDrzavaId(polaznaId);
-                        ObracunDnevnicaInterno odredisnaPolaznaDnevnica = new ObracunDnevnicaInterno(polaznaId, 0.00m, polaznaInternaDnevnica.Iznos, polaznaInternaDnevnica.Valuta_Id.Value, polaznaDrzava.Kod.ToLower().Trim() == "hrv" ? false : true);
+                        ObracunDnevnicaInterno odredisnaPolaznaDnevnica = new ObracunDnevnicaInterno(polaznaId, 0.00m, polaznaInternaDnevnica.Iznos, polaznaInternaDnevnica.Valuta_Id.Value, !(polaznaDrzava.Kod.ToLower().Trim() == "hrv" || polaznaDrzava.Kod.ToLower().Trim() == "hr"));
                         {
                             //odredisna polazna
                             DateTime? datumOdlaska = null;
@@ -298,7 +297,7 @@ namespace GarveVex
                         }
                         //odredisna strana dnevnica
                         var odredisnaInternaDnevnica = DSPutniNaloziDnevnice.GetDnevnicaByDrzavaId(odredisnaId);
-                        ObracunDnevnicaInterno polaznaOdredisnaDnevnica = new ObracunDnevnicaInterno(odredisnaId, 0.00m, odredisnaInternaDnevnica.Iznos, odredisnaInternaDnevnica.Valuta_Id.Value, odredisnaDrzava.Kod.ToLower().Trim() == "hrv" ? false : true);
+                        ObracunDnevnicaInterno polaznaOdredisnaDnevnica = new ObracunDnevnicaInterno(odredisnaId, 0.00m, odredisnaInternaDnevnica.Iznos, odredisnaInternaDnevnica.Valuta_Id.Value, !(odredisnaDrzava.Kod.ToLower().Trim() == "hrv" || odredisnaDrzava.Kod.ToLower().Trim() == "hr"));
                         {
                             DateTime? datumOdlaska = null;
                             DateTime? datumDolaska = null;

@@ -1,10 +1,10 @@
+using DataServiceVizit;
 using DevExpress.XtraReports.UI;
 using DataEvvarenMain;
 using NXControlLibrary.UserControls;
 using BriviTra;
 using DataEvvarenReports;
 using DataServicePutniNalozi;
-using DataServiceZalnotec;
 using DataServiceMaticni;
 using PutniNalozi.Reporting.IzvozDatotekaPaneliArgs;
 using System;

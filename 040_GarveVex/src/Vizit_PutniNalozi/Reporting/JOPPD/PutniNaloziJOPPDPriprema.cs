@@ -132,7 +132,7 @@ namespace GarveVex.Reporting.JOPPD
                         }
                         foreach (PutniNaloziLokoVoznja x in listaLoko.Where(x => x.Oznacen))
                         {
-                            Redak redakLV = redci.Where(r => r.JOPPDB_4.Trim() == x.Djelatnik_Id).FirstOrDefault();
+                            Redak redakLV = redci.Where(r => r.JOPPDB_4.Trim() == x.Djelatnik_Id && r.JOPPDB_15_1 == "18").FirstOrDefault();
                             if (redakLV == null)
                             {
                                 redakLV = new Redak();

@@ -1,25 +1,15 @@
-using NXLogManager;
-using NXUIEvvarenApp.Utillities.LoggedOnUserData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using NXControlLibrary.Dialogs;
 using DataEvvarenMain;
 using DataEvvarenReports;
-using QuavaRo.MaticniPodaci.Djelatnici;
-using GarveVex.Dialogs;
-using GarveVex.PutniNaloziReporting;
-using VizitUserData.Util;
 using DataServicePutniNalozi;
-using QuavaRo.MaticniPodaci.Djelatnici.Reporting;
 using NXControlLibrary;
-using QuavaRo.PutniNalozi.PlanPutnihNaloga.Reporting;
 using QuavaRo;
 using DataServiceMaticni;
 using DataServicePostavke;
-using MahApps.Metro.Controls;
 
 namespace GarveVex
 {
@@ -68,6 +58,10 @@ namespace GarveVex
                         txtDjelatnik.ItemsSource = listaDjelatnika;
                         txtDjelatnik.DisplayMemberPath = "ImePrezime";
                         txtDjelatnik.SelectedValuePath = "Id";
+
+                        txtStatus.ItemsSource = DSPutniNaloziStatus.GetAllPutniNaloziStatus(true);
+                        txtStatus.DisplayMemberPath = "Naziv";
+                        txtStatus.SelectedValuePath = "Id";
 
                         txtMjestoIzdavanja.ItemsSource = listaMjestoIzdavanja;
                         txtMjestoIzdavanja.DisplayMemberPath = "Naziv";
