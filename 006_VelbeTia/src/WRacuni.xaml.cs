@@ -51,7 +51,7 @@ namespace LanraLin.VeleprodajniRacun
                     if (poslSub != null) dokZ.DokumentMjestoIzdavanja_Id = poslSub.Mjesto_Id;
                     dokZ.DatumIVrijemeIzdavanja = DateTime.Now;
                     dokZ.DokumentRobno_Id = dokRobno.Id;
-                    dokZ.Fakturirao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    dokZ.Fakturirao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     dokZ.GodinaDokument = txtDatumRacuna.SelectedDate.Value.Year;
                     dokZ.MjesecDokument = txtDatumRacuna.SelectedDate.Value.Month;
                     dokZ.Partner_Id = (int)txtPartnerNaziv.SelectedValue;
@@ -144,11 +144,11 @@ namespace LanraLin.VeleprodajniRacun
 
                 try
                 {
-                    operater = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
+                    operater = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
 
                     if (operater == "")
                     {
-                        operater = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                        operater = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     }
                 }
                 catch
@@ -210,7 +210,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 try
                 {
-                    korisnik = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    korisnik = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 }
                 catch
                 {
@@ -246,7 +246,7 @@ namespace LanraLin.VeleprodajniRacun
                 eRacun.PodaciPosiljatelja.OznakaZemlje = "HR";
                 eRacun.PodaciPosiljatelja.PostanskiBroj = poslSub.Mjesto != null ? poslSub.Mjesto.ZIP : "";
                 eRacun.PodaciPosiljatelja.VAT = "";
-                eRacun.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                eRacun.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
                 eRacun.PodaciPrimatelja.Adresa = partner.Adresa;
                 eRacun.PodaciPrimatelja.IBAN = "";
@@ -372,9 +372,9 @@ namespace LanraLin.VeleprodajniRacun
                     eRacun.Racun.StavkeRacuna.Add(sRacuna);
                 }
 
-                bool finaB2B = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.HasValue ? ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value : false;
+                bool finaB2B = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.HasValue ? VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value : false;
 
-                object messaggio = MainCommunicator.CreateERacun(EracunProviders.Fina, eRacun, zaSlanje, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, finaB2B, false);
+                object messaggio = MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.Fina, eRacun, zaSlanje, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, finaB2B, false);
 
                 string s3 = "";
 
@@ -408,7 +408,7 @@ namespace LanraLin.VeleprodajniRacun
                 eRacunP.DatumDokumenta = dokZ.DatumDokument;
                 eRacunP.IsRead = true;
                 eRacunP.OIBPartnera = dokZ.Partner.OIB;
-                eRacunP.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                eRacunP.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 eRacunP.OznakaValute = oznakaValute;
                 bool containsAttachments = false;
 
@@ -423,7 +423,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 string xml = null;
 
-                bool res = MainCommunicator.PosaljiRacun(eRacun, zaSlanje, EracunProviders.Fina, ref xml, ref error, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.HasValue ? ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value : false, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                bool res = MainCommunicator.PosaljiRacun(eRacun, zaSlanje, EracunCommunicator.EracunProviders.Fina, ref xml, ref error, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.HasValue ? VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value : false, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
 
                 
                 if (res)
@@ -460,7 +460,7 @@ namespace LanraLin.VeleprodajniRacun
                     eRacunN.Xml = s4;
                     eRacunN.DatumNeuspjeha = DateTime.Now;
                     eRacunN.ContainsAttachmets = containsAttachments;
-                    eRacunN.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    eRacunN.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     eRacunN.OznakaValute = oznakaValute;
 
                     DSeRacun.AddNeposlani(eRacunN);

@@ -1,4 +1,3 @@
-using DataManager.DataServices;
 
 using DataEvvarenMaster;
 
@@ -414,7 +413,7 @@ namespace LanraLin
                      RegistrationKey = ERacunLicAndStuffStatic.RegistrationInfo.Args.RegistrationKey,
                      RegistrationMode = ERacunLicAndStuffStatic.RegistrationInfo.Args.RegistrationMode,
                      SerialKey = ERacunLicAndStuffStatic.RegistrationInfo.SerialNumber,
-                     SoftwareName = "Vizit Financijsko",
+                     SoftwareName = "Vizit eRačun",
                      SoftwareVersion = ERacunStatic.GetCurrentVersion(),
                      SoftwareId = ERacunStatic.AplikacijaID.ToString(),
                      FirstRun = "0",
@@ -474,8 +473,9 @@ namespace LanraLin
                   RegistryMethods.SetKey("Fr4up", "1", Microsoft.Win32.RegistryValueKind.String);
                }
             }
-            grpNeregistriranaVerzija.Visibility = Visibility.Collapsed;
+            grpNeregistriranaVerzija.Visibility = ERacunLicAndStuffStatic.RegistrationInfo?.IsRegistered == true ? Visibility.Collapsed : Visibility.Visible;
             #endregion
+            InitializeERacunTimer();
          }
          catch (Exception ex)
          {
@@ -801,7 +801,7 @@ namespace LanraLin
                {
                   using (EvvarenDataContext db = new EvvarenDataContext(true))
                   {
-                     if (db.eRacun_Ulazni.Where(x => x.Aktivan && ((x.RacunId == r.ElectronicId) || x.OIBPartnera == r.RecipientBusinessNumber && x.BrojDokumenta == r.DocumentNr)).FirstOrDefault() == null)
+                     if (db.eRacun_Ulazni.Where(x => x.Aktivan && ((x.RacunId == r.ElectronicId) || x.OIBPartnera == r.SenderBusinessNumber && x.BrojDokumenta == r.DocumentNr)).FirstOrDefault() == null)
                      {
                         Console.WriteLine(r.RecipientBusinessName);
                         Console.WriteLine(r.DocumentNr);
@@ -888,7 +888,7 @@ namespace LanraLin
                mojRacun = string.Empty;
 
                eKupacOIB = eInvoice.Element(cbc + "ID");
-               if (partnerOib != null)
+               if (eKupacOIB != null)
                { brojRacuna = eKupacOIB.Value; }
                eSenderOIB = innerXml.Element(xmlns + "ElectronicID");
                if (eSenderOIB != null) { mojRacun = eSenderOIB.Value; }
@@ -1067,7 +1067,7 @@ namespace LanraLin
             #endregion
 
             eRacunAPI.eRacunArgs eracunArgs = new eRacunAPI.eRacunArgs();
-            eracunArgs.DemoOib = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId == null 
+            eracunArgs.ERacunDemoIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId == null 
                                  ? "" : ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
             eracunArgs.ERacunDemoPass = ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword == null 
                                        ? "" : ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword;
@@ -1235,10 +1235,11 @@ namespace LanraLin
             {
                Console.WriteLine(ex.Message);
             }
+            ERacunLicAndStuffStatic.RegistrationInfo = new RegistrationMain("Vizit", ERacunStatic.AplikacijaID.ToString(), @"Vizit\eRacun\" + oib, false, org);
 
             this.Dispatcher.Invoke(() =>
             {
-               grpNeregistriranaVerzija.Visibility = Visibility.Collapsed;
+               grpNeregistriranaVerzija.Visibility = ERacunLicAndStuffStatic.RegistrationInfo.IsRegistered ? Visibility.Collapsed : Visibility.Visible;
                if (ERacunStatic.evvarenPostavke.PostavkeKorisnika.ZoomLevel.HasValue)
                {
                   this.ZoomValue = (double)ERacunStatic.evvarenPostavke.PostavkeKorisnika.ZoomLevel.Value;
@@ -1519,42 +1520,42 @@ namespace LanraLin
       private void banke_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje banki..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Banka), "Učitavanje banki..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Banka), "Učitavanje banki..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void porezneStope_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje poreznih stopa..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticniTab(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.PorezneStope), "Učitavanje poreznih stopa..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.PorezneStope), "Učitavanje poreznih stopa..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void drzave_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje država.. Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Drzava), "Učitavanje banki..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Drzava), "Učitavanje banki..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void mjesta_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje mjesta...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Grad), "Učitavanje mjesta..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Grad), "Učitavanje mjesta..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void partneri_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje liste partnera..");
-         OpenUserControlMethod(new WMaticniTab(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.Partneri), "Učitavanje liste partnera..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.Partneri), "Učitavanje liste partnera..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void tecListe_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje tečajnih lista..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticniTab(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.TecajneListe), "Učitavanje tečajnih lista..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.TecajneListe), "Učitavanje tečajnih lista..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1595,11 +1596,11 @@ namespace LanraLin
                LanroRix.GetSetRegistryValues.SetOib(eracunArgs.Oib);
             }
             eRacunAPI.StaticsAndConstants.Args = eracunArgs;
-            eRacunData eracunData = new eRacunAPI.eRacunData();
+            eRacunAPI.eRacunData eracunData = new eRacunAPI.eRacunData();
             eracunData.Email = ps.Email;
             eracunData.OiB = ps.OIB;
             eracunData.Naziv = ps.Naziv;
-            eracunData.PrvaInstalacija = 0;
+            eracunData.PrvaInstalacija = "0";
             eracunData.eRacunID = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
          }
          catch
@@ -1611,28 +1612,28 @@ namespace LanraLin
       private void mjestoTroska_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje mjesta troška..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.MjestoTroska), "Učitavanje mjesta troška..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.MjestoTroska), "Učitavanje mjesta troška..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void grupePartnera_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje grupa partnera..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticniTab(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.GrupePartnera), "Učitavanje grupa partnera..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.GrupePartnera), "Učitavanje grupa partnera..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void valute_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje valuta..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticniTab(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.Valute), "Učitavanje valuta..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.Valute), "Učitavanje valuta..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void matOrganizacijskeJedinice_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje organizacijskih jedinica..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.OrganizacijskaJedinica), "Učitavanje organizacijskih jedinica..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.OrganizacijskaJedinica), "Učitavanje organizacijskih jedinica..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1640,7 +1641,7 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam djelatnike...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Djelatnik), "Učitavanje djelatnika..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Djelatnik), "Učitavanje djelatnika..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1649,7 +1650,7 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam porezna mjesta...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznoMjesto), "Učitavanje poreznih mjesta..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznoMjesto), "Učitavanje poreznih mjesta..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1657,13 +1658,13 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam porezne ispostave...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznaIspostava), "Učitavanje poreznih ispostava..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznaIspostava), "Učitavanje poreznih ispostava..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void matFunkcije_Click(object sender, RoutedEventArgs e)
       {
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Funkcija), "Učitavanje funkcija..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Funkcija), "Učitavanje funkcija..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1679,12 +1680,16 @@ namespace LanraLin
 
       private void noviERacun_Click(object sender, RoutedEventArgs e)
       {
-
+         CallWaitSplash("Učitavanje novog eRačuna..Pričekajte molim..");
+         OpenUserControlMethod(new VeleprodajniRacun.WRacuni(false, false), "Učitavanje novog eRačuna..Pričekajte molim..");
+         RefreshActiveButtons(sender as Button);
       }
 
       private void noviVeleprodajniRacun_Click(object sender, RoutedEventArgs e)
       {
-
+         CallWaitSplash("Učitavanje novog računa..Pričekajte molim..");
+         OpenUserControlMethod(new VeleprodajniRacun.WRacuni(true, false), "Učitavanje novog računa..Pričekajte molim..");
+         RefreshActiveButtons(sender as Button);
       }
 
       private void eRacunUlazni_Click(object sender, RoutedEventArgs e)
@@ -1763,7 +1768,7 @@ namespace LanraLin
 
       private void nedef_Click(object sender, RoutedEventArgs e)
       {
-         OpenUserControlMethod(new WMaticni(VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.NepoznateSifre, false, false));
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.NepoznateSifre, false, false));
          NXMsgBox.Show("Niste ovlašteni za upotrebu!", "", MessageBoxButton.OK, MessageBoxImage.Error);
       }
 
@@ -1826,7 +1831,9 @@ namespace LanraLin
 
       private void NxMIButton_Click2(object sender, RoutedEventArgs e)
       {
-
+         CallWaitSplash("Učitavanje novog eOdobrenja..Pričekajte molim..");
+         OpenUserControlMethod(new VeleprodajniRacun.WRacuni(false, true), "Učitavanje novog eOdobrenja..Pričekajte molim..");
+         RefreshActiveButtons(sender as Button);
       }
 
       private void eRacunOpomene_Click(object sender, RoutedEventArgs e)
@@ -1838,7 +1845,9 @@ namespace LanraLin
 
       private void novaEOpomena_Click(object sender, RoutedEventArgs e)
       {
-
+         CallWaitSplash("Učitavanje nove eOpomene..Pričekajte molim..");
+         OpenUserControlMethod(new VeleprodajniRacun.WOpomena(), "Učitavanje nove eOpomene..Pričekajte molim..");
+         RefreshActiveButtons(sender as Button);
       }
 
       private void izjavaPDV_Click(object sender, RoutedEventArgs e)
@@ -1989,7 +1998,7 @@ namespace LanraLin
                   {
                      string salty = string.Empty;
                      string hashy = string.Empty;
-                     s.GetHashAndSaltString(nxCh.NewPassword, ref hashy, ref salty);
+                     s.GetHashAndSaltString(nxCh.NewPassword, out hashy, out salty);
                      if (hashy != string.Empty && salty != string.Empty)
                      {
                         korisnikDb.PasswordHash = hashy;
@@ -2143,9 +2152,9 @@ namespace LanraLin
             }
             DBUpgrade.EvvarenNGUpdateDB upgradeDB = new DBUpgrade.EvvarenNGUpdateDB(DataManager.ConnectionStringData.ConnStrEvvarenData);
             string msg = string.Empty;
-            if (upgradeDB.CheckIfUpdateNeeded(ref msg))
+            if (upgradeDB.CheckIfUpdateNeeded(out msg))
             {
-               if (upgradeDB.RunUpdate(ref msg))
+               if (upgradeDB.RunUpdate(out msg))
                {
                   NXMsgBox.ShowAutoHide("Nadogradnja baze uspješno izvršena!", "Nadogradnja baze!", 1);
                }
@@ -2161,21 +2170,21 @@ namespace LanraLin
                this.Dispatcher.Invoke(() =>
                {
 
-                  ProtokolStatic.KorisnikRazinaSifra = DSKorisnickaPrava.GetRazinaByKorisnikID(ProtokolStatic.evvarenUser.KorisnikID);
+                  ERacunStatic.KorisnikRazinaSifra = DSKorisnickaPrava.GetRazinaByKorisnikID(ERacunStatic.evvarenUser.KorisnikID);
                   return;
                }
                );
 
-               int? razinaId = DSKorisnickaPrava.GetRazinaIDByKorisnikID(ProtokolStatic.evvarenUser.KorisnikID, (int)ProtokolStatic.AplikacijaID);
+               int? razinaId = DSKorisnickaPrava.GetRazinaIDByKorisnikID(ERacunStatic.evvarenUser.KorisnikID, (int)ERacunStatic.AplikacijaID);
                if (razinaId != null)
                {
-                  ProtokolStatic.KorisnikRazinaID = razinaId.Value;
+                  ERacunStatic.KorisnikRazinaID = razinaId.Value;
                }
                else
                {
-                  ProtokolStatic.KorisnikRazinaID = -1;
+                  ERacunStatic.KorisnikRazinaID = -1;
                }
-               PosaljiPravaKomponentiZaOdluku(DSKorisnickaPrava.GetListaPravaByRazina(ProtokolStatic.KorisnikRazinaID));
+               PosaljiPravaKomponentiZaOdluku(DSKorisnickaPrava.GetListaPravaByRazina(ERacunStatic.KorisnikRazinaID));
             }
             catch (Exception ex)
             {
@@ -2355,10 +2364,10 @@ namespace LanraLin
          try
          {
             var postavkeKorisnika = DataEvvarenMaster.MasterDataService.GetKorisnikPostavkeByKorisnikID(ERacunStatic.evvarenUser.KorisnikID);
-            VizitThemes selectedTheme = VizitThemes.DarkTheme;
+            VizitThemes selectedTheme = VizitThemes.Green;
             try
             {
-               selectedTheme = ColorSchema.GetThemeById(Convert.ToInt32(postavkeKorisnika.SifraTeme));
+               selectedTheme = ColorSchema.GetThemeById(Convert.ToInt32(postavkeKorisnika.SifraTemeERacun));
             }
             catch
             {

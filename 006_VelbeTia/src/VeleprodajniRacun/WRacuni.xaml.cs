@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 using DataEvvarenMain;
 using DataServiceRobno;
-using ZalnotecUserData;
+using VizitUserData;
 using ZalnotecModulNames;
 
 using NXControlLibrary.Print;

@@ -10,7 +10,7 @@ using HelpManager;
 using DataEvvarenMain;
 using eRacunAPI;
 using System.Windows.Controls.Primitives;
-using ZalnotecUserData;
+using VizitUserData;
 using DataServiceRobno;
 using GBarcode;
 using ZXing.Common;

@@ -1,7 +1,5 @@
 using EracunCommunicator;
-using NXControlLibrary.UserControlHelpers;
 using NXControlLibrary.UserControls;
-using BelveRen.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,25 +15,16 @@ using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
 using System.IO;
-using LanraLin.Helper;
-using DataServiceAttached.CentrizovanaSkladista;
 using DataServiceAttached;
 using DataServiceKPr;
-using PositionTracker;
-using NXControlLibrary.UserControls.Datagrids.Models.Columns;
-using PositioTracker;
-using LanraLin.Properties;
 using BelveRen;
-using LanraLin.HelperWinForms;
 
 using System.Net.Mail;
 using MailMessage = System.Net.Mail.MailMessage;
 using DataServiceRobno;
 using DataManager;
 using MojERacun;
-using DataEvvaren;
 using System.Windows.Documents;
-using EvvarenNGER3p0rt;
 
 namespace LanraLin.VeleprodajniRacun
 {
@@ -73,7 +62,7 @@ namespace LanraLin.VeleprodajniRacun
                         dokZ.DokumentMjestoIzdavanja_Id = poslSub.Mjesto_Id;
                     dokZ.DatumIVrijemeIzdavanja = DateTime.Now;
                     dokZ.DokumentRobno_Id = dokRobno.Id;
-                    dokZ.Fakturirao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    dokZ.Fakturirao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     dokZ.GodinaDokument = txtDatumRacuna.SelectedDate.Value.Year;
                     dokZ.MjesecDokument = txtDatumRacuna.SelectedDate.Value.Month;
                     dokZ.Partner_Id = (int)txtPartnerNaziv.SelectedValue;
@@ -155,10 +144,10 @@ namespace LanraLin.VeleprodajniRacun
                 string operater = "nepoznat";
                 try
                 {
-                    operater = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
+                    operater = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
                     if (operater == "")
                     {
-                        operater = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                        operater = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     }
                 }
                 catch (Exception)
@@ -205,7 +194,7 @@ namespace LanraLin.VeleprodajniRacun
                 ListaAttachment.Insert(0, att);
                 try
                 {
-                    var korisnikImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    var korisnikImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
 
                 }
@@ -214,7 +203,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 }
 
-                var listTemp = new List<AttachmentIn>();
+                var listTemp = new List<EracunCommunicator.AttachmentIn>();
                 foreach (var att2 in ListaAttachment)
                 {
                     EracunCommunicator.AttachmentIn att3 = new EracunCommunicator.AttachmentIn();
@@ -241,7 +230,7 @@ namespace LanraLin.VeleprodajniRacun
                 rac.PodaciPosiljatelja.OznakaZemlje = "HR";
                 rac.PodaciPosiljatelja.PostanskiBroj = (poslSub.Mjesto != null ? poslSub.Mjesto.ZIP : "");
                 rac.PodaciPosiljatelja.VAT = "";
-                rac.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                rac.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 rac.PodaciPrimatelja.Adresa = part.Adresa;
                 rac.PodaciPrimatelja.IBAN = "";
                 rac.PodaciPrimatelja.AdresaBroj = part.Adresa;
@@ -407,7 +396,7 @@ namespace LanraLin.VeleprodajniRacun
                 }
                 Console.WriteLine();
                 var racunToSend = EracunCommunicator.MainCommunicator.CreateERacun(
-                    EracunCommunicator.EracunProviders.Visa, rac, listTemp, "", "");
+                    EracunCommunicator.EracunProviders.MojERacun, rac, listTemp, "", "");
 
                 string racunToSendString = "";
                 if (racunToSend.GetType() == typeof(byte[]))
@@ -438,7 +427,7 @@ namespace LanraLin.VeleprodajniRacun
                 posalti.DatumDokumenta = dokZ.DatumDokument;
                 posalti.IsRead = true;
                 posalti.OIBPartnera = dokZ.Partner.OIB;
-                posalti.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                posalti.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 posalti.OznakaValute = oznakaValute;
                 var imaLiAttachmenta = false;
                 if (ListaAttachment != null && ListaAttachment.Count > 1)
@@ -472,9 +461,9 @@ namespace LanraLin.VeleprodajniRacun
                     DataServiceERacun.DSeRacun.AddPoslani(posalti);
                     try
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                         {
-                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
+                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
                             {
                                 DataEvvarenMain.eRacunXMLs xml = new DataEvvarenMain.eRacunXMLs();
                                 xml.PoslaniId = posalti.Id;
@@ -491,7 +480,7 @@ namespace LanraLin.VeleprodajniRacun
                                     byte[] fileBA = System.Text.Encoding.Default.GetBytes(posalti.Xml);
                                     if (fileBA != null)
                                     {
-                                        if (DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xml, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.izlazni, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, fileBA))
+                                        if (DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xml, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.izlazni, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, fileBA))
                                         {
                                             posalti.Xml = "";
                                             DataServiceERacun.DSeRacun.UpdatePoslani(posalti);
@@ -538,14 +527,14 @@ namespace LanraLin.VeleprodajniRacun
                     neuspjehObj.Xml = xmlRacun;
                     neuspjehObj.DatumNeuspjeha = DateTime.Now;
                     neuspjehObj.ContainsAttachmets = imaLiAttachmenta;
-                    neuspjehObj.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    neuspjehObj.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     neuspjehObj.OznakaValute = oznakaValute;
                     DataServiceERacun.DSeRacun.AddNeposlani(neuspjehObj);
                     try
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                         {
-                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
+                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
                             {
                                 DataEvvarenMain.eRacunXMLs xml = new DataEvvarenMain.eRacunXMLs();
                                 xml.NeuspjehId = neuspjehObj.Id;
@@ -562,7 +551,7 @@ namespace LanraLin.VeleprodajniRacun
                                     byte[] fileBA = System.Text.Encoding.Default.GetBytes(neuspjehObj.Xml);
                                     if (fileBA != null)
                                     {
-                                        if (DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xml, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.neuspjeh, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, fileBA))
+                                        if (DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xml, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.neuspjeh, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, fileBA))
                                         {
                                             neuspjehObj.Xml = "";
                                             DataServiceERacun.DSeRacun.UpdateNeuspjeh(neuspjehObj);

@@ -1,18 +1,11 @@
 using DataManager;
-using DataManager.Tables;
 using DataEvvarenMain;
 using DataServiceERacun;
 using DataServiceMaticni;
 using DataServiceRobno;
 using HelpManager;
 using MojERacun;
-using NXControlLibrary.Rekoop;
-using NXControlLibrary.Tables;
 using NXControlLibrary.UserControls;
-using LanraLin.B2B.model;
-using LanraLin.VeleprodajniRacun.B2BNabava;
-using LanraLin.VeleprodajniRacun.VeleprodajniRac;
-using LanraLin.VeleprodajniRacun.Windows;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,7 +18,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using QuavaRo.Vizitkarta.PV_Otprema;
 using VizitUserData;
 
 namespace LanraLin.VeleprodajniRacun {

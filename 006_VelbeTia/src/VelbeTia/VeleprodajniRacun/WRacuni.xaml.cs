@@ -15,11 +15,10 @@ using eRacunCenter;
 using EracunCommunicator;
 using GBarcode;
 using HelpManager;
-using NXControlLibrary.NXControls.Controls;
 using NXControlLibrary.UserControls;
 using DataEvvarenReports;
 using QuavaRo;
-using ZalnotecUserData;
+using VizitUserData;
 using Path = System.IO.Path;
 
 
@@ -66,7 +65,7 @@ namespace LanraLin.VeleprodajniRacun
                     }
                     dokZ.DatumIVrijemeIzdavanja = DateTime.Now;
                     dokZ.DokumentRobno_Id = dokRobno.Id;
-                    dokZ.Fakturirao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    dokZ.Fakturirao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     dokZ.GodinaDokument = txtDatumRacuna.SelectedDate.Value.Year;
                     dokZ.MjesecDokument = txtDatumRacuna.SelectedDate.Value.Month;
                     dokZ.Partner_Id = (int)txtPartnerNaziv.SelectedValue;
@@ -193,9 +192,9 @@ namespace LanraLin.VeleprodajniRacun
 
                 try
                 {
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera == "")
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera == "")
                     {
-                        string oppreator = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                        string oppreator = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     }
                 }
                 catch
@@ -214,7 +213,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 try
                 {
-                    string oppreatorPoslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    string oppreatorPoslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 }
                 catch
                 {
@@ -234,7 +233,7 @@ namespace LanraLin.VeleprodajniRacun
                 dost.DatumDokumenta = dokZ.DatumDokument;
                 dost.IsRead = true;
                 dost.OIBPartnera = dokZ.Partner.OIB;
-                dost.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                dost.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 dost.ObicanRacun = true;
                 dost.OznakaValute = oznakaValute;
                 dost.ContainsAttachmets = false;
@@ -247,7 +246,7 @@ namespace LanraLin.VeleprodajniRacun
                     list.Add(new DataEvvarenReports.ReportParams("parameter1", typeof(int), dokZ.Id, false));
                     NoviRacun();
                     NXControlLibrary.UserControls.NXLoad.Show("Otvaram pregled računa..Pričekajte molim..", false, true, false);
-                    DataEvvarenReports.DevExpressReporting.OpenReportByCodes("ERA", "RAC", "001", ref error, false, list);
+                    DataEvvarenReports.DevExpressReporting.OpenReportByCodes("ERA", "RAC", "001", out error, false, list);
                     NXControlLibrary.UserControls.NXLoad.Hide();
                 }
                 else
@@ -295,6 +294,7 @@ namespace LanraLin.VeleprodajniRacun
             RefreshTotal();
         }
 
+#if XAML_PREVEDENO_ZADRZANO // izlaz XAML prevoditelja (InitializeComponent, Connect) koji sada daje obnovljeni WRacuni.xaml
         [System.Diagnostics.DebuggerNonUserCode]
         [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
         public void InitializeComponent()
@@ -585,5 +585,6 @@ namespace LanraLin.VeleprodajniRacun
             }
             this._contentLoaded = true;
         }
+#endif
     }
 }

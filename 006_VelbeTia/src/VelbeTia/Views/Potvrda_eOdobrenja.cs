@@ -37,7 +37,7 @@ namespace VelbeTia.Views
                     odobrenje.eOdobrenjeDatum = txtDatum.Value;
                     odobrenje.eOdobrenjeIznosPretp = numericTextBox1.ValueAsDcm;
                     odobrenje.eOdobrenjeRazlog = "";
-                    odobrenje.eOdobrenjeKorisnik = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
+                    odobrenje.eOdobrenjeKorisnik = VizitUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
                     DSeRacun.UpdateUlazni(odobrenje);
                 }
                 else
@@ -46,7 +46,7 @@ namespace VelbeTia.Views
                     odobrenje.eOdobrenjeDatum = txtDatum.Value;
                     odobrenje.eOdobrenjeIznosPretp = numericTextBox1.ValueAsDcm;
                     odobrenje.eOdobrenjeRazlog = txtRazlogOdbijanja.Text;
-                    odobrenje.eOdobrenjeKorisnik = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
+                    odobrenje.eOdobrenjeKorisnik = VizitUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
                     DSeRacun.UpdateUlazni(odobrenje);
                 }
 

@@ -1,11 +1,9 @@
 using B2BFinaInvoiceENClient.B2BFinaInvoiceWS;
-using CreditUBL;
 using DataManager;
 using DataEvvarenMain;
 using DataServiceAttached;
 using DataServiceEventLog;
 using DataServiceMaticni;
-using EN16931.UBL;
 using eRacunAPI;
 using eRacunCenter;
 using HelpManager;
@@ -33,7 +31,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using ZalnotecUserData;
+using VizitUserData;
 using VelbeTia;
 using VelbeTia.Views;
 
@@ -68,9 +66,9 @@ namespace LanraLin.Views
             bwProvjeriZadnjihMjesecDana.DoWork += new DoWorkEventHandler(this.BwProvjeriZadnjihMjesecDana_DoWork);
             bwProvjeriZadnjihMjesecDana.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BwProvjeriZadnjihMjesecDana_RunWorkerCompleted);
             this.mainDG.CustDataGrid.SelectionChanged += new SelectionChangedEventHandler(this.MainDG_CustomGridSelectionChanged);
-            this.mainDG.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
-            this.mainDG.WriteHiddenColumnsInDatabase += new EventHandler<HiddenColumnsEventArgs>(ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent);
-            this.mainDG.ReadListSortedColumns = EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
+            this.mainDG.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
+            this.mainDG.WriteHiddenColumnsInDatabase += new EventHandler<HiddenColumnsEventArgs>(VizitUserData.ERacunStatic.SaveHiddenColumnsEvent);
+            this.mainDG.ReadListSortedColumns = EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
             this.mainDG.WriteSortedColumnsInDatabase += new EventHandler<HiddenColumnsEventArgs>(EvvarenStatic.SaveSortedColumnsEvent);
             // init database actions
             DbActions = HelpManager.HelpEnums.DatabaseActions.NONE;
@@ -78,7 +76,7 @@ namespace LanraLin.Views
 
             try
             {
-                if (ZalnotecUserData.ERacunStatic.SUPERADMIN)
+                if (VizitUserData.ERacunStatic.SUPERADMIN)
                 {
                     this.btnRucniUvozRacuna.Visibility = Visibility.Visible;
                 }
@@ -96,8 +94,8 @@ namespace LanraLin.Views
             if (ERacunStatic.UseFINAService) 
             {
                 DateTime? maxDate = DataServiceERacun.DSeRacun.GetMaxDateFromUlani();
-                GetUlazniFina(true, maxDate, DateTime.Now, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.sent);
-                GetUlazniFina(true, maxDate, DateTime.Now, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved);
+                GetUlazniFina(true, maxDate, DateTime.Now, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.RECEIVED);
+                GetUlazniFina(true, maxDate, DateTime.Now, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.RECEIVING_CONFIRMED);
                 GetUlazniFinaB2G(true, maxDate, DateTime.Now, FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.sent);
                 GetUlazniFinaB2G(true, maxDate, DateTime.Now, FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved);
             }
@@ -144,7 +142,7 @@ namespace LanraLin.Views
             try
             {
 
-                if (ZalnotecUserData.ERacunStatic.UseFINAService) 
+                if (VizitUserData.ERacunStatic.UseFINAService) 
                 {
                     NXMsgBox.ShowAutoHide("Trenutno nije dostupno.", "Nije dostupno", 2);
                     return;
@@ -175,8 +173,8 @@ namespace LanraLin.Views
                 qcs.CompanyBu = "";
                 qcs.CompanyId = StaticsAndConstants.Args.Oib;
                 qcs.ElectronicId = tmpRacun.RacunId;
-                qcs.Password = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.Password;
-                qcs.Username = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
+                qcs.Password = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.Password;
+                qcs.Username = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
                 qcs.RejectReason = razlogOsporavanja;
 
                 qcs.StatusId = "1";
@@ -223,9 +221,9 @@ namespace LanraLin.Views
 
                     string oibBroj = string.Empty;
                     XDocument xDocument = new XDocument();
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem) 
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem) 
                     {
-                       xDocument = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(tmpRacun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                       xDocument = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(tmpRacun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else 
                     {
@@ -280,15 +278,15 @@ namespace LanraLin.Views
                     NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false);
                    
                     XDocument itemDoc = new XDocument();
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem)
                     {
-                        itemDoc = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(tmpRacun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        itemDoc = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(tmpRacun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {
                         itemDoc = XDocument.Parse(tmpRacun.Xml);
                     }
-                    List<AttachmentIn> attachmentIns = eRacunAPI.eRacunCommunicator.GetListOfAttachments(itemDoc, true);
+                    List<eRacunAPI.AttachmentIn> attachmentIns = eRacunAPI.eRacunCommunicator.GetListOfAttachments(itemDoc, true);
                     Privici privici = new Privici(false, attachmentIns);
                     privici.ShowDialog();
 
@@ -332,12 +330,12 @@ namespace LanraLin.Views
                 eRacun_Ulazni jeloSelektirano = (eRacun_Ulazni)this.mainDG.CustDataGrid.SelectedItem;
                 eRacun_Ulazni selektiraniIzlazni = DataServiceERacun.DSeRacun.GetUlazniByID(jeloSelektirano.Id);
 
-                if (ZalnotecUserData.ERacunStatic.UseFINAService) 
+                if (VizitUserData.ERacunStatic.UseFINAService) 
                 {
                     NXLoad.Show("Otvaram pregled dokumenta..Pričekajte molim..", false, true, true);
                     PodaciPosiljatelja posiljatelj = new PodaciPosiljatelja();
                     PoslovniSubjekt ps = DataServiceMaticni.DSPoslovniSubjekti.GetPoslovniSubjekt();
-                    PoslovniSubjektRacuni rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
+                    PoslovniSubjektRacun rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
                     posiljatelj.Adresa = ps.Adresa;
                     posiljatelj.AdresaBroj = ps.AdresaBroj;
                     posiljatelj.Email = ps.Email;
@@ -350,19 +348,19 @@ namespace LanraLin.Views
                     posiljatelj.PostanskiBroj = ps.Mjesto != null ? ps.Mjesto.ZIP : "";
                     posiljatelj.VAT = "";
 
-                    posiljatelj.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    posiljatelj.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
                     string faktura = "";
                     string error = "";
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B != null) 
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B != null) 
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaB2B.Value)
                         {
                             try
                             {
-                                faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                 if (faktura == "") {
-                                    faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
+                                    faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
                                 }
                             }
                             catch (Exception ex)
@@ -375,10 +373,10 @@ namespace LanraLin.Views
                         {
                             try 
                             {
-                                faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
+                                faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
                                 if (faktura == "")
                                 {
-                                    faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                    faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                 }
                             }
                             catch (Exception ex)
@@ -391,10 +389,10 @@ namespace LanraLin.Views
                     {
                         try
                         {
-                            faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
+                            faktura = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, ref error);
                             if (faktura == "")
                             {
-                                faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                faktura = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoicePdf(selektiraniIzlazni.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                             }
                         }
                         catch (Exception ex)
@@ -438,18 +436,18 @@ namespace LanraLin.Views
                         string oibBroj = string.Empty;
                         NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false);
                         XDocument itemDoc = new XDocument();
-                        if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem)
+                        if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem)
                         {
-                            itemDoc = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(selektiraniIzlazni.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                            itemDoc = XDocument.Parse(SaveAndFetchDocuments.GetSavedERacunUlazniXML(selektiraniIzlazni.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                         }
                         else
                         {
                             itemDoc = XDocument.Parse(selektiraniIzlazni.Xml);
                         }
-                        List<AttachmentIn> attachmentIns = eRacunAPI.eRacunCommunicator.GetListOfAttachments(itemDoc, true);
+                        List<eRacunAPI.AttachmentIn> attachmentIns = eRacunAPI.eRacunCommunicator.GetListOfAttachments(itemDoc, true);
                         if (attachmentIns.Count > 0)
                         {
-                            AttachmentIn file = attachmentIns[0];
+                            eRacunAPI.AttachmentIn file = attachmentIns[0];
 
                             if (file.FilePath != "")
                             {
@@ -743,7 +741,7 @@ namespace LanraLin.Views
                     {
                         try
                         {
-                            if (ctx.eRacun_Ulazni.Where(x => x.Aktivan && (x.RacunId == itemObj.ElectronicId || ((x.OIBPartnera == itemObj.RecipientBusinessNumber) && (x.BrojDokumenta == itemObj.DocumentNr)))).FirstOrDefault() == null)
+                            if (ctx.eRacun_Ulazni.Where(x => x.Aktivan && (x.RacunId == itemObj.ElectronicId || ((x.OIBPartnera == itemObj.SenderBusinessNumber) && (x.BrojDokumenta == itemObj.DocumentNr)))).FirstOrDefault() == null)
                             {
                                 string itemXML = APICommunicator.GetInvoiceByElectronicId(new QueryReceive() { CompanyId = args.Oib, Password = args.ERacunPass, Username = args.ERacunIdNumber, SoftwareId = StaticsAndConstants.SOFTWAREID, ElectronicId = itemObj.ElectronicId });
                                 if (eRacunDocumentTypes.Contains(itemObj.DocumentTypeId))
@@ -915,7 +913,7 @@ namespace LanraLin.Views
                     string oznakaValute = "";
                     try
                     {
-                        oznakaValute = invoice.Element(cac + "DocumentCurrencyCode").Value;
+                        oznakaValute = invoice.Element(cbc + "DocumentCurrencyCode").Value;
                     }
                     catch (Exception ex)
                     {
@@ -942,7 +940,7 @@ namespace LanraLin.Views
                         OIBPartnera = oibPosiljatelja,
                         RacunId = sendersBusinessNumber,
                         Aktivan = true,
-                        Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                        Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                         SifraPartnera = "",
                         Partner_ID = null,
                         ContainsAttachmets = attachmentsCount,
@@ -1124,7 +1122,7 @@ namespace LanraLin.Views
                     OIBPartnera = oibPosiljatelja,
                     RacunId = electrId,
                     Aktivan = true,
-                    Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                    Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                     SifraPartnera = "",
                     Partner_ID = null,
                     OznakaValute = oznakaValute,
@@ -1309,7 +1307,7 @@ namespace LanraLin.Views
                     OIBPartnera = oibPosiljatelja,
                     RacunId = electrId,
                     Aktivan = true,
-                    Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                    Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                     SifraPartnera = "",
                     Partner_ID = null,
                     ContainsAttachmets = attachmentsExist,
@@ -1474,7 +1472,7 @@ namespace LanraLin.Views
                     OIBPartnera = oibPosiljatelja,
                     RacunId = electrId,
                     Aktivan = true,
-                    Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                    Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                     SifraPartnera = "",
                     Partner_ID = null,
                     ContainsAttachmets = attachmentsExist,
@@ -1549,7 +1547,7 @@ namespace LanraLin.Views
 
                         if (iterate)
                         {
-                            eRacunAPI.eRacunCommunicator.GetInbox(false, "test", tmpDatum, datumOdDO, ref result, ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
+                            eRacunAPI.eRacunCommunicator.GetInbox(false, "test", tmpDatum, datumOdDO, ref result, VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
                             iterate = false;
                         }
                         else
@@ -1566,7 +1564,7 @@ namespace LanraLin.Views
                             {
                                 datumOdDO = (DateTime?)(datumOdDO.Value.AddDays(days));
                             }
-                            eRacunAPI.eRacunCommunicator.GetInbox(false, "test", tmpDatum, datumOdDO, ref result, ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
+                            eRacunAPI.eRacunCommunicator.GetInbox(false, "test", tmpDatum, datumOdDO, ref result, VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
                         }
                         if (datumOdDO == datumDO)
                         {
@@ -1577,7 +1575,7 @@ namespace LanraLin.Views
                 else 
                 {
                     // call service
-                    eRacunAPI.eRacunCommunicator.GetInbox(true, "test", null, null, ref result, ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
+                    eRacunAPI.eRacunCommunicator.GetInbox(true, "test", null, null, ref result, VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime);
                 }
 
             }
@@ -1601,7 +1599,7 @@ namespace LanraLin.Views
 
         }
 
-        private void GetUlazniFina(bool period = false, DateTime? datumOd = null, DateTime? datumDo = null, InvoiceStatusTypeStatusCode StatusCode = InvoiceStatusTypeStatusCode.sent)
+        private void GetUlazniFina(bool period = false, DateTime? datumOd = null, DateTime? datumDo = null, InvoiceStatusTypeStatusCode StatusCode = InvoiceStatusTypeStatusCode.RECEIVED)
         {
             try
             {
@@ -1612,7 +1610,7 @@ namespace LanraLin.Views
 
 
                 PoslovniSubjekt ps = DataServiceMaticni.DSPoslovniSubjekti.GetPoslovniSubjekt();
-                PoslovniSubjektRacuni rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
+                PoslovniSubjektRacun rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
                 posiljatelj.Adresa = ps.Adresa;
                 posiljatelj.AdresaBroj = ps.AdresaBroj;
                 posiljatelj.Email = ps.Email;
@@ -1624,7 +1622,7 @@ namespace LanraLin.Views
                 posiljatelj.OznakaZemlje = "HR";
                 posiljatelj.PostanskiBroj = ps.Mjesto != null ? ps.Mjesto.ZIP : "";
                 posiljatelj.VAT = "";
-                posiljatelj.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                posiljatelj.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
 
                 #region uvoz slozenih finaInvoice
@@ -1637,7 +1635,7 @@ namespace LanraLin.Views
                 {
                     foreach (GetB2BIncomingInvoiceListAckMsgB2BIncomingInvoiceListB2BIncomingInvoice item in radniNalozi.B2BIncomingInvoice)
                     {
-                        string racun = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoice(item.InvoiceID, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                        string racun = new B2BFinaInvoiceENClient.GetIncomingInvoiceClient().GetIncoimingInvoice(item.InvoiceID, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                         try
                         {
 
@@ -1764,7 +1762,7 @@ namespace LanraLin.Views
                                 OIBPartnera = oibPosiljatelja,
                                 RacunId = item.InvoiceID, 
                                 Aktivan = true,
-                                Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                                Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                                 SifraPartnera = "",
                                 Partner_ID = null,
                                 ContainsAttachmets = attachmentsCount,
@@ -1799,13 +1797,13 @@ namespace LanraLin.Views
                                             eer.Xml = "";
                                             DataServiceERacun.DSeRacun.UpdateUlazni(eer);
                                         }
-                                        if (StatusCode == InvoiceStatusTypeStatusCode.recieved)
+                                        if (StatusCode == InvoiceStatusTypeStatusCode.RECEIVING_CONFIRMED)
                                         {
-                                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
-                                                !ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
+                                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
+                                                !VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
                                             {
                                                 // change to delivered na fini
-                                                new B2BFinaInvoiceENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                                new B2BFinaInvoiceENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                             }
                                         }
                                     }
@@ -1814,13 +1812,13 @@ namespace LanraLin.Views
                                 {
                                     if (DataServiceERacun.DSeRacun.AddUlazni(eer))
                                     {
-                                        if (StatusCode == InvoiceStatusTypeStatusCode.recieved)
+                                        if (StatusCode == InvoiceStatusTypeStatusCode.RECEIVING_CONFIRMED)
                                         {
-                                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
-                                                !ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
+                                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
+                                                !VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
                                             {
                                                 // change to delivered na fini
-                                                new B2BFinaInvoiceENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                                new B2BFinaInvoiceENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                             }
                                         }
                                     }
@@ -1866,7 +1864,7 @@ namespace LanraLin.Views
 
 
                 PoslovniSubjekt ps = DataServiceMaticni.DSPoslovniSubjekti.GetPoslovniSubjekt();
-                PoslovniSubjektRacuni rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
+                PoslovniSubjektRacun rac = DataServiceMaticni.DSPoslovniSubjektRacuni.GetOsnovni();
                 posiljatelj.Adresa = ps.Adresa;
                 posiljatelj.AdresaBroj = ps.AdresaBroj;
                 posiljatelj.Email = ps.Email;
@@ -1878,7 +1876,7 @@ namespace LanraLin.Views
                 posiljatelj.OznakaZemlje = "HR";
                 posiljatelj.PostanskiBroj = ps.Mjesto != null ? ps.Mjesto.ZIP : "";
                 posiljatelj.VAT = "";
-                posiljatelj.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                posiljatelj.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
 
                 #region uvoz slozenih finaInvoice
@@ -1902,7 +1900,7 @@ namespace LanraLin.Views
 
                         try
                         {
-                            string racun = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoice(item.InvoiceID, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                            string racun = new FinaInvoiceB2GENClient.GetIncomingInvoiceClient().GetIncoimingInvoice(item.InvoiceID, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                             XDocument xd = new XDocument();
 
                             xd = XDocument.Parse(racun);
@@ -2026,7 +2024,7 @@ namespace LanraLin.Views
                                 OIBPartnera = oibPosiljatelja,
                                 RacunId = item.InvoiceID,
                                 Aktivan = true,
-                                Primio = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
+                                Primio = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime,
                                 SifraPartnera = "",
                                 Partner_ID = null,
                                 ContainsAttachmets = attachmentsExist,
@@ -2063,11 +2061,11 @@ namespace LanraLin.Views
                                         }
                                         if (StatusCode == FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved)
                                         {
-                                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
-                                                !ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
+                                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
+                                                !VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
                                             {
                                                 // change to delivered na fini
-                                                new FinaInvoiceB2GENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                                new FinaInvoiceB2GENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                             }
                                         }
                                     }
@@ -2078,11 +2076,11 @@ namespace LanraLin.Views
                                     {
                                         if (StatusCode == FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved)
                                         {
-                                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
-                                                !ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
+                                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune == null ||
+                                                !VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.UcitajSamoPrimljeneRacune.Value)
                                             {
                                                 // change to delivered na fini
-                                                new FinaInvoiceB2GENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, ZalnotecUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
+                                                new FinaInvoiceB2GENClient.ChangeIncomingInvoiceStatus().ChangeStatus(eer.RacunId, posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                                             }
                                         }
 
@@ -2231,8 +2229,8 @@ namespace LanraLin.Views
                 NXLoad.Show("Dohvat računa u periodu od : " + txtOdDatumaPeriod.SelectedDate.Value.ToString("dd.MM.yyyy") + " do: " + txtDoDatumaPeriod.SelectedDate.Value.ToString("dd.MM.yyyy") + " u tijeku...", false, false);
                 if (ERacunStatic.UseFINAService)
                 {
-                    GetUlazniFina(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.sent);
-                    GetUlazniFina(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved);
+                    GetUlazniFina(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.RECEIVED);
+                    GetUlazniFina(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, B2BFinaInvoiceENClient.B2BFinaInvoiceWS.InvoiceStatusTypeStatusCode.RECEIVING_CONFIRMED);
                     GetUlazniFinaB2G(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.sent);
                     GetUlazniFinaB2G(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.recieved);
                     GetUlazniFinaB2G(true, txtOdDatumaPeriod.SelectedDate, txtDoDatumaPeriod.SelectedDate, FinaInvoiceB2GENClient.FinaInvoiceWS.InvoiceStatusTypeStatusCode.storno);
@@ -2283,7 +2281,7 @@ namespace LanraLin.Views
                 if (openFileDialog.ShowDialog() == true)
                 {
                     string response = "";
-                    eRacunAPI.eRacunCommunicator.RucniUvoz(openFileDialog.FileName, ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime, ref response);
+                    eRacunAPI.eRacunCommunicator.RucniUvoz(openFileDialog.FileName, VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime, ref response);
                 }
                 this.LoadData();
             }
@@ -2303,7 +2301,7 @@ namespace LanraLin.Views
                 {
                     return;
                 }
-                Potvrda_eOdobrenja pOdobrenja = new Potvrda_eOdobrenja(erIzlazni);
+                Potvrda_eOdobrenja pOdobrenja = new Potvrda_eOdobrenja(DataServiceERacun.DSeRacun.GetUlazniByID(erIzlazni.Id));
                 pOdobrenja.ShowDialog();
             }
             catch (Exception ex)

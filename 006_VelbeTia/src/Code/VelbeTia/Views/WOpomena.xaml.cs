@@ -13,7 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Xml.Linq;
-using ZalnotecUserData;
+using VizitUserData;
 using static HelpManager.HelpEnums;
 
 

@@ -51,7 +51,7 @@ namespace LanraLin.VeleprodajniRacun
                     dokZ.DatumIVrijemeIzdavanja = DateTime.Now;
                     dokZ.Odobrenja = true;
                     dokZ.DokumentRobno_Id = dokRobno.Id;
-                    dokZ.Fakturirao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    dokZ.Fakturirao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     dokZ.GodinaDokument = txtDatumRacuna.SelectedDate.Value.Year;
                     dokZ.MjesecDokument = txtDatumRacuna.SelectedDate.Value.Month;
                     dokZ.Partner_Id = (int)txtPartnerNaziv.SelectedValue;
@@ -123,10 +123,10 @@ namespace LanraLin.VeleprodajniRacun
                 string operater = "nepoznat";
                 try
                 {
-                    operater = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
+                    operater = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.OznakaOperatera;
                     if (operater == "")
                     {
-                        operater = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                        operater = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     }
                 }
                 catch
@@ -174,7 +174,7 @@ namespace LanraLin.VeleprodajniRacun
                 string userLog = "";
                 try
                 {
-                    userLog = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    userLog = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 }
                 catch
                 {
@@ -204,7 +204,7 @@ namespace LanraLin.VeleprodajniRacun
                 eRacun.PodaciPosiljatelja.OznakaZemlje = "HR";
                 eRacun.PodaciPosiljatelja.PostanskiBroj = poslSub.Mjesto != null ? poslSub.Mjesto.ZIP : "";
                 eRacun.PodaciPosiljatelja.VAT = "";
-                eRacun.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                eRacun.PodaciPosiljatelja.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 eRacun.PodaciPrimatelja.Adresa = partner.Adresa;
                 eRacun.PodaciPrimatelja.IBAN = "";
                 eRacun.PodaciPrimatelja.AdresaBroj = partner.Adresa;
@@ -319,7 +319,7 @@ namespace LanraLin.VeleprodajniRacun
                     eRacun.Racun.StavkeRacuna.Add(stavkaRacuna);
                 }
 
-                object obj = EracunCommunicator.MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.IE_RACUN, eRacun, atts, "", "", false, true);
+                object obj = EracunCommunicator.MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.MojERacun, eRacun, atts, "", "", false, true);
 
 
                 string xml = "";
@@ -354,7 +354,7 @@ namespace LanraLin.VeleprodajniRacun
                 poslani.DatumDokumenta = dokZ.DatumDokument;
                 poslani.IsRead = true;
                 poslani.OIBPartnera = dokZ.Partner.OIB;
-                poslani.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                poslani.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 poslani.TipDokumenta = "eOdobrenje";
                 poslani.OznakaValute = oznakaValute;
 
@@ -384,9 +384,9 @@ namespace LanraLin.VeleprodajniRacun
                     DataServiceERacun.DSeRacun.AddPoslani(poslani);
                     try
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                         {
-                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
+                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
                             {
                                 eRacunXMLs xmlRacun = new eRacunXMLs();
                                 xmlRacun.PoslaniId = poslani.Id;
@@ -404,7 +404,7 @@ namespace LanraLin.VeleprodajniRacun
                                     byte[] bytesFile = Encoding.Default.GetBytes(poslani.Xml);
                                     if (bytesFile != null)
                                     {
-                                        bool successSaveLocal = DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xmlRacun, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.Poslani, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, bytesFile);
+                                        bool successSaveLocal = DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xmlRacun, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.Poslani, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, bytesFile);
                                         if (successSaveLocal)
                                         {
                                             poslani.Xml = "";
@@ -452,14 +452,14 @@ namespace LanraLin.VeleprodajniRacun
                     neuspjeh.DatumNeuspjeha = DateTime.Now;
                     neuspjeh.ContainsAttachmets = sadrziAttachmet;
                     neuspjeh.TipDokumenta = "eOdobrenje";
-                    neuspjeh.Poslao = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                    neuspjeh.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                     neuspjeh.OznakaValute = oznakaValute;
                     DataServiceERacun.DSeRacun.AddNeposlani(neuspjeh);
                     try
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                         {
-                            if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
+                            if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
                             {
                                 eRacunXMLs xmlRacun = new eRacunXMLs();
                                 xmlRacun.NeuspjehId = neuspjeh.Id;
@@ -477,7 +477,7 @@ namespace LanraLin.VeleprodajniRacun
                                     byte[] bytesFile = Encoding.Default.GetBytes(neuspjeh.Xml);
                                     if (bytesFile != null)
                                     {
-                                        bool successSaveLocal = DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xmlRacun, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.Neuspjeh, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, bytesFile);
+                                        bool successSaveLocal = DataServiceAttached.SaveAndFetchDocuments.SaveDocumentOnFileSystemERacun(xmlRacun, DataServiceAttached.SaveAndFetchDocuments.VrstaRacuna.Neuspjeh, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun, bytesFile);
                                         if (successSaveLocal)
                                         {
                                             neuspjeh.Xml = "";

@@ -52,15 +52,15 @@ namespace LanraLin.Views
             ((LanraLin.Views.DataGrids.DGNeuspjeli)(object)mainDG.CustDataGrid).ContentButtonClickCheckStatus += WPoslani_ContentButtonClickCheckStatus;
             mainDG.CustDataGrid.SelectionChanged += MainDG_CustomGridSelectionChanged;
 
-            if (!ZalnotecUserData.ERacunStatic.SUPERADMIN)
+            if (!VizitUserData.ERacunStatic.SUPERADMIN)
             {
                 ((LanraLin.Views.DataGrids.DGNeuspjeli)(object)mainDG.CustDataGrid).btnProvjeriStatus.Visibility = Visibility.Collapsed;
             }
 
-            mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.DataGridIdentifier);
-            mainDG.WriteHiddenColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent;
-            mainDG.ReadListSortedColumns = ZalnotecUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.GuidId);
-            mainDG.WriteSortedColumnsInDatabase += ZalnotecUserData.EvvarenStatic.SaveSortedColumnsEvent;
+            mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.DataGridIdentifier);
+            mainDG.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
+            mainDG.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.GuidId);
+            mainDG.WriteSortedColumnsInDatabase += VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
 
             #endregion
 
@@ -114,9 +114,9 @@ namespace LanraLin.Views
                 {
                     var errMsg = string.Empty;
                     XDocument doc = new XDocument();
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {
@@ -203,9 +203,9 @@ namespace LanraLin.Views
                     var errMsg = string.Empty;
                     NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false, false);
                     XDocument doc = new XDocument();
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem == true)
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem == true)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
                     }
                     else
                     {
@@ -254,9 +254,9 @@ namespace LanraLin.Views
                     var errMsg = string.Empty;
                     NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false, false);
                     XDocument doc = new XDocument();
-                    if(ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem)
+                    if(VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunNeuspjeliXML(getRacun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {

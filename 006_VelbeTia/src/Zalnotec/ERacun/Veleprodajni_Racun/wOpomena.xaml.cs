@@ -8,9 +8,6 @@ using MojERacun;
 using NXControlLibrary.UserControls;
 using LanroRix;
 using BelveRen;
-using EvvarenNG.Reports;
-using EvvarenNG.Reports.RobniInterno;
-using Evvaren.Data;
 using BrinoRen;
 using System;
 using System.Collections.Generic;
@@ -23,7 +20,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Xml;
-using ZalnotecUserData;
+using VizitUserData;
 using eRacunAPI;
 using QuavaRo.ZalnotecMaticniEnums;
 
@@ -50,7 +47,7 @@ namespace LanraLin.VeleprodajniRacun
         private List<PoslovniSubjektRacun> listaPoslSubjBankRacuna = new List<PoslovniSubjektRacun>();
         private int _brojPrivitaka = 0;
 
-        List<AttachmentIn> ListaAttachment = new List<AttachmentIn>();
+        List<eRacunAPI.AttachmentIn> ListaAttachment = new List<eRacunAPI.AttachmentIn>();
 
         public int BrojPrivitaka
         {
@@ -301,7 +298,7 @@ namespace LanraLin.VeleprodajniRacun
                 stavkePreSave = new List<eRacunDokumentStavke>();
                 txtDatumRacuna.SelectedDate = DateTime.Today;
                 txtOpomenaBroj.Text = "";
-                ListaAttachment = new List<AttachmentIn>();
+                ListaAttachment = new List<eRacunAPI.AttachmentIn>();
                 btnPrivici.Content = "Privitak / ci [0]";
                 ResetDataTxt();
                 txtPartnerSifra.Focus();
@@ -376,13 +373,14 @@ namespace LanraLin.VeleprodajniRacun
                     return;
                 }
 
-                AttachmentIn s1 = new AttachmentIn();
+                eRacunAPI.AttachmentIn s1 = new eRacunAPI.AttachmentIn();
                 s1.Base64Value = reportb64;
                 s1.Filename = txtOpomenaBroj.Text + ".pdf";
                 s1.Type = ".pdf";
                 ListaAttachment.Insert(0, s1);
 
                 XmlDocument hnwd = eRacunAPI.eRacunCommunicator.CreateOpomena(partner.Naziv, partner.OIB, txtOpomenaBroj.Text, opom, partner.Email, ElectronicPoslovanjeVM, ListaAttachment);
+                ListaAttachment.Remove(s1);
 
                 opom.XML = hnwd.InnerXml.ToString();
                 QuerySend querySend = new QuerySend();
@@ -395,7 +393,7 @@ namespace LanraLin.VeleprodajniRacun
                 ResponseMojERacun data = null;
                 ResponseError error = null;
 
-                if (APICommunicator.Send(querySend, ref data, ref error))
+                if (APICommunicator.Send(querySend, out data, out error))
                 {
                     opom.OpomenaID = data.ElectronicId;
 
@@ -406,7 +404,7 @@ namespace LanraLin.VeleprodajniRacun
                 else
                 {
                     StringBuilder eerroR = new StringBuilder();
-                    foreach (string item in error.apply.Messages)
+                    foreach (string item in error.Message.Split('\n'))
                     {
                         eerroR.AppendLine(item);
                     }

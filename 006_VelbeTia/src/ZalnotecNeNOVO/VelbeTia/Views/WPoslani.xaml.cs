@@ -17,7 +17,7 @@ using DataServiceAttached;
 using DataServiceERacun;
 using eRacunAPI;
 using HelpManager;
-using ZalnotecUserData;
+using VizitUserData;
 using NXControlLibrary.UserControls;
 
 
@@ -60,7 +60,7 @@ namespace LanraLin.Views
             (this.mainDG.CustDataGrid as LanraLin.Views.DataGrids.DGPoslani).ContentButtonClickCheckStatus += WPoslani_ContentButtonClickCheckStatus;
             (this.mainDG.CustDataGrid as LanraLin.Views.DataGrids.DGPoslani).ContentButtonClickPrivitak += WUlazni_ContentButtonClickPrivitak;
 
-            if (ZalnotecUserData.ERacunStatic.SUPERADMIN == false)
+            if (VizitUserData.ERacunStatic.SUPERADMIN == false)
             {
                 (this.mainDG.CustDataGrid as LanraLin.Views.DataGrids.DGPoslani).btnProvjeriStatus.Visibility = System.Windows.Visibility.Collapsed;
             }
@@ -69,12 +69,12 @@ namespace LanraLin.Views
             this.mainDG.CustDataGrid.SelectionChanged += MainDG_CustomGridSelectionChanged;
 
 
-            this.mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
-            this.mainDG.WriteHiddenColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent;
+            this.mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
+            this.mainDG.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
 
             //SAVING SORTING.
-            this.mainDG.ReadListSortedColumns = ZalnotecUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
-            this.mainDG.WriteSortedColumnsInDatabase += ZalnotecUserData.EvvarenStatic.SaveSortedColumnsEvent;
+            this.mainDG.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
+            this.mainDG.WriteSortedColumnsInDatabase += VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
 
 
             DbActions = HelpManager.HelpEnums.DatabaseActions.None;
@@ -342,6 +342,7 @@ namespace LanraLin.Views
                 if (NXMsgBox.Show("Jeste li sigurni da želite brisati odabrani račun?", "Brisanje?", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
                     DataEvvarenMain.eRacun_Poslani racun = (this.mainDG.CustDataGrid.SelectedItem as DataEvvarenMain.eRacun_Poslani);
+                    racun = DataServiceERacun.DSeRacun.GetPoslaniByID(racun.Id, true);
                     racun.Aktivan = false;
                     DataServiceERacun.DSeRacun.UpdatePoslani(racun);
                     NXMsgBox.Show("Račun uspješno izbrisan!");

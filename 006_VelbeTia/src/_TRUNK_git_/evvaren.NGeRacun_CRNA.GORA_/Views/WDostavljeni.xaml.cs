@@ -59,7 +59,7 @@ namespace LanraLin.Views
                 dg.dgcObicanRacun.Visibility = System.Windows.Visibility.Collapsed;
             }
 
-            if(!ZalnotecUserData.ERacunStatic.UseFINAService)
+            if(!VizitUserData.ERacunStatic.UseFINAService)
             {
                 dg.dgcMerStatusRacuna.Visibility = System.Windows.Visibility.Visible;
             }
@@ -78,10 +78,10 @@ namespace LanraLin.Views
 
             mainDG.CustDataGrid.SelectionChanged += MainDG_CustomGridSelectionChanged;
 
-            mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.DataGridIdentifier);
-            mainDG.WriteHiddenColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent;
-            mainDG.ReadListSortedColumns = ZalnotecUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.GuidId);
-            mainDG.WriteSortedColumnsInDatabase += ZalnotecUserData.EvvarenStatic.SaveSortedColumnsEvent;
+            mainDG.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.DataGridIdentifier);
+            mainDG.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
+            mainDG.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDG.CustDataGrid.GuidId);
+            mainDG.WriteSortedColumnsInDatabase += VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
 
             DbActions = HelpEnums.DatabaseActions.INSERT;
 
@@ -105,7 +105,7 @@ namespace LanraLin.Views
                     return;
                 }
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
-                var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
+                var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
                 if(eracun.ObicanRacun.HasValue)
                 {
                     if(eracun.ObicanRacun.Value)
@@ -120,9 +120,9 @@ namespace LanraLin.Views
                     string vrstaPrima = string.Empty;
                     XDocument doc = new XDocument();
 
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace LanraLin.Views
                     return;
                 }
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
-                var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
+                var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
                 if (eracun.ObicanRacun.HasValue)
                 {
                     if (eracun.ObicanRacun.Value)
@@ -180,9 +180,9 @@ namespace LanraLin.Views
                    
                     XDocument doc = new XDocument();
 
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
                     {
-                        string docStr = DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniSignedXml(eracun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija);
+                        string docStr = DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniSignedXml(eracun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija);
 
                         if (!string.IsNullOrEmpty(docStr))
                         {
@@ -236,7 +236,7 @@ namespace LanraLin.Views
             try
             {
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
-                var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id, true);
+                var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id, true);
                 
 
                 if (eracun.MerDocumentProcessStatusId.HasValue)
@@ -270,7 +270,7 @@ namespace LanraLin.Views
             try //nesto ne valja sa mrezom, onda se metoda preskoci
             {
                 GC.Collect();
-                if (ZalnotecUserData.ERacunStatic.UseFINAService)
+                if (VizitUserData.ERacunStatic.UseFINAService)
                 {
                     LoadFinaDostavljeniB2G();
                     LoadFinaDostavljeniB2B();
@@ -285,9 +285,9 @@ namespace LanraLin.Views
             try
             {
                 GC.Collect();
-                if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.BrisiNeuspjeleKojiSuDostavljeni != null)
+                if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.BrisiNeuspjeleKojiSuDostavljeni != null)
                 {
-                    var brisiNeuspjele = ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.BrisiNeuspjeleKojiSuDostavljeni.Value;
+                    var brisiNeuspjele = VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.BrisiNeuspjeleKojiSuDostavljeni.Value;
                 }
             }
             catch { }
@@ -318,7 +318,7 @@ namespace LanraLin.Views
                 sender.OznakaZemlje = "HR";
                 sender.PostanskiBroj = poslovniSubjekt.Mjesto != null ? poslovniSubjekt.Mjesto.ZIP : "";
                 sender.VAT = "";
-                sender.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                sender.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
                 foreach (var itm in lPoslani)
                 {
@@ -373,7 +373,7 @@ namespace LanraLin.Views
                 sender.OznakaZemlje = "HR";
                 sender.PostanskiBroj = poslovniSubjekt.Mjesto != null ? poslovniSubjekt.Mjesto.ZIP : "";
                 sender.VAT = "";
-                sender.KorisnikKojiSaljeImePrezime = ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
+                sender.KorisnikKojiSaljeImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
 
                 foreach (var itm in lPoslani)
                 {
@@ -427,7 +427,7 @@ namespace LanraLin.Views
             try
             {
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
-                var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
+                var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
                 if (eracun.ObicanRacun.HasValue)
                 {
                     if (eracun.ObicanRacun.Value)
@@ -443,9 +443,9 @@ namespace LanraLin.Views
 
                     XDocument doc = new XDocument();
 
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem != null && ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem != null && VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value == true)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
                     }
                     else
                     {
@@ -490,7 +490,7 @@ namespace LanraLin.Views
             try
             {
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
-                var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
+                var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
                 if (eracun.ObicanRacun.HasValue)
                 {
                     if (eracun.ObicanRacun.Value)
@@ -502,7 +502,7 @@ namespace LanraLin.Views
                         reportParams.Add(new ReportParams("parameter1", typeof(int), ob.RacunId, false));
 
                         NXLoad.Show("Otvaram pregled računa..Pričekajte molim..", false, true, false);
-                        DevExpressReporting.OpenReportByCodes("ERA", "RAC", "001", ref Poruka, false, reportParams);
+                        DevExpressReporting.OpenReportByCodes("ERA", "RAC", "001", out Poruka, false, reportParams);
                         NXLoad.Hide();
 
                         if (!eracun.IsRead)
@@ -523,9 +523,9 @@ namespace LanraLin.Views
 
                     XDocument doc = new XDocument();
 
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem == true)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunDostavljeniXML(eracun.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {
@@ -611,9 +611,9 @@ namespace LanraLin.Views
                 var ob = (mainDG.CustDataGrid.SelectedItem as eRacun_Dostavljen);
                 if (NXMsgBox.Show("Jeste li sigurni da želite brisati odabrani račun?", "Brisanje?", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                 {
-                    var eracun = DataEvvarenMain.DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
+                    var eracun = DataServiceERacun.DSeRacun.GetDostavljenById(ob.Id,true);
                     eracun.Aktivan = false;
-                    DataEvvarenMain.DataServiceERacun.DSeRacun.UpdateDostavljen(eracun);
+                    DataServiceERacun.DSeRacun.UpdateDostavljen(eracun);
                     NXMsgBox.Show("Račun uspješno izbrisan!");
 
                     try

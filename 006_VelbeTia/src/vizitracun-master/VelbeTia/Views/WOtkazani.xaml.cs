@@ -9,7 +9,7 @@ namespace LanraLin.Views {
     using Microsoft.Win32;
     using NXControlLibrary.UserControls;
     using DataEvvarenMain;
-    using ZalnotecUserData;
+    using VizitUserData;
     using eRacunAPI;
     using LanraLin.Views.DataGrids;
     using HelpManager;
@@ -55,11 +55,11 @@ namespace LanraLin.Views {
             (this.mainDG.CustDataGrid as DGOtkazani).ContentButtonClickIzvoz += new System.EventHandler(this.WUlazni_ContentButtonClickIzvoz);
             this.mainDG.CustDataGrid.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.MainDG_CustomGridSelectionChanged);
 
-            this.mainDG.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
-            this.mainDG.WriteHiddenColumnsInDatabase += new System.EventHandler<NXControlLibrary.HiddenColumnsEventArgs>(ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent);
+            this.mainDG.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.DataGridIdentifier);
+            this.mainDG.WriteHiddenColumnsInDatabase += new System.EventHandler<NXControlLibrary.HiddenColumnsEventArgs>(VizitUserData.ERacunStatic.SaveHiddenColumnsEvent);
 
-            this.mainDG.ReadListSortedColumns = ZalnotecUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
-            this.mainDG.WriteSortedColumnsInDatabase += new System.EventHandler<NXControlLibrary.HiddenColumnsEventArgs>(ZalnotecUserData.EvvarenStatic.SaveSortedColumnsEvent);
+            this.mainDG.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDG.CustDataGrid.GuidId);
+            this.mainDG.WriteSortedColumnsInDatabase += new System.EventHandler<NXControlLibrary.HiddenColumnsEventArgs>(VizitUserData.EvvarenStatic.SaveSortedColumnsEvent);
 
             DbActions = HelpEnums.DatabaseActions.Idle;
 
@@ -86,11 +86,11 @@ namespace LanraLin.Views {
                     string error = string.Empty;
                     XDocument doc = new XDocument();
                     
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
                         {
-                            doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(m.Id, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
+                            doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(m.Id, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
                         }                            
                         else
                         {
@@ -148,11 +148,11 @@ namespace LanraLin.Views {
                     NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false, false);
                     XDocument doc = new XDocument();
                               
-                    if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
+                    if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.HasValue)
                     {
-                        if (ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
+                        if (VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.PohraniXMLRacuneNaFileSystem.Value)
                         {
-                            doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(selectedItem.Id, ZalnotecUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
+                            doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(selectedItem.Id, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.LokacijaXMLEracun));
                         }                            
                         else
                         {
@@ -194,9 +194,9 @@ namespace LanraLin.Views {
                     string error = string.Empty;
                     NXLoad.Show("Otvaranje dokumenta..Pričekajte molim..", false, false, false);
                     XDocument doc = new XDocument();
-                    if (ZalnotecUserData.ERacunStatic.SpremajRacuneNaFileSystem)
+                    if (VizitUserData.ERacunStatic.SpremajRacuneNaFileSystem)
                     {
-                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(selectedItem.Id, ZalnotecUserData.ERacunStatic.eracunFileSystemLokacija));
+                        doc = XDocument.Parse(DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunOtkazaniXML(selectedItem.Id, VizitUserData.ERacunStatic.eracunFileSystemLokacija));
                     }
                     else
                     {

@@ -10,7 +10,7 @@ using System.Windows.Controls;
 using Button = System.Windows.Controls.Button;
 using MessageBox = System.Windows.MessageBox;
 using TextBox = System.Windows.Controls.TextBox;
-using ZalnotecUserData;
+using VizitUserData;
 
 namespace LanraLin.Postavke
 {

@@ -6,7 +6,7 @@ using DataServicePostavke;
 using eRacunAPI;
 using MojERacun;
 using NXControlLibrary.UserControls;
-using ZalnotecUserData;
+using VizitUserData;
 using DataServiceMaticni;
 
 namespace LanraLin.Postavke

@@ -3,14 +3,8 @@ using DataServiceMaticni;
 using DataServiceRobno;
 using eRacunAPI;
 using NXControlLibrary.UserControls;
-using Evvaren.Views.Proizvodnja.Proizvodnja;
-using Evvaren.Views.Robno.OsnovniPodaciRobno;
 using LanraLin.OsnovniPodaci;
-using LanraLin.OsnovniPodaci.EvvarenReportsv02;
 using BrinoRen;
-using DevExpress.Data.Filtering.Helpers;
-using Evvaren.Views.Maticni.MaterijalnoKnjigovodstvoBilanca;
-using Evvaren.Views.Common;
 using Evvaren.Views.MaticniPodaci;
 using DataServiceERacun;
 using System;
@@ -25,7 +19,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Xml;
 using QuavaRo.ZalnotecMaticniEnums;
-using ZalnotecUserData;
+using VizitUserData;
 using Application = System.Windows.Application;
 using File = System.IO.File;
 using ListBox = System.Windows.Controls.ListBox;
@@ -39,7 +33,7 @@ namespace LanraLin.VeleprodajniRacun
     /// </summary>
     public partial class WRacuni : System.Windows.Controls.UserControl
     {
-        internal NXComboBox txtPoslovneJedinice;
+        // txtPoslovneJedinice: polje daje WRacuni.xaml
 
         private void Bw_DoWork1(object sender, DoWorkEventArgs e)
         {
@@ -464,7 +458,7 @@ namespace LanraLin.VeleprodajniRacun
             try
             {
 
-                EvvarenEnums.EvvarenEnum.EvvarenOsnovni evvarenMaticni = EvvarenEnums.EvvarenEnum.EvvarenOsnovni.Artikli;
+                EvvarenEnums.EvvarenEnum.EvvarenOsnovni evvarenMaticni = EvvarenEnums.EvvarenEnum.EvvarenOsnovni.Artikl;
                 bool modal = false;
 
                 NXWindow nx = new NXWindow(new LanraLin.OsnovniPodaci.WOsnovni(evvarenMaticni, modal, null, null, null, false, false, ""), false, "1", true);

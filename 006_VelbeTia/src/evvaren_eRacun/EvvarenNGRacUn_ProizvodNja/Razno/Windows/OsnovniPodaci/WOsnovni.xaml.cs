@@ -25,7 +25,7 @@ using LanraLin.OsnovniPodaci.DataPanels;
 using LanraLin.OsnovniPodaci.DataGrids;
 using LanraLin.EvvarenEnums;
 using BelveRen;
-using ZalnotecUserData;
+using VizitUserData;
 using System.ComponentModel;
 
 using EvvarenOsnovni = LanraLin.EvvarenEnums.EvvarenEnum.EvvarenOsnovni;
@@ -98,8 +98,8 @@ namespace LanraLin.OsnovniPodaci
             _dbActions = DatabaseActions.NONE;
 
             GenerateDataGrid();
-            this.mainDataGridControl.WriteHiddenColumnsInDatabase += ZalnotecUserData.ERacunStatic.SaveHiddenColumnsEvent;
-            this.mainDataGridControl.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(ZalnotecUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDataGridControl.CustDataGrid.DataGridIdentifier);
+            this.mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
+            this.mainDataGridControl.ReadListOfHiddenColumns = DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, this.mainDataGridControl.CustDataGrid.DataGridIdentifier);
 
             if (hideDataInput)
             {
