@@ -1,6 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the MetaStats telemetry and contact-form service used by DataServiceEventLog.IntCommunicator
 # (base URL from the setting "MetaStatsServer"), path /api/produkcija/metastats/public/ with add_meta and ins/com.
+# GET / answers with the caller's IP address (as icanhazip.com, the setting "PublicIpServer").
 # It stores each JSON body it receives as <folder>/<NNNN>_<add_meta|ins_com>.json and answers with its number.
 # Start: python3 stubs/Telemetry/telemetry_server.py <folder> [port]   (port 0 = any free port; prints "port N")
 import json, os, sys, threading
@@ -19,6 +20,13 @@ class Telemetrija(BaseHTTPRequestHandler):
         self.end_headers()
         self.wfile.write(tijelo)
 
+    def do_GET(self):
+        tijelo = (self.client_address[0] + '\n').encode('ascii')
+        self.send_response(200)
+        self.send_header('Content-Type', 'text/plain')
+        self.send_header('Content-Length', str(len(tijelo)))
+        self.end_headers()
+        self.wfile.write(tijelo)
     def do_POST(self):
         ruta = self.path[len(PUTANJA):] if self.path.startswith(PUTANJA) else ''
         if ruta not in ('add_meta', 'ins/com'):

@@ -54,6 +54,7 @@ namespace Program.Tests
         public LicensingTests()
         {
             RegistryHandler.regSubAppName = podkljuc;
+            RegistryHandler.PingHost = null; // bez interneta (ni google.com ni NTP): vrijede lokalni datumi
         }
 
         public void Dispose()

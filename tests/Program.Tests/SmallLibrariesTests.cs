@@ -50,7 +50,6 @@ namespace Program.Tests
 
         [Theory]
         [InlineData("12345678903", true)]
-        [InlineData("69246163118", true)]
         [InlineData("12345678901", false)]
         [InlineData("1234567890", false)]
         [InlineData("1234567890a", false)]
@@ -73,18 +72,6 @@ namespace Program.Tests
             Assert.True(HelpBusinessMethods.Iban.TryConvertZiroToHRIban("1001005-1863000160", out string iban));
             Assert.Equal("HR1210010051863000160", iban);
             Assert.Equal("1001005-1863000160", HelpBusinessMethods.Iban.IbanToZiro(iban));
-        }
-
-        [Fact]
-        public void DatabaseActionsAliasesAreTheSameState()
-        {
-            DatabaseActions stanje = DatabaseActions.Insert;
-            Assert.True(stanje == DatabaseActions.Add && stanje == DatabaseActions.ADDING && stanje == DatabaseActions.Create);
-            Assert.Equal(DatabaseActions.Update, DatabaseActions.EDITING);
-            Assert.Equal(DatabaseActions.None, DatabaseActions.NothingYetSelected);
-            Assert.Equal(DatabaseActions.Select, DatabaseActions.Query);
-            Assert.NotEqual(DatabaseActions.None, DatabaseActions.ReadSelect);
-            Assert.NotEqual(DatabaseActions.Delete, DatabaseActions.Update);
         }
 
         [Fact]

@@ -54,16 +54,6 @@ namespace Program.Tests
             }
         }
 
-        [Fact]
-        public void LozinkaKorisnikaBezIspravneSoliSeOdbija()
-        {
-            var sh = new SaltedHash();
-            sh.GetHashAndSaltString("Šifra čćž", out string hash, out string salt);
-            Assert.True(sh.VerifyHashString("Šifra čćž", hash, salt));
-            Assert.False(sh.VerifyHashString("Šifra čćž", hash, "nije base64!"));
-            Assert.False(sh.VerifyHashString("Šifra čćž", null, null));
-        }
-
         /// <summary>Popis korisnika iz memorije; master admin stupac samo za SUPERADMIN-a.</summary>
         [Fact]
         public void KorisniciPrikazujuKorisnikeIzMemorije()

@@ -18,13 +18,14 @@ namespace Program.Tests
                 using (var stub = new StubPosluzitelj("Telemetry/telemetry_server.py", mapa))
                 {
                     APIData.Server = stub.Url;
+                    APIData.PublicIpServer = stub.Url + "/";
                     Assert.True(DataLogCommunicator.InsertUpdateInformation(new MetaStats { OiB = "12345678903", SoftwareId = "9", RegistrationMode = "1" }));
                     Assert.True(DataLogCommunicator.InsertInAppMessage(new ContactArgs(9, "Ispis", "Tvrtka d.o.o.", "a@b.hr", "01234", "ana", "Ne radi ispis.")));
                 }
 
                 JObject meta = JObject.Parse(File.ReadAllText(Path.Combine(mapa, "0001_add_meta.json")));
                 Assert.Equal("12345678903", (string)meta["OiB"]);
-                Assert.False(string.IsNullOrEmpty((string)meta["PublicIP"]));
+                Assert.Equal("127.0.0.1\n", (string)meta["PublicIP"]);
                 JObject poruka = JObject.Parse(File.ReadAllText(Path.Combine(mapa, "0002_ins_com.json")));
                 Assert.Equal("Ne radi ispis.", (string)poruka["Message"]);
                 Assert.Equal(9, (int)poruka["AppId"]);

@@ -102,6 +102,8 @@ namespace Program.Tests
             Assert.True(sh.VerifyHashString("Lozinka1", hash, salt));
             Assert.False(sh.VerifyHashString("Lozinka2", hash, salt));
             Assert.False(sh.VerifyHashString("Lozinka1", hash, salt2));
+            Assert.False(sh.VerifyHashString("Lozinka1", hash, "nije base64!"));
+            Assert.False(sh.VerifyHashString("Lozinka1", null, null));
         }
     }
 }

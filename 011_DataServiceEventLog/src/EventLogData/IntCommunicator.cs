@@ -26,7 +26,7 @@ namespace DataServiceEventLog
 			{
 				using (var client = new NXWebClient())
 				{
-					return client.DownloadString("http://icanhazip.com/");
+					return client.DownloadString(APIData.PublicIpServer);
 				}
 			}
 			catch

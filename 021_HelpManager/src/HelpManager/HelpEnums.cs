@@ -70,7 +70,7 @@ namespace HelpManager
             SAVE = Save,
             ADD = Add, ADDING = Add, AddNew = Add, Insert = Add, INSERT = Add, Create = Add,
             UPDATE = Update, Edit = Update, EDIT = Update, EDITING = Update,
-            SELECT = Select, ReadSelect = Select, Query = Select, LoadData = Select, View = Select
+            ReadSelect = Select, LoadData = Select, View = Select
         }
 
         #endregion Enumerations

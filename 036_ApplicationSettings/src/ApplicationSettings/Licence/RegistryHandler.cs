@@ -215,6 +215,9 @@ namespace LanroRix
             }
         }
 
+        /// <summary>Adresa za provjeru interneta: postavka "PingHost" (app.config appSettings), zadano google.com.</summary>
+        public static string PingHost = System.Configuration.ConfigurationManager.AppSettings["PingHost"] ?? "google.com";
+
         private static bool _CanPingGoogle()
         {
             System.Net.NetworkInformation.Ping p = new System.Net.NetworkInformation.Ping();
@@ -222,7 +225,7 @@ namespace LanroRix
             System.Net.NetworkInformation.PingOptions o = new System.Net.NetworkInformation.PingOptions();
             try
             {
-                var r = p.Send("google.com", 1000, b, o);
+                var r = p.Send(PingHost, 1000, b, o);
                 return r != null && r.Status == System.Net.NetworkInformation.IPStatus.Success;
             }
             catch (Exception)
