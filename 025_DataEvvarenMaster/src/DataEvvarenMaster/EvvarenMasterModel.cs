@@ -32,8 +32,8 @@ namespace DataEvvarenMaster
         }
     }
 
-    // FK konvencija za imena <Navigacija>_Id (Tvrtka_id, Aplikacija_Id)
-    internal class NavigacijaIdKonvencija : ForeignKeyDiscoveryConvention
+    // FK konvencija za imena <Navigacija>_Id (Tvrtka_id, KnjigaIra_Id, Partner_Id) i Id<Navigacija> (IdPartner); koristi je i model 009
+    public class NavigacijaIdKonvencija : ForeignKeyDiscoveryConvention
     {
         protected override bool SupportsMultipleAssociations => true;
 
@@ -42,8 +42,10 @@ namespace DataEvvarenMaster
         {
             var navigacija = dependentAssociationEnd.GetEntityType().NavigationProperties
                 .SingleOrDefault(n => n.RelationshipType == associationType && n.FromEndMember == dependentAssociationEnd);
-            return navigacija != null
-                && string.Equals(dependentProperty.Name, navigacija.Name + "_" + principalKeyProperty.Name, StringComparison.OrdinalIgnoreCase);
+            if (navigacija == null)
+                return false;
+            return string.Equals(dependentProperty.Name, navigacija.Name + "_" + principalKeyProperty.Name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(dependentProperty.Name, principalKeyProperty.Name + navigacija.Name, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DataEvvarenMain
             Database.SetInitializer<EvvarenDataContext>(null);
 
             mb.Conventions.Remove<PluralizingTableNameConvention>();
-            mb.Conventions.AddBefore<ForeignKeyAssociationMultiplicityConvention>(new NavigacijaIdKonvencija());
+            mb.Conventions.AddBefore<ForeignKeyAssociationMultiplicityConvention>(new DataEvvarenMaster.NavigacijaIdKonvencija());
             // stupci su decimal(18,2), (15,6), (15,12)...: parametri ne smiju rezati decimale na 2 mjesta
             mb.Properties<decimal>().Configure(c => c.HasPrecision(38, 12));
 
@@ -229,23 +229,6 @@ namespace DataEvvarenMain
             mb.Entity<ValreniaPravilaKnjizenjaStavke>().HasOptional(x => x.ValreniaVrsteKartica).WithMany(x => x.ValreniaPravilaKnjizenjaStavke).HasForeignKey(x => x.IdKarticar);
             mb.Entity<ValreniaPravilaKnjizenjaStavke>().HasRequired(x => x.ValreniaVrstePlacanja).WithMany(x => x.ValreniaPravilaKnjizenjaStavke).HasForeignKey(x => x.IdVrstaPlacanja);
             mb.Entity<ZavrsniRezultatStavke>().HasOptional(x => x.ZavrsniRacunIzvjestajiPozicije).WithMany(x => x.ZavrsniRezultatStavke).HasForeignKey(x => x.ZavrsniIzvjestajPozicijaId);
-        }
-    }
-
-    // FK konvencija za imena <Navigacija>_Id (KnjigaIra_Id, Partner_Id) i Id<Navigacija> (IdPartner)
-    internal class NavigacijaIdKonvencija : ForeignKeyDiscoveryConvention
-    {
-        protected override bool SupportsMultipleAssociations => true;
-
-        protected override bool MatchDependentKeyProperty(AssociationType associationType, AssociationEndMember dependentAssociationEnd,
-            EdmProperty dependentProperty, EntityType principalEntityType, EdmProperty principalKeyProperty)
-        {
-            var navigacija = dependentAssociationEnd.GetEntityType().NavigationProperties
-                .SingleOrDefault(n => n.RelationshipType == associationType && n.FromEndMember == dependentAssociationEnd);
-            if (navigacija == null)
-                return false;
-            return string.Equals(dependentProperty.Name, navigacija.Name + "_" + principalKeyProperty.Name, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(dependentProperty.Name, principalKeyProperty.Name + navigacija.Name, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
