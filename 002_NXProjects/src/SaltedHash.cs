@@ -1,6 +1,9 @@
 using System;
+using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Text;
+using DataEvvarenMaster;
+using DataManager;
 
 namespace NXFirstRunWizard
 {
@@ -30,6 +33,33 @@ namespace NXFirstRunWizard
             {
                 return false;
             }
+        }
+
+        /// <summary>Prijava korisnika master baze (e-mail, lozinka): null kad je uspjela (korisnik nađen), inače poruka za korisnika</summary>
+        public static string PrijavaMaster(string email, string lozinka, out Korisnik korisnik)
+        {
+            korisnik = null;
+            if (email == "")
+                return "Upišite korisničko ime (e-mail)!";
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(ConnectionStringData.ConnStrEvvarenMaster))
+                    conn.Open();
+            }
+            catch (Exception ex)
+            {
+                return "Spajanje na master bazu nije uspjelo!\r\n" + ex.Message;
+            }
+
+            korisnik = KorisnikMaster(email, lozinka);
+            return korisnik == null ? "Neispravno korisničko ime ili lozinka!" : null;
+        }
+
+        /// <summary>Aktivni korisnik master baze s tim e-mailom i lozinkom, inače null</summary>
+        public static Korisnik KorisnikMaster(string email, string lozinka)
+        {
+            Korisnik k = MasterDataService.GetKorisnikByEmail(email);
+            return k != null && k.Aktivan && new SaltedHash().VerifyHashString(lozinka, k.PasswordHash, k.PasswordSalt) ? k : null;
         }
 
         private static string IzracunajHash(string data, byte[] sol)

@@ -87,10 +87,8 @@ namespace LanraLin
         {
             try
             {
-                Korisnik k = MasterDataService.GetKorisnikByEmail(korisnik);
-                if (k == null || !k.Aktivan || !k.MasterAdmin || !new NXFirstRunWizard.SaltedHash().VerifyHashString(lozinka, k.PasswordHash, k.PasswordSalt))
-                    return "Neispravno korisničko ime ili lozinka!";
-                return null;
+                Korisnik k = NXFirstRunWizard.SaltedHash.KorisnikMaster(korisnik, lozinka);
+                return k == null || !k.MasterAdmin ? "Neispravno korisničko ime ili lozinka!" : null;
             }
             catch (Exception ex)
             {

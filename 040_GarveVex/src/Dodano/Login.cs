@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -64,21 +63,9 @@ namespace GarveVex
         /// <summary>Provjera korisnika u master bazi; null kad je prijava uspjela, inače poruka za korisnika.</summary>
         public string Prijava(string korisnik, string lozinka)
         {
-            if (korisnik == "")
-                return "Upišite korisničko ime (e-mail)!";
-            try
-            {
-                using (SqlConnection conn = new SqlConnection(ConnectionStringData.ConnStrEvvarenMaster))
-                    conn.Open();
-            }
-            catch (Exception ex)
-            {
-                return "Spajanje na master bazu nije uspjelo!\r\n" + ex.Message;
-            }
-
-            Korisnik k = MasterDataService.GetKorisnikByEmail(korisnik);
-            if (k == null || !k.Aktivan || !new SaltedHash().VerifyHashString(lozinka, k.PasswordHash, k.PasswordSalt))
-                return "Neispravno korisničko ime ili lozinka!";
+            string poruka = SaltedHash.PrijavaMaster(korisnik, lozinka, out Korisnik k);
+            if (poruka != null)
+                return poruka;
 
             if (samoAdministrator)
                 return k.MasterAdmin && SecurityLogin.CheckIfMasterLogin(k.PasswordIDXSaltedHash, k.Id) ? null : "Korisnik nije administrator!";

@@ -21,30 +21,22 @@ namespace B2BSendInvoicePKIClient
 
         public static void PosaljiFinaERacun(EracunClass item, List<AttachmentFina> atts, ref string invoiceId, ref string error, string certificateUrl, string certificatePass, string serviceCert, bool demo)
         {
-            try
+            B2GSendInvoicePKIClient.SendInvoiceClient.Posalji(item, atts?.Cast<B2GSendInvoicePKIClient.AttachmentFina>().ToList(), ref invoiceId, ref error, certificateUrl, certificatePass, demo, racun =>
             {
-                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
                 SendB2BOutgoingInvoiceMsg poruka = new SendB2BOutgoingInvoiceMsg
                 {
                     HeaderSupplier = new SupplierHeaderType { MessageID = Guid.NewGuid().ToString(), SupplierID = "9934:" + item.PodaciPosiljatelja.OIB, MessageType = SEND_MESSAGE_TYPE },
                     XMLStandard = "UBL",
                     SupplierInvoiceID = item.Racun.BrojRacuna,
                     BuyerID = "9934:" + item.PodaciPrimatelja.OIB,
-                    InvoiceEnvelope = Encoding.UTF8.GetBytes(potpisan.OuterXml)
+                    InvoiceEnvelope = racun
                 };
                 using (var tvornica = B2GSendInvoicePKIClient.FinaVeza.Kreiraj<eRacunB2BPortType>("FinaB2BSendServiceUrl", demo ? DEMO_URL : PROD_URL, certificateUrl, certificatePass, serviceCert))
                 {
                     SendB2BOutgoingInvoiceAckMsg ack = tvornica.CreateChannel().sendB2BOutgoingInvoice(new SendZahtjev { SendB2BOutgoingInvoiceMsg = poruka }).SendB2BOutgoingInvoiceAckMsg;
-                    if (ack?.MessageAck != null && ack.MessageAck.AckStatus == "ACCEPTED")
-                        invoiceId = ack.InvoiceID;
-                    else
-                        error = "FINA nije zaprimila račun: " + (ack?.MessageAck == null ? "nema odgovora" : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
+                    return (ack?.InvoiceID, ack?.MessageAck?.AckStatus, ack?.MessageAck == null ? null : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
                 }
-            }
-            catch (Exception ex)
-            {
-                error = "Greška kod slanja računa FINA servisu: " + ex.Message;
-            }
+            });
         }
     }
 

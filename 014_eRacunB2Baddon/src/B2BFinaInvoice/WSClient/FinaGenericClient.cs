@@ -1,10 +1,8 @@
 using System;
 using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.Text;
 using B2BFinaInvoiceENClient.B2BFinaInvoiceWS;
+using eRacunCenter;
 
 namespace B2BFinaInvoiceENClient.WSClient
 {
@@ -20,20 +18,9 @@ namespace B2BFinaInvoiceENClient.WSClient
             if (!string.IsNullOrEmpty(adresa))
                 serverUrl = adresa;
 
-            AsymmetricSecurityBindingElement sigurnost = (AsymmetricSecurityBindingElement)SecurityBindingElement.CreateMutualCertificateBindingElement(
-                MessageSecurityVersion.WSSecurity10WSTrustFebruary2005WSSecureConversationFebruary2005WSSecurityPolicy11BasicSecurityProfile10, true);
-            sigurnost.IncludeTimestamp = true;
-            sigurnost.EnableUnsecuredResponse = true;
-            sigurnost.SetKeyDerivation(false);
-
-            TransportBindingElement prijenos = serverUrl.StartsWith("https", StringComparison.OrdinalIgnoreCase) ? new HttpsTransportBindingElement() : new HttpTransportBindingElement();
-            prijenos.MaxReceivedMessageSize = int.MaxValue;
-            CustomBinding binding = new CustomBinding(sigurnost, new TextMessageEncodingBindingElement(MessageVersion.Soap11, Encoding.UTF8), prijenos);
-
             EndpointAddress endpoint = new EndpointAddress(new Uri(serverUrl), EndpointIdentity.CreateDnsIdentity(servicePrincipalName));
-            FinaInvoiceB2BPortTypeClient client = new FinaInvoiceB2BPortTypeClient(binding, endpoint);
-            client.ClientCredentials.ClientCertificate.Certificate = new X509Certificate2(certificatePath, certPass, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable);
-            client.ClientCredentials.ServiceCertificate.DefaultCertificate = new X509Certificate2(serviceCertPath);
+            FinaInvoiceB2BPortTypeClient client = new FinaInvoiceB2BPortTypeClient(FinaPotpisanaVeza.Binding(serverUrl), endpoint);
+            FinaPotpisanaVeza.Certifikati(client.ClientCredentials, certificatePath, certPass, serviceCertPath);
             return client;
         }
     }

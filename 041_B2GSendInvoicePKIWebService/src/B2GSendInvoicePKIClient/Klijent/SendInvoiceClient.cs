@@ -18,10 +18,8 @@ namespace B2GSendInvoicePKIClient
 
         public static void PosaljiFinaERacun(EracunClass item, List<AttachmentFina> atts, ref string invoiceId, ref string error, string certificateUrl, string certificatePass, string serviceCert, bool demo)
         {
-            try
+            Posalji(item, atts, ref invoiceId, ref error, certificateUrl, certificatePass, demo, racun =>
             {
-                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
-
                 SendB2GOutgoingInvoiceMsg poruka = new SendB2GOutgoingInvoiceMsg
                 {
                     HeaderSupplier = new SupplierHeaderType { MessageID = Guid.NewGuid().ToString(), SupplierID = "9934:" + item.PodaciPosiljatelja.OIB, MessageType = SEND_MESSAGE_TYPE },
@@ -30,19 +28,32 @@ namespace B2GSendInvoicePKIClient
                         XMLStandard = "UBL",
                         SupplierInvoiceID = item.Racun.BrojRacuna,
                         BuyerID = "9934:" + item.PodaciPrimatelja.OIB,
-                        InvoiceEnvelope = Encoding.UTF8.GetBytes(potpisan.OuterXml)
+                        InvoiceEnvelope = racun
                     }
                 };
 
                 using (var tvornica = FinaVeza.Kreiraj<eRacunB2GPortType>("FinaB2GServiceUrl", demo ? DEMO_URL : PROD_URL, certificateUrl, certificatePass, serviceCert))
                 {
-                    sendB2GOutgoingInvoiceResponse odgovor = tvornica.CreateChannel().sendB2GOutgoingInvoice(new sendB2GOutgoingInvoiceRequest { SendB2GOutgoingInvoiceMsg = poruka });
-                    SendB2GOutgoingInvoiceAckMsg ack = odgovor.SendB2GOutgoingInvoiceAckMsg;
-                    if (ack?.MessageAck != null && ack.MessageAck.AckStatus == "ACCEPTED")
-                        invoiceId = ack.InvoiceID;
-                    else
-                        error = "FINA nije zaprimila račun: " + (ack?.MessageAck == null ? "nema odgovora" : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
+                    SendB2GOutgoingInvoiceAckMsg ack = tvornica.CreateChannel().sendB2GOutgoingInvoice(new sendB2GOutgoingInvoiceRequest { SendB2GOutgoingInvoiceMsg = poruka }).SendB2GOutgoingInvoiceAckMsg;
+                    return (ack?.InvoiceID, ack?.MessageAck?.AckStatus, ack?.MessageAck == null ? null : ack.MessageAck.AckStatusCode + " " + ack.MessageAck.AckStatusText);
                 }
+            });
+        }
+
+        /// <summary>
+        /// Potpisani račun (UTF-8) preda servisu (posalji vraća InvoiceID, AckStatus i opis potvrde, opis null bez potvrde)
+        /// i upiše InvoiceID ili grešku; isto za B2G i B2B
+        /// </summary>
+        public static void Posalji(EracunClass item, List<AttachmentFina> atts, ref string invoiceId, ref string error, string certificateUrl, string certificatePass, bool demo, Func<byte[], (string id, string status, string opis)> posalji)
+        {
+            try
+            {
+                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
+                var ack = posalji(Encoding.UTF8.GetBytes(potpisan.OuterXml));
+                if (ack.status == "ACCEPTED")
+                    invoiceId = ack.id;
+                else
+                    error = "FINA nije zaprimila račun: " + (ack.opis ?? "nema odgovora");
             }
             catch (Exception ex)
             {
