@@ -9,27 +9,26 @@ namespace Program.Tests
         [Fact]
         public void RobnoPartnerRowAsTheSyncFillsIt()
         {
-            // 022 PartnerService.SyncDataWithRobno: Vizit partner -> new AVEPAR row of the Robno typed DataSet
+            // 022 PartnerService.SyncDataWithRobno: a Partner row not yet in Robno -> new AVEPAR row
             // (through the DataTable base: this project does not reference System.Data.DataSetExtensions)
-            DataSet ds = new EvvarenRobno();
-            DataTable avepar = ds.Tables["AVEPAR"];
+            DataTable partner = new DataTable();
+            foreach (string c in new[] { "Sifra", "Oib", "PDVBroj", "Adresa", "Naziv" })
+                partner.Columns.Add(c);
+            string naziv = new string('N', 40) + "Dodatak 1";
+            string adresa = new string('A', 30) + "  Ulica i kucni broj 12" + new string('x', 210);
+            DataRow p = partner.Rows.Add("10164", "12345678903", "HR12345678903", adresa, naziv);
+
+            DataTable avepar = new EvvarenRobno().Tables["AVEPAR"];
             EvvarenRobno.AVEPARRow novoPar = (EvvarenRobno.AVEPARRow)avepar.NewRow();
-            novoPar.PPKPAR = "10164";
-            novoPar.POPPAR = "Partner d.o.o.";
-            novoPar.OIB = "12345678903";
-            novoPar.PDV_BROJ = "HR12345678903";
-            novoPar.BONUS = 0;
-            novoPar.PIZROK = 0;
+            DataServiceMaticni.PartnerService.PopuniAvepar(novoPar, p);
             avepar.Rows.Add(novoPar);
 
-            Assert.Single(avepar.Rows);
-            Assert.Equal(DataRowState.Added, avepar.Rows[0].RowState);
-            Assert.Equal("Partner d.o.o.", avepar.Rows[0]["POPPAR"]);
-            Assert.Throws<StrongTypingException>(() => novoPar.IBAN);
-
-            EvvarenRobno.AVEPARRow isti = (EvvarenRobno.AVEPARRow)avepar.NewRow();
-            isti.PPKPAR = "10164";
-            Assert.Throws<ConstraintException>(() => avepar.Rows.Add(isti));
+            Assert.Equal("10164", novoPar.PPKPAR);
+            Assert.Equal(new string('N', 40), novoPar.POPPAR);
+            Assert.Equal("Dodatak 1", novoPar.DODATAK_POPPAR);
+            Assert.Equal(new string('A', 30), novoPar.POPAD1);
+            Assert.Equal("Ulica i kucni broj 1", novoPar.POPAD2);
+            Assert.Equal("HR12345678903", novoPar.PDV_BROJ);
         }
 
         [Fact]
