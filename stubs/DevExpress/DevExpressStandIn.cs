@@ -1,8 +1,7 @@
 // Stand-in for DevExpress XtraReports / XtraPrinting / DataAccess / Xpf.Printing (commercial, not served by any registry).
 // Only the members that 019 DataEvvarenReports, 040 GarveVex and 006 VelbeTia (ReportsStatic) call. An XtraReport here reads the parameters of a
 // .repx layout (XML: <Parameters><ItemN Name= Description= Type= Visible= MultiValue= />); rendering and printing
-// are not available: CreateDocument/Print raise NotSupportedException, which the callers catch and report.
-// ExportToPdf writes a plain one-page PDF (iTextSharp.LGPLv2.Core) with the report's name and parameter values.
+// are not available: CreateDocument/Print/ExportToPdf raise NotSupportedException, which the callers catch and report.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -160,25 +159,8 @@ namespace DevExpress.XtraReports.UI
         public void Print(string printerName) => throw new NotSupportedException("Ispis nije dostupan: DevExpress nije instaliran.");
         public void ShowPreviewDialog() => throw new NotSupportedException("Pregled nije dostupan: DevExpress nije instaliran.");
 
-        public void ExportToPdf(string path)
-        {
-            using (var fs = File.Create(path)) ExportToPdf(fs);
-        }
-
-        /// <summary>One A4 page: the report name and the value of each parameter (the data source cannot be rendered).</summary>
-        public void ExportToPdf(Stream stream)
-        {
-            var ms = new MemoryStream();
-            var doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
-            iTextSharp.text.pdf.PdfWriter.GetInstance(doc, ms);
-            doc.Open();
-            doc.Add(new iTextSharp.text.Paragraph(Name ?? ""));
-            foreach (var p in Parameters)
-                doc.Add(new iTextSharp.text.Paragraph(p.Name + ": " + p.Value));
-            doc.Close();
-            var bytes = ms.ToArray();
-            stream.Write(bytes, 0, bytes.Length);
-        }
+        public void ExportToPdf(string path) => ExportToPdf(Stream.Null);
+        public void ExportToPdf(Stream stream) => throw new NotSupportedException("Izvoz u PDF nije dostupan: DevExpress nije instaliran.");
 
         public static XtraReport FromFile(string path, bool loadState)
         {

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 using DataEvvarenMain;
 using DataServiceRobno;
-using VizitUserData;
+using ZalnotecUserData;
 using ZalnotecModulNames;
 
 using NXControlLibrary.Print;

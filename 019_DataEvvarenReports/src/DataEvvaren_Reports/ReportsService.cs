@@ -105,7 +105,7 @@ namespace DataEvvarenReports
                     CodeModuleDescription = item.CodeModuleDescription,
                     CreatedDate = DateTime.Now,
                     CreatedUser = item.CreatedUser,
-                    Licenced = item.Licenced,
+                    Licenced = false,
                     Notes = item.Notes,
                     Size = 0
                 };
@@ -146,7 +146,7 @@ namespace DataEvvarenReports
                         temp.CodeModuleDescription = item.CodeModuleDescription;
                         temp.CreatedDate = DateTime.Now;
                         temp.CreatedUser = item.CreatedUser;
-                        temp.Licenced = item.Licenced;
+                        temp.Licenced = false;
                         temp.Size = 0;
                         db.SaveChanges();
                     }

@@ -42,7 +42,7 @@ namespace NXupgtls
             this.args = args;
         }
 
-        public string TempDirectory => Path.Combine(Path.GetTempPath(), args.TempDirectoryNameForDownloadedFiles ?? "VizitTemp");
+        private string TempDirectory => Path.Combine(Path.GetTempPath(), args.TempDirectoryNameForDownloadedFiles ?? "VizitTemp");
 
         public void ShowUpdateForm() { PrikaziFormu(false); }
 

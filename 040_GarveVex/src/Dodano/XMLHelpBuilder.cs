@@ -59,7 +59,7 @@ namespace GarveVex
             return el;
         }
 
-        public static string FormatValue(object value)
+        private static string FormatValue(object value)
         {
             switch (value)
             {
