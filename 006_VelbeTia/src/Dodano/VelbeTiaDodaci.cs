@@ -110,13 +110,8 @@ namespace LanraLin
             ClientSize = new System.Drawing.Size(420, 175);
             FormBorderStyle = Forms.FormBorderStyle.FixedDialog;
             StartPosition = Forms.FormStartPosition.CenterScreen;
-            Forms.Button btnOk = new Forms.Button { Text = "Ospori", Left = 210, Top = 140, Width = 95 };
+            Forms.Button btnOk = new Forms.Button { Text = "Ospori", Left = 210, Top = 140, Width = 95, DialogResult = Forms.DialogResult.OK };
             Forms.Button btnOdustani = new Forms.Button { Text = "Odustani", Left = 315, Top = 140, Width = 95, DialogResult = Forms.DialogResult.Cancel };
-            btnOk.Click += (s, e) =>
-            {
-                if (txtRazlog.Text.Trim() == "") { Forms.MessageBox.Show("Upišite razlog osporavanja!", "Osporavanje"); return; }
-                DialogResult = Forms.DialogResult.OK;
-            };
             Controls.AddRange(new Forms.Control[] { new Forms.Label { Text = "Razlog osporavanja:", Left = 10, Top = 8, Width = 300 }, txtRazlog, btnOk, btnOdustani });
             CancelButton = btnOdustani;
         }
@@ -148,37 +143,10 @@ namespace VelbeTia
             Width = 420;
             Height = 300;
             WindowStartupLocation = WindowStartupLocation.CenterScreen;
-            Barcode b = new Barcode
-            {
-                OznakaValute = string.IsNullOrEmpty(racun.OznakaValute) ? "EUR" : racun.OznakaValute,
-                Iznos = racun.Iznos.ToString("N2"),
-                NazivPrimatelja = racun.NazivPartnera ?? "",
-                AdresaPrimatelja1 = "", AdresaPrimatelja2 = "", IBANPrimatelja = "", Model = "", PozivNaBroj = "",
-                NazivPlatitelja = "", AdresaPlatitelja1 = "", AdresaPlatitelja2 = "",
-                SifraNamjene = "OTHR",
-                OpisPlacanja = racun.BrojDokumenta ?? ""
-            };
-            PoslovniSubjekt ps = DataServiceMaticni.DSPoslovniSubjekti.GetPoslovniSubjekt();
-            if (ps != null)
-            {
-                b.NazivPlatitelja = ps.Naziv ?? "";
-                b.AdresaPlatitelja1 = ((ps.Adresa ?? "") + " " + (ps.AdresaBroj ?? "")).Trim();
-            }
-            if (!string.IsNullOrEmpty(racun.Xml))
-            {
-                XNamespace cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
-                XNamespace cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
-                XElement pm = XDocument.Parse(racun.Xml).Descendants(cac + "PaymentMeans").FirstOrDefault();
-                if (pm != null)
-                {
-                    b.IBANPrimatelja = (string)pm.Element(cac + "PayeeFinancialAccount")?.Element(cbc + "ID") ?? "";
-                    string poziv = ((string)pm.Element(cbc + "PaymentID") ?? "").Trim();
-                    int razmak = poziv.IndexOf(' ');
-                    if (razmak > 0) { b.Model = poziv.Substring(0, razmak); b.PozivNaBroj = poziv.Substring(razmak + 1); }
-                    else b.PozivNaBroj = poziv;
-                }
-            }
-            BarcodeResponse odg = BarcodeGeneratorMain.Generate2DCode(b);
+            // red tablice nema XML: račun se dohvaća po Id-u, XML iz baze ili s diska (kao u WUlazni)
+            eRacun_Ulazni tmpRacun = DataServiceERacun.DSeRacun.GetUlazniByID(racun.Id);
+            string xml = ERacunStatic.SpremajRacuneNaFileSystem ? DataServiceAttached.SaveAndFetchDocuments.GetSavedERacunUlazniXML(tmpRacun.Id, ERacunStatic.eracunFileSystemLokacija) : tmpRacun.Xml;
+            BarcodeResponse odg = BarcodeGeneratorMain.Generate2DCode(BarkodUlaznogRacuna.Izradi(tmpRacun, XDocument.Parse(xml), DataServiceMaticni.DSPoslovniSubjekti.GetPoslovniSubjekt()));
             if (odg.barkod == null)
             {
                 Content = new TextBlock { Text = odg.error?.errorMessage ?? "Barkod nije moguće izraditi.", TextWrapping = TextWrapping.Wrap, Margin = new Thickness(10) };
@@ -191,14 +159,36 @@ namespace VelbeTia
             Content = new Image { Source = img, Margin = new Thickness(10) };
         }
     }
-}
 
-namespace MojERacun
-{
-    /// <summary>Odabir API-ja: ePoslovanje umjesto moj-eRačuna (postavka u WPostavkeKorisnika i Main).</summary>
-    public static class APIRoutesAndStuff
+    /// <summary>Podaci HUB-3 uplatnice ulaznog računa iz njegovog UBL XML-a (dobavljač, IBAN, model i poziv na broj, iznos za plaćanje) i naše tvrtke (platitelj).</summary>
+    public static class BarkodUlaznogRacuna
     {
-        public static bool KoristiApiEPoslovanje { get; set; }
+        public static Barcode Izradi(eRacun_Ulazni racun, XDocument xml, PoslovniSubjekt platitelj)
+        {
+            XNamespace cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
+            XNamespace cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
+            XElement adresa = xml.Descendants(cac + "AccountingSupplierParty").FirstOrDefault()?.Element(cac + "Party")?.Element(cac + "PostalAddress");
+            XElement pm = xml.Descendants(cac + "PaymentMeans").FirstOrDefault();
+            string zaPlatiti = (string)xml.Descendants(cac + "LegalMonetaryTotal").FirstOrDefault()?.Element(cbc + "PayableAmount");
+            string poziv = ((string)pm?.Element(cbc + "PaymentID") ?? "").Trim();
+            int razmak = poziv.IndexOf(' ');
+            return new Barcode
+            {
+                OznakaValute = string.IsNullOrEmpty(racun.OznakaValute) ? "EUR" : racun.OznakaValute,
+                Iznos = (zaPlatiti == null ? racun.Iznos : decimal.Parse(zaPlatiti, CultureInfo.InvariantCulture)).ToString("N2"),
+                NazivPlatitelja = platitelj?.Naziv ?? "",
+                AdresaPlatitelja1 = ((platitelj?.Adresa ?? "") + " " + (platitelj?.AdresaBroj ?? "")).Trim(),
+                AdresaPlatitelja2 = platitelj?.Mjesto == null ? "" : (platitelj.Mjesto.ZIP + " " + platitelj.Mjesto.Naziv).Trim(),
+                NazivPrimatelja = racun.NazivPartnera ?? "",
+                AdresaPrimatelja1 = ((string)adresa?.Element(cbc + "StreetName") ?? "").Trim(),
+                AdresaPrimatelja2 = ((string)adresa?.Element(cbc + "PostalZone") + " " + (string)adresa?.Element(cbc + "CityName")).Trim(),
+                IBANPrimatelja = (string)pm?.Element(cac + "PayeeFinancialAccount")?.Element(cbc + "ID") ?? "",
+                Model = razmak > 0 ? poziv.Substring(0, razmak) : "HR00",
+                PozivNaBroj = razmak > 0 ? poziv.Substring(razmak + 1) : poziv,
+                SifraNamjene = "OTHR",
+                OpisPlacanja = racun.BrojDokumenta ?? ""
+            };
+        }
     }
 }
 

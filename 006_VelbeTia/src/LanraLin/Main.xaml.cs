@@ -1578,7 +1578,7 @@ namespace LanraLin
                return;
             }
             eRacunArgs eracunArgs = new eRacunAPI.eRacunArgs();
-            eracunArgs.DemoOib = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
+            eracunArgs.ERacunDemoIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
             eracunArgs.ERacunDemoPass = ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword;
             eracunArgs.ERacunIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
             eracunArgs.ERacunPass = ERacunStatic.evvarenPostavke.PostavkeERacun.Password;
@@ -1602,6 +1602,7 @@ namespace LanraLin
             eracunData.Naziv = ps.Naziv;
             eracunData.PrvaInstalacija = "0";
             eracunData.eRacunID = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
+            eRacunAPI.RestExe.CallApiData(eracunData);
          }
          catch
          {
@@ -2125,7 +2126,7 @@ namespace LanraLin
             {
                ERacunStatic.evvarenPostavke = new EvvarenPostavke(ERacunStatic.evvarenUser.KorisnikID);
                eRacunAPI.eRacunArgs eracunArgs = new eRacunAPI.eRacunArgs();
-               eracunArgs.DemoOib = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
+               eracunArgs.ERacunDemoIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
                eracunArgs.ERacunDemoPass = ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword;
                eracunArgs.ERacunIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
                eracunArgs.ERacunPass = ERacunStatic.evvarenPostavke.PostavkeERacun.Password;

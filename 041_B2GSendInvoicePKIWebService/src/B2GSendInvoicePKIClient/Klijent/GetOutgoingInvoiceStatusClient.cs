@@ -28,12 +28,13 @@ namespace B2GSendInvoicePKIClient
         }
 
         /// <summary>
-        /// Odgovor servisa u RacunDostavljenInfo; dostavljen je račun sa statusom RECEIVED (B2G) ili DELIVERED (B2B)
+        /// Odgovor servisa u RacunDostavljenInfo; dostavljen je račun sa statusom RECEIVED (B2G) ili DELIVERED (B2B), za nedostavljeni null (kao što ga čita WDostavljeni)
         /// </summary>
         public static RacunDostavljenInfo Info(string invoiceId, string statusCode, string statusText, DateTime? vrijeme, string napomena)
         {
             int id;
             bool dostavljen = statusCode == "RECEIVED" || statusCode == "DELIVERED";
+            if (!dostavljen) return null;
             return new RacunDostavljenInfo
             {
                 RacunId = int.TryParse(invoiceId, out id) ? id : (int?)null,

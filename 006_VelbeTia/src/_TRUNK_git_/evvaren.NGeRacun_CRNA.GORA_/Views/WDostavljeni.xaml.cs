@@ -325,6 +325,7 @@ namespace LanraLin.Views
                     if (itm.Aktivan)
                     {
                         RacunDostavljenInfo izlDostavljeni = null;
+                        izlDostavljeni = EracunCommunicator.MainCommunicator.ProvjeriRacunJeDostavljen(sender, itm.BrojDokumenta, itm.DatumDokumenta.Year.ToString(), VizitUserData.ERacunStatic.ServiceCertificatLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
                         
                         if (izlDostavljeni != null)
                         {
@@ -380,6 +381,7 @@ namespace LanraLin.Views
                     if (itm.Aktivan)
                     {
                         RacunDostavljenInfo izlDostavljeni = null;
+                        izlDostavljeni = EracunCommunicator.MainCommunicator.ProvjeriRacunJeDostavljenB2B(sender, itm.BrojDokumenta, itm.DatumDokumenta.Year.ToString(), VizitUserData.ERacunStatic.ServiceCertificatLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, VizitUserData.ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword);
 
                         if (izlDostavljeni != null)
                         {

@@ -97,7 +97,7 @@ namespace LanraLin.Postavke
                 ERacunStatic.evvarenPostavke.PostavkeKorisnika = this.PostavkeKorisnika;
 
                 eRacunArgs eracunArgs = new eRacunArgs();
-                eracunArgs.DemoOib = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
+                eracunArgs.ERacunDemoIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
                 eracunArgs.ERacunDemoPass = ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword;
                 eracunArgs.ERacunIdNumber = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunId;
                 eracunArgs.ERacunPass = ERacunStatic.evvarenPostavke.PostavkeERacun.Password;
