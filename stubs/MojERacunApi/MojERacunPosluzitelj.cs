@@ -1,10 +1,13 @@
 // Stand-in for the moj-eRačun API v2 (https://www.moj-eracun.hr/apis/v2/...), as MojERacun.APICommunicator (031)
 // calls it: POST JSON to send, queryOutbox, queryInbox, receive, updateDokumentProcessStatus, documentTypes.
 // It keeps its own accounts (added with DodajKorisnika or on the command line) and a mailbox in memory: a sent UBL
-// document goes to the company whose OIB is the customer's EndpointID; the sender sees it in its outbox, the
-// recipient in its inbox; receive hands the XML to the recipient and marks it delivered (status 40).
-// Wrong credentials: 401; unreadable document or no recipient: 400; same document number from the same sender: 409.
+// document goes to the company whose OIB is the customer's EndpointID (or the envelope's Recipient); the sender sees it
+// in its outbox, the recipient in its inbox; receive hands the XML to the recipient and marks it delivered (status 40),
+// and hands the sender its own sent document without changing its status. Document types: Invoice 1 "eInvoice",
+// CreditNote 2 "eCreditNote", Reminder 3 "eReminder", ApplicationResponse 7 "eResponse" (the envelope's DocumentType 7).
+// Wrong credentials: 401; unreadable or unknown document, or no recipient: 400; same number from the same sender: 409.
 // Start by hand: mono MojERacunApiStandIn.exe <port> <username> <password> <oib> [<username> <password> <oib> ...]
+// It runs until stopped (Ctrl+C, or kill <pid> when started in the background).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,7 +32,7 @@ namespace MojERacunApiStandIn
             public DateTime? Delivered, Modified;
         }
 
-        private static readonly Dictionary<int, string> vrste = new Dictionary<int, string> { { 1, "eInvoice" }, { 2, "eCreditNote" }, { 3, "eReminder" } };
+        private static readonly Dictionary<int, string> vrste = new Dictionary<int, string> { { 1, "eInvoice" }, { 2, "eCreditNote" }, { 3, "eReminder" }, { 7, "eResponse" } };
         private static readonly Dictionary<int, string> statusi = new Dictionary<int, string> { { 30, "Sent" }, { 40, "Delivered" }, { 45, "Canceled" }, { 50, "Unsuccessful" } };
         private static readonly XNamespace cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
         private static readonly XNamespace cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
@@ -59,8 +62,8 @@ namespace MojERacunApiStandIn
                 for (int i = 1; i + 2 < args.Length; i += 3)
                     p.DodajKorisnika(args[i], args[i + 1], args[i + 2]);
                 p.Pokreni();
-                Console.WriteLine("moj-eRačun zamjenski poslužitelj na " + p.Adresa + " (Enter za kraj)");
-                Console.ReadLine();
+                Console.WriteLine("moj-eRačun zamjenski poslužitelj na " + p.Adresa + " (Ctrl+C za kraj)");
+                Thread.Sleep(Timeout.Infinite);
             }
         }
 
@@ -137,7 +140,13 @@ namespace MojERacunApiStandIn
                             Odgovori(ctx, 409, "application/json", Poruka("Dokument " + broj + " je već poslan."));
                             return;
                         }
-                        int vrsta = x.Root.Name.LocalName == "CreditNote" ? 2 : x.Root.Name.LocalName == "Invoice" ? 1 : 3;
+                        int vrsta = x.Root.Name.LocalName == "CreditNote" ? 2 : x.Root.Name.LocalName == "Invoice" ? 1
+                            : x.Descendants().Any(e => e.Name.LocalName == "ApplicationResponse") ? 7 : x.Descendants().Any(e => e.Name.LocalName == "Reminder") ? 3 : 0;
+                        if (vrsta == 0)
+                        {
+                            Odgovori(ctx, 400, "application/json", Poruka("Nepoznata vrsta dokumenta " + x.Root.Name.LocalName + "."));
+                            return;
+                        }
                         var novi = new Dokument
                         {
                             ElectronicId = sljedeciId++, DocumentNr = broj, DocumentTypeId = vrsta, DocumentTypeName = vrste[vrsta], StatusId = 30,
@@ -155,13 +164,13 @@ namespace MojERacunApiStandIn
                         Odgovori(ctx, 200, "application/json", new JArray(popis.Select(Zapis)).ToString());
                         return;
                     case "/apis/v2/receive":
-                        Dokument dok = dokumenti.FirstOrDefault(d => d.ElectronicId.ToString() == (string)q["ElectronicId"] && d.Primatelj == oib);
+                        Dokument dok = dokumenti.FirstOrDefault(d => d.ElectronicId.ToString() == (string)q["ElectronicId"] && (d.Primatelj == oib || d.Posiljatelj == oib));
                         if (dok == null)
                         {
                             Odgovori(ctx, 404, "application/json", Poruka("Dokument nije pronađen."));
                             return;
                         }
-                        if (dok.StatusId == 30)
+                        if (dok.StatusId == 30 && dok.Primatelj == oib)
                         {
                             dok.StatusId = 40;
                             dok.Delivered = DateTime.Now;

@@ -372,7 +372,7 @@ namespace eRacunAPI
                 string.IsNullOrEmpty(zag.OznakaNarudzbe) ? null : new XElement(cac + "OrderReference", new XElement(cbc + "ID", zag.OznakaNarudzbe)),
                 string.IsNullOrEmpty(zag.BrojUgovora) ? null : new XElement(cac + "ContractDocumentReference", new XElement(cbc + "ID", zag.BrojUgovora)),
                 string.IsNullOrEmpty(pdfBase64) ? null : Privitak(zag.BrojDokumenta + ".pdf", "application/pdf", pdfBase64),
-                (listaAtt ?? new List<AttachmentIn>()).Select(a => Privitak(a.Filename, a.Type, a.Base64Value)),
+                (listaAtt ?? new List<AttachmentIn>()).Select(a => Privitak(a.Filename, MojERacun.MojERacunCreator.MimeTip(a.Type), a.Base64Value)),
                 new XElement(cac + "AccountingSupplierParty", Strana(poslSub.OIB, poslSub.Naziv, poslSub.Adresa, poslSub.Email)),
                 new XElement(cac + "AccountingCustomerParty", zag.Partner == null ? null : Strana(zag.Partner.OIB, zag.Partner.Naziv, zag.Partner.Adresa, zag.Partner.Email)),
                 zag.DatumIsporuke == null ? null : new XElement(cac + "Delivery", new XElement(cbc + "ActualDeliveryDate", zag.DatumIsporuke.Value.ToString("yyyy-MM-dd"))),
@@ -441,7 +441,7 @@ namespace eRacunAPI
             opomena.PartnerNaziv = partnerNaziv;
             opomena.PartnerOIB = partnerOIB;
             opomena.BrojOpomene = brojOpomene;
-            AttachmentIn pdf = attachments?.FirstOrDefault(a => a.Type == "application/pdf");
+            AttachmentIn pdf = attachments?.FirstOrDefault(a => MojERacun.MojERacunCreator.MimeTip(a.Type) == "application/pdf");
             XmlDocument doc = Opomena(opomena, ps, partnerEmail, pdf?.Base64Value, attachments?.Where(a => a != pdf).ToList());
             opomena.XML = doc.OuterXml;
             return doc;

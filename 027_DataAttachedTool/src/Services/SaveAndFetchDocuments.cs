@@ -69,14 +69,6 @@ namespace DataServiceAttached
             return Procitaj(DSeRacunXMLs.GeteRacunXMLsDostavljeniByERacunID(id), VrstaRacuna.Dostavljeni, location, potpisani, Encoding.UTF8);
         }
 
-        /// <summary>
-        /// Vraća spremljeni dokument zapisa (prazan string ako ga nema)
-        /// </summary>
-        public static string GetSavedERacunXML(eRacunXMLs item, VrstaRacuna vrsta, string location)
-        {
-            return Procitaj(item, vrsta, location, "", Encoding.Default);
-        }
-
         private static string Putanja(eRacunXMLs item, VrstaRacuna vrsta, string location, string dodatak)
         {
             string ime = (string.IsNullOrEmpty(item.FileNam) ? item.GUID : item.FileNam) + dodatak + "." + item.Extension;

@@ -34,6 +34,8 @@ namespace MojERacun
             Func<string, decimal, XElement> iznos = (n, v) => new XElement(cbc + n, new XAttribute("currencyID", valuta), v.ToString("0.00", CultureInfo.InvariantCulture));
             Func<DateTime?, string> datum = d => (d ?? DateTime.Today).ToString("yyyy-MM-dd");
             List<StavkeRacuna> stavke = r.StavkeRacuna ?? new List<StavkeRacuna>();
+            // pozivatelji stavljaju neto iznos stavke (nakon popusta) u IznosSPorezom; popusti su već oduzeti od stavki
+            decimal osnovica = stavke.Sum(s => s.IznosSPorezom);
 
             XElement dok = new XElement(ns + (odobrenje ? "CreditNote" : "Invoice"),
                 new XAttribute(XNamespace.Xmlns + "cac", cac), new XAttribute(XNamespace.Xmlns + "cbc", cbc),
@@ -52,7 +54,7 @@ namespace MojERacun
                 (attachments ?? new List<AttachmentIn>()).Select(a => new XElement(cac + "AdditionalDocumentReference",
                     new XElement(cbc + "ID", a.Filename),
                     new XElement(cac + "Attachment", new XElement(cbc + "EmbeddedDocumentBinaryObject",
-                        new XAttribute("mimeCode", a.Type ?? ""), new XAttribute("filename", a.Filename ?? ""), a.Base64Value)))),
+                        new XAttribute("mimeCode", MimeTip(a.Type)), new XAttribute("filename", a.Filename ?? ""), a.Base64Value)))),
                 new XElement(cac + "AccountingSupplierParty", Strana(item.PodaciPosiljatelja.OIB, item.PodaciPosiljatelja.Naziv, item.PodaciPosiljatelja.Adresa, item.PodaciPosiljatelja.AdresaBroj,
                     item.PodaciPosiljatelja.Mjesto, item.PodaciPosiljatelja.PostanskiBroj, item.PodaciPosiljatelja.OznakaZemlje, item.PodaciPosiljatelja.VAT, item.PodaciPosiljatelja.Email)),
                 new XElement(cac + "AccountingCustomerParty", Strana(item.PodaciPrimatelja.OIB, item.PodaciPrimatelja.Naziv, item.PodaciPrimatelja.Adresa, item.PodaciPrimatelja.AdresaBroj,
@@ -67,16 +69,17 @@ namespace MojERacun
                         iznos("TaxableAmount", p.OporezivIznos), iznos("TaxAmount", p.IznosPoreza),
                         Kategorija("TaxCategory", p.StopaPoreza, p.OslobodjenoPoreza, p.Neoporezivo, p.NazivOslobodjenjaPoreza)))),
                 new XElement(cac + "LegalMonetaryTotal",
-                    iznos("LineExtensionAmount", stavke.Sum(s => s.OporezivIznos)),
-                    iznos("TaxExclusiveAmount", r.IznosRacunaBezPoreza),
-                    iznos("TaxInclusiveAmount", r.IznosRacuna),
-                    r.UkupanPopust == 0 ? null : iznos("AllowanceTotalAmount", r.UkupanPopust),
+                    iznos("LineExtensionAmount", osnovica),
+                    iznos("TaxExclusiveAmount", osnovica),
+                    iznos("TaxInclusiveAmount", osnovica + r.UkupanPorez),
                     r.IznosPredujma == 0 ? null : iznos("PrepaidAmount", r.IznosPredujma),
-                    iznos("PayableAmount", r.IznosZaPlacanje)),
+                    iznos("PayableAmount", osnovica + r.UkupanPorez - r.IznosPredujma)),
                 stavke.Select((s, i) => new XElement(cac + (odobrenje ? "CreditNoteLine" : "InvoiceLine"),
                     new XElement(cbc + "ID", i + 1),
                     new XElement(cbc + (odobrenje ? "CreditedQuantity" : "InvoicedQuantity"), new XAttribute("unitCode", string.IsNullOrEmpty(s.SifraJediniceMjere) ? "H87" : s.SifraJediniceMjere), s.Kolicina.ToString(CultureInfo.InvariantCulture)),
-                    iznos("LineExtensionAmount", s.OporezivIznos),
+                    iznos("LineExtensionAmount", s.IznosSPorezom),
+                    s.Popust == 0 ? null : new XElement(cac + "AllowanceCharge", new XElement(cbc + "ChargeIndicator", "false"),
+                        new XElement(cbc + "AllowanceChargeReasonCode", "95"), new XElement(cbc + "AllowanceChargeReason", "Popust"), iznos("Amount", s.Popust)),
                     new XElement(cac + "Item",
                         new XElement(cbc + "Name", s.NazivArtikla),
                         string.IsNullOrEmpty(s.SifraArtikla) ? null : new XElement(cac + "SellersItemIdentification", new XElement(cbc + "ID", s.SifraArtikla)),
@@ -102,6 +105,23 @@ namespace MojERacun
                 new XElement(cac + "PartyTaxScheme", new XElement(cbc + "CompanyID", string.IsNullOrEmpty(vat) ? zemlja + oib : vat), new XElement(cac + "TaxScheme", new XElement(cbc + "ID", "VAT"))),
                 new XElement(cac + "PartyLegalEntity", new XElement(cbc + "RegistrationName", naziv), new XElement(cbc + "CompanyID", oib)),
                 string.IsNullOrEmpty(email) ? null : new XElement(cac + "Contact", new XElement(cbc + "ElectronicMail", email)));
+        }
+
+        /// <summary>
+        /// MIME oznaka privitka: pozivatelji daju vrstu kao nastavak datoteke (".pdf"), UBL traži MIME tip (application/pdf)
+        /// </summary>
+        public static string MimeTip(string tip)
+        {
+            switch ((tip ?? "").Trim().ToLowerInvariant())
+            {
+                case ".pdf": return "application/pdf";
+                case ".png": return "image/png";
+                case ".jpg": case ".jpeg": return "image/jpeg";
+                case ".csv": return "text/csv";
+                case ".xlsx": return "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+                case ".ods": return "application/vnd.oasis.opendocument.spreadsheet";
+                default: return tip ?? "";
+            }
         }
 
         private static XElement Kategorija(string element, decimal stopa, bool oslobodjeno, bool neoporezivo, string razlog)

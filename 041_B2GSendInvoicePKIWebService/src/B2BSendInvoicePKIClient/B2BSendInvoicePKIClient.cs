@@ -65,7 +65,7 @@ namespace B2BSendInvoicePKIClient.XML
 {
     public class CreateInvoiceXML
     {
-        public XmlDocument getSignedInvoice(EracunClass item, List<AttachmentFina> atts, string certPath, string certPass, bool prod)
+        public byte[] getSignedInvoice(EracunClass item, List<AttachmentFina> atts, string certPath, string certPass, bool prod)
         {
             return new B2GSendInvoicePKIClient.XML.CreateInvoiceXML().getSignedInvoice(item, atts?.Cast<B2GSendInvoicePKIClient.AttachmentFina>().ToList(), certPath, certPass, prod);
         }

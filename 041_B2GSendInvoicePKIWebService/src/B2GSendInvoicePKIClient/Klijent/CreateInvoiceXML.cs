@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Xml;
@@ -8,14 +9,15 @@ using eRacunCenter;
 namespace B2GSendInvoicePKIClient.XML
 {
     /// <summary>
-    /// UBL 2.1 račun (isti oblik kao za moj-eRačun) potpisan XML potpisom certifikata pošiljatelja (.p12) u UBLExtensions
+    /// UBL 2.1 račun (isti oblik kao za moj-eRačun) potpisan XML potpisom certifikata pošiljatelja (.p12) u UBLExtensions,
+    /// kao UTF-8 bajtovi (tako ga pozivatelji spremaju i šalju)
     /// </summary>
     public class CreateInvoiceXML
     {
         const string ext = "urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2";
 
         /// <param name="prod">produkcijski ili demo račun (sadržaj računa je isti)</param>
-        public XmlDocument getSignedInvoice(EracunClass item, List<AttachmentFina> atts, string certPath, string certPass, bool prod)
+        public byte[] getSignedInvoice(EracunClass item, List<AttachmentFina> atts, string certPath, string certPass, bool prod)
         {
             List<MojERacun.AttachmentIn> privitci = (atts ?? new List<AttachmentFina>())
                 .Select(a => new MojERacun.AttachmentIn { Filename = a.Filename, Type = a.Type, Base64Value = a.Base64Value, FilePath = a.FilePath }).ToList();
@@ -43,7 +45,7 @@ namespace B2GSendInvoicePKIClient.XML
             potpis.ComputeSignature();
 
             sadrzaj.AppendChild(doc.ImportNode(potpis.GetXml(), true));
-            return doc;
+            return Encoding.UTF8.GetBytes(doc.OuterXml);
         }
     }
 }

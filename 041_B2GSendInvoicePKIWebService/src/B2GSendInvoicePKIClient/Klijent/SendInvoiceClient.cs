@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
-using System.Xml;
 using B2GSendInvoicePKIClient.B2GSendInvoicePKIWebService;
 using eRacunCenter;
 
@@ -48,8 +46,7 @@ namespace B2GSendInvoicePKIClient
         {
             try
             {
-                XmlDocument potpisan = new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo);
-                var ack = posalji(Encoding.UTF8.GetBytes(potpisan.OuterXml));
+                var ack = posalji(new XML.CreateInvoiceXML().getSignedInvoice(item, atts, certificateUrl, certificatePass, !demo));
                 if (ack.status == "ACCEPTED")
                     invoiceId = ack.id;
                 else
