@@ -1520,28 +1520,28 @@ namespace LanraLin
       private void banke_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje banki..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Banka), "Učitavanje banki..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Banke), "Učitavanje banki..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void porezneStope_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje poreznih stopa..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.PorezneStope), "Učitavanje poreznih stopa..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticniTab(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticniTab.KategorijePoreza), "Učitavanje poreznih stopa..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void drzave_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje država.. Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Drzava), "Učitavanje banki..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Drzave), "Učitavanje banki..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void mjesta_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje mjesta...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Grad), "Učitavanje mjesta..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Mjesta), "Učitavanje mjesta..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1612,7 +1612,7 @@ namespace LanraLin
       private void mjestoTroska_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje mjesta troška..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.MjestoTroska), "Učitavanje mjesta troška..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.MjestaTroska), "Učitavanje mjesta troška..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1633,7 +1633,7 @@ namespace LanraLin
       private void matOrganizacijskeJedinice_Click(object sender, RoutedEventArgs e)
       {
          CallWaitSplash("Učitavanje organizacijskih jedinica..Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.OrganizacijskaJedinica), "Učitavanje organizacijskih jedinica..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.OrganizacijskeJedinice), "Učitavanje organizacijskih jedinica..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1641,7 +1641,7 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam djelatnike...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Djelatnik), "Učitavanje djelatnika..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Djelatnici), "Učitavanje djelatnika..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1650,7 +1650,7 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam porezna mjesta...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznoMjesto), "Učitavanje poreznih mjesta..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznaMjesta), "Učitavanje poreznih mjesta..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1658,13 +1658,13 @@ namespace LanraLin
       {
          ObscurationOn(.3f);
          CallWaitSplash("Učitavam porezne ispostave...Pričekajte molim..");
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PoreznaIspostava), "Učitavanje poreznih ispostava..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.PorezneIspostave), "Učitavanje poreznih ispostava..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
       private void matFunkcije_Click(object sender, RoutedEventArgs e)
       {
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Funkcija), "Učitavanje funkcija..Pričekajte molim..");
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.Funkcije), "Učitavanje funkcija..Pričekajte molim..");
          RefreshActiveButtons(sender as Button);
       }
 
@@ -1768,7 +1768,7 @@ namespace LanraLin
 
       private void nedef_Click(object sender, RoutedEventArgs e)
       {
-         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.NepoznateSifre, false, false));
+         OpenUserControlMethod(new WMaticni(QuavaRo.VizitMaticniEnums.VizitMaticniEnum.EvvarenMaticni.None, false, false));
          NXMsgBox.Show("Niste ovlašteni za upotrebu!", "", MessageBoxButton.OK, MessageBoxImage.Error);
       }
 

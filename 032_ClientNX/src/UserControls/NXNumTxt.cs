@@ -7,7 +7,7 @@ using NXControlLibrary.HelpMethods;
 namespace NXControlLibrary.UserControls
 {
     /// <summary>
-    /// WPF brojčani TextBox (blizanac WinForms NumericTextBox): samo znamenke, decimalni znak i minus; prazan tekst je "0"; Enter prelazi na sljedeću kontrolu.
+    /// WPF brojčani TextBox (blizanac WinForms NumericTextBox): samo znamenke, decimalni znak i minus; prazan tekst je "0"; Enter prelazi na sljedeću kontrolu (ako to već nije učinio handler pozivatelja).
     /// </summary>
     public class NXNumTxt : TextBox
     {
@@ -49,12 +49,47 @@ namespace NXControlLibrary.UserControls
             set { Text = value.ToString(numberFormatInfo); }
         }
 
+        public short ValueAsI16
+        {
+            get
+            {
+                int value = ValueAsI32;
+                return value <= short.MinValue ? short.MinValue : value >= short.MaxValue ? short.MaxValue : (short)value;
+            }
+            set { Text = value.ToString(numberFormatInfo); }
+        }
+
+        private string zadnjiIspravanText = "0";
+
+        /// <summary>
+        /// Kad je TextBoxChangingHandle postavljen, kontrola sama obrađuje promjenu teksta: tekst koji nije broj (npr. zalijepljen) vraća se na zadnji ispravan.
+        /// </summary>
+        protected override void OnTextChanged(TextChangedEventArgs e)
+        {
+            if (TextBoxChangingHandle && Text != numberFormatInfo.NegativeSign && Text != numberFormatInfo.NumberDecimalSeparator && !decimal.TryParse(Text, numberStyle, numberFormatInfo, out _))
+            {
+                Text = zadnjiIspravanText;
+                CaretIndex = Text.Length;
+                return;
+            }
+            zadnjiIspravanText = Text;
+            base.OnTextChanged(e);
+        }
+
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)
         {
+            if (e.Text == numberFormatInfo.NumberGroupSeparator)
+            {
+                //KAO NumericTextBox: GRUPNI SEPARATOR POSTAJE DECIMALNI
+                e.Handled = true;
+                SelectedText = numberFormatInfo.NumberDecimalSeparator;
+                CaretIndex = SelectionStart + SelectionLength;
+                return;
+            }
             foreach (char c in e.Text)
             {
                 if (!char.IsDigit(c) && c.ToString() != numberFormatInfo.NumberDecimalSeparator
-                    && c.ToString() != numberFormatInfo.NumberGroupSeparator && c.ToString() != numberFormatInfo.NegativeSign)
+                    && c.ToString() != numberFormatInfo.NegativeSign)
                 {
                     e.Handled = true;
                     return;
@@ -71,8 +106,14 @@ namespace NXControlLibrary.UserControls
         {
             if (e.Key == Key.Return)
             {
-                HelpSystem.SendKey(Key.Tab);
-                e.Handled = true;
+                //ENTER OSTAJE NEOBRAĐEN DA GA DOBIJU I HANDLERI POZIVATELJA; PRELAZAK DALJE SAMO AKO NITKO NIJE POMAKNUO FOKUS
+                Dispatcher.BeginInvoke(new System.Action(() =>
+                {
+                    if (IsKeyboardFocusWithin)
+                    {
+                        HelpSystem.SendKey(Key.Tab);
+                    }
+                }));
             }
             base.OnPreviewKeyDown(e);
         }

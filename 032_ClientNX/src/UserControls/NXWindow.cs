@@ -37,6 +37,20 @@ namespace NXControlLibrary.UserControls
             {
                 WindowStartupLocation = WindowStartupLocation.CenterScreen;
             }
+            // boje teme (ColorSchema.Set*Theme) zapisane u resursima glavnog prozora vrijede i u ovom prozoru
+            try
+            {
+                if (Application.Current?.MainWindow != null && Application.Current.MainWindow != this)
+                {
+                    Resources.MergedDictionaries.Add(Application.Current.MainWindow.Resources);
+                }
+            }
+            catch { }
+            if (TryFindResource("ColUniversalPanelBackground") != null)
+            {
+                SetResourceReference(BackgroundProperty, "ColUniversalPanelBackground");
+            }
+            SetResourceReference(BorderBrushProperty, "ColBorderBrushMain");
             // kontrola se po zatvaranju odvaja od prozora da je pozivatelj može smjestiti u novi NXWindow
             Closed += (s, e) => Content = null;
         }

@@ -89,7 +89,8 @@ namespace NXControlLibrary.UserControls
                 }
                 try
                 {
-                    _selectedDate = _selectedDate.Value.Date.AddHours(txtHour.ValueAsI32).AddMinutes(txtMinutes.ValueAsI32);
+                    _selectedDate.Value.AddHours(txtHour.ValueAsI32);
+                    _selectedDate.Value.AddMinutes(txtMinutes.ValueAsI32);
                 }
                 catch
                 {

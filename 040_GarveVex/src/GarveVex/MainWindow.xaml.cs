@@ -863,7 +863,7 @@ namespace GarveVex
             }
 
             CallWaitSplash("Učitavanje poreznih stopa..Pričekajte molim..");
-            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.PorezneStope), "Učitavanje poreznih stopa..Pričekajte molim..");
+            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.KategorijePoreza), "Učitavanje poreznih stopa..Pričekajte molim..");
             RefreshActiveButtons(sender as Button);
         }
 
@@ -992,7 +992,7 @@ namespace GarveVex
             }
 
             CallWaitSplash("Učitavanje tečajnih lista..Pričekajte molim..");
-            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.TecajnaLista), "Učitavanje tečajnih lista..Pričekajte molim..");
+            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.TecajneListe), "Učitavanje tečajnih lista..Pričekajte molim..");
             RefreshActiveButtons(sender as Button);
         }
 
@@ -1088,7 +1088,7 @@ namespace GarveVex
             }
 
             CallWaitSplash("Učitavanje valuta..Pričekajte molim..");
-            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.VrsteValuta), "Učitavanje valuta..Pričekajte molim..");
+            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticniTab(VizitMaticniEnum.EvvarenMaticniTab.Valute), "Učitavanje valuta..Pričekajte molim..");
             RefreshActiveButtons(sender as Button);
         }
 
@@ -1175,7 +1175,7 @@ namespace GarveVex
 
             ObscurationOn(0.3f);
             CallWaitSplash("Učitavam porezne ispostave...Pričekajte molim..");
-            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticni(VizitMaticniEnum.EvvarenMaticni.PoreznaIspostava), "Učitavanje poreznih ispostava..Pričekajte molim..");
+            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticni(VizitMaticniEnum.EvvarenMaticni.PorezneIspostave), "Učitavanje poreznih ispostava..Pričekajte molim..");
             RefreshActiveButtons(sender as Button);
         }
 
@@ -1254,7 +1254,7 @@ namespace GarveVex
 
         private void nedef_Click(object sender, RoutedEventArgs e)
         {
-            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticni(VizitMaticniEnum.EvvarenMaticni.Nedefinirano, false, false), "Učitavanje podataka...");
+            OpenUserControlMethod(new Evvaren.Views.MaticniPodaci.WMaticni(VizitMaticniEnum.EvvarenMaticni.None, false, false), "Učitavanje podataka...");
             NXMsgBox.Show("Niste ovlašteni za upotrebu!", "Vizit", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 

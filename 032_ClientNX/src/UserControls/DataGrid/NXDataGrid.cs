@@ -61,6 +61,14 @@ namespace NXControlLibrary.UserControls
 
         public NXDataGrid()
         {
+            //BOJE TEME (ColorSchema.Set*Theme): ZAGLAVLJA STUPACA I RUBOVI
+            Style zaglavlje = new Style(typeof(System.Windows.Controls.Primitives.DataGridColumnHeader));
+            zaglavlje.Setters.Add(new Setter(BackgroundProperty, new DynamicResourceExtension("ColMenuPanel3")));
+            zaglavlje.Setters.Add(new Setter(BorderBrushProperty, new DynamicResourceExtension("ColBorderBrushMain")));
+            zaglavlje.Setters.Add(new Setter(BorderThicknessProperty, new Thickness(0, 0, 1, 1)));
+            zaglavlje.Setters.Add(new Setter(PaddingProperty, new Thickness(4, 2, 4, 2)));
+            ColumnHeaderStyle = zaglavlje;
+            SetResourceReference(BorderBrushProperty, "ColBorderBrushMain");
             Loaded += (s, e) =>
             {
                 if (ScrollViewerIntern != null) return;

@@ -764,6 +764,7 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 		txtdate1.KeyDown += txtFilter_KeyDown;
 		txtdate2.KeyDown += txtFilter_KeyDown;
 		RefreshBWTotalValues();
+		RefreshBWFilter();
 		ReadListOfHiddenColumns = new List<string>();
 		ReadListSortedColumns = new List<SortedColumnsClass>();
 		WriteListOfHiddenColumns = new List<string>();
@@ -829,7 +830,10 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 	{
 		try
 		{
-			this._FilterChanged?.Invoke(this, null);
+			base.Dispatcher.Invoke(delegate
+			{
+				this._FilterChanged?.Invoke(this, null);
+			});
 		}
 		catch (Exception)
 		{
@@ -1725,6 +1729,10 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 				filterChanged(this, e);
 				bWorkerForTotalValues.CancelAsync();
 				RefreshBrojZapisa();
+				if (!bwFilter.IsBusy)
+				{
+					bwFilter.RunWorkerAsync();
+				}
 				RefreshBWTotalValues();
 				bWorkerForTotalValues.RunWorkerAsync();
 			}

@@ -97,11 +97,11 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
             NXWindow popupOperater;
             if (txtPartnerLokacija.Text != string.Empty && txtPartnerLokacija.SelectedItem == null)
             {
-                popupOperater = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(EvvarenMaticni.Lokacije, true, null, FilterPart, null, false, true, txtPartnerLokacija.Text, true), true, "1", true);
+                popupOperater = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(EvvarenMaticni.PartnerLokacije, true, null, FilterPart, null, false, true, txtPartnerLokacija.Text, true), true, "1", true);
             }
             else
             {
-                popupOperater = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(EvvarenMaticni.Lokacije, true, null, FilterPart, null, false, false, "", true), true, "1", true);
+                popupOperater = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(EvvarenMaticni.PartnerLokacije, true, null, FilterPart, null, false, false, "", true), true, "1", true);
             }
             DSPartnerLokacije.GetForCombo(txtPartnerLokacija, btnAddLokacija, popupOperater);
         }

@@ -19,6 +19,8 @@ namespace Evvaren.Views.MaticniPodaci
         #region Metode
             private void TextBoxEnabling(Boolean value)
             {
+                //BOJA PANELA ZA UNOS PO TEMI: PREGLED / UNOS I IZMJENA
+                obradaPod.SetResourceReference(Border.BackgroundProperty, value ? "ColEditPanelEditState" : "ColEditPanel");
                 switch (_mat)
                 {
                     case ZalnotecMaticniEnum.EvvarenMaticni.Banke:

@@ -135,6 +135,9 @@ namespace Evvaren.Views.MaticniPodaci
         public WMaticniTab(ZalnotecMaticniEnum.EvvarenMaticniTab mat = ZalnotecMaticniEnum.EvvarenMaticniTab.None)
         {
             InitializeComponent();
+            //BOJE TEME (ColorSchema.Set*Theme): KARTICE I NJIHOV RUB
+            tabControl.SetResourceReference(Control.BackgroundProperty, "ColUniversalPanelBackground");
+            tabControl.SetResourceReference(Control.BorderBrushProperty, "ColBorderBrushMain");
 
             _mat = mat;
             switch (_mat)
@@ -396,19 +399,19 @@ namespace Evvaren.Views.MaticniPodaci
                         #region PARTNERI
 
                         if (page2.IsSelected && page2.Content is null)
-                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartneriStr, false, null, _mainRow, null, true);
+                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartnerGrupa_Partneri, false, null, _mainRow, null, true);
                         if (page3.IsSelected)
                         {
                             if (page3.Content is null)
-                                page3.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartneriBankovniRacuni, false, null, _mainRow, null, true);
+                                page3.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartnerRacuni, false, null, _mainRow, null, true);
 
                             _mainRow = (page2.Content as WMaticni).SelectedRow;
                         }
 
                         if (page4.IsSelected && page4.Content is null)
-                            page4.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartneriKontaktOsobe, false, null, _mainRow, null, true);
+                            page4.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartnerKontakti, false, null, _mainRow, null, true);
                         if (page5.IsSelected && page5.Content is null)
-                            page5.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartneriAdrese, false, null, _mainRow, null, true);
+                            page5.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartnerLokacije, false, null, _mainRow, null, true);
                         break;
                     #endregion
                     case ZalnotecMaticniEnum.EvvarenMaticniTab.Valute:
@@ -422,9 +425,9 @@ namespace Evvaren.Views.MaticniPodaci
                         #region TECAJNE LISTE
 
                         if (page2.IsSelected && page2.Content is null)
-                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.TecajneListeStr, false, null, _mainRow, this, true);
+                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.TecajneListeMaster, false, null, _mainRow, this, true);
                         if (page3.IsSelected && page3.Content is null)
-                            page3.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.TecajneListeValuteTecajevi, false, null, _mainRow, this, true);
+                            page3.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.TecajneListe, false, null, _mainRow, this, true);
                         break;
 
                     #endregion
@@ -432,14 +435,14 @@ namespace Evvaren.Views.MaticniPodaci
                         #region POSLOVNI SUBJEKT
 
                         if (page2.IsSelected && page2.Content is null)
-                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PoslovniSubjektiRacuni, false, null, _mainRow, null, true);
+                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PoslovniSubbjektRacuni, false, null, _mainRow, null, true);
                         break;
                     #endregion
                     case ZalnotecMaticniEnum.EvvarenMaticniTab.KategorijePoreza:
                         #region KATEGORIJE POREZA
 
                         if (page2.IsSelected && page2.Content is null)
-                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.KategorijePorezaStavke, false, null, _mainRow, null, true);
+                            page2.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PorezneStope, false, null, _mainRow, null, true);
                         break;
                         #endregion
                 }

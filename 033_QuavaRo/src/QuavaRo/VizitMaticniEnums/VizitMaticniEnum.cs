@@ -30,33 +30,7 @@ namespace QuavaRo.VizitMaticniEnums
             TecajneListeMaster,
             PorezneIspostave,
             TecajneListeZagBanke,
-            RadnaMjesta,
-
-            // starija (Zalnotec) imena i imena iz izbornika: iste vrste pod drugim imenom
-            Nedefinirano = None,
-            NepoznateSifre = None,
-            Lokacije = PartnerLokacije,
-            PartneriAdrese = PartnerLokacije,
-            PartneriBankovniRacuni = PartnerRacuni,
-            PartneriKontaktOsobe = PartnerKontakti,
-            PartneriStr = PartnerGrupa_Partneri,
-            TecajneListeStr = TecajneListeMaster,
-            TecajneListeValuteTecajevi = TecajneListe,
-            PoslovniSubjektiRacuni = PoslovniSubbjektRacuni,
-            KategorijePorezaStavke = PorezneStope,
-            Banka = Banke,
-            Drzava = Drzave,
-            Grad = Mjesta,
-            Djelatnik = Djelatnici,
-            Funkcija = Funkcije,
-            MjestoTroska = MjestaTroska,
-            Mjesto_troska = MjestaTroska,
-            OrganizacijskaJedinica = OrganizacijskeJedinice,
-            Org_jed = OrganizacijskeJedinice,
-            PoreznaIspostava = PorezneIspostave,
-            PoreznoMjesto = PoreznaMjesta,
-            Partner = Partneri,
-            Basic = Partneri
+            RadnaMjesta
         }
 
         public enum EvvarenMaticniTab
@@ -68,12 +42,7 @@ namespace QuavaRo.VizitMaticniEnums
             GrupePartnera,
             PoslovniSubjekt,
             KategorijePoreza,
-            TecajneListe,
-
-            // imena iz izbornika
-            PorezneStope = KategorijePoreza,
-            TecajnaLista = TecajneListe,
-            VrsteValuta = Valute
+            TecajneListe
         }
 
         public enum UvozFinancijskoEnum

@@ -22,13 +22,13 @@ namespace GarveVex.Postavke
             InitializeComponent();
             NXWindow protW;
 
-            NXWindow loadWin = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Mjesto_troska, true, null, null, null, false, true, "", true), true, "1", true);
-            protW = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Mjesto_troska, true, null, null, null, false, false, "", true), true, "1", true);
+            NXWindow loadWin = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.MjestaTroska, true, null, null, null, false, true, "", true), true, "1", true);
+            protW = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.MjestaTroska, true, null, null, null, false, false, "", true), true, "1", true);
             DSMjestaTroska.GetForCombo(txtProtokolMjestoTroska, btnAddMjestoTroska, protW, loadWin);
 
             txtProtokolMjestoTroska.SelectedIndex = -1;
-            NXWindow loadWin2 = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Org_jed, true, null, null, null, false, true, "", true), true, "1", true);
-            protW = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Org_jed, true, null, null, null, false, false, "", true), true, "1", true);
+            NXWindow loadWin2 = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.OrganizacijskeJedinice, true, null, null, null, false, true, "", true), true, "1", true);
+            protW = new NXWindow(new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.OrganizacijskeJedinice, true, null, null, null, false, false, "", true), true, "1", true);
             DSOrganizacijskeJedinice.GetForCombo(txtProtokolOJ, btnAddOrgJed, protW, loadWin2);
             txtProtokolOJ.SelectedIndex = -1;
             if (PutniNaloziStatic.evvarenPostavke.GetProtokolOrgJedinica != null)

@@ -459,7 +459,7 @@ namespace LanraLin.VeleprodajniRacun
         {
             try
             {
-                    NXWindow wpicker = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Partner, true));
+                    NXWindow wpicker = new NXWindow(new Evvaren.Views.MaticniPodaci.WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.Partneri, true));
                     wpicker.ShowDialog();
                     if (wpicker.DialogResult != null && (bool)wpicker.DialogResult == true)
                     {

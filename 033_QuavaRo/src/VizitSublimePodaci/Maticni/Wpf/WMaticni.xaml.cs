@@ -263,10 +263,18 @@ namespace Evvaren.Views.MaticniPodaci
                             }
                             break;
                         case VizitMaticniEnum.EvvarenMaticni.Funkcije:
-                            returnValue = mainDataGridControl.CustDataGrid.SelectedItem as Funkcija;
+                            var Item25 = mainDataGridControl.CustDataGrid.SelectedItem as Funkcija;
+                            if (Item25 != null)
+                            {
+                                returnValue = dContext.Funkcija.Where(x => x.Id == Item25.Id).First();
+                            }
                             break;
                         case VizitMaticniEnum.EvvarenMaticni.RadnaMjesta:
-                            returnValue = mainDataGridControl.CustDataGrid.SelectedItem as DjelatnikRadnoMjesto;
+                            var Item26 = mainDataGridControl.CustDataGrid.SelectedItem as DjelatnikRadnoMjesto;
+                            if (Item26 != null)
+                            {
+                                returnValue = dContext.DjelatnikRadnoMjesto.Where(x => x.Id == Item26.Id).First();
+                            }
                             break;
                     }//END OF SWITCH
                 }

@@ -354,7 +354,7 @@ namespace LanraLin.VeleprodajniRacun
             try
             {
                
-                ZalnotecMaticniEnum.EvvarenMaticni evvarenMaticni = ZalnotecMaticniEnum.EvvarenMaticni.Basic;
+                ZalnotecMaticniEnum.EvvarenMaticni evvarenMaticni = ZalnotecMaticniEnum.EvvarenMaticni.Partneri;
                 bool modal = true;
 
                 Evvaren.Views.MaticniPodaci.WMaticni mat = new Evvaren.Views.MaticniPodaci.WMaticni(evvarenMaticni, modal, null, null, null, false, false, "", true);

@@ -102,6 +102,30 @@ namespace Evvaren.Views.MaticniPodaci
             }
             mainDataGridControl.CustDataGrid.ItemsSource = cv;
             mainDataGridControl.CustDataGrid.SelectionChanged += dataGrid_SelectionChanged;
+            mainDataGridControl.CustDataGrid.MouseDoubleClick += dataGrid_OdabirRetka;
+            mainDataGridControl.CustDataGrid.PreviewKeyDown += dataGrid_OdabirRetka;
+        }
+
+        //ODABIR RETKA: U MODALNOM PROZORU (hideDataInput) DVOKLIK ILI ENTER NA RETKU ZATVARA PROZOR S TIM RETKOM, KAO SPREMI KOD _spremiCloseParent
+        private void dataGrid_OdabirRetka(object sender, InputEventArgs e)
+        {
+            if (!_hideDataInput || SelectedRow == null || (e is KeyEventArgs k && k.Key != Key.Return))
+            {
+                return;
+            }
+            Window window = Window.GetWindow(this);
+            if (window != null)
+            {
+                try
+                {
+                    window.DialogResult = true;
+                    e.Handled = true;
+                }
+                catch (InvalidOperationException)
+                {
+                    //PROZOR NIJE OTVOREN SA ShowDialog: NEMA ŠTO VRATITI
+                }
+            }
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)

@@ -658,8 +658,8 @@ namespace Evvaren.Views.MaticniPodaci
                             (_selected as DataEvvarenMain.Partner).Web = dpPartneri.txtWeb.Text;
                             (_selected as DataEvvarenMain.Partner).PDVBroj = dpPartneri.txtPDVBroj.Text;
                             (_selected as DataEvvarenMain.Partner).KamatnaStopaZaObracun = dpPartneri.txtDogKamata.ValueAsDcm;
-                            (_selected as DataEvvarenMain.Partner).RokDospijecaKupac = (short)dpPartneri.txtRokDospijecaKupac.ValueAsI32;
-                            (_selected as DataEvvarenMain.Partner).RokDospijecaDobavljac = (short)dpPartneri.txtRokDospijecaDobavljac.ValueAsI32;
+                            (_selected as DataEvvarenMain.Partner).RokDospijecaKupac = dpPartneri.txtRokDospijecaKupac.ValueAsI16;
+                            (_selected as DataEvvarenMain.Partner).RokDospijecaDobavljac = dpPartneri.txtRokDospijecaDobavljac.ValueAsI16;
                             (_selected as DataEvvarenMain.Partner).KrajnjaPotrosnja = dpPartneri.chkKrajnjaPotrosnja.IsChecked.Value;
                             (_selected as DataEvvarenMain.Partner).PorezniBroj = dpPartneri.txtPorezniBroj.Text;
                             (_selected as DataEvvarenMain.Partner).VrstaRacuna = (dpPartneri.txtVrstaRacuna.SelectedItem as HelpManager.HelpBussinessClasses.BVrstaRacuna).Vrijednost.ToString();
@@ -755,7 +755,7 @@ namespace Evvaren.Views.MaticniPodaci
 
                             _selected = new ValutaApoen();
                             (_selected as ValutaApoen).Valuta_Id = (valutaApoen.txtValuta.SelectedItem as Valuta).Id;
-                            (_selected as ValutaApoen).Apoen = (short)valutaApoen.txtApoen.ValueAsI32;
+                            (_selected as ValutaApoen).Apoen = valutaApoen.txtApoen.ValueAsI16;
                             (_selected as ValutaApoen).Aktivan = true;
 
                             _newOrUpdatedRow = _selected;
