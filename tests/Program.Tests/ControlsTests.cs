@@ -3,6 +3,8 @@ using System.Threading;
 using System.Windows.Forms;
 using NXControlLibrary;
 using NXControlLibrary.ColorManagment;
+using NXControlLibrary.Extensions;
+using DataEvvarenMain;
 using Xunit;
 
 namespace Program.Tests
@@ -87,6 +89,19 @@ namespace Program.Tests
                 Assert.True(box.Pritisni('-'));
                 Assert.Equal("5.50", box.Text);
             }
+        }
+
+        // Stupci grida (NXCustomDataGrid) vežu se na putanju svojstva ("Mjesto.Drzava.Naziv"); filtar i zbrojevi je čitaju s GetPropValue.
+        [Fact]
+        public void GetPropValue_TockastaPutanjaPrazanDioINepostojeceSvojstvo()
+        {
+            var banka = new Banka { Naziv = "Zagrebačka banka", Mjesto = new Mjesto { Naziv = "Zagreb", Drzava = new Drzava { Naziv = "Hrvatska" } } };
+
+            Assert.Equal("Zagreb", banka.GetPropValue("Mjesto.Naziv"));
+            Assert.Equal("Hrvatska", banka.GetPropValue<string>("Mjesto.Drzava.Naziv"));
+            Assert.Null(new Banka { Naziv = "Bez mjesta" }.GetPropValue("Mjesto.Drzava.Naziv"));
+            Assert.Null(banka.GetPropValue("Mjesto.Nepostojece"));
+            Assert.Equal(0, banka.GetPropValue<int>("Mjesto.Nepostojece"));
         }
     }
 }

@@ -325,10 +325,16 @@ namespace Evvaren.Validations
         {
             if (sb.Length > 0)
             {
-                NXMsgBox.Show("Podaci nisu ispravni : \r\n" + sb.ToString(), "Vizit", MessageBoxButton.OK, MessageBoxImage.Hand);
+                PrikaziPoruku(sb);
                 return false;
             }
             return true;
+        }
+
+        //PORUKA U ZASEBNOJ METODI: PRAVILA BEZ WPF KONTROLA IZVRŠAVAJU SE I BEZ WPF-a (TESTOVI POD MONOM) DOK NEMA POGREŠKE
+        private static void PrikaziPoruku(StringBuilder sb)
+        {
+                NXMsgBox.Show("Podaci nisu ispravni : \r\n" + sb.ToString(), "Vizit", MessageBoxButton.OK, MessageBoxImage.Hand);
         }
     }
 }
