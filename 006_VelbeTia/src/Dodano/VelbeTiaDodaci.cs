@@ -57,43 +57,19 @@ namespace LanraLin
         }
     }
 
-    /// <summary>Prijava SUPERADMIN-a: administrator master baze (e-mail i lozinka).</summary>
+    /// <summary>Prijava proizvođača (SUPERADMIN): nije dostupna, prozor javlja to i zatvara se bez prijave.</summary>
     public class Login : Forms.Form
     {
-        private readonly Forms.TextBox txtKorisnik = new Forms.TextBox { Left = 120, Top = 15, Width = 200 };
-        private readonly Forms.TextBox txtLozinka = new Forms.TextBox { Left = 120, Top = 45, Width = 200, UseSystemPasswordChar = true };
-
         public Login()
         {
             Text = "Vizit eRačun - prijava";
-            ClientSize = new System.Drawing.Size(340, 125);
+            ClientSize = new System.Drawing.Size(340, 95);
             FormBorderStyle = Forms.FormBorderStyle.FixedDialog;
             StartPosition = Forms.FormStartPosition.CenterScreen;
-            Forms.Button btnPrijava = new Forms.Button { Text = "Prijava", Left = 120, Top = 85, Width = 95 };
-            Forms.Button btnOdustani = new Forms.Button { Text = "Odustani", Left = 225, Top = 85, Width = 95, DialogResult = Forms.DialogResult.Cancel };
-            btnPrijava.Click += (s, e) =>
-            {
-                string poruka = Prijava(txtKorisnik.Text.Trim(), txtLozinka.Text);
-                if (poruka != null) { Forms.MessageBox.Show(poruka, "Prijava"); return; }
-                DialogResult = Forms.DialogResult.OK;
-            };
-            Controls.AddRange(new Forms.Control[] { new Forms.Label { Text = "Korisnik (e-mail):", Left = 10, Top = 18, Width = 105 }, txtKorisnik,
-                new Forms.Label { Text = "Lozinka:", Left = 10, Top = 48, Width = 105 }, txtLozinka, btnPrijava, btnOdustani });
-            AcceptButton = btnPrijava;
-            CancelButton = btnOdustani;
-        }
-
-        private static string Prijava(string korisnik, string lozinka)
-        {
-            try
-            {
-                Korisnik k = NXFirstRunWizard.SaltedHash.KorisnikMaster(korisnik, lozinka);
-                return k == null || !k.MasterAdmin ? "Neispravno korisničko ime ili lozinka!" : null;
-            }
-            catch (Exception ex)
-            {
-                return "Spajanje na master bazu nije uspjelo!\r\n" + ex.Message;
-            }
+            Forms.Button btnZatvori = new Forms.Button { Text = "Zatvori", Left = 225, Top = 55, Width = 95, DialogResult = Forms.DialogResult.Cancel };
+            Controls.AddRange(new Forms.Control[] { new Forms.Label { Text = PrijavaKorisnika.PorukaSuperAdmin, Left = 10, Top = 18, Width = 320 }, btnZatvori });
+            AcceptButton = btnZatvori;
+            CancelButton = btnZatvori;
         }
     }
 

@@ -77,6 +77,12 @@ namespace LanraLin
 
             this.Dispatcher.Invoke(new Action(() =>
             {
+                VizitUserData.Login login = new VizitUserData.Login(VizitUserData.VizitApplications.ERacun, false);
+                if (login.ShowDialog() != true)
+                {
+                    Shutdown();
+                    return;
+                }
                 Main m = new Main();
                 m.Show();
             })
