@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using BrinoRen;
+using DataEvvarenReports;
 using Xunit;
 
 namespace Program.Tests
@@ -68,6 +69,18 @@ namespace Program.Tests
             Assert.Equal(16, kategorija.ImaPravoExp.Width);
             Assert.NotNull(kategorija.PrikaziExp);
             Assert.NotEqual(((System.Drawing.Bitmap)kategorija.ImaPravoExp).GetPixel(2, 8), ((System.Drawing.Bitmap)kategorija.PrikaziExp).GetPixel(2, 8));
+        }
+
+        // 019 pretvorba lokalnog izvještaja u web zapis za prikaz u popisu ispisa
+        [Fact]
+        public void PretvorbaLokalnogIzvjestaja()
+        {
+            var r = new Reports { ID = 3, WebID = 40, Title = "Putni nalog", CodeApp = "OBR", CodeModule = "PNL", CodeNr = "003", Custom = true, Aktivan = false, Size = 1.5m };
+            var w = Helpers.ConvertReportsListToWebFilesList(new[] { r }.ToList()).Single();
+            Assert.Equal("OBR", w.CodeApp);
+            Assert.Equal("true", w.Custom);
+            Assert.Equal("false", w.Aktivan);
+            Assert.Equal(1.5m.ToString(), w.Size);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using DataEvvarenMain;
 using DataServicePutniNalozi;
@@ -5,21 +6,30 @@ using DataServicePutniNalozi;
 namespace GarveVex
 {
     /// <summary>
-    /// Punjenje osnovnih šifrarnika putnih naloga pri pokretanju kad su prazni, iz popisa u PutniNaloziPrivremeneTablice i ListePoreznihOznaka.
-    /// Države, iznosi dnevnica i vrste putnih troškova nemaju popis u programu: unose se u matičnim podacima / šifrarnicima.
+    /// Punjenje osnovnih šifrarnika putnih naloga pri pokretanju kad su prazni: države i dnevnice iz kataloga (kao čarobnjak,
+    /// NXFirstRunWizard), ostalo iz popisa u PutniNaloziPrivremeneTablice i ListePoreznihOznaka.
     /// </summary>
     public static class UcitavanjaClass
     {
         public static void CheckForDrzave()
         {
+            if (DataServiceMaticni.DSDrzava.GetAllDrzava(false).Any())
+                return;
+            foreach (Drzava d in NXFirstRunWizard.RestExe.GetDrzave() ?? new List<Drzava>())
+                DataServiceMaticni.DSDrzava.AddDrzava(d);
         }
 
         public static void CheckForDnevnice()
         {
+            if (DSPutniNaloziDnevnice.GetAllPutniNaloziDnevnice(false).Any())
+                return;
+            using (NXFirstRunWizard.KatalogUvoz katalogUvoz = new NXFirstRunWizard.KatalogUvoz())
+                katalogUvoz.UveziDnevnice();
         }
 
         public static void CheckForPutniNaloziVrstaPutnogTroska()
         {
+            // Ne puni ništa: vrste putnih troškova ne daje ni katalog ni popis u programu, unose se u šifrarniku (PutniNaloziVrstaPutnogTroskaUC).
         }
 
         public static void CheckForKategorijeVozila()

@@ -22,6 +22,12 @@ namespace NXFirstRunWizard
 
         private void Bw_DoWork(object sender, DoWorkEventArgs e)
         {
+            UveziDnevnice();
+        }
+
+        /// <summary>Dnevnice iz kataloga (i države koje im nedostaju) u bazu tvrtke; zove je i GarveVex pri pokretanju kad dnevnica nema.</summary>
+        public void UveziDnevnice()
+        {
             try
             {
                 listaDnevnica = RestExe.GetPutniNaloziDnevnice();

@@ -170,9 +170,9 @@ namespace GarveVex
                 if (dnevniceiSati == 0)
                 {
                     if (ukupnoSati >= 8 && ukupnoSati < 12)
-                        return 0.50m;
+                        return 0.00m;
                     else if (ukupnoSati >= 12 && ukupnoSati <= 24)
-                        return 1.00m;
+                        return 0.00m;
                     else
                         ostatakSati = ukupnoSati;
                 }
