@@ -63,7 +63,6 @@ namespace DataManager
             }
             builder.MultipleActiveResultSets = true;
             builder.PersistSecurityInfo = true;
-            builder.ConnectTimeout = 5;
             string connStr = builder.ConnectionString;
             if (!string.IsNullOrEmpty(extra))
                 connStr += ";" + extra.TrimStart(';');

@@ -2,7 +2,7 @@
 // GET /tecajn/v1?datum-primjene=yyyy-MM-dd (HRK lists, up to 2022) and /tecajn-eur/v3?datum-primjene=yyyy-MM-dd
 // (EUR lists, from 2023). It serves the rate lists held in Podaci/*.csv (the stand-in's own sample figures,
 // not HNB's published rates): for the date, the latest list on or before it within that API's period, shaped as
-// 026's parsing code reads it (v1 with HNB's Croatian keys, v3 with snake_case keys, date "datum" as yyyy-MM-dd);
+// HNB sends them (v1 with HNB's Croatian keys, v3 with snake_case keys, date "datum_primjene"; dates as yyyy-MM-dd);
 // [] when there is none.
 using System;
 using System.Collections.Generic;
@@ -118,7 +118,7 @@ namespace HnbStandIn
 
         private static string StavkaV3(string broj, DateTime datum, Tecaj t)
         {
-            return "{\"broj_tecajnice\":\"" + broj + "\",\"datum\":\"" + datum.ToString("yyyy-MM-dd") + "\",\"drzava\":\"" + t.Drzava + "\",\"drzava_iso\":\"" + t.DrzavaIso + "\",\"sifra_valute\":\"" + t.Sifra + "\",\"valuta\":\"" + t.Valuta
+            return "{\"broj_tecajnice\":\"" + broj + "\",\"datum_primjene\":\"" + datum.ToString("yyyy-MM-dd") + "\",\"drzava\":\"" + t.Drzava + "\",\"drzava_iso\":\"" + t.DrzavaIso + "\",\"sifra_valute\":\"" + t.Sifra + "\",\"valuta\":\"" + t.Valuta
                 + "\",\"kupovni_tecaj\":\"" + t.Kupovni + "\",\"srednji_tecaj\":\"" + t.Srednji + "\",\"prodajni_tecaj\":\"" + t.Prodajni + "\"}";
         }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
 using DataEvvarenMain;
 using DataEvvarenMaster;
 using GarleNix;
@@ -119,6 +122,47 @@ namespace Program.Tests
             var pravo = new Prava_Razina_Objekt { Pisanje = true };
             Assert.Equal(160, pravo.PisanjeExp.GetPixel(8, 2).G);
             Assert.Equal(200, pravo.CitanjeExp.GetPixel(8, 2).R);
+        }
+
+        [Fact]
+        public void TravelOrderDaysKilometresAndHours()
+        {
+            var nalog = new PutniNaloziZaglavlje();
+            nalog.PutniNaloziStavke.Add(new PutniNaloziStavke { DatumVrijemeOdlaska = new DateTime(2024, 3, 1, 8, 0, 0), DatumVrijemeDolaska = new DateTime(2024, 3, 20, 18, 0, 0), PocetnoStanjeKm = 10250, ZavrsnoStanjeKm = 10730 });
+            Assert.Equal("NE", nalog.ValidacijaDanaExp);
+            // 1.3. u 8:00 do 31.3. u 9:00: više od 30 dana
+            nalog.PutniNaloziStavke.Add(new PutniNaloziStavke { DatumVrijemeOdlaska = new DateTime(2024, 3, 25, 7, 0, 0), DatumVrijemeDolaska = new DateTime(2024, 3, 31, 9, 0, 0) });
+            Assert.True(nalog.ViseOd30DanaNaPutu);
+            Assert.Equal("DA", nalog.ValidacijaDanaExp);
+            Assert.Equal(480m, nalog.PutniNaloziStavke.First().UkupnoKmExp);
+            Assert.Equal(0m, nalog.PutniNaloziStavke.Last().UkupnoKmExp);
+
+            Assert.Equal(312m, new PutniNaloziLokoVoznja { PocetnoStanjeKm = 45100, ZavrsnoStanjeKm = 45412 }.PrijedjenoKmExp);
+            Assert.Equal(0m, new PutniNaloziLokoVoznja { PocetnoStanjeKm = 45412, ZavrsnoStanjeKm = 45100 }.PrijedjenoKmExp);
+
+            Assert.Equal("10:30", new PutniNaloziDnevniceObracun { BrojSati = 10.5m }.BrojSatMinute);
+            Assert.Equal("00:00", new PutniNaloziDnevniceObracun().BrojSatMinute);
+        }
+
+        [Fact]
+        public void EInvoiceLineAmountsRoundVatAwayFromZero()
+        {
+            CultureInfo kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                // 3 x 3,55 - rabat 0,55 = 10,10; PDV 25 % = 2,525 -> 2,53
+                var stavka = new eRacunDokumentStavke { CijenaKn = 3.55m, Kolicina = 3, RabatIznos = 0.55m, PoreznaStopa = 25 };
+                Assert.Equal("10.10", stavka.CijenaBezPDVExp);
+                Assert.Equal("12.63", stavka.CijenaPDVExp);
+                stavka.RabatIznos = null;
+                Assert.Equal("-.--", stavka.CijenaBezPDVExp);
+                Assert.Equal("-.--", stavka.CijenaPDVExp);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultura;
+            }
         }
 
         [Fact]

@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using HnbStandIn;
+using NXControlLibrary;
 using NXDeviznoPoslovanje;
 using Xunit;
 
@@ -56,6 +58,49 @@ namespace Program.Tests
             Assert.Equal("2", usd.broj_tecajnice);
             Assert.Equal(1, usd.jedinica);
             Assert.Equal(new DateTime(2023, 1, 3), usd.DatumUtvrde);
+        }
+
+        [Fact]
+        public void DayListIsStoredThroughTheDatabase()
+        {
+            // spremanje liste dana (GarveVex, WMaticni) počinje zaglavljem banke HNB u bazi; bez baze tu staje
+            bool spremljeno = true;
+            var sql = PoslaniSql.Snimi(() => spremljeno = NXDeviznoClass.AzurirajTecajnuListuZaDan(new DateTime(2023, 1, 3)));
+            Assert.False(spremljeno);
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[TecajnaListaZaglavljeBanka] AS [Extent1]", upit);
+            Assert.EndsWith("=HNB001", upit);
+
+            // tečaj na dan (NXdev.GetTecajByValutaID) prvo čita valutu kroz 022 DSValute, čija statična polja su WPF
+            // kontrole, pa se pod Monom ne može pozvati
+        }
+
+        [Fact]
+        public void AmountIsRecalculatedFromForeignAmountAndRate()
+        {
+            using (var valuta = new NXComboBoxForms())
+            using (var tecaj = new NumericTextBox { Decimals = 6 })
+            using (var iznos = new NumericTextBox { Decimals = 2 })
+            using (var devIznos = new NumericTextBox { Decimals = 2 })
+            using (var datum = new DateTimePicker { Value = new DateTime(2023, 3, 1) })
+            {
+                new NXDeviznoControlMethodsForms(valuta, tecaj, iznos, devIznos, datum) { ActivateControls = true };
+
+                // od 2023. tečaj je strane valute za 1 EUR: iznos u EUR = devizni iznos / tečaj
+                tecaj.ValueAsDcm = 1.0546m;
+                devIznos.ValueAsDcm = 210.92m;
+                Assert.Equal(200m, iznos.ValueAsDcm);
+
+                tecaj.ValueAsDcm = 0m;
+                devIznos.ValueAsDcm = 50m;
+                Assert.Equal(0m, iznos.ValueAsDcm);
+
+                // do 2022. tečaj je kuna za jedinicu valute: iznos u kunama = devizni iznos * tečaj
+                datum.Value = new DateTime(2022, 12, 30);
+                tecaj.ValueAsDcm = 7.06477m;
+                devIznos.ValueAsDcm = 100m;
+                Assert.Equal(706.48m, iznos.ValueAsDcm);
+            }
         }
 
         [Fact]

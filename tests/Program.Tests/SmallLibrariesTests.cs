@@ -1,7 +1,9 @@
+using System;
 using System.Drawing;
 using System.IO;
 using AldaLix;
 using BriviTra;
+using DataEvvarenMain;
 using GBarcode;
 using HelpManager;
 using Microsoft.Win32;
@@ -104,6 +106,104 @@ namespace Program.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(put + app, false);
                 Registry.CurrentUser.OpenSubKey(@"SOFTWARE\ALMENIX\Vizit\Financijsko", true)?.DeleteValue("TestLozinka", false);
             }
+        }
+
+        [Fact]
+        public void ErrorLogWritesTheInnerExceptionOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "greske_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Exception greska;
+                try { throw new InvalidOperationException("Spremanje nije uspjelo", new IOException("Disk je pun")); }
+                catch (Exception e) { greska = e; }
+                GarleNix.ErrorHandler.WriteErrorTxtFile(dir, "greske", greska, true);
+
+                // putanju spaja s "\\" kao na Windowsima
+                string log = File.ReadAllText(dir + @"\greske.txt");
+                Assert.Contains("> Inner Exception Type: System.IO.IOException", log);
+                Assert.Contains("> Inner Exception : Disk je pun", log);
+                Assert.Contains("> EXCEPTION : Spremanje nije uspjelo", log);
+                Assert.Equal(1, log.Split(new[] { "System.IO.IOException" }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                File.Delete(dir + @"\greske.txt");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RegistryKeyOfTheSuiteIsFound()
+        {
+            const string kljuc = "VizitTestKljuc";
+            try
+            {
+                Registry.CurrentUser.CreateSubKey(@"SOFTWARE\ALMENIX\" + kljuc).Close();
+                Assert.True(RegistryMethods.IfRegKeyExists(kljuc));
+                Assert.False(RegistryMethods.IfRegKeyExists("NemaTakvogKljuca"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\ALMENIX\" + kljuc, false);
+            }
+        }
+
+        [Fact]
+        public void DocumentFromBase64ReplacesAnExistingFileAndSlashInTheName()
+        {
+            // pod Monom je "/" razdjelnik mapa, pa se dokument piše pod samim imenom u tekuću mapu
+            string stara = Environment.CurrentDirectory;
+            string dir = Path.Combine(Path.GetTempPath(), "privici_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                string pdf = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 racun"));
+                File.WriteAllText("Racun 7.pdf", "stari");
+                Assert.True(HelpCreateDocsAndFiles.CreateDocumentFromBase64("Racun 7.pdf", pdf, false));
+                Assert.Equal("%PDF-1.4 racun", File.ReadAllText("Racun 7.pdf"));
+
+                // broj računa "1/2024" u imenu: "/" postaje "-"; ako takav već postoji, novi dobije vrijeme u imenu
+                Assert.True(HelpCreateDocsAndFiles.CreateDocumentFromBase64("Racun 1/2024.pdf.txt", pdf, false));
+                Assert.Equal("%PDF-1.4 racun", File.ReadAllText("Racun 1-2024.pdf"));
+                Assert.True(HelpCreateDocsAndFiles.CreateDocumentFromBase64("Racun 1/2024.pdf", pdf, false));
+                Assert.Single(Directory.GetFiles(dir, "Racun 1-2024_*.pdf"));
+
+                Assert.False(HelpCreateDocsAndFiles.CreateDocumentFromBase64("Racun 8.pdf", "nije base64!", false));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = stara;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static void SpremiPostavke() => throw new InvalidOperationException("Veza prekinuta");
+
+        [Fact]
+        public void ExceptionTextNamesItsMethodAndTheLog()
+        {
+            Exception ex = Assert.Throws<InvalidOperationException>(SpremiPostavke);
+            Assert.Equal("Veza prekinuta - Void SpremiPostavke()\r\n\r\n LOG: Main window -> DoStuff()", HelpLogData.ShowException(ex, true, "Main window -> DoStuff()"));
+            Assert.Equal("Veza prekinuta - ", HelpLogData.ShowException(ex));
+        }
+
+        [Fact]
+        public void SepaPaymentTypesGoThroughTheCompanyDatabase()
+        {
+            SepaPaymentTypeInfo nadjen = new SepaPaymentTypeInfo();
+            var sql = PoslaniSql.Snimi(() => nadjen = DSSepaPaymentTypeInfo.GetSepaPaymentTypeInfoById(3));
+            Assert.Null(nadjen);
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[SepaPaymentTypeInfo] AS [Extent1]", upit);
+            Assert.EndsWith("WHERE [Extent1].[Id] = @p__linq__0\n@p__linq__0=3", upit);
+
+            bool dodan = true;
+            sql = PoslaniSql.Snimi(() => dodan = DSSepaPaymentTypeInfo.AddSepaPaymentTypeInfo(new SepaPaymentTypeInfo { Code = "SALA", Name = "Plaća" }));
+            Assert.False(dodan);
+            Assert.Equal("BEGIN TRANSACTION\n+SepaPaymentTypeInfo", Assert.Single(sql));
         }
 
         [Fact]

@@ -119,6 +119,7 @@ namespace NXDeviznoPoslovanje
             string parsed = string.Empty;
             json = json.Replace("Broj tečajnice", "broj_tecajnice");
             json = json.Replace("Datum primjene", "datum");
+            json = json.Replace("datum_primjene", "datum");
             json = json.Replace("Država", "drzava");
             json = json.Replace("Šifra valute", "sifra_valute");
             json = json.Replace("Valuta", "valuta");

@@ -10,7 +10,6 @@ using DataPartneriMain = DataEvvarenMain;
 using DataServiceMaticniPodaci = DataServiceMaticni.DSPartner;
 using static HelpManager.HelpEnums;
 using static HelpManager.HelpLogData;
-using static HelpManager.HelpLog;
 
 using Evvaren.Validations;
 using Evvaren.Views.MaticniPodaci.DataPanels;
