@@ -106,7 +106,7 @@ namespace DataEvvarenReports
                     CreatedDate = DateTime.Now,
                     CreatedUser = item.CreatedUser,
                     Licenced = false,
-                    Notes = item.Notes,
+                    Notes = "",
                     Size = 0
                 };
                 db.Reports.Add(noviReport);
@@ -147,6 +147,7 @@ namespace DataEvvarenReports
                         temp.CreatedDate = DateTime.Now;
                         temp.CreatedUser = item.CreatedUser;
                         temp.Licenced = false;
+                        temp.Notes = "";
                         temp.Size = 0;
                         db.SaveChanges();
                     }
@@ -173,7 +174,7 @@ namespace DataEvvarenReports
                 {
                     return false;
                 }
-                return temp.VersionNumber != version;
+                return temp.VersionNumber == version;
             }
             catch
             {

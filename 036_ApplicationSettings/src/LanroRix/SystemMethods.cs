@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 
@@ -11,9 +10,9 @@ namespace LanroRix
     public class SystemMethods
     {
         /// <summary>
-        /// NTP poslužitelj: postavka "NtpServer" (app.config appSettings), zadano time.windows.com.
+        /// NTP poslužitelj (time.windows.com); ne dolazi iz postavki.
         /// </summary>
-        public static string NtpServer = ConfigurationManager.AppSettings["NtpServer"] ?? "time.windows.com";
+        public static string NtpServer = "time.windows.com";
 
         /// <summary>
         /// Današnji datum s NTP poslužitelja u obliku "yyyyMMdd"; prazno ako vrijeme nije dohvaćeno.

@@ -69,11 +69,6 @@ namespace BelveRen
             }
         }
 
-        private static bool OsnovnaRazina(Prava_Razina razina)
-        {
-            return new[] { AccountLevelsEnum.Administrator, AccountLevelsEnum.Operater, AccountLevelsEnum.Gost, AccountLevelsEnum.Prilagodeno }.Any(x => ((int)x).ToString() == razina.Sifra);
-        }
-
         private void btnSpremi_Click(object sender, EventArgs e)
         {
             dgvRazine.EndEdit();
@@ -95,11 +90,6 @@ namespace BelveRen
             var zamjena = cboZamjena.SelectedItem as Prava_Razina;
             if (razina == null)
                 return;
-            if (OsnovnaRazina(razina))
-            {
-                MessageBox.Show("Osnovne grupe nije moguće obrisati!", "Grupe", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
             if (zamjena == null || zamjena.Id == razina.Id)
             {
                 MessageBox.Show("Odaberite drugu grupu na koju se prebacuju korisnici!", "Grupe", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -325,14 +325,13 @@ namespace DataEvvarenReports
                         }
                         catch { }
                         Reports report_from_sync = rs.ReportRowResult;
-                        DSReports.AddReport(report_from_sync);
-                        report_from_sync.ID = DSReports.GetReportByWebID(report_from_sync.WebID)?.ID ?? 0;
                             System.Console.WriteLine(report_from_sync.Custom);
                             if (report_from_sync.Custom)
                             {
                                 if (CallReport.CheckReportLicence(report_from_sync.CodeApp + report_from_sync.CodeModule + report_from_sync.CodeNr, reportCheckSerialNumber))
                                 {
                                     report_from_sync.Licenced = true;
+                                    SpremiSinkroniziraniIzvjestaj(report_from_sync);
                                     DSReports.UpdateReport(report_from_sync);
                                     return new MemoryStream(CreateFileFromBase64Byte(report_from_sync.Base64, report_from_sync.FileName));
                                 }
@@ -343,6 +342,7 @@ namespace DataEvvarenReports
                                     return null;
                                 }
                             }
+                            SpremiSinkroniziraniIzvjestaj(report_from_sync);
                              
                             return new MemoryStream(CreateFileFromBase64Byte(report_from_sync.Base64, report_from_sync.FileName));
                         
@@ -433,6 +433,20 @@ namespace DataEvvarenReports
             }
         }
 
+        /// <summary>
+        /// Sinkronizirani izvještaj sprema se u lokalnu bazu tek kad smije biti otvoren (nije naplativ ili mu je licenca potvrđena):
+        /// lokalna baza ga poslije otvara bez provjere.
+        /// </summary>
+        private static void SpremiSinkroniziraniIzvjestaj(Reports report)
+        {
+            if (string.IsNullOrEmpty(report.Base64))
+            {
+                return; // ReportSync koji je odbio naplativi izvještaj vraća prazan red
+            }
+            DSReports.AddReport(report);
+            report.ID = DSReports.GetReportByWebID(report.WebID)?.ID ?? 0;
+        }
+
         private string GetReportPathByCodes(string codeApp, string codeModule, string codeNr)
         {
             try
@@ -445,8 +459,6 @@ namespace DataEvvarenReports
                     if (rs.ShowDialog() == DialogResult.OK)
                     {
                         Reports report_from_sync = rs.ReportRowResult;
-                        DSReports.AddReport(report_from_sync);
-                        report_from_sync.ID = DSReports.GetReportByWebID(report_from_sync.WebID)?.ID ?? 0;
 
                         if (report_from_sync.Custom)
                         {
@@ -456,6 +468,7 @@ namespace DataEvvarenReports
                                 if (CallReport.CheckReportLicence(codeFull, reportCheckSerialNumber))
                                 {
                                     report_from_sync.Licenced = true;
+                                    SpremiSinkroniziraniIzvjestaj(report_from_sync);
                                     DSReports.UpdateReport(report_from_sync);
                                     return CreateFileFromBase64(report_from_sync.Base64, report_from_sync.FileName);
                                 }
@@ -471,6 +484,7 @@ namespace DataEvvarenReports
                         }
                         else
                         {
+                            SpremiSinkroniziraniIzvjestaj(report_from_sync);
                             return CreateFileFromBase64(report_from_sync.Base64, report_from_sync.FileName);
                         }
                     }

@@ -215,8 +215,8 @@ namespace LanroRix
             }
         }
 
-        /// <summary>Adresa za provjeru interneta: postavka "PingHost" (app.config appSettings), zadano google.com.</summary>
-        public static string PingHost = System.Configuration.ConfigurationManager.AppSettings["PingHost"] ?? "google.com";
+        /// <summary>Adresa za provjeru interneta (google.com); ne dolazi iz postavki.</summary>
+        public static string PingHost = "google.com";
 
         private static bool _CanPingGoogle()
         {
