@@ -1,7 +1,8 @@
 // Stand-in for DevExpress XtraReports / XtraPrinting / DataAccess / Xpf.Printing (commercial, not served by any registry).
 // Only the members that 019 DataEvvarenReports, 040 GarveVex and 006 VelbeTia (ReportsStatic) call. An XtraReport here reads the parameters of a
 // .repx layout (XML: <Parameters><ItemN Name= Description= Type= Visible= MultiValue= />); rendering and printing
-// are not available: CreateDocument/Print/ExportToPdf raise NotSupportedException, which the callers catch and report.
+// are not available: CreateDocument/Print/ExportToPdf and the preview window's Show raise NotSupportedException, which the callers
+// catch and report.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -222,9 +223,16 @@ namespace DevExpress.Xpf.Printing
         public object ActualCommandProvider { get; } = new CommandProvider();
         public PreviewDocument Document { get; } = new PreviewDocument();
     }
-    public class DocumentPreviewWindow : System.Windows.Window
+    /// <summary>Prozor pregleda: ovdje nije WPF prozor; Show() kao i ispis i izvoz završava s NotSupportedException.</summary>
+    public class DocumentPreviewWindow
     {
         public DocumentPreviewControl PreviewControl { get; } = new DocumentPreviewControl();
+        public event System.Windows.RoutedEventHandler Loaded;
+        public bool ShowInTaskbar { get; set; }
+        public System.Windows.WindowState WindowState { get; set; }
+        public System.Windows.Window Owner { get; set; }
+        public void Show() => throw new NotSupportedException("Pregled nije dostupan: DevExpress nije instaliran.");
+        public void Close() { }
     }
     public static class PrintHelper
     {

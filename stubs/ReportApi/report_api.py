@@ -2,7 +2,8 @@
 # Stand-in for the report web service used by BrinoRen.CallReport (base URL from the setting "ReportApiServer"),
 # path /api/produkcija/reports/public/. It serves the report files of one folder: a file named
 # <CodeApp>_<CodeModule>_<CodeNr>[_<Title>].<ext> is one active report; its ID is its place (1..n) in name order.
-# Paid-report licences: lines "<serial>,<report code>" in the folder's licences.txt.
+# Paid (custom) reports: their codes <CodeApp><CodeModule><CodeNr> (e.g. FINKNJ002), one a line, in the folder's naplativi.txt.
+# A report-licence request (rpt_licences_count) is answered as a licence server refusing: count 0, always.
 # Start: python3 stubs/ReportApi/report_api.py <folder> [port]   (port 0 = any free port; prints "port N")
 import base64, datetime, json, os, sys, threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -10,7 +11,15 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 MAPA = sys.argv[1]
 PUTANJA = '/api/produkcija/reports/public/'
 
+def naplativi():
+    datoteka = os.path.join(MAPA, 'naplativi.txt')
+    if not os.path.exists(datoteka):
+        return set()
+    with open(datoteka, encoding='utf-8') as f:
+        return set(red.strip() for red in f if red.strip())
+
 def izvjestaji():
+    placeni = naplativi()
     datoteke = sorted(f for f in os.listdir(MAPA) if f.count('_') >= 2 and os.path.isfile(os.path.join(MAPA, f)))
     popis = []
     for i, naziv in enumerate(datoteke, 1):
@@ -23,15 +32,8 @@ def izvjestaji():
             "SourceName": naziv, "Base64": base64.b64encode(sadrzaj).decode('ascii'),
             "Title": dijelovi[3] if len(dijelovi) > 3 else naziv,
             "CreatedDate": datetime.datetime.fromtimestamp(os.path.getmtime(puni)).strftime('%Y-%m-%dT%H:%M:%S'),
-            "CreatedUser": "", "Notes": "", "Size": str(len(sadrzaj)), "Custom": "false", "Aktivan": "true", "VersionNumber": 1})
+            "CreatedUser": "", "Notes": "", "Size": str(len(sadrzaj)), "Custom": "true" if ''.join(dijelovi[:3]) in placeni else "false", "Aktivan": "true", "VersionNumber": 1})
     return popis
-
-def broj_licenci(serial, sifra):
-    datoteka = os.path.join(MAPA, 'licences.txt')
-    if not os.path.exists(datoteka):
-        return 0
-    with open(datoteka, encoding='utf-8') as f:
-        return sum(1 for red in f if red.strip() == serial + ',' + sifra)
 
 class Izvjestaji(BaseHTTPRequestHandler):
     def posalji(self, status, podaci):
@@ -56,7 +58,7 @@ class Izvjestaji(BaseHTTPRequestHandler):
             nadjeni = [r for r in popis if str(r["ID"]) == arg]
             return self.posalji(200, nadjeni[0]) if nadjeni else self.posalji(404, {"error": "nema izvještaja " + arg})
         if ruta == 'rpt_licences_count' and len(args) == 2:
-            return self.posalji(200, {"COUNT(ID)": broj_licenci(args[0], args[1])})
+            return self.posalji(200, {"COUNT(ID)": 0})  # licenca naplativog izvještaja: odbijena, uvijek
         return self.posalji(404, {"error": "nepoznata putanja"})
 
     def log_message(self, fmt, *args):

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using LanroRix;
@@ -90,6 +91,38 @@ namespace Program.Tests
                 Assert.False(reg.ArgsWeb.WebArgsDownloadedOK);
                 lock (stub.Zapisi) Assert.Contains(stub.Zapisi, z => z.Contains("sw_select_by_code/9"));
             }
+        }
+
+        [Fact]
+        public void RecheckAgainstRefusingServerStaysUnregistered()
+        {
+            using (var stub = new StubPosluzitelj("LicenceServer/licence_server.py"))
+            {
+                GetSetRegistryValues.SetOib("12345678903");
+                GetSetRegistryValues.SetLicenceKey("GHIJK-GHIJK-GHIJK-GHIJ3-GHIJK");
+                RegistrationMain reg = Provjera(stub.Url);
+                int zahtjeva;
+                lock (stub.Zapisi) zahtjeva = stub.Zapisi.Count;
+
+                reg.RecheckLicence();
+                var bw = (BackgroundWorker)typeof(RegistrationMain).GetField("bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reg);
+                Assert.True(SpinWait.SpinUntil(() => !bw.IsBusy, 60000));
+
+                Assert.False(reg.IsRegistered);
+                Assert.False(reg.CheckBit(0));
+                Assert.False(reg.ArgsWeb.WebArgsDownloadedOK);
+                lock (stub.Zapisi) Assert.Contains(stub.Zapisi.Skip(zahtjeva), z => z.Contains("sw_select_by_code/9"));
+            }
+        }
+
+        [Theory]
+        [InlineData("12345678903", true)]
+        [InlineData("12345678901", false)]
+        [InlineData("1234567890", false)]
+        [InlineData("1234567890A", false)]
+        public void OibControlDigitIsChecked(string oib, bool ispravan)
+        {
+            Assert.Equal(ispravan, RegistryHandler.CheckOIB(oib));
         }
 
         [Theory]

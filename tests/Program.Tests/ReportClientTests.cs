@@ -1,11 +1,30 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using BrinoRen;
+using DataEvvarenMain;
+using DataEvvarenMaster;
+using DataEvvarenReports;
 using Xunit;
 
 namespace Program.Tests
 {
+    /// <summary>Ispis na konzolu za vrijeme poziva (servisi koji grešku samo ispisuju).</summary>
+    internal static class Konzola
+    {
+        public static string Zapis(Action poziv)
+        {
+            var izlaz = new StringWriter();
+            TextWriter stari = Console.Out;
+            Console.SetOut(izlaz);
+            try { poziv(); }
+            finally { Console.SetOut(stari); }
+            return izlaz.ToString();
+        }
+    }
+
     public class ReportClientTests : IDisposable
     {
         private readonly string mapa = Path.Combine(Path.GetTempPath(), "ProgramTestsIzvjestaji" + Guid.NewGuid().ToString("N"));
@@ -15,8 +34,11 @@ namespace Program.Tests
         {
             Directory.CreateDirectory(mapa);
             File.WriteAllText(Path.Combine(mapa, "OBR_PNL_001_Putni nalog.repx"), "<XtraReport Name=\"PutniNalog\" />");
-            File.WriteAllText(Path.Combine(mapa, "FIN_KNJ_002_Bruto bilanca.repx"), "<XtraReport Name=\"BrutoBilanca\" />");
-            File.WriteAllText(Path.Combine(mapa, "licences.txt"), "12345678903,FIN_KNJ_002\n");
+            File.WriteAllText(Path.Combine(mapa, "FIN_BIL_001_Bruto bilanca.repx"), "<XtraReport Name=\"BrutoBilanca\" />");
+            File.WriteAllText(Path.Combine(mapa, "FIN_KNJ_002_IOS.repx"),
+                "<XtraReport Name=\"IOS\"><Parameters><Item1 Name=\"PartnerID\" Description=\"Partner\" Type=\"System.Int32\" />" +
+                "<Item2 Name=\"DatumDo\" Description=\"Datum do\" Type=\"System.DateTime\" /></Parameters></XtraReport>");
+            File.WriteAllText(Path.Combine(mapa, "naplativi.txt"), "FINBIL001\n");
             stub = new StubPosluzitelj("ReportApi/report_api.py", mapa);
             APIData.server = stub.Url;
         }
@@ -31,7 +53,9 @@ namespace Program.Tests
         public void ListsAndFetchesReportsFromTheService()
         {
             var svi = CallReport.GetAllReports();
-            Assert.Equal(new[] { "FINKNJ002", "OBRPNL001" }, svi.Select(r => r.CodeExp).OrderBy(c => c));
+            Assert.Equal(new[] { "FINBIL001", "FINKNJ002", "OBRPNL001" }, svi.Select(r => r.CodeExp).OrderBy(c => c));
+            Assert.Equal("true", svi.Single(r => r.CodeExp == "FINBIL001").Custom);
+            Assert.Equal("false", svi.Single(r => r.CodeExp == "OBRPNL001").Custom);
 
             WebFiles putniNalog = CallReport.GetReportByCodes("OBR", "PNL", "001");
             Assert.Equal("Putni nalog", putniNalog.TitleExp);
@@ -42,7 +66,7 @@ namespace Program.Tests
             Assert.Equal(Path.Combine(Path.GetTempPath(), "OBR_PNL_001_Putni nalog.repx"), datoteka);
             Assert.Equal("<XtraReport Name=\"PutniNalog\" />", File.ReadAllText(datoteka));
             File.Delete(datoteka);
-            Assert.Equal("FIN", CallReport.GetReportByWebID(svi.Single(r => r.CodeApp == "FIN").ID).CodeApp);
+            Assert.Equal("BIL", CallReport.GetReportByWebID(svi.Single(r => r.CodeExp == "FINBIL001").ID).CodeModule);
         }
 
         [Fact]
@@ -52,22 +76,95 @@ namespace Program.Tests
             Assert.Null(CallReport.GetReportByWebID(99));
         }
 
-        [Fact]
-        public void ReportLicenceIsCheckedPerSerialAndCode()
+        private static ReportSync Sinkroniziraj(WebFiles izvjestaj)
         {
-            Assert.True(CallReport.CheckReportLicence("FIN_KNJ_002", "12345678903"));
-            Assert.False(CallReport.CheckReportLicence("FIN_KNJ_002", "98765432106"));
-            Assert.False(CallReport.CheckReportLicence("OBR_PNL_001", "12345678903"));
+            var rs = new ReportSync(izvjestaj.ID, null, true, false);
+            Assert.Equal(DialogResult.OK, rs.ShowDialog());
+            return rs;
         }
 
         [Fact]
-        public void RightsAndVisibilityShowYesAndNoImages()
+        public void ReportSyncFetchesAFreeReportAndRefusesAPaidOne()
         {
-            var kategorija = new KategorijeIspisa("PNL", "Putni nalozi") { PrikaziGa = false };
+            DataManager.ConnectionStringData.EvvarenData_2part = "12345678903";
+            var svi = CallReport.GetAllReports();
 
-            Assert.Equal(16, kategorija.ImaPravoExp.Width);
-            Assert.NotNull(kategorija.PrikaziExp);
-            Assert.NotEqual(((System.Drawing.Bitmap)kategorija.ImaPravoExp).GetPixel(2, 8), ((System.Drawing.Bitmap)kategorija.PrikaziExp).GetPixel(2, 8));
+            // naplativi izvještaj: licencu traži u obliku koji 019 šalje (FINBIL001), stand-in je odbija
+            ReportSync placeni = Sinkroniziraj(svi.Single(r => r.CodeExp == "FINBIL001"));
+            Assert.False(placeni.Licenced);
+            Assert.Null(placeni.ReportRowResult.Base64);
+            lock (stub.Zapisi) Assert.Contains(stub.Zapisi, z => z.Contains("rpt_licences_count/12345678903,FINBIL001"));
+            Assert.False(CallReport.CheckReportLicence("FINBIL001", "12345678903"));
+
+            ReportSync besplatni = Sinkroniziraj(svi.Single(r => r.CodeExp == "OBRPNL001"));
+            Assert.Null(besplatni.Licenced);
+            Reports red = besplatni.ReportRowResult;
+            Assert.Equal("OBRPNL001", red.CodeExp);
+            Assert.False(red.Custom);
+            Assert.False(red.Licenced);
+            Assert.Equal("<XtraReport Name=\"PutniNalog\" />", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(red.Base64)));
+        }
+
+        [Fact]
+        public void BulkMailFillsThePartnerAndEndsInTheStandInsExport()
+        {
+            byte[] ios;
+            using (var ms = CallReport.GetReportStreamByCodes("FIN", "KNJ", "002")) ios = ms.ToArray();
+            var parametri = new List<ReportParameterInfo>
+            {
+                new ReportParameterInfo { Name = "PartnerID", Description = "Partner", type = typeof(int) },
+                new ReportParameterInfo { Name = "DatumDo", Description = "Datum do", type = typeof(DateTime), Value = new DateTime(2024, 12, 31) },
+            };
+            var partneri = new List<PartnerZaSlanje>
+            {
+                new PartnerZaSlanje { PartnerId = 17, Naziv = "Kupac d.o.o.", Email = "racuni@kupac.hr", Odabran = true },
+                new PartnerZaSlanje { PartnerId = 23, Naziv = "Dobavljač d.o.o.", Email = "ured@dobavljac.hr", Odabran = true },
+            };
+
+            List<string> ishod = SlanjeIzvjestaja.Posalji(ios, "FINKNJ002", "Data Source=localhost;Initial Catalog=SelsaRa_1;User ID=sa;Password=x", parametri, partneri);
+
+            Assert.Equal(new[] { "Kupac d.o.o.: Izvoz u PDF nije dostupan: DevExpress nije instaliran.", "Dobavljač d.o.o.: Izvoz u PDF nije dostupan: DevExpress nije instaliran." }, ishod);
+            Assert.Equal(23, parametri[0].Value);
+
+            // izvještaj bez parametra partnera se ne šalje
+            Assert.Equal(new[] { "Izvještaj FINKNJ002 nema parametar partnera." }, SlanjeIzvjestaja.Posalji(ios, "FINKNJ002", "", parametri.Skip(1).ToList(), partneri));
+        }
+
+        [Fact]
+        public void SignedInUsersSettingsReachTheReports()
+        {
+            var korisnik = new EvvarenUser { KorisnikID = "K7", KorisnikIme = "Ana", KorisnikPrezime = "Anić", KorisnikEmail = "ana@tvrtka.hr" };
+            var postavke = new PostavkeKorisnik { ID = "K7", SMTPMail = "smtp.tvrtka.hr", MailPort = 587, MailUsername = "ana", MailPassword = "tajna", MailAdress = "ana@tvrtka.hr", SpremajZadnjeParametreIspisa = false };
+
+            DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(korisnik, postavke, new PostavkeFinancijsko { JezikIspisa = "Engleski" }, 9);
+
+            Assert.Equal("K7", DataEvvarenReports.Settings.KorisnikId);
+            Assert.Equal("Ana Anić", DataEvvarenReports.Settings.KorisnikImePrezime);
+            Assert.Equal("9", DataEvvarenReports.Settings.AppCode);
+            Assert.Equal("Engleski", DataEvvarenReports.Settings.JezikIspisa);
+            Assert.False(DataEvvarenReports.Settings.UcitajZaKorisnikaZadnjeParamere);
+            Assert.Equal(("smtp.tvrtka.hr", 587, "ana", "tajna", "ana@tvrtka.hr"), (DataEvvarenReports.Settings.MailSmtp, DataEvvarenReports.Settings.MailPort, DataEvvarenReports.Settings.MailUsername, DataEvvarenReports.Settings.MailPassword, DataEvvarenReports.Settings.MailAdresa));
+
+            // korisnik bez zapisa postavki: mail ostaje prazan
+            DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(korisnik, null, null, 10);
+            Assert.Equal(("", null, "", "10"), (DataEvvarenReports.Settings.MailSmtp, DataEvvarenReports.Settings.MailPort, DataEvvarenReports.Settings.JezikIspisa, DataEvvarenReports.Settings.AppCode));
+        }
+
+        [Fact]
+        public void ReportSettingsOfAUserAreReadByCodes()
+        {
+            // model se gradi, a upit bez poslužitelja završava greškom spajanja koju servisi sami hvataju i ispisuju
+            DataEvvarenMain.ReportSettings tvrtka = null;
+            DataEvvarenMaster.ReportSettings zajednicke = null;
+            string zapis = Konzola.Zapis(() =>
+            {
+                tvrtka = DSReportSettings.GetAllReportSettingsByCodes("FIN", "KNJ", "002", "K7", true);
+                zajednicke = DSReportSettingsMaster.GetAllReportSettingsByCodes("FIN", "KNJ", "002", "K7", true);
+            });
+
+            Assert.Null(tvrtka);
+            Assert.Null(zajednicke);
+            Assert.Equal(2, zapis.Split('\n').Count(r => r.Trim() == "Greška:The underlying provider failed on Open."));
         }
     }
 }

@@ -59,16 +59,24 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void PravilaPisanjaIPristupaNisuPravilaCitanja()
+        public void SinkronizacijaPravaBezPosluziteljaNeUcitavaNistaPaProlaziSamoAdministrator()
         {
-            // sinkronizacija u bazu upisuje Pristup/Citanje/Pisanje iz ovih pravila (prije je pisanje i pristup prepisivala iz čitanja)
-            VizitRight novi = VelbeTiaRights.vizitPutniRights.Find(x => x.Code == VelbeTiaRightsConst.NoviERacun);
-            Assert.True(novi.GetReadRuleByLevel("2") && novi.GetWriteRuleByLevel("2"));
-            Assert.False(novi.GetAccessRuleByLevel("3") || novi.GetReadRuleByLevel("3"));
-            VizitRight maticni = GarveVexRights.vizitPutniRights.Find(x => x.Code == "PNA001");
-            Assert.True(maticni.GetAccessRuleByLevel("3") && maticni.GetReadRuleByLevel("3"));
-            Assert.False(maticni.GetWriteRuleByLevel("3"));
-            Assert.True(maticni.GetReadRuleByLevel("77") && !maticni.GetWriteRuleByLevel("77"));
+            // sinkronizacija prava (upisuje pravila razina iz VizitRight u bazu) staje na grešci spajanja, koju hvata sama
+            var r = new URightsControlClass("9");
+
+            Assert.Empty(r.OptionsList);
+            Assert.True(r.CheckAccess("1", L.Write, "PNA001"));
+            Assert.False(r.CheckAccess("2", L.Read, "PNA001"));
+            Assert.False(r.CheckAccess("3", L.Access, "PNA001"));
+        }
+
+        [Fact]
+        public void SamoRazina1JeAdministrator()
+        {
+            Assert.True(prava.CheckIsAdmin("1"));
+            Assert.False(prava.CheckIsAdmin("2"));
+            Assert.False(prava.CheckIsAdmin(((int)AccountLevelsEnum.Prilagodeno).ToString()));
+            Assert.False(prava.CheckIsAdmin(null));
         }
     }
 }

@@ -46,6 +46,26 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void SaveLogWritesTheEventRowAndHandlesAMissingServer()
+        {
+            var args = new AldaLix.LogArguments
+            {
+                LogDateTime = new DateTime(2024, 3, 5, 10, 30, 0), KorisnikID = "K7", KorisnikNaziv = "Ana Anić", Aplikacija = "PutniNalozi",
+                LogSource = "PutniNalozi.Spremi", Description = "Spremljen putni nalog 12/2024", Extras = "PN 12", LogLevelID = 2, SystemInfo = "PC-01"
+            };
+            string zapis = Konzola.Zapis(() => DataServiceEventLog.EventLogData.EventLogCalls.SaveLog(args));
+
+            // red je predan EF-u (ostaje u kontekstu jer spremanje nije uspjelo), greška spajanja je zapisana, ne bačena
+            var db = (DataEvvarenMain.EvvarenDataContext)typeof(DSEventLog).GetField("db", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var red = Assert.Single(db.EventLog.Local);
+            Assert.Equal(("K7", "Ana Anić", "PutniNalozi", "PutniNalozi.Spremi", "Spremljen putni nalog 12/2024", "PN 12", "PC-01"),
+                (red.KorisnikID, red.KorisnikNaziv, red.LogSourceApp, red.LogSourceModule, red.LogDescription, red.LogExtras, red.SystemInfo));
+            Assert.Equal(2, (int)red.LogLevel);
+            Assert.Equal(args.LogDateTime, red.LogDateTime);
+            Assert.Contains("failed on Open", zapis);
+        }
+
+        [Fact]
         public void ContactMessageFailsWhenServiceIsDown()
         {
             APIData.Server = "http://127.0.0.1:9";

@@ -2124,6 +2124,7 @@ namespace LanraLin
             try
             {
                ERacunStatic.evvarenPostavke = new EvvarenPostavke(ERacunStatic.evvarenUser.KorisnikID);
+               DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(ERacunStatic.evvarenUser, ERacunStatic.evvarenPostavke.PostavkeKorisnika, ERacunStatic.evvarenPostavke.PostavkeAplikacije, ERacunStatic.AplikacijaID);
                eRacunAPI.eRacunArgs eracunArgs = new eRacunAPI.eRacunArgs();
                eracunArgs.DemoOib = ERacunStatic.evvarenPostavke.PostavkeERacun.eRacunDemoId;
                eracunArgs.ERacunDemoPass = ERacunStatic.evvarenPostavke.PostavkeERacun.DemoPassword;

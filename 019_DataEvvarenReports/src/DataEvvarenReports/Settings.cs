@@ -13,5 +13,22 @@ namespace DataEvvarenReports
         public static string KorisnikImePrezime = "";
         public static string KorisnikId = "";
         public static string AppCode = "";
+
+        /// <summary>
+        /// Predaja postavki ispisa nakon prijave: prijavljeni korisnik, njegove postavke (mail, zadnji parametri) i jezik ispisa iz postavki aplikacije.
+        /// </summary>
+        public static void PostaviPrijavljenogKorisnika(DataEvvarenMaster.EvvarenUser korisnik, DataEvvarenMain.PostavkeKorisnik postavkeKorisnika, DataEvvarenMain.PostavkeFinancijsko postavkeAplikacije, int aplikacijaID)
+        {
+            KorisnikId = korisnik.KorisnikID;
+            KorisnikImePrezime = korisnik.KorisnikImePrezime;
+            AppCode = aplikacijaID.ToString();
+            JezikIspisa = postavkeAplikacije?.JezikIspisa ?? "";
+            UcitajZaKorisnikaZadnjeParamere = postavkeKorisnika?.SpremajZadnjeParametreIspisa;
+            MailAdresa = postavkeKorisnika?.MailAdress ?? "";
+            MailSmtp = postavkeKorisnika?.SMTPMail ?? "";
+            MailPort = postavkeKorisnika?.MailPort;
+            MailUsername = postavkeKorisnika?.MailUsername ?? "";
+            MailPassword = postavkeKorisnika?.MailPassword ?? "";
+        }
     }
 }

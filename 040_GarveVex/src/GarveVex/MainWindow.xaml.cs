@@ -1553,6 +1553,7 @@ namespace GarveVex
 
                 DataManager.ConnectionStringData.EvvarenData_2part = tvrtka.Id;
                 VizitUserData.PutniNaloziStatic.evvarenPostavke = new EvvarenPostavke(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID);
+                DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(VizitUserData.PutniNaloziStatic.evvarenUser, VizitUserData.PutniNaloziStatic.evvarenPostavke.PostavkeKorisnika, VizitUserData.PutniNaloziStatic.evvarenPostavke.PostavkeAplikacije, VizitUserData.PutniNaloziStatic.AplikacijaID);
 
                 DBUpgrade.EvvarenNGUpdateDB cls = new DBUpgrade.EvvarenNGUpdateDB(ConnectionStringData.ConnStrEvvarenData);
                 string requestParameter = string.Empty;

@@ -204,6 +204,10 @@ namespace DataEvvarenReports
                
             }
 
+            catch (NotSupportedException)
+            {
+                throw; // pregled/ispis nije dostupan (stand-in DevExpressa): poruku javlja pozivatelj
+            }
             catch (Exception ex)
             {
                 Console.WriteLine();
@@ -313,6 +317,10 @@ namespace DataEvvarenReports
                 w.Close();
             }
 
+            catch (NotSupportedException)
+            {
+                throw; // pregled/ispis nije dostupan (stand-in DevExpressa): poruku javlja pozivatelj
+            }
             catch (Exception ex)
             {
                 Console.WriteLine();
@@ -546,6 +554,10 @@ namespace DataEvvarenReports
 
             }
 
+            catch (NotSupportedException)
+            {
+                throw; // pregled/ispis nije dostupan (stand-in DevExpressa): poruku javlja pozivatelj
+            }
             catch (Exception ex)
             {
                 Console.WriteLine();
@@ -744,6 +756,10 @@ namespace DataEvvarenReports
                 }
             }
 
+            catch (NotSupportedException)
+            {
+                throw; // pregled/ispis nije dostupan (stand-in DevExpressa): poruku javlja pozivatelj
+            }
             catch (Exception ex)
             {
                 Console.WriteLine();
