@@ -1,9 +1,10 @@
 namespace LanroRix
 {
     /// <summary>
-    /// Pomoćne metode licenciranja (RegV1 drži instancu; metode su u RegistryHandler).
+    /// Pomoćne metode licenciranja (RegV1 drži instancu; provjera interneta je u RegistryHandler).
     /// </summary>
     public class LicenceHelpMethods
     {
+        public static bool IsInternetAvailable => RegistryHandler.IsInternetAvailable;
     }
 }

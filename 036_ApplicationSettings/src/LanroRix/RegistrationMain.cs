@@ -305,7 +305,7 @@ namespace LanroRix
                 IsRegistered = registration.CheckIfRegKeyIsValid();
                 Bits = registration.Bits;
 
-                if (RegistryHandler.IsInternetAvailable)
+                if (LicenceHelpMethods.IsInternetAvailable)
                 {
                     if (Args != null)
                     {
