@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BrinoRen;
+using DataEvvarenMain;
+using DataEvvarenMaster;
 using DataEvvarenReports;
 using Xunit;
 
