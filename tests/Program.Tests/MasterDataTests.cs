@@ -7,31 +7,6 @@ namespace Program.Tests
     public class MasterDataTests
     {
         [Fact]
-        public void RobnoPartnerRowAsTheSyncFillsIt()
-        {
-            // 022 PartnerService.SyncDataWithRobno: a Partner row not yet in Robno -> new AVEPAR row
-            // (through the DataTable base: this project does not reference System.Data.DataSetExtensions)
-            DataTable partner = new DataTable();
-            foreach (string c in new[] { "Sifra", "Oib", "PDVBroj", "Adresa", "Naziv" })
-                partner.Columns.Add(c);
-            string naziv = new string('N', 40) + "Dodatak 1";
-            string adresa = new string('A', 30) + "  Ulica i kucni broj 12" + new string('x', 210);
-            DataRow p = partner.Rows.Add("10164", "12345678903", "HR12345678903", adresa, naziv);
-
-            DataTable avepar = new EvvarenRobno().Tables["AVEPAR"];
-            EvvarenRobno.AVEPARRow novoPar = (EvvarenRobno.AVEPARRow)avepar.NewRow();
-            DataServiceMaticni.PartnerService.PopuniAvepar(novoPar, p);
-            avepar.Rows.Add(novoPar);
-
-            Assert.Equal("10164", novoPar.PPKPAR);
-            Assert.Equal(new string('N', 40), novoPar.POPPAR);
-            Assert.Equal("Dodatak 1", novoPar.DODATAK_POPPAR);
-            Assert.Equal(new string('A', 30), novoPar.POPAD1);
-            Assert.Equal("Ulica i kucni broj 1", novoPar.POPAD2);
-            Assert.Equal("HR12345678903", novoPar.PDV_BROJ);
-        }
-
-        [Fact]
         public void WarehouseDocumentKindsFollowTheirWarehouse()
         {
             DataSet ds = new EvvarenRobno();

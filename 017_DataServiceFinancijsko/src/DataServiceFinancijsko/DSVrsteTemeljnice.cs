@@ -56,10 +56,10 @@ namespace DataServiceFinancijsko
             return db.Update(item);
         }
 
-        public static bool AddNalogVrsta(NalogVrsta item)
+        public static bool AddKnjizenjePravilo(NalogVrsta item)
         {
             VrsteTemeljniceService db = new VrsteTemeljniceService();
-            return db.AddNalogVrsta(item);
+            return db.AddKnjizenjePravilo(item);
         }
 
     }
@@ -165,7 +165,7 @@ namespace DataServiceFinancijsko
             }
         }
 
-        public bool AddNalogVrsta(NalogVrsta item)
+        public bool AddKnjizenjePravilo(NalogVrsta item)
         {
             try
             {

@@ -349,7 +349,74 @@ namespace DataServiceMaticni
                                         EvvarenRobno ds = new EvvarenRobno();
 
                                         EvvarenRobno.AVEPARRow novoPar = ds.AVEPAR.NewAVEPARRow();
-                                        PopuniAvepar(novoPar, zaDodati);
+                                        novoPar.PPKPAR = zaDodati["Sifra"].ToString();
+                                        novoPar.BONUS = 0;
+                                        novoPar.BROJ_POS_TERMINALA = "";
+                                        novoPar.CARINARNICA = "";
+                                        novoPar.CJ1 = "";
+                                        novoPar.CJENIK = "";
+                                        novoPar.DODATAK_POPPAR = "";
+                                        novoPar.EKST_SIF = "";
+                                        novoPar.GRUPA_PARTNERA = "";
+                                        novoPar.IBAN = "";
+                                        novoPar.KONTO = "";
+                                        novoPar.KRAJNJA_POTROSNJA = "";
+                                        novoPar.NAPOMENA = "";
+                                        novoPar.NAZIV_DRZAVE = "";
+                                        novoPar.OIB = zaDodati["Oib"].ToString();
+                                        novoPar.OPIS = "";
+                                        novoPar.PDV_BROJ = zaDodati["PDVBroj"].ToString().Trim().Length <= 20 ? zaDodati["PDVBroj"].ToString().Trim() : zaDodati["PDVBroj"].ToString().Trim().Substring(0, 20);
+                                        novoPar.PINDOI = "";
+                                        novoPar.PINKUD = "";
+                                        novoPar.PIZROK = 0;
+                                        novoPar.POPAD3 = "";
+                                        novoPar.POPOOK = "";
+                                        novoPar.POPOOR = "";
+                                        string adresa = zaDodati["Adresa"].ToString();
+                                        string adresa1 = "";
+                                        if (adresa.Length > 250)
+                                        {
+                                            string myStringStart = adresa.Substring(0, 30);
+                                            string myStringEnd = adresa.Substring(30, adresa.Length - 30);
+                                            adresa = myStringStart;
+                                            adresa1 = myStringEnd;
+                                        }
+                                        novoPar.POPAD1 = string.IsNullOrEmpty(adresa) ? null : adresa;
+                                        if (string.IsNullOrEmpty(adresa1.Trim()))
+                                            novoPar.POPAD2 = null;
+                                        else
+                                            if (adresa1 != null && adresa1.Trim().Length > 20)
+                                            novoPar.POPAD2 = adresa1.Trim().Substring(0, 20);
+                                        else
+                                            novoPar.POPAD2 = adresa1.Trim();
+
+
+                                        string naziv = zaDodati["Naziv"].ToString();
+                                        string naziv1 = "";
+                                        if (naziv.Length > 40)
+                                        {
+                                            string myStringStart = naziv.Substring(0, 40);
+                                            string myStringEnd = naziv.Substring(40, naziv.Length - 40);
+                                            naziv = myStringStart;
+                                            naziv1 = myStringEnd;
+                                        }
+                                        novoPar.POPPAR = naziv;
+                                        if (naziv1.Length > 40)
+                                            naziv1 = naziv1.Substring(0, 40);
+                                        novoPar.DODATAK_POPPAR = naziv1;
+                                        novoPar.POPPBR = "";
+                                        novoPar.POPTEF = "";
+                                        novoPar.POPTEK = "";
+                                        novoPar.POPTER = "";
+                                        novoPar.POPZRN = "";
+                                        novoPar.PPORAB = 0;
+                                        novoPar.PSKZIP = "";
+                                        novoPar.SIFRA_DRZAVE = "";
+                                        novoPar.SIFRA_KARTICE = "";
+                                        novoPar.STATUS = "";
+                                        novoPar.SWIFT = "";
+                                        novoPar.ZIRO_RACUN_2 = "";
+                                        novoPar.ZIRO_RACUN_PLACANJE = "";
                                         ds.AVEPAR.AddAVEPARRow(novoPar);
                                         robnaTA.Update(novoPar);
                                     }
@@ -667,78 +734,6 @@ namespace DataServiceMaticni
             }
 
 
-        }
-
-        internal static void PopuniAvepar(EvvarenRobno.AVEPARRow novoPar, DataRow zaDodati)
-        {
-            novoPar.PPKPAR = zaDodati["Sifra"].ToString();
-            novoPar.BONUS = 0;
-            novoPar.BROJ_POS_TERMINALA = "";
-            novoPar.CARINARNICA = "";
-            novoPar.CJ1 = "";
-            novoPar.CJENIK = "";
-            novoPar.DODATAK_POPPAR = "";
-            novoPar.EKST_SIF = "";
-            novoPar.GRUPA_PARTNERA = "";
-            novoPar.IBAN = "";
-            novoPar.KONTO = "";
-            novoPar.KRAJNJA_POTROSNJA = "";
-            novoPar.NAPOMENA = "";
-            novoPar.NAZIV_DRZAVE = "";
-            novoPar.OIB = zaDodati["Oib"].ToString();
-            novoPar.OPIS = "";
-            novoPar.PDV_BROJ = zaDodati["PDVBroj"].ToString().Trim().Length <= 20 ? zaDodati["PDVBroj"].ToString().Trim() : zaDodati["PDVBroj"].ToString().Trim().Substring(0, 20);
-            novoPar.PINDOI = "";
-            novoPar.PINKUD = "";
-            novoPar.PIZROK = 0;
-            novoPar.POPAD3 = "";
-            novoPar.POPOOK = "";
-            novoPar.POPOOR = "";
-            string adresa = zaDodati["Adresa"].ToString();
-            string adresa1 = "";
-            if (adresa.Length > 250)
-            {
-                string myStringStart = adresa.Substring(0, 30);
-                string myStringEnd = adresa.Substring(30, adresa.Length - 30);
-                adresa = myStringStart;
-                adresa1 = myStringEnd;
-            }
-            novoPar.POPAD1 = string.IsNullOrEmpty(adresa) ? null : adresa;
-            if (string.IsNullOrEmpty(adresa1.Trim()))
-                novoPar.POPAD2 = null;
-            else
-                if (adresa1 != null && adresa1.Trim().Length > 20)
-                novoPar.POPAD2 = adresa1.Trim().Substring(0, 20);
-            else
-                novoPar.POPAD2 = adresa1.Trim();
-
-
-            string naziv = zaDodati["Naziv"].ToString();
-            string naziv1 = "";
-            if (naziv.Length > 40)
-            {
-                string myStringStart = naziv.Substring(0, 40);
-                string myStringEnd = naziv.Substring(40, naziv.Length - 40);
-                naziv = myStringStart;
-                naziv1 = myStringEnd;
-            }
-            novoPar.POPPAR = naziv;
-            if (naziv1.Length > 40)
-                naziv1 = naziv1.Substring(0, 40);
-            novoPar.DODATAK_POPPAR = naziv1;
-            novoPar.POPPBR = "";
-            novoPar.POPTEF = "";
-            novoPar.POPTEK = "";
-            novoPar.POPTER = "";
-            novoPar.POPZRN = "";
-            novoPar.PPORAB = 0;
-            novoPar.PSKZIP = "";
-            novoPar.SIFRA_DRZAVE = "";
-            novoPar.SIFRA_KARTICE = "";
-            novoPar.STATUS = "";
-            novoPar.SWIFT = "";
-            novoPar.ZIRO_RACUN_2 = "";
-            novoPar.ZIRO_RACUN_PLACANJE = "";
         }
 
         public List<Partner> GetAllPartner(string userId, bool samoAktivni = true)

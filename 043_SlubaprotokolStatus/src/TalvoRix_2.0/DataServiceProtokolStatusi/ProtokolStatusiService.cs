@@ -315,6 +315,7 @@ namespace DataServiceProtokolStatusi
                     o.Aktivan = true;
                     o.StatusPotvrdjen = odobren;
                     o.Procitan = procitan;
+                    o.StatusNaziv = "";
                     o.Napomena = napomena;
                     o.StatusOdbijen = odbijen;
                     db.SaveChanges();
@@ -383,8 +384,11 @@ namespace DataServiceProtokolStatusi
                 {
                     return null;
                 }
-                bool samoKoMozeOdobrit = status.PotrebnoOdobrenje == true && dohvatiSamoKoMozeOdobrit;
-                var svi = db.ProtokolStatusKorisnik.Where(x => x.ProtokolStatusStavkaId == id && (!samoKoMozeOdobrit || (x.KorisnikMozeOdobritiStatus.HasValue && x.KorisnikMozeOdobritiStatus.Value)) && x.Aktivan.HasValue && x.Aktivan == 1 && x.KorisniciHijerarhija.Aktivan).Select(x => x.KorisniciHijerarhija).Distinct().OrderBy(x => x.RedniBroj).ToList();
+                if(status.PotrebnoOdobrenje == true && dohvatiSamoKoMozeOdobrit )
+                {
+                    return db.ProtokolStatusKorisnik.Where(x => x.ProtokolStatusStavkaId == id && x.KorisnikMozeOdobritiStatus.HasValue && x.KorisnikMozeOdobritiStatus.Value && x.Aktivan.HasValue && x.Aktivan == 1 && x.KorisniciHijerarhija.Aktivan   ).Select(x => x.KorisniciHijerarhija).Distinct().OrderBy(x => x.RedniBroj).ToList();
+                }
+                var svi = db.ProtokolStatusKorisnik.Where(x => x.ProtokolStatusStavkaId == id && x.Aktivan.HasValue && x.Aktivan == 1 && x.KorisniciHijerarhija.Aktivan).Select(x => x.KorisniciHijerarhija).Distinct().OrderBy(x => x.RedniBroj).ToList();
                 if (status.PotrebnoOdobrenje == true && dohvatiSamoKoMozeOdobrit)
                 {
                     List<KorisniciHijerarhija> temp = new List<KorisniciHijerarhija>();
