@@ -12,6 +12,15 @@ namespace Program.Tests
     public class FinancijskoServisiTests
     {
         [Fact]
+        public void PrijelazEuro_PosloviSBazom()
+        {
+            Assert.False(PrijelazEuro.HandleKonverzijaOnData().Result);
+            Assert.Null(PrijelazEuro.KonverzijaValuta(3, new DateTime(2024, 3, 15)));
+            // DSValuta.GetValutaById vrati null iz svog catch-a, a GetPripadajucaValuta nema catch
+            Assert.Throws<NullReferenceException>(() => PrijelazEuro.GetPripadajucaValuta(3));
+        }
+
+        [Fact]
         public void ArhivskeGodine_Poslovi()
         {
             Baza.NaOpen(() => DSArhivskeGodine.GetAllArhivskeGodine());
@@ -297,6 +306,7 @@ namespace Program.Tests
             Assert.True(DSKnjigaIRA.DaLiRacunZatvorenIliKoristen(7));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSKnjigaIRA.GetAllBezArhivske()));
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSKnjigaIRA.GetAll()));
+            Assert.DoesNotContain("[Aktivan] = 1", Baza.Sql(DSKnjigaIRA.GetAll(false)));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[Partner_Id] = @p__linq__0) AND (1 =", Baza.Sql(DSKnjigaIRA.GetAllForPovezivanjeUplate(7)));
             Assert.Null(DSKnjigaIRA.GetAllListByPartnerID(7));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[PripremljenZaKnjizenje] = 1) AND", Baza.Sql(DSKnjigaIRA.GetAllNotKnjizeni()));
@@ -588,6 +598,7 @@ namespace Program.Tests
             Assert.False(DSTemeljnicaRadna.Delete(new TemeljnicaRadna()));
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSTemeljnicaRadna.GetAll()));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSTemeljnicaRadna.GetAllBezArhivske()));
+            Assert.Contains("[Extent1].[ArhivskaGodina_Id] = @p__linq__", Baza.Sql(DSTemeljnicaRadna.GetAllBezArhivske(true, false, 3)));
             Assert.True(DSTemeljnicaRadna.CheckBrojExistsByVrstaId(7, 7, new DateTime(2024, 3, 15)));
             Assert.Null(DSTemeljnicaRadna.GetByID(7));
             Assert.Equal(0, DSTemeljnicaRadna.GetLastBrojByVrstaID(7, 2024));
@@ -645,8 +656,8 @@ namespace Program.Tests
             Baza.NaOpen(() => DSVrsteTemeljnice.GetByID(7));
             Assert.Null(DSVrsteTemeljnice.GetBySifra("1"));
             Assert.Null(DSVrsteTemeljnice.GetByNaziv("Test"));
-            Assert.False(DSVrsteTemeljnice.Update(new NalogVrsta()));
-            Assert.False(DSVrsteTemeljnice.AddKnjizenjePravilo(new NalogVrsta()));
+            Assert.False(DSVrsteTemeljnice.Update(new NalogVrsta { Id = 7, Sifra = "IZ", Naziv = "Izvodi", Aktivan = true }));
+            Assert.False(DSVrsteTemeljnice.AddKnjizenjePravilo(new NalogVrsta { Sifra = "IZ", Naziv = "Izvodi", Aktivan = true }));
         }
 
         [Fact]

@@ -1,11 +1,45 @@
 using System.Data;
+using System.Linq;
+using DataEvvarenMain;
 using DataOutside;
+using DataServiceMaticni;
 using Xunit;
 
 namespace Program.Tests
 {
     public class MasterDataTests
     {
+        [Fact]
+        public void PartnerSyncWithRobnoEndsInTheProviderConnectionError()
+        {
+            // 022 DSPartner.GetAllPartner: SyncDataWithRobno reads the user's Robno settings (its catch writes the error
+            // and the sync stops), then the partner list itself fails on Open
+            Baza.NaOpen(() => DSPartner.GetAllPartner("admin"));
+        }
+
+        [Fact]
+        public void PaymentModelsKindsAndTaxCategoryInfo()
+        {
+            var modeli = ModelPlacanjaStatic.GetListaModeliPlacanja();
+            Assert.Equal(46, modeli.Count);
+            Assert.Equal("HR00", modeli.Single(x => x.Id == 1).Tekst);
+            Assert.Equal("HR99", modeli.Single(x => x.Id == 42).Tekst);
+            Assert.Equal(modeli.Count, modeli.Select(x => x.Tekst).Distinct().Count());
+
+            Assert.Equal(new[] { "Transakcijski", "Gotovina", "Kartica", "Ostalo" }, VrstaPlacanjaStatic.GetListuVrstePlacanja().Select(x => x.Naziv));
+            Assert.Equal("Gotovina", VrstaPlacanjaStatic.GetVrstaPlacanjaNameById(2));
+            Assert.Equal("NEPOZNATO", VrstaPlacanjaStatic.GetVrstaPlacanjaNameById(9));
+
+            var info = new KategorijaPorezaInfo { Kategorija = new KategorijaPoreza { Id = 3, Opis = "Oporezivo" } };
+            Assert.Equal("Oporezivo", info.Naziv);
+            Assert.Equal(0m, info.VrijednostPorezneStope);
+            Assert.False(info.NeogranicenoKoristenje);
+            info.PripadajucaStopa = new PoreznaStopa { Naziv = "PDV 25%", Iznos = 25m };
+            Assert.Equal("Oporezivo (PDV 25%)", info.Naziv);
+            Assert.Equal(25m, info.VrijednostPorezneStope);
+            Assert.Equal(3, info.KategorijaID);
+        }
+
         [Fact]
         public void WarehouseDocumentKindsFollowTheirWarehouse()
         {

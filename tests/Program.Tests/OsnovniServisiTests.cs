@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DataEvvarenMain;
 using DataServiceVizit;
 using DataServicePostavke;
@@ -99,6 +100,18 @@ namespace Program.Tests
             Assert.False(DSRobnoOsnovniPodaci.AddDokumentRobno(new eRacunDokumentRobno()));
             Assert.False(DSRobnoOsnovniPodaci.UpdateDokumentRobno(new eRacunDokumentRobno()));
             Assert.False(DSRobnoOsnovniPodaci.RemoveDokumentRobno(new eRacunDokumentRobno()));
+        }
+
+        [Fact]
+        public void CistiPoslovi_ObvezneJediniceIAplikacija()
+        {
+            var jm = DataServiceERacun.ObvezneJedMjere.GetObvezneJedMjere();
+            Assert.Equal(13, jm.Count);
+            Assert.Equal("H87", jm.Single(x => x.Naziv == "Komad").Oznaka);
+            Assert.Equal("KGM", jm.Single(x => x.Naziv == "Kilogram").Oznaka);
+            Assert.Equal(jm.Count, jm.Select(x => x.Oznaka).Distinct().Count());
+            // testni program nije ni GarveVex (9) ni VelbeTia (10)
+            Assert.Equal(0, DSKorisnickaPrava.GetCurrentAplikacijaEnumID());
         }
 
         [Fact]
