@@ -306,6 +306,7 @@ namespace Program.Tests
             Assert.True(DSKnjigaIRA.DaLiRacunZatvorenIliKoristen(7));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSKnjigaIRA.GetAllBezArhivske()));
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSKnjigaIRA.GetAll()));
+            // GetAll(false) vraća i neaktivne
             Assert.DoesNotContain("[Aktivan] = 1", Baza.Sql(DSKnjigaIRA.GetAll(false)));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[Partner_Id] = @p__linq__0) AND (1 =", Baza.Sql(DSKnjigaIRA.GetAllForPovezivanjeUplate(7)));
             Assert.Null(DSKnjigaIRA.GetAllListByPartnerID(7));
@@ -582,6 +583,7 @@ namespace Program.Tests
             Assert.True(DSTemeljnica.CheckBrojExistsByVrstaId(7, 7, new DateTime(2024, 3, 15)));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSTemeljnica.GetAllBezArhivske()));
             Assert.Null(DSTemeljnica.GetByID(7));
+            // zadnji broj po vrsti temeljnice i godini; bez servera catch vraća 0
             Assert.Equal(0, DSTemeljnica.GetLastBrojByVrstaID(7, 2024));
             Assert.Equal(1, DSTemeljnica.GetNextBrojByVrstaID(7, 2024));
             Assert.False(DSTemeljnica.Update(new Temeljnica()));
@@ -598,6 +600,7 @@ namespace Program.Tests
             Assert.False(DSTemeljnicaRadna.Delete(new TemeljnicaRadna()));
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSTemeljnicaRadna.GetAll()));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSTemeljnicaRadna.GetAllBezArhivske()));
+            // s arhivom: tekuća godina ili zadana arhivska godina
             Assert.Contains("[Extent1].[ArhivskaGodina_Id] = @p__linq__", Baza.Sql(DSTemeljnicaRadna.GetAllBezArhivske(true, false, 3)));
             Assert.True(DSTemeljnicaRadna.CheckBrojExistsByVrstaId(7, 7, new DateTime(2024, 3, 15)));
             Assert.Null(DSTemeljnicaRadna.GetByID(7));
@@ -612,6 +615,7 @@ namespace Program.Tests
         [Fact]
         public void Uplata_Poslovi()
         {
+            // greška (ovdje pri otvaranju veze) daje false, ne true
             Assert.False(DSUplata.Delete(new Uplata()));
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSUplata.GetAll()));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSUplata.GetAllBezArhivske()));
@@ -656,6 +660,7 @@ namespace Program.Tests
             Baza.NaOpen(() => DSVrsteTemeljnice.GetByID(7));
             Assert.Null(DSVrsteTemeljnice.GetBySifra("1"));
             Assert.Null(DSVrsteTemeljnice.GetByNaziv("Test"));
+            // vrsta temeljnice (NalogVrsta), ne pravilo knjiženja
             Assert.False(DSVrsteTemeljnice.Update(new NalogVrsta { Id = 7, Sifra = "IZ", Naziv = "Izvodi", Aktivan = true }));
             Assert.False(DSVrsteTemeljnice.AddKnjizenjePravilo(new NalogVrsta { Sifra = "IZ", Naziv = "Izvodi", Aktivan = true }));
         }

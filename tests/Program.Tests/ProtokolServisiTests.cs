@@ -227,6 +227,7 @@ namespace Program.Tests
             Baza.NaOpen(() => DSProtokolStatusHeader.GetAllProtokolStatusHeader());
             Assert.False(DSProtokolStatusHeader.AddProtokolStatusHeader(new ProtokolStatusHeader()));
             Assert.False(DSProtokolStatusHeader.UpdateProtokolStatusHeader(new ProtokolStatusHeader()));
+            // najveći redni broj + 1; bez servera catch vraća 2
             Assert.Equal(2, DSProtokolStatusHeader.GetNextGrupaRedniBroj());
             Assert.Null(DSProtokolStatusHeader.GetProtokolStatusHeaderById(7));
         }
@@ -299,11 +300,13 @@ namespace Program.Tests
             Assert.Null(DSProtokolStatusi.GetZaprimljenStatus());
             Assert.Null(DSProtokolStatusi.GetZaprimljenStatusStavka());
             Assert.Null(DSProtokolStatusi.GetProtokolStatusStavkeByKorisnik(7));
+            // odobravatelji se vraćaju odmah (prvi commit), bez provjere prava; bez servera catch vraća null
             Assert.Null(DSProtokolStatusi.GetAllKorisniciSPravomNaStatusId(7));
             Assert.False(DSProtokolStatusi.AddDokumentStatusStavka(7, 7, 7, 7, true, true));
             int? spremljeni = null;
             Assert.False(DSProtokolStatusi.AddDokumentStatusStavkaPromjena(7, 7, 7, 7, true, true, ref spremljeni));
             Assert.Null(spremljeni);
+            // postavlja StatusNaziv = "" i Napomenu
             Assert.False(DSProtokolStatusi.UpdateDokumentStavka(7, true, true));
             Assert.Null(DSProtokolStatusi.GetProtokolStatusStavkeByKorisnikOib("12345678903"));
             Assert.Null(DSProtokolStatusi.GetAllProtokolStatusi());
