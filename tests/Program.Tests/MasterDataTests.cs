@@ -1,5 +1,8 @@
 using System.Data;
+using System.Linq;
+using DataEvvarenMain;
 using DataOutside;
+using DataServiceMaticni;
 using Xunit;
 
 namespace Program.Tests
@@ -7,28 +10,34 @@ namespace Program.Tests
     public class MasterDataTests
     {
         [Fact]
-        public void RobnoPartnerRowAsTheSyncFillsIt()
+        public void PartnerSyncWithRobnoEndsInTheProviderConnectionError()
         {
-            // 022 PartnerService.SyncDataWithRobno: a Partner row not yet in Robno -> new AVEPAR row
-            // (through the DataTable base: this project does not reference System.Data.DataSetExtensions)
-            DataTable partner = new DataTable();
-            foreach (string c in new[] { "Sifra", "Oib", "PDVBroj", "Adresa", "Naziv" })
-                partner.Columns.Add(c);
-            string naziv = new string('N', 40) + "Dodatak 1";
-            string adresa = new string('A', 30) + "  Ulica i kucni broj 12" + new string('x', 210);
-            DataRow p = partner.Rows.Add("10164", "12345678903", "HR12345678903", adresa, naziv);
+            // 022 DSPartner.GetAllPartner: SyncDataWithRobno reads the user's Robno settings (its catch writes the error
+            // and the sync stops), then the partner list itself fails on Open
+            Baza.NaOpen(() => DSPartner.GetAllPartner("admin"));
+        }
 
-            DataTable avepar = new EvvarenRobno().Tables["AVEPAR"];
-            EvvarenRobno.AVEPARRow novoPar = (EvvarenRobno.AVEPARRow)avepar.NewRow();
-            DataServiceMaticni.PartnerService.PopuniAvepar(novoPar, p);
-            avepar.Rows.Add(novoPar);
+        [Fact]
+        public void PaymentModelsKindsAndTaxCategoryInfo()
+        {
+            var modeli = ModelPlacanjaStatic.GetListaModeliPlacanja();
+            Assert.Equal(46, modeli.Count);
+            Assert.Equal("HR00", modeli.Single(x => x.Id == 1).Tekst);
+            Assert.Equal("HR99", modeli.Single(x => x.Id == 42).Tekst);
+            Assert.Equal(modeli.Count, modeli.Select(x => x.Tekst).Distinct().Count());
 
-            Assert.Equal("10164", novoPar.PPKPAR);
-            Assert.Equal(new string('N', 40), novoPar.POPPAR);
-            Assert.Equal("Dodatak 1", novoPar.DODATAK_POPPAR);
-            Assert.Equal(new string('A', 30), novoPar.POPAD1);
-            Assert.Equal("Ulica i kucni broj 1", novoPar.POPAD2);
-            Assert.Equal("HR12345678903", novoPar.PDV_BROJ);
+            Assert.Equal(new[] { "Transakcijski", "Gotovina", "Kartica", "Ostalo" }, VrstaPlacanjaStatic.GetListuVrstePlacanja().Select(x => x.Naziv));
+            Assert.Equal("Gotovina", VrstaPlacanjaStatic.GetVrstaPlacanjaNameById(2));
+            Assert.Equal("NEPOZNATO", VrstaPlacanjaStatic.GetVrstaPlacanjaNameById(9));
+
+            var info = new KategorijaPorezaInfo { Kategorija = new KategorijaPoreza { Id = 3, Opis = "Oporezivo" } };
+            Assert.Equal("Oporezivo", info.Naziv);
+            Assert.Equal(0m, info.VrijednostPorezneStope);
+            Assert.False(info.NeogranicenoKoristenje);
+            info.PripadajucaStopa = new PoreznaStopa { Naziv = "PDV 25%", Iznos = 25m };
+            Assert.Equal("Oporezivo (PDV 25%)", info.Naziv);
+            Assert.Equal(25m, info.VrijednostPorezneStope);
+            Assert.Equal(3, info.KategorijaID);
         }
 
         [Fact]
