@@ -244,7 +244,8 @@ namespace NXFirstRunWizard
                     case FinishType.NewInstallProtokolWithAllDB:
                         IzvrsiSkriptu(MasterScript.query2);
                         IzvrsiSkriptu(MasterScript.query);
-                        IzvrsiSkriptu(MainDBScript.query2(MainDBScript.OIB));
+                        NadogradiMasterBazu();
+                        KreirajBazuTvrtke();
                         IzvrsiSkriptu(ReportDBScript.query2());
                         IzvrsiSkriptu(ReportDBScript.query());
                         if (finishType == FinishType.NewInstallFinancijskoWithAllDB)
@@ -254,6 +255,7 @@ namespace NXFirstRunWizard
                         SpremiTvrtku();
                         SpremiKorisnika(StaticVariables.ISMasterAdmin);
                         UveziKataloge();
+                        SpremiMjestoTroska();
                         RestExe.CallApiData(new eRacunData { OiB = StaticVariables.TvrtkaID, Naziv = StaticVariables.tvrtkaNaziv, Email = StaticVariables.tvrtkaEmail, eRacunID = StaticVariables.eRacunID, PrvaInstalacija = "1" });
                         break;
                     case FinishType.NewInstallFinancijskoOnlyCatalogs:
@@ -261,9 +263,10 @@ namespace NXFirstRunWizard
                     case FinishType.NewInstallERacunOnlyCatalogs:
                     case FinishType.NewInstallProtokolWithCatalogs:
                         UveziKataloge();
+                        SpremiMjestoTroska();
                         break;
                     case FinishType.NewCompany:
-                        IzvrsiSkriptu(MainDBScript.query2(MainDBScript.OIB));
+                        KreirajBazuTvrtke();
                         SpremiTvrtku();
                         break;
                     case FinishType.NewUser:
@@ -271,12 +274,21 @@ namespace NXFirstRunWizard
                         break;
                     case FinishType.ChangeCompanyUser:
                         var cu = (TalreRo.ChangeCompanyUser)stageOrder.First(x => x.Stage == Stages.ChangeCompanyUser).UCStage;
-                        var korisnici = cu.tvrtkeKorisnici.SelectMany(t => t.Korisnici.Select(k => new Tvrtka_Korisnik { Tvrtka_id = t.OIB, Korisnik_id = k.Id, Aktivan = true, DatumStart = DateTime.Today })).ToList();
+                        List<Tvrtka_Korisnik> postojeciKorisnici;
+                        using (var ctx = new EvvarenMasterContext(true)) postojeciKorisnici = ctx.Tvrtka_Korisnik.AsNoTracking().ToList();
+                        // postojeći parovi zadržavaju svoje datume i licencu, novi počinju danas
+                        var korisnici = cu.tvrtkeKorisnici.SelectMany(t => t.Korisnici.Select(k => postojeciKorisnici.FirstOrDefault(x => x.Tvrtka_id == t.OIB && x.Korisnik_id == k.Id) is Tvrtka_Korisnik p
+                            ? new Tvrtka_Korisnik { Tvrtka_id = t.OIB, Korisnik_id = k.Id, Aktivan = true, DatumStart = p.DatumStart, DatumKraj = p.DatumKraj, StandardLic = p.StandardLic }
+                            : new Tvrtka_Korisnik { Tvrtka_id = t.OIB, Korisnik_id = k.Id, Aktivan = true, DatumStart = DateTime.Today })).ToList();
                         Provjeri(MasterDataService.AzurirajTvrtkeKorisnici(korisnici), "Korisnici tvrtki nisu spremljeni!");
                         break;
                     case FinishType.ChangeCompanyApplication:
                         var ca = (TalreRo.ChangeCompanyApp)stageOrder.First(x => x.Stage == Stages.ChangeCompanyApplication).UCStage;
-                        var aplikacije = ca.tvrtkeAplikacija.SelectMany(t => t.Aplikacije.Select(a => new Tvrtka_Aplikacija { Tvrtka_id = t.OIB, Aplikacija_id = a.Id, DatumNabave = DateTime.Today, LicencaBroj = 1, Aktivan = true })).ToList();
+                        List<Tvrtka_Aplikacija> postojeceAplikacije;
+                        using (var ctx = new EvvarenMasterContext(true)) postojeceAplikacije = ctx.Tvrtka_Aplikacija.AsNoTracking().ToList();
+                        var aplikacije = ca.tvrtkeAplikacija.SelectMany(t => t.Aplikacije.Select(a => postojeceAplikacije.FirstOrDefault(x => x.Tvrtka_id == t.OIB && x.Aplikacija_id == a.Id) is Tvrtka_Aplikacija p
+                            ? new Tvrtka_Aplikacija { Tvrtka_id = t.OIB, Aplikacija_id = a.Id, DatumNabave = p.DatumNabave, LicencaBroj = p.LicencaBroj, DatumPrestanka = p.DatumPrestanka, Aktivan = true }
+                            : new Tvrtka_Aplikacija { Tvrtka_id = t.OIB, Aplikacija_id = a.Id, DatumNabave = DateTime.Today, LicencaBroj = 1, Aktivan = true })).ToList();
                         Provjeri(MasterDataService.AzurirajTvrtkeAplikacija(aplikacije), "Aplikacije tvrtki nisu spremljene!");
                         break;
                     case FinishType.KatalogBilancne:
@@ -311,6 +323,28 @@ namespace NXFirstRunWizard
                     cmd.ExecuteNonQuery();
                 }
             }
+        }
+
+        /// <summary>Master baza do verzije koju programi čitaju (Korisnik.MasterAdmin, PasswordIDXSaltedHash, KorisnikPostavke...): nadogradnja iz 042.</summary>
+        private static void NadogradiMasterBazu()
+        {
+            DBUpgrade.EvvarenNGUpdateDB nadogradnja = new DBUpgrade.EvvarenNGUpdateDB(ConnectionStringData.ConnStrEvvarenMaster);
+            string greska;
+            if (nadogradnja.CheckIfMasterUpdateNeeded(out greska))
+            {
+                Provjeri(nadogradnja.RunUpdateMaster(out greska), "Nadogradnja master baze nije uspjela! " + greska);
+            }
+            Provjeri(greska == "", greska);
+        }
+
+        /// <summary>Baza tvrtke: prazna baza, tablice iz modela 009, pa verzije do kojih nadogradnja 042 dolazi.</summary>
+        private static void KreirajBazuTvrtke()
+        {
+            IzvrsiSkriptu(MainDBScript.query2(MainDBScript.OIB));
+            IzvrsiSkriptu(MainDBScript.query(MainDBScript.OIB));
+            ConnectionStringData.EvvarenData_2part = MainDBScript.OIB;
+            string greska;
+            Provjeri(new DBUpgrade.EvvarenNGUpdateDB(ConnectionStringData.ConnStrEvvarenData).ZapisiVerzijeNoveBaze(out greska), greska);
         }
 
         private void SpremiTvrtku()
@@ -370,6 +404,43 @@ namespace NXFirstRunWizard
             }
         }
 
+        /// <summary>
+        /// Osnovno mjesto troška sa stranice postavki (grad iz kataloga) u bazu tvrtke: mjesto, osnovna organizacijska
+        /// jedinica i osnovno mjesto troška, koje programi čitaju (GetDefaultMjestoTroska, GetDefaultOrgJed).
+        /// </summary>
+        private void SpremiMjestoTroska()
+        {
+            if (!stageOrder.Any(x => x.Stage == Stages.VizitTvrtkaPostavkePrijeInstalacije || x.Stage == Stages.VizitTvrtkaPostavkePrijeInstalacijePutniNalozi)) return;
+            ConnectionStringData.EvvarenData_2part = StaticVariables.TvrtkaID;
+            string naziv = StaticVariables.selectedMjestoTroska;
+
+            Mjesto mjesto = DataServiceMaticni.DSMjesto.GetAllMjesto(false).FirstOrDefault(x => x.Naziv == naziv);
+            if (mjesto == null)
+            {
+                REST.GradoviMjesta m = StaticVariables.listaMjesta.First(x => x.NazivPU == naziv);
+                Drzava hrvatska = DataServiceMaticni.DSDrzava.GetAllDrzava(false).FirstOrDefault(x => x.Naziv.ToUpper().StartsWith("HRVATSKA"));
+                mjesto = new Mjesto { Naziv = m.NazivPU, ZIP = m.PostanskiBroj, Drzava_Id = hrvatska != null ? hrvatska.Id : (short)0, Aktivan = true };
+                Provjeri(DataServiceMaticni.DSMjesto.AddMjesto(mjesto), "Mjesto " + naziv + " nije spremljeno!");
+            }
+            OrganizacijskaJedinica orgJedinica = DataServiceMaticni.DSOrganizacijskaJedinica.GetDefaultOrgJed();
+            if (orgJedinica == null)
+            {
+                orgJedinica = new OrganizacijskaJedinica { Sifra = "1", Naziv = naziv, Mjesto_Id = mjesto.Id, Aktivan = true, Osnovna = true };
+                Provjeri(DataServiceMaticni.DSOrganizacijskaJedinica.AddOrganizacijskaJedinica(orgJedinica), "Organizacijska jedinica nije spremljena!");
+            }
+            MjestoTroska osnovno = DataServiceMaticni.DSMjestoTroska.GetDefaultMjestoTroska();
+            if (osnovno == null)
+            {
+                Provjeri(DataServiceMaticni.DSMjestoTroska.AddMjestoTroska(new MjestoTroska { Sifra = "1", Naziv = naziv, Mjesto_Id = mjesto.Id, OrganizacijskaJedinica_Id = orgJedinica.Id, Aktivan = true, Osnovno = true }), "Osnovno mjesto troška nije spremljeno!");
+            }
+            else
+            {
+                osnovno.Naziv = naziv;
+                osnovno.Mjesto_Id = mjesto.Id;
+                Provjeri(DataServiceMaticni.DSMjestoTroska.UpdateMjestoTroska(osnovno), "Osnovno mjesto troška nije spremljeno!");
+            }
+        }
+
         private static void UveziKontniPlan()
         {
             List<REST.KontniPlanRRIF> konta = RestExe.GetKontniPlanRRIF();
@@ -387,25 +458,41 @@ namespace NXFirstRunWizard
             List<BilancnePozicijePredlozakStavke> stavke = RestExe.GetBilancnePozicijePredlozakStavke();
             List<BilancnePozicijeIzvjestajZaglavlje> izvjZaglavlja = RestExe.GetBilPozIzvjZaglavlje();
             List<BilancnePozicijeIzvjestajStavke> izvjStavke = RestExe.GetBilPozIzvjStavke();
-            Provjeri(zaglavlja != null && stavke != null && izvjZaglavlja != null && izvjStavke != null, "Katalog bilančnih pozicija nije dostupan!");
+            List<REST.KontniPlanRRIF> kontaKataloga = RestExe.GetKontniPlanRRIF();
+            Provjeri(zaglavlja != null && stavke != null && izvjZaglavlja != null && izvjStavke != null && kontaKataloga != null, "Katalog bilančnih pozicija nije dostupan!");
             using (EvvarenDataContext ctx = new EvvarenDataContext())
             {
-                // zaglavlja dobivaju nove Id-eve u bazi tvrtke: stavke se prevezuju na njih
+                // zaglavlja dobivaju nove Id-eve u bazi tvrtke, konta su ona iz kontnog plana tvrtke: stavke se prevezuju na njih
+                Dictionary<int, int> predlosci = new Dictionary<int, int>(), izvjestaji = new Dictionary<int, int>();
                 foreach (BilancnePozicijePredlozakZaglavlje z in zaglavlja)
                 {
                     int katalogId = z.Id;
                     ctx.BilancnePozicijePredlozakZaglavlje.Add(z);
                     ctx.SaveChanges();
-                    stavke.Where(x => x.PredlozakZaglavlje_Id == katalogId).ToList().ForEach(x => x.PredlozakZaglavlje_Id = z.Id);
+                    predlosci[katalogId] = z.Id;
                 }
-                ctx.BilancnePozicijePredlozakStavke.AddRange(stavke);
                 foreach (BilancnePozicijeIzvjestajZaglavlje z in izvjZaglavlja)
                 {
                     int katalogId = z.Id;
                     ctx.BilancnePozicijeIzvjestajZaglavlje.Add(z);
                     ctx.SaveChanges();
-                    izvjStavke.Where(x => x.Zaglavlje_Id == katalogId).ToList().ForEach(x => x.Zaglavlje_Id = z.Id);
+                    izvjestaji[katalogId] = z.Id;
                 }
+                Dictionary<string, short> kontaTvrtke = ctx.KontniPlan.ToList().GroupBy(x => x.Konto).ToDictionary(x => x.Key, x => x.First().Id);
+                foreach (BilancnePozicijePredlozakStavke s in stavke)
+                {
+                    string konto = kontaKataloga.FirstOrDefault(x => x.Id == s.KontniPlan_Id)?.Konto;
+                    Provjeri(konto != null && kontaTvrtke.ContainsKey(konto), "Konto " + (konto ?? s.KontniPlan_Id.ToString()) + " bilančne pozicije nije u kontnom planu tvrtke!");
+                    s.PredlozakZaglavlje_Id = predlosci[s.PredlozakZaglavlje_Id];
+                    s.KontniPlan_Id = kontaTvrtke[konto];
+                }
+                foreach (BilancnePozicijeIzvjestajStavke s in izvjStavke)
+                {
+                    s.Zaglavlje_Id = izvjestaji[s.Zaglavlje_Id];
+                    if (s.BilPozPredlozak_Id != null) s.BilPozPredlozak_Id = predlosci[s.BilPozPredlozak_Id.Value];
+                    if (s.BilPozIzvjZaglavlje_Id != null) s.BilPozIzvjZaglavlje_Id = izvjestaji[s.BilPozIzvjZaglavlje_Id.Value];
+                }
+                ctx.BilancnePozicijePredlozakStavke.AddRange(stavke);
                 ctx.BilancnePozicijeIzvjestajStavke.AddRange(izvjStavke);
                 ctx.SaveChanges();
             }

@@ -92,6 +92,23 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>Baza tvrtke: skripta tablica iz modela 009 (offline, kao EfModelTests) ima tablice u koje Završetak piše,
+        /// KnjigaVrsta s identity (KnjigaVrstaInsert radi SET IDENTITY_INSERT) i bez kaskadnih brisanja, koja SQL Server ne bi primio.</summary>
+        [Fact]
+        public void SkriptaBazeTvrtkeImaTabliceZavrsetka()
+        {
+            string skripta = (string)typeof(Main).Assembly.GetType("NXFirstRunWizard.MainDBScript")
+                .GetMethod("query", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { "12345678903" });
+            Assert.StartsWith("USE [SelsaRa12345678903]\r\ncreate table [dbo].", skripta);
+            foreach (string tablica in new[] { "KnjigaVrsta", "Drzava", "Mjesto", "OrganizacijskaJedinica", "MjestoTroska", "KontniPlan", "PutniNaloziDnevnice",
+                "BilancnePozicijePredlozakZaglavlje", "BilancnePozicijePredlozakStavke", "BilancnePozicijeIzvjestajZaglavlje", "BilancnePozicijeIzvjestajStavke" })
+                Assert.Contains("create table [dbo].[" + tablica + "] (\r\n    [Id] ", skripta);
+            Assert.Contains("create table [dbo].[SystemVerzija] (\r\n    [ID] [nvarchar](128) not null,\r\n    [DatabaseVersion] [int] not null,\r\n    [Dtup00X] ", skripta);
+            Assert.Contains("create table [dbo].[KnjigaVrsta] (\r\n    [Id] [smallint] not null identity,\r\n    [Sifra] [tinyint] not null,", skripta);
+            Assert.Contains("alter table [dbo].[BilancnePozicijePredlozakStavke] add constraint [BilancnePozicijePredlozakStavke_KontniPlan] foreign key ([KontniPlan_Id]) references [dbo].[KontniPlan]([Id]);", skripta);
+            Assert.DoesNotContain("cascade", skripta);
+        }
+
         [Fact]
         public void LozinkaSeProvjeravaSaSvojomSolju()
         {

@@ -19,6 +19,7 @@ namespace NXFirstRunWizard.REST
 
     public class KontniPlanRRIF
     {
+        public short Id { get; set; }
         public string Konto { get; set; }
         public string Naziv { get; set; }
         public bool Analiticki { get; set; }

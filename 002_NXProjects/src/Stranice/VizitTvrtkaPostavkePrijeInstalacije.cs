@@ -8,7 +8,7 @@ namespace NXFirstRunWizard
     public class VizitTvrtkaPostavkePrijeInstalacije : StranicaOsnova, UCBasic
     {
         private readonly ComboBox txtMjesto, cboTvrtka;
-        private readonly CheckBox chkUvozDrzava, chkUvozMjesta, chkDodajBanku, chkDodajBankovniRacun, chkPreskociKataloge;
+        private readonly CheckBox chkUvozDrzava, chkUvozMjesta, chkPreskociKataloge;
         private readonly bool selectTvrtka;
 
         public VizitTvrtkaPostavkePrijeInstalacije(bool selTvrtka = false)
@@ -27,8 +27,6 @@ namespace NXFirstRunWizard
             }
             chkUvozDrzava = Kvacica("Uvoz država iz infos kataloga", "chkUvozDrzava", StaticVariables.UveziDrzave);
             chkUvozMjesta = Kvacica("Uvoz mjesta iz infos kataloga", "chkUvozMjesta", StaticVariables.UveziMjesta);
-            chkDodajBanku = Kvacica("Dodaj banku", "chkDodajBanku", StaticVariables.DodajBanku);
-            chkDodajBankovniRacun = Kvacica("Dodaj bankovni račun", "chkDodajBankovniRacun", StaticVariables.DodajBankovniRacun);
             chkPreskociKataloge = Kvacica("Preskoči uvoz kataloga", "chkPreskociKataloge", StaticVariables.PreskociKataloge);
 
             cboTvrtka = Dodaj("Tvrtka za uvoz kataloga:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Visible = selTvrtka }, "cboTvrtka");
@@ -66,8 +64,6 @@ namespace NXFirstRunWizard
             StaticVariables.selectedMjestoTroska = (txtMjesto.SelectedItem as REST.GradoviMjesta).NazivPU;
             StaticVariables.UveziDrzave = chkUvozDrzava.Checked;
             StaticVariables.UveziMjesta = chkUvozMjesta.Checked;
-            StaticVariables.DodajBanku = chkDodajBanku.Checked;
-            StaticVariables.DodajBankovniRacun = chkDodajBankovniRacun.Checked;
             StaticVariables.PreskociKataloge = chkPreskociKataloge.Checked;
             if (selectTvrtka && cboTvrtka.SelectedItem != null)
             {

@@ -54,6 +54,34 @@ namespace DBUpgrade
         }
 
         /// <summary>
+        /// Nova baza tvrtke (tablice iz modela, čarobnjak prvog pokretanja): upisuje verzije do kojih petlje nadogradnje
+        /// dolaze (EXE_VERSION, EXE_VERSION_eRacun), tako da CheckIfUpdateNeeded na njoj nema što raditi.
+        /// </summary>
+        internal bool ZapisiVerzijeNoveBaze(out string error)
+        {
+            error = "";
+            try
+            {
+                using (SqlConnection sqlConn = new SqlConnection(connString))
+                using (SqlCommand sqlCommand = new SqlCommand("USE " + ConnectionStringData.EvvarenData_1part + ConnectionStringData.EvvarenData_2part +
+                    " INSERT INTO SystemVerzija (ID, DatabaseVersion) VALUES ('verzija', " + EXE_VERSION.ToString() + "), ('eracun', " + EXE_VERSION_eRacun.ToString() + ")", sqlConn))
+                {
+                    sqlCommand.Connection.Open();
+                    sqlCommand.ExecuteNonQuery();
+                    string dateView = DBHelper.GetBase64DateNow();
+                    sqlCommand.CommandText = "UPDATE SystemVerzija SET Dtup00X = '" + dateView + "' WHERE ID IN ('verzija', 'eracun') ";
+                    sqlCommand.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                error = "Verzija nove baze nije zapisana: " + ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Skripta koja bazu dovodi s verzije dbVersion na dbVersion + 1; null kad skripta te verzije ne postoji
         /// (skripte 22, 47, 103-123, 128, 130, 144, 146, 160-260, 270, 295, 301, 302, 305-322, 337-343 i 354 nisu sačuvane).
         /// </summary>
@@ -323,6 +351,10 @@ namespace DBUpgrade
         {
             error = "";
             return updater.RunDBMasterUpgrade(out error);
+        }
+        public bool ZapisiVerzijeNoveBaze(out string error)
+        {
+            return updater.ZapisiVerzijeNoveBaze(out error);
         }
         public bool RunUpdate(out string error) 
         {

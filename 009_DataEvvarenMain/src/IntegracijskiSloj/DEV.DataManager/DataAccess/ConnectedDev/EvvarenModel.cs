@@ -17,6 +17,9 @@ namespace DataEvvarenMain
             Database.SetInitializer<EvvarenDataContext>(null);
 
             mb.Conventions.Remove<PluralizingTableNameConvention>();
+            // baza nema ON DELETE CASCADE (nema ga nijedna skripta 042); s njim skripta tablica iz modela ne prolazi na SQL Serveru (više kaskadnih putova)
+            mb.Conventions.Remove<OneToManyCascadeDeleteConvention>();
+            mb.Conventions.Remove<ManyToManyCascadeDeleteConvention>();
             mb.Conventions.AddBefore<ForeignKeyAssociationMultiplicityConvention>(new DataEvvarenMaster.NavigacijaIdKonvencija());
             // stupci su decimal(18,2), (15,6), (15,12)...: parametri ne smiju rezati decimale na 2 mjesta
             mb.Properties<decimal>().Configure(c => c.HasPrecision(38, 12));
