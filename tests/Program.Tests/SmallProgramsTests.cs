@@ -5,7 +5,6 @@ using System.Reflection;
 using InstallShield_Base64_encoder__GUI_;
 using Microsoft.Win32;
 using NgenInstaller;
-using SyviVia;
 using Xunit;
 
 namespace Program.Tests
@@ -36,39 +35,136 @@ namespace Program.Tests
             }
         }
 
-        [Fact]
-        public void NgenReadsDotNetVersionAlsoWithoutReleaseValue()
+        private const string NetKljuc = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
+
+        /// <summary>Postavlja vrijednosti ključa .NET-a za vrijeme akcije, a zatim vraća one koje su bile (ili briše ključ koji nije postojao).</summary>
+        private static void SKljucemNet(string verzija, object release, Action akcija)
         {
-            const string put = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
-            if (Registry.LocalMachine.OpenSubKey(put) != null) return; // nikad ne diramo pravi ključ .NET-a
+            RegistryKey postojeci = Registry.LocalMachine.OpenSubKey(NetKljuc);
+            object staraVerzija = postojeci?.GetValue("Version"), stariRelease = postojeci?.GetValue("Release");
             try
             {
-                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(put)) k.SetValue("Version", "4.0.30319");
-                DotNetObject samo40 = new DotNet().GetInstalledDotNetVersionFromRegistry();
-                Assert.Equal("4.0.30319", samo40.Version);
-                Assert.Equal(0, samo40.ReleaseKey);
-                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(put)) k.SetValue("Release", 528040);
-                Assert.Equal(528040, new DotNet().GetInstalledDotNetVersionFromRegistry().ReleaseKey);
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(NetKljuc))
+                {
+                    k.SetValue("Version", verzija);
+                    if (release == null) k.DeleteValue("Release", false); else k.SetValue("Release", release);
+                }
+                akcija();
             }
             finally
             {
-                Registry.LocalMachine.DeleteSubKeyTree(put, false);
+                if (postojeci == null) Registry.LocalMachine.DeleteSubKeyTree(NetKljuc, false);
+                else using (RegistryKey k = Registry.LocalMachine.CreateSubKey(NetKljuc))
+                {
+                    if (staraVerzija == null) k.DeleteValue("Version", false); else k.SetValue("Version", staraVerzija);
+                    if (stariRelease == null) k.DeleteValue("Release", false); else k.SetValue("Release", stariRelease);
+                }
             }
         }
 
         [Fact]
-        public void UpdaterUnpacksSubfoldersWithoutDirectoryEntries()
+        public void NgenReadsDotNetVersionAlsoWithoutReleaseValue()
         {
-            // paket bez zapisa mapa: ZalnotecConfigurator.exe ("novi") i Data/Jezici/hr.txt ("hr")
-            byte[] paket = Convert.FromBase64String("UEsDBBQAAAAIAAAAIVi91D30BgAAAAQAAAAYAAAAWmFsbm90ZWNDb25maWd1cmF0b3IuZXhly8svywQAUEsDBBQAAAAIAAAAIVhA4/ZSBAAAAAIAAAASAAAARGF0YS9KZXppY2kvaHIudHh0yygCAFBLAQIUAxQAAAAIAAAAIVi91D30BgAAAAQAAAAYAAAAAAAAAAAAAACAAQAAAABaYWxub3RlY0NvbmZpZ3VyYXRvci5leGVQSwECFAMUAAAACAAAACFYQOP2UgQAAAACAAAAEgAAAAAAAAAAAAAAgAE8AAAARGF0YS9KZXppY2kvaHIudHh0UEsFBgAAAAACAAIAhgAAAHAAAAAAAA==");
+            SKljucemNet("4.0.30319", null, () =>
+            {
+                DotNetObject samo40 = new DotNet().GetInstalledDotNetVersionFromRegistry();
+                Assert.Equal("4.0.30319", samo40.Version);
+                Assert.Equal(0, samo40.ReleaseKey);
+            });
+            SKljucemNet("4.8.04084", 528040, () => Assert.Equal(528040, new DotNet().GetInstalledDotNetVersionFromRegistry().ReleaseKey));
+        }
+
+        private static string Repo()
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(repo, "stubs"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
+            return repo;
+        }
+
+        /// <summary>Pokreće program pod Monom kao zasebni proces (kao na računalu korisnika) i čeka da završi.</summary>
+        private static void Pokreni(string exe, string argumenti, string mapa, bool ioMap)
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" " + argumenti) { UseShellExecute = false, WorkingDirectory = mapa };
+            if (ioMap) psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var proces = System.Diagnostics.Process.Start(psi))
+                Assert.True(proces.WaitForExit(60000), Path.GetFileName(exe) + " nije završio");
+        }
+
+        /// <summary>
+        /// 037: install kroz ngen (stand-in s mjesta koje program zove, \Microsoft.NET\Framework\v4.0.30319\ngen.exe: Mono ga traži
+        /// kao /Microsoft.NET/..., a učitava iz tekuće mape), NativeImages.txt u tekućoj mapi i .bat skripte uz program.
+        /// </summary>
+        [Fact]
+        public void NgenInstallerRunsNgenAndWritesScripts()
+        {
+            string ngen = Path.Combine(Repo(), "stubs", "ngen", "bin", "Debug", "net48", "ngen.exe");
+            string program = Path.Combine(Repo(), "037_NgenInstaller", "bin", "Debug", "net48", "NgenInstaller.exe");
+            string ngenWindows = "/Microsoft.NET/Framework/v4.0.30319/ngen.exe";
+            bool postavljen = File.Exists(ngenWindows);
+            string mapa = Path.Combine(Path.GetTempPath(), "ngen037_" + Guid.NewGuid().ToString("N"));
+            string cilj = typeof(DotNet).Assembly.Location;
+            string skripte = Path.GetDirectoryName(program) + "/scripts\\";
+            Directory.CreateDirectory(mapa);
+            try
+            {
+                if (!postavljen)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(ngenWindows));
+                    File.Copy(ngen, ngenWindows);
+                }
+                string lokalni = Path.Combine(mapa, @"\Microsoft.NET\Framework\v4.0.30319\ngen.exe");
+                File.Copy(ngen, lokalni);
+                System.Diagnostics.Process.Start("chmod", "+x \"" + lokalni + "\"").WaitForExit();
+                SKljucemNet("4.8.04084", 528040, () => Pokreni(program, "install \"" + cilj + "\" --silent", mapa, false));
+                Assert.Equal(new[] { typeof(DotNet).Assembly.FullName + "|" + cilj }, File.ReadAllLines(Path.Combine(mapa, "NativeImages.txt")));
+                Assert.EndsWith("NgenInstaller.exe install \"" + cilj + "\" --force-verbose", File.ReadAllText(skripte + "InstallNgenComponents.bat"));
+                Assert.EndsWith("NgenInstaller.exe uninstall \"" + cilj + "\" --force-verbose", File.ReadAllText(skripte + "UninstallNgenComponents.bat"));
+
+                SKljucemNet("4.8.04084", 528040, () => Pokreni(program, "uninstall \"" + cilj + "\" --silent", mapa, false));
+                Assert.Empty(File.ReadAllLines(Path.Combine(mapa, "NativeImages.txt")));
+            }
+            finally
+            {
+                if (!postavljen) File.Delete(ngenWindows);
+                File.Delete(skripte + "InstallNgenComponents.bat");
+                File.Delete(skripte + "UninstallNgenComponents.bat");
+                Directory.Delete(mapa, true);
+            }
+        }
+
+        /// <summary>038: paket s lokalnog HTTP poslužitelja se preuzme, raspakira preko mape programa (i podmape bez zapisa mape) i pokrene novi ZalnotecConfigurator.exe.</summary>
+        [Fact]
+        public void UpdaterDownloadsUnpacksAndRestarts()
+        {
+            // paket: ZalnotecConfigurator.exe (skripta koja zapiše "novi" u pokrenut.txt) i Data/Jezici/hr.txt ("hr"), bez zapisa mapa
+            byte[] paket = Convert.FromBase64String("UEsDBBQAAAAIAByuil2oLPvwJQAAACMAAAAYAAAAWmFsbm90ZWNDb25maWd1cmF0b3IuZXhlU1bUT8rM0y/O4EpNzshXyMsvy1SwUyjIzy5KzSst0SupKOECAFBLAwQUAAAACAAcropdQOP2UgQAAAACAAAAEgAAAERhdGEvSmV6aWNpL2hyLnR4dMsoAgBQSwECFAMUAAAACAAcropdqCz78CUAAAAjAAAAGAAAAAAAAAAAAAAAgAEAAAAAWmFsbm90ZWNDb25maWd1cmF0b3IuZXhlUEsBAhQDFAAAAAgAHK6KXUDj9lIEAAAAAgAAABIAAAAAAAAAAAAAAIABWwAAAERhdGEvSmV6aWNpL2hyLnR4dFBLBQYAAAAAAgACAIYAAACPAAAAAAA=");
             string dir = Path.Combine(Path.GetTempPath(), "upd038_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "ZalnotecConfigurator.exe"), "stari");
-            MethodInfo extract = typeof(ZipArchiveExtensions).GetMethod("ExtractToDirectory");
-            using (var zip = (IDisposable)Activator.CreateInstance(extract.GetParameters()[0].ParameterType, new MemoryStream(paket)))
-                extract.Invoke(null, new object[] { zip, dir, true });
-            Assert.Equal("novi", File.ReadAllText(Path.Combine(dir, "ZalnotecConfigurator.exe")));
+            string stari = Path.Combine(dir, "ZalnotecConfigurator.exe");
+            File.WriteAllText(stari, "#!/bin/sh\necho stari > pokrenut.txt\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + stari + "\"").WaitForExit();
+            var slobodan = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            slobodan.Start();
+            int port = ((System.Net.IPEndPoint)slobodan.LocalEndpoint).Port;
+            slobodan.Stop();
+            using (var http = new System.Net.HttpListener())
+            {
+                http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                http.Start();
+                var posluzi = System.Threading.Tasks.Task.Run(() =>
+                {
+                    var ctx = http.GetContext();
+                    ctx.Response.StatusCode = ctx.Request.Url.AbsolutePath == "/paket.zip" ? 200 : 404;
+                    ctx.Response.OutputStream.Write(paket, 0, paket.Length);
+                    ctx.Response.Close();
+                });
+                Pokreni(Path.Combine(Repo(), "038_ZalnotecConfiguratorUpdater", "bin", "Debug", "net48", "ZalnotecConfiguratorUpdater.exe"), "false http://127.0.0.1:" + port + "/paket.zip 7", dir, true);
+                Assert.True(posluzi.Wait(1000));
+            }
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "pokrenut.txt")), 10000), "novi program nije pokrenut");
+            Assert.Equal("novi\n", File.ReadAllText(Path.Combine(dir, "pokrenut.txt")));
             Assert.Equal("hr", File.ReadAllText(Path.Combine(dir, "Data", "Jezici", "hr.txt")));
+            Assert.False(File.Exists(Path.Combine(dir, "ZalnotecConfiguratorUpdate.zip")));
             Directory.Delete(dir, true);
         }
     }

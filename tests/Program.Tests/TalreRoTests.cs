@@ -15,7 +15,7 @@ namespace Program.Tests
         private const BindingFlags Privatno = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>Odgovara na MessageBox-ove koji se otvore dok radi akcija; vraća njihove naslove redom.</summary>
-        private static List<string> OdgovoriNaPoruke(Action akcija, DialogResult odgovor)
+        internal static List<string> OdgovoriNaPoruke(Action akcija, DialogResult odgovor)
         {
             var naslovi = new List<string>();
             using (var timer = new Timer { Interval = 100 })

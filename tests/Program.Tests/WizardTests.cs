@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using NXFirstRunWizard;
@@ -107,6 +108,64 @@ namespace Program.Tests
             Assert.Contains("create table [dbo].[KnjigaVrsta] (\r\n    [Id] [smallint] not null identity,\r\n    [Sifra] [tinyint] not null,", skripta);
             Assert.Contains("alter table [dbo].[BilancnePozicijePredlozakStavke] add constraint [BilancnePozicijePredlozakStavke_KontniPlan] foreign key ([KontniPlan_Id]) references [dbo].[KontniPlan]([Id]);", skripta);
             Assert.DoesNotContain("cascade", skripta);
+        }
+
+        /// <summary>KatalogUvoz (Završetak putnih naloga): dnevnice iz kataloga do koraka baze, koji bez SQL Servera ne uspijeva i ne ruši uvoz.</summary>
+        [Fact]
+        public void KatalogUvozDohvacaDnevniceIzKataloga()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                StaticVariables.catalogPass = "tajna";
+                using (var uvoz = new KatalogUvoz())
+                {
+                    var bw = (System.ComponentModel.BackgroundWorker)typeof(KatalogUvoz).GetField("bw", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(uvoz);
+                    uvoz.Show();
+                    DateTime kraj = DateTime.Now.AddSeconds(60);
+                    while (bw.IsBusy && DateTime.Now < kraj) Application.DoEvents();
+                    Assert.False(bw.IsBusy);
+                    Assert.Equal(new[] { "Austrija 70.00 EUR AUT", "Slovenija 60.00 EUR SVN", "Njemačka 75.00 EUR DEU" },
+                        uvoz.listaDnevnica.Select(d => d.Drzava + " " + d.Iznos.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + d.Valuta + " " + d.ISO_3166_1_3).ToArray());
+                }
+            }
+        }
+
+        /// <summary>Statistika prve instalacije koju Završetak šalje (CallApiData) stiže kao POST na kataloški poslužitelj.</summary>
+        [Fact]
+        public void ZavrsetakSaljeStatistikuInstalacije()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                RestExe.CallApiData(new eRacunData { OiB = "12345678903", Naziv = "Tvrtka d.o.o.", Email = "ured@tvrtka.hr", eRacunID = "", PrvaInstalacija = "1" });
+                Func<string> zapis = () => { lock (stub.Zapisi) return stub.Zapisi.FirstOrDefault(z => z.StartsWith("stats PinsUser ")); };
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => zapis() != null, 20000), "statistika nije stigla");
+                Assert.Equal("stats PinsUser {\"OiB\": \"12345678903\", \"Naziv\": \"Tvrtka d.o.o.\", \"Email\": \"ured@tvrtka.hr\", \"eRacunID\": \"\", \"PrvaInstalacija\": \"1\"}", zapis());
+            }
+        }
+
+        /// <summary>Stranica postavki putnih naloga: osnovno mjesto troška je obavezno, tvrtka samo kad se katalozi uvoze.</summary>
+        [Fact]
+        public void StranicaPutnihNalogaProvjeravaMjestoITvrtku()
+        {
+            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            {
+                StaticVariables.catalogServer = stub.Url;
+                StaticVariables.catalogPass = "tajna";
+                StaticVariables.ClearAll();
+                using (var stranica = new VizitTvrtkaPostavkePrijeInstalacijePN(true))
+                {
+                    Assert.Equal("Zagreb", StaticVariables.selectedMjestoTroska);
+                    // tvrtke nema (nema master baze), a katalozi se uvoze
+                    Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
+                    ((CheckBox)stranica.Controls.Find("chkPreskociKataloge", true)[0]).Checked = true;
+                    Assert.True(stranica.Validacija());
+                    Assert.True(StaticVariables.PreskociKataloge);
+                    ((ComboBox)stranica.Controls.Find("txtMjesto", true)[0]).SelectedIndex = -1;
+                    Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
+                }
+            }
         }
 
         [Fact]
