@@ -100,7 +100,7 @@ namespace Program.Tests
             string ngen = Path.Combine(Repo(), "stubs", "ngen", "bin", "Debug", "net48", "ngen.exe");
             string program = Path.Combine(Repo(), "037_NgenInstaller", "bin", "Debug", "net48", "NgenInstaller.exe");
             string ngenWindows = "/Microsoft.NET/Framework/v4.0.30319/ngen.exe";
-            bool postavljen = File.Exists(ngenWindows);
+            bool postavljen = File.Exists(ngenWindows), mapaWindows = Directory.Exists("/Microsoft.NET");
             string mapa = Path.Combine(Path.GetTempPath(), "ngen037_" + Guid.NewGuid().ToString("N"));
             string cilj = typeof(DotNet).Assembly.Location;
             string skripte = Path.GetDirectoryName(program) + "/scripts\\";
@@ -126,6 +126,7 @@ namespace Program.Tests
             finally
             {
                 if (!postavljen) File.Delete(ngenWindows);
+                if (!mapaWindows) Directory.Delete("/Microsoft.NET", true);
                 File.Delete(skripte + "InstallNgenComponents.bat");
                 File.Delete(skripte + "UninstallNgenComponents.bat");
                 Directory.Delete(mapa, true);
