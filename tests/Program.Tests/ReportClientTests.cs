@@ -165,6 +165,17 @@ namespace Program.Tests
             Assert.Null(tvrtka);
             Assert.Null(zajednicke);
             Assert.Equal(2, zapis.Split('\n').Count(r => r.Trim() == "Greška:The underlying provider failed on Open."));
+
+            // T-SQL upita: izvještaj po kodovima, samo aktivne postavke, samo korisnikove
+            foreach (string upit in new[] {
+                PoslaniSql.Snimi(() => DSReportSettings.GetAllReportSettingsByCodes("FIN", "KNJ", "002", "K7", true)).Single(),
+                PoslaniSql.Snimi(() => DSReportSettingsMaster.GetAllReportSettingsByCodes("FIN", "KNJ", "002", "K7", true)).Single() })
+            {
+                Assert.Contains("FROM [dbo].[ReportSettings]", upit);
+                Assert.Contains("[Extent1].[CodeApp] = @p__linq__0", upit);
+                Assert.Contains("1 = [Extent1].[Aktivan]", upit);
+                Assert.Contains("@p__linq__0=FIN\n@p__linq__1=KNJ\n@p__linq__2=002\n@p__linq__3=K7", upit);
+            }
         }
 
         // 019 pretvorba lokalnog izvještaja u web zapis za prikaz u popisu ispisa
