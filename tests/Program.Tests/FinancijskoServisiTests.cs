@@ -584,7 +584,11 @@ namespace Program.Tests
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[ArhivskaGodina_Id] IS NULL)", Baza.Sql(DSTemeljnica.GetAllBezArhivske()));
             Assert.Null(DSTemeljnica.GetByID(7));
             // zadnji broj po vrsti temeljnice i godini; bez servera catch vraća 0
-            Assert.Equal(0, DSTemeljnica.GetLastBrojByVrstaID(7, 2024));
+            int zadnji = -1;
+            string upit = Assert.Single(PoslaniSql.Snimi(() => zadnji = DSTemeljnica.GetLastBrojByVrstaID(7, 2024)));
+            Assert.Equal(0, zadnji);
+            Assert.Contains("([Extent1].[Godina] = @p__linq__0) AND ( CAST( [Extent1].[NalogVrsta_Id] AS int) = @p__linq__1)", upit);
+            Assert.EndsWith("@p__linq__0=2024\n@p__linq__1=7", upit);
             Assert.Equal(1, DSTemeljnica.GetNextBrojByVrstaID(7, 2024));
             Assert.False(DSTemeljnica.Update(new Temeljnica()));
             Assert.Null(Record.Exception(() => DSTemeljnica.UpdateVirtual(new Temeljnica())));
@@ -604,7 +608,11 @@ namespace Program.Tests
             Assert.Contains("[Extent1].[ArhivskaGodina_Id] = @p__linq__", Baza.Sql(DSTemeljnicaRadna.GetAllBezArhivske(true, false, 3)));
             Assert.True(DSTemeljnicaRadna.CheckBrojExistsByVrstaId(7, 7, new DateTime(2024, 3, 15)));
             Assert.Null(DSTemeljnicaRadna.GetByID(7));
-            Assert.Equal(0, DSTemeljnicaRadna.GetLastBrojByVrstaID(7, 2024));
+            int zadnji = -1;
+            string upit = Assert.Single(PoslaniSql.Snimi(() => zadnji = DSTemeljnicaRadna.GetLastBrojByVrstaID(7, 2024)));
+            Assert.Equal(0, zadnji);
+            Assert.Contains("([Extent1].[Godina] = @p__linq__0) AND ( CAST( [Extent1].[NalogVrsta_Id] AS int) = @p__linq__1)", upit);
+            Assert.EndsWith("@p__linq__0=2024\n@p__linq__1=7", upit);
             Assert.Equal(1, DSTemeljnicaRadna.GetNextBrojByVrstaID(7, 2024));
             Assert.False(DSTemeljnicaRadna.Update(new TemeljnicaRadna()));
             Assert.False(DSTemeljnicaRadna.AddRadnaTemeljnica(new TemeljnicaRadna()));

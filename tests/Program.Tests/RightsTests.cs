@@ -62,8 +62,19 @@ namespace Program.Tests
         public void SinkronizacijaPravaBezPosluziteljaNeUcitavaNistaPaProlaziSamoAdministrator()
         {
             // sinkronizacija prava (upisuje pravila razina iz VizitRight u bazu) staje na grešci spajanja, koju hvata sama
-            var r = new URightsControlClass("9");
+            URightsControlClass r = null;
+            var sql = PoslaniSql.Snimi(() => r = new URightsControlClass("9"));
 
+            // traži razine po šifri (1, 2, 3, 5), dodaje koje nema, pa čita prava ove aplikacije
+            Assert.Equal(9, sql.Count);
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Contains("FROM [dbo].[Prava_Razina] AS", sql[2 * i]);
+                Assert.EndsWith("@p__linq__0=" + "1235"[i], sql[2 * i]);
+                Assert.Equal("BEGIN TRANSACTION\n+Prava_Razina", sql[2 * i + 1]);
+            }
+            Assert.Contains("FROM [dbo].[Prava_Objekt] AS", sql[8]);
+            Assert.EndsWith("CAST( [Extent1].[Aplikacija_id] AS nvarchar(max)) = @p__linq__0\n@p__linq__0=9", sql[8]);
             Assert.Empty(r.OptionsList);
             Assert.True(r.CheckAccess("1", L.Write, "PNA001"));
             Assert.False(r.CheckAccess("2", L.Read, "PNA001"));
