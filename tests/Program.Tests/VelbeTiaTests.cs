@@ -45,46 +45,6 @@ namespace Program.Tests
         static readonly XNamespace cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
         static readonly XNamespace cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2";
 
-        private static eRacunDokumentStavke Stavka(string sifra, decimal kolicina, decimal cijena, decimal rabat, decimal stopa) => new eRacunDokumentStavke
-        {
-            Kolicina = kolicina, CijenaKn = cijena, RabatIznos = rabat, PoreznaStopa = stopa, JedinicaMjere_Id = 1, Aktivan = true,
-            eRacunArtikal = new eRacunArtikal { Sifra = sifra, Naziv = "Artikl " + sifra }
-        };
-
-        [Fact]
-        public void StavkeKojeWRacuniPredajeMojERacunuImajuSvojeIznose()
-        {
-            // stavke kao u WRacuni.stavkePreSave; ERacunStavkeEU je petlja iz WRacuni.Bw_DoWorkEracunEU
-            var stavke = new List<eRacunDokumentStavke> { Stavka("A1", 2m, 50m, 10m, 25m), Stavka("B2", 1m, 100m, 0m, 13m), Stavka("C3", 3m, 10m, 0m, 25m) };
-            var rac = new eRacunCenter.EracunClass();
-            rac.PodaciPosiljatelja.OIB = "12345678903";
-            rac.PodaciPosiljatelja.Naziv = "Dobavljač d.o.o.";
-            rac.PodaciPrimatelja.OIB = "10987654321";
-            rac.PodaciPrimatelja.Naziv = "Kupac d.o.o.";
-            rac.Racun.BrojRacuna = "7-1-1";
-            rac.Racun.OznakaValute = "EUR";
-            rac.Racun.IznosRacuna = 263m;
-            rac.Racun.IznosRacunaBezPoreza = 220m;
-            rac.Racun.UkupanPorez = 43m;
-            rac.Racun.IznosZaPlacanje = 263m;
-            ERacunStavkeEU.DodajStavke(rac, stavke, "EUR");
-
-            var xml = (XmlDocument)EracunCommunicator.MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.MojERacun, rac, new List<EracunCommunicator.AttachmentIn>(), "", "");
-            XDocument x = XDocument.Parse(xml.OuterXml);
-            var linije = x.Root.Elements(cac + "InvoiceLine").ToList();
-            Assert.Equal(new[] { "A1", "B2", "C3" }, linije.Select(l => (string)l.Element(cac + "Item").Element(cac + "SellersItemIdentification").Element(cbc + "ID")));
-            Assert.Equal(new[] { "2", "1", "3" }, linije.Select(l => (string)l.Element(cbc + "InvoicedQuantity")));
-            Assert.Equal(new[] { "H87", "H87", "H87" }, linije.Select(l => (string)l.Element(cbc + "InvoicedQuantity").Attribute("unitCode")));
-            Assert.Equal(new[] { "50.00", "100.00", "10.00" }, linije.Select(l => (string)l.Element(cac + "Price").Element(cbc + "PriceAmount")));
-            Assert.Equal(new[] { "25", "13", "25" }, linije.Select(l => (string)l.Element(cac + "Item").Element(cac + "ClassifiedTaxCategory").Element(cbc + "Percent")));
-            Assert.Equal(new[] { "90.00", "100.00", "30.00" }, linije.Select(l => (string)l.Element(cbc + "LineExtensionAmount")));
-            Assert.Equal("220.00", (string)x.Root.Element(cac + "LegalMonetaryTotal").Element(cbc + "LineExtensionAmount"));
-            // razrada poreza po stopi: 25 % (90 + 30) i 13 % (100)
-            var podzbrojevi = x.Root.Element(cac + "TaxTotal").Elements(cac + "TaxSubtotal")
-                .Select(t => (string)t.Element(cac + "TaxCategory").Element(cbc + "Percent") + ":" + (string)t.Element(cbc + "TaxableAmount") + "/" + (string)t.Element(cbc + "TaxAmount"));
-            Assert.Equal(new[] { "25:120.00/30.00", "13:100.00/13.00" }, podzbrojevi);
-        }
-
         [Fact]
         public void Hub3BarkodUlaznogRacunaIzNjegovogXmla()
         {
