@@ -36,7 +36,7 @@ namespace eRacunAPI
             {
                 Username = StaticsAndConstants.IS_TEST ? a.ERacunDemoIdNumber : a.ERacunIdNumber,
                 Password = StaticsAndConstants.IS_TEST ? a.ERacunDemoPass : a.ERacunPass,
-                CompanyId = StaticsAndConstants.IS_TEST ? a.DemoOib : a.Oib,
+                CompanyId = a.Oib,
                 SoftwareId = StaticsAndConstants.SOFTWAREID
             };
         }

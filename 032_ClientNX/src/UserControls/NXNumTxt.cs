@@ -66,7 +66,7 @@ namespace NXControlLibrary.UserControls
         /// </summary>
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
-            if (TextBoxChangingHandle && Text != numberFormatInfo.NegativeSign && Text != numberFormatInfo.NumberDecimalSeparator && !decimal.TryParse(Text, numberStyle, numberFormatInfo, out _))
+            if (TextBoxChangingHandle && Text != "" && Text != numberFormatInfo.NegativeSign && Text != numberFormatInfo.NumberDecimalSeparator && !decimal.TryParse(Text, numberStyle, numberFormatInfo, out _))
             {
                 Text = zadnjiIspravanText;
                 CaretIndex = Text.Length;

@@ -20,13 +20,13 @@ namespace NXFirstRunWizard
             bw.DoWork += new DoWorkEventHandler(Bw_DoWork);
         }
 
-        private void Bw_DoWork(object sender, DoWorkEventArgs e)
-        {
-            UveziDnevnice();
-        }
-
         /// <summary>Dnevnice iz kataloga (i države koje im nedostaju) u bazu tvrtke; zove je i GarveVex pri pokretanju kad dnevnica nema.</summary>
         public void UveziDnevnice()
+        {
+            Bw_DoWork(this, null);
+        }
+
+        private void Bw_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
