@@ -55,17 +55,20 @@ namespace HnbStandIn
         public void Pokreni()
         {
             listener.Start();
-            var nit = new Thread(() =>
+            nit = new Thread(() =>
             {
-                while (listener.IsListening)
+                while (true)
                 {
+                    HttpListenerContext ctx;
+                    try { ctx = listener.GetContext(); }
+                    catch (Exception) { return; } // zaustavljen
                     try
                     {
-                        Obradi(listener.GetContext());
+                        Obradi(ctx);
                     }
                     catch (Exception)
                     {
-                        // zaustavljen
+                        // klijent je prekinuo vezu
                     }
                 }
             });
@@ -73,9 +76,16 @@ namespace HnbStandIn
             nit.Start();
         }
 
+        private Thread nit;
+
+        /// <summary>Zaustavlja slušanje i čeka da nit poslužitelja završi.</summary>
         public void Dispose()
         {
+            if (listener.IsListening)
+                listener.Stop();
             listener.Close();
+            if (nit != null)
+                nit.Join(TimeSpan.FromSeconds(30));
         }
 
         private void Obradi(HttpListenerContext ctx)

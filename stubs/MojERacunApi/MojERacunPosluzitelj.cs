@@ -70,7 +70,7 @@ namespace MojERacunApiStandIn
         public void Pokreni()
         {
             listener.Start();
-            new Thread(() =>
+            nit = new Thread(() =>
             {
                 while (listener.IsListening)
                 {
@@ -78,8 +78,11 @@ namespace MojERacunApiStandIn
                     try { ctx = listener.GetContext(); } catch { return; }
                     try { Obradi(ctx); } catch (Exception ex) { Odgovori(ctx, 500, "application/json", Poruka(ex.Message)); }
                 }
-            }) { IsBackground = true }.Start();
+            }) { IsBackground = true };
+            nit.Start();
         }
+
+        private Thread nit;
 
         private static string Poruka(string tekst) => new JObject { ["Message"] = tekst }.ToString();
 
@@ -202,6 +205,8 @@ namespace MojERacunApiStandIn
             if (listener.IsListening)
                 listener.Stop();
             listener.Close();
+            if (nit != null)
+                nit.Join(TimeSpan.FromSeconds(30));
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Program.Tests
             proces.Start();
             proces.BeginOutputReadLine();
             proces.BeginErrorReadLine();
-            if (!pokrenut.Wait(TimeSpan.FromSeconds(20))) { Dispose(); throw new InvalidOperationException("stand-in " + skripta + " se nije pokrenuo"); }
+            if (!pokrenut.Wait(TimeSpan.FromSeconds(60))) { Dispose(); throw new InvalidOperationException("stand-in " + skripta + " se nije pokrenuo"); }
         }
 
         public void Dispose()

@@ -78,8 +78,10 @@ namespace Program.Tests
 
         private static ReportSync Sinkroniziraj(WebFiles izvjestaj)
         {
-            var rs = new ReportSync(izvjestaj.ID, null, true, false);
-            Assert.Equal(DialogResult.OK, rs.ShowDialog());
+            ReportSync rs = null;
+            DialogResult rezultat = DialogResult.None;
+            FormeNit.Pokreni(() => { rs = new ReportSync(izvjestaj.ID, null, true, false); rezultat = rs.ShowDialog(); }, 120);
+            Assert.Equal(DialogResult.OK, rezultat);
             return rs;
         }
 

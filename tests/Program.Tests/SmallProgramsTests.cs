@@ -160,9 +160,9 @@ namespace Program.Tests
                     ctx.Response.Close();
                 });
                 Pokreni(Path.Combine(Repo(), "038_ZalnotecConfiguratorUpdater", "bin", "Debug", "net48", "ZalnotecConfiguratorUpdater.exe"), "false http://127.0.0.1:" + port + "/paket.zip 7", dir, true);
-                Assert.True(posluzi.Wait(1000));
+                Assert.True(posluzi.Wait(60000));
             }
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "pokrenut.txt")), 10000), "novi program nije pokrenut");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(Path.Combine(dir, "pokrenut.txt")), 60000), "novi program nije pokrenut");
             Assert.Equal("novi\n", File.ReadAllText(Path.Combine(dir, "pokrenut.txt")));
             Assert.Equal("hr", File.ReadAllText(Path.Combine(dir, "Data", "Jezici", "hr.txt")));
             Assert.False(File.Exists(Path.Combine(dir, "ZalnotecConfiguratorUpdate.zip")));

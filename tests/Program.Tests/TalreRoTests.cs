@@ -58,70 +58,79 @@ namespace Program.Tests
         [Fact]
         public void KorisniciPrikazujuKorisnikeIzMemorije()
         {
-            var lista = new List<Korisnik> { new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Email = "ana@tvrtka.hr", Aktivan = true } };
-            TalreRo.StaticVariables.SUPERADMIN = false;
-            using (Korisnici forma = KorisniciSa(lista))
+            FormeNit.Pokreni(() =>
             {
-                var dgv = (DataGridView)typeof(Korisnici).GetField("dgvKorisnici", Privatno).GetValue(forma);
-                Assert.Equal(1, dgv.Rows.Count);
-                Assert.Equal("Anić", dgv.Rows[0].Cells["Prezime"].Value);
-                Assert.False(dgv.Columns["colMasterAdmin"].Visible);
-            }
+                var lista = new List<Korisnik> { new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Email = "ana@tvrtka.hr", Aktivan = true } };
+                TalreRo.StaticVariables.SUPERADMIN = false;
+                using (Korisnici forma = KorisniciSa(lista))
+                {
+                    var dgv = (DataGridView)typeof(Korisnici).GetField("dgvKorisnici", Privatno).GetValue(forma);
+                    Assert.Equal(1, dgv.Rows.Count);
+                    Assert.Equal("Anić", dgv.Rows[0].Cells["Prezime"].Value);
+                    Assert.False(dgv.Columns["colMasterAdmin"].Visible);
+                }
+            });
         }
 
         /// <summary>Na "Ne" master admin pravo ostaje i ništa se ne sprema; neuspjelo spremanje ne javlja "Uspjeh!".</summary>
         [Fact]
         public void PromjenaMasterAdminaPostujeOdgovorIIshodSpremanja()
         {
-            var k = new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Aktivan = true };
-            using (Korisnici forma = KorisniciSa(new List<Korisnik> { k }))
+            FormeNit.Pokreni(() =>
             {
-                MethodInfo promjena = typeof(Korisnici).GetMethod("PromjenaMasterAdmina", Privatno);
-                List<string> ne = OdgovoriNaPoruke(() => promjena.Invoke(forma, new object[] { 0 }), DialogResult.No);
-                Assert.Equal(new[] { "Master admin!" }, ne);
-                Assert.False(k.MasterAdmin);
+                var k = new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Aktivan = true };
+                using (Korisnici forma = KorisniciSa(new List<Korisnik> { k }))
+                {
+                    MethodInfo promjena = typeof(Korisnici).GetMethod("PromjenaMasterAdmina", Privatno);
+                    List<string> ne = OdgovoriNaPoruke(() => promjena.Invoke(forma, new object[] { 0 }), DialogResult.No);
+                    Assert.Equal(new[] { "Master admin!" }, ne);
+                    Assert.False(k.MasterAdmin);
 
-                List<string> da = OdgovoriNaPoruke(() => promjena.Invoke(forma, new object[] { 0 }), DialogResult.Yes);
-                Assert.Equal(3, da.Count); // pitanje, greška spremanja, "Neuspjeh!" (bez baze UpdateKorisnik ne uspijeva)
-            }
+                    List<string> da = OdgovoriNaPoruke(() => promjena.Invoke(forma, new object[] { 0 }), DialogResult.Yes);
+                    Assert.Equal(3, da.Count); // pitanje, greška spremanja, "Neuspjeh!" (bez baze UpdateKorisnik ne uspijeva)
+                }
+            });
         }
 
         /// <summary>Prava korisnika se otvaraju s nazivom odabrane aplikacije (ne s praznom godinom).</summary>
         [Fact]
         public void PravaKorisnikaDobivajuNazivAplikacije()
         {
-            var k = new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Aktivan = true };
-            using (Korisnici forma = KorisniciSa(new List<Korisnik> { k }))
+            FormeNit.Pokreni(() =>
             {
-                var dgv = (DataGridView)typeof(Korisnici).GetField("dgvKorisnici", Privatno).GetValue(forma);
-                var tvrtka = (DataGridViewComboBoxCell)dgv["cbo", 0];
-                tvrtka.DisplayMember = "Naziv";
-                tvrtka.ValueMember = "Id";
-                tvrtka.DataSource = new List<Korisnik.TvrtkeK> { new Korisnik.TvrtkeK { Id = "10000000000", Naziv = "Tvrtka d.o.o." } };
-                tvrtka.Value = "10000000000";
-                var aplikacija = (DataGridViewComboBoxCell)dgv["aplikacija", 0];
-                aplikacija.DisplayMember = "Naziv";
-                aplikacija.ValueMember = "Id";
-                aplikacija.DataSource = new List<Aplikacija> { new Aplikacija { Id = 2, Naziv = "Financijsko" } };
-                aplikacija.Value = (byte)2;
-
-                string naslov = null;
-                using (var timer = new Timer { Interval = 100 })
+                var k = new Korisnik { Id = "12345678901", Ime = "Ana", Prezime = "Anić", Aktivan = true };
+                using (Korisnici forma = KorisniciSa(new List<Korisnik> { k }))
                 {
-                    timer.Tick += (s, e) =>
+                    var dgv = (DataGridView)typeof(Korisnici).GetField("dgvKorisnici", Privatno).GetValue(forma);
+                    var tvrtka = (DataGridViewComboBoxCell)dgv["cbo", 0];
+                    tvrtka.DisplayMember = "Naziv";
+                    tvrtka.ValueMember = "Id";
+                    tvrtka.DataSource = new List<Korisnik.TvrtkeK> { new Korisnik.TvrtkeK { Id = "10000000000", Naziv = "Tvrtka d.o.o." } };
+                    tvrtka.Value = "10000000000";
+                    var aplikacija = (DataGridViewComboBoxCell)dgv["aplikacija", 0];
+                    aplikacija.DisplayMember = "Naziv";
+                    aplikacija.ValueMember = "Id";
+                    aplikacija.DataSource = new List<Aplikacija> { new Aplikacija { Id = 2, Naziv = "Financijsko" } };
+                    aplikacija.Value = (byte)2;
+
+                    string naslov = null;
+                    using (var timer = new Timer { Interval = 100 })
                     {
-                        PravaKorisnika p = Application.OpenForms.OfType<PravaKorisnika>().FirstOrDefault();
-                        if (p == null) return;
-                        naslov = p.Aplikacija + "|" + p.Tvrtka + "|" + p.Korisnik;
-                        p.Close();
-                    };
-                    timer.Start();
-                    typeof(Korisnici).GetMethod("OtvoriPravaZaKorisnika", Privatno).Invoke(forma, new object[] { 0 });
+                        timer.Tick += (s, e) =>
+                        {
+                            PravaKorisnika p = Application.OpenForms.OfType<PravaKorisnika>().FirstOrDefault();
+                            if (p == null) return;
+                            naslov = p.Aplikacija + "|" + p.Tvrtka + "|" + p.Korisnik;
+                            p.Close();
+                        };
+                        timer.Start();
+                        typeof(Korisnici).GetMethod("OtvoriPravaZaKorisnika", Privatno).Invoke(forma, new object[] { 0 });
+                    }
+                    // naziv kako ga formatira ćelija (Mono prikazuje vrijednost, .NET DisplayMember); prije je ovdje bila prazna "godina"
+                    Assert.Equal(aplikacija.FormattedValue + "|" + tvrtka.FormattedValue + "|Ana Anić", naslov);
+                    Assert.NotEqual("", aplikacija.FormattedValue);
                 }
-                // naziv kako ga formatira ćelija (Mono prikazuje vrijednost, .NET DisplayMember); prije je ovdje bila prazna "godina"
-                Assert.Equal(aplikacija.FormattedValue + "|" + tvrtka.FormattedValue + "|Ana Anić", naslov);
-                Assert.NotEqual("", aplikacija.FormattedValue);
-            }
+            });
         }
     }
 }

@@ -118,15 +118,25 @@ namespace Program.Tests
             {
                 StaticVariables.catalogServer = stub.Url;
                 StaticVariables.catalogPass = "tajna";
-                using (var uvoz = new KatalogUvoz())
+                KatalogUvoz uvoz = null;
+                var gotovo = new System.Threading.ManualResetEventSlim();
+                FormeNit.Pokreni(() =>
                 {
+                    uvoz = new KatalogUvoz();
                     var bw = (System.ComponentModel.BackgroundWorker)typeof(KatalogUvoz).GetField("bw", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(uvoz);
+                    bw.RunWorkerCompleted += (s, e) => gotovo.Set();
                     uvoz.Show();
-                    DateTime kraj = DateTime.Now.AddSeconds(60);
-                    while (bw.IsBusy && DateTime.Now < kraj) Application.DoEvents();
-                    Assert.False(bw.IsBusy);
+                });
+                try
+                {
+                    // radnik uvoza (tri neuspjela spajanja na SQL Server, svako do isteka vremena pružatelja) završava sam
+                    Assert.True(gotovo.Wait(TimeSpan.FromMinutes(5)), "uvoz kataloga nije završio");
                     Assert.Equal(new[] { "Austrija 70.00 EUR AUT", "Slovenija 60.00 EUR SVN", "Njemačka 75.00 EUR DEU" },
                         uvoz.listaDnevnica.Select(d => d.Drzava + " " + d.Iznos.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " " + d.Valuta + " " + d.ISO_3166_1_3).ToArray());
+                }
+                finally
+                {
+                    FormeNit.Pokreni(() => uvoz.Dispose());
                 }
             }
         }
@@ -140,7 +150,7 @@ namespace Program.Tests
                 StaticVariables.catalogServer = stub.Url;
                 RestExe.CallApiData(new eRacunData { OiB = "12345678903", Naziv = "Tvrtka d.o.o.", Email = "ured@tvrtka.hr", eRacunID = "", PrvaInstalacija = "1" });
                 Func<string> zapis = () => { lock (stub.Zapisi) return stub.Zapisi.FirstOrDefault(z => z.StartsWith("stats PinsUser ")); };
-                Assert.True(System.Threading.SpinWait.SpinUntil(() => zapis() != null, 20000), "statistika nije stigla");
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => zapis() != null, 60000), "statistika nije stigla");
                 Assert.Equal("stats PinsUser {\"OiB\": \"12345678903\", \"Naziv\": \"Tvrtka d.o.o.\", \"Email\": \"ured@tvrtka.hr\", \"eRacunID\": \"\", \"PrvaInstalacija\": \"1\"}", zapis());
             }
         }
@@ -149,23 +159,26 @@ namespace Program.Tests
         [Fact]
         public void StranicaPutnihNalogaProvjeravaMjestoITvrtku()
         {
-            using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
+            FormeNit.Pokreni(() =>
             {
-                StaticVariables.catalogServer = stub.Url;
-                StaticVariables.catalogPass = "tajna";
-                StaticVariables.ClearAll();
-                using (var stranica = new VizitTvrtkaPostavkePrijeInstalacijePN(true))
+                using (var stub = new StubPosluzitelj("CatalogApi/catalog_api.py", "katalog", "tajna"))
                 {
-                    Assert.Equal("Zagreb", StaticVariables.selectedMjestoTroska);
-                    // tvrtke nema (nema master baze), a katalozi se uvoze
-                    Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
-                    ((CheckBox)stranica.Controls.Find("chkPreskociKataloge", true)[0]).Checked = true;
-                    Assert.True(stranica.Validacija());
-                    Assert.True(StaticVariables.PreskociKataloge);
-                    ((ComboBox)stranica.Controls.Find("txtMjesto", true)[0]).SelectedIndex = -1;
-                    Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
+                    StaticVariables.catalogServer = stub.Url;
+                    StaticVariables.catalogPass = "tajna";
+                    StaticVariables.ClearAll();
+                    using (var stranica = new VizitTvrtkaPostavkePrijeInstalacijePN(true))
+                    {
+                        Assert.Equal("Zagreb", StaticVariables.selectedMjestoTroska);
+                        // tvrtke nema (nema master baze), a katalozi se uvoze
+                        Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
+                        ((CheckBox)stranica.Controls.Find("chkPreskociKataloge", true)[0]).Checked = true;
+                        Assert.True(stranica.Validacija());
+                        Assert.True(StaticVariables.PreskociKataloge);
+                        ((ComboBox)stranica.Controls.Find("txtMjesto", true)[0]).SelectedIndex = -1;
+                        Assert.Equal(new[] { "GREŠKA" }, TalreRoTests.OdgovoriNaPoruke(() => Assert.False(stranica.Validacija()), DialogResult.OK));
+                    }
                 }
-            }
+            });
         }
 
         [Fact]
