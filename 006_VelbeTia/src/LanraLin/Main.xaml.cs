@@ -473,7 +473,7 @@ namespace LanraLin
                   RegistryMethods.SetKey("Fr4up", "1", Microsoft.Win32.RegistryValueKind.String);
                }
             }
-            grpNeregistriranaVerzija.Visibility = ERacunLicAndStuffStatic.RegistrationInfo?.IsRegistered == true ? Visibility.Collapsed : Visibility.Visible;
+            grpNeregistriranaVerzija.Visibility = Visibility.Collapsed;
             #endregion
             InitializeERacunTimer();
          }
@@ -1239,7 +1239,7 @@ namespace LanraLin
 
             this.Dispatcher.Invoke(() =>
             {
-               grpNeregistriranaVerzija.Visibility = ERacunLicAndStuffStatic.RegistrationInfo.IsRegistered ? Visibility.Collapsed : Visibility.Visible;
+               grpNeregistriranaVerzija.Visibility = Visibility.Collapsed;
                if (ERacunStatic.evvarenPostavke.PostavkeKorisnika.ZoomLevel.HasValue)
                {
                   this.ZoomValue = (double)ERacunStatic.evvarenPostavke.PostavkeKorisnika.ZoomLevel.Value;

@@ -84,6 +84,7 @@ namespace LanraLin
                     return;
                 }
                 Main m = new Main();
+                Current.MainWindow = m;
                 m.Show();
             })
            );

@@ -1628,7 +1628,7 @@ namespace LanraLin.Views
                 #region uvoz slozenih finaInvoice
 
                 GetB2BIncomingInvoiceListAckMsgB2BIncomingInvoiceList radniNalozi = null;
-                radniNalozi = EracunCommunicator.MainCommunicator.ReceiveFINAB2BInvoices(posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, period, datumOd, datumDo, StatusCode);
+                radniNalozi = EracunCommunicator.MainCommunicator.ReceiveFINAB2BInvoices(posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, period, datumOd, datumDo, StatusCode, false);
 
                 #endregion
 
@@ -1883,7 +1883,7 @@ namespace LanraLin.Views
                 #region uvoz slozenih finaInvoice
 
                 FinaInvoiceB2GENClient.FinaInvoiceWS.GetB2GIncomingInvoiceListAckMsgB2GIncomingInvoiceList radniNalozi = null;
-                radniNalozi = EracunCommunicator.MainCommunicator.ReceiveFINAB2GInvoices(posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, period, datumOd, datumDo, StatusCode);
+                radniNalozi = EracunCommunicator.MainCommunicator.ReceiveFINAB2GInvoices(posiljatelj, VizitUserData.ERacunStatic.ServiceCertificatLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificateLocation, ERacunStatic.evvarenPostavke.PostavkeERacun.FinaCertificatePassword, period, datumOd, datumDo, StatusCode, false);
 
                 #endregion
 
