@@ -6,6 +6,7 @@
 // and hands the sender its own sent document without changing its status. Document types: Invoice 1 "eInvoice",
 // CreditNote 2 "eCreditNote", Reminder 3 "eReminder", ApplicationResponse 7 "eResponse" (the envelope's DocumentType 7).
 // Wrong credentials: 401; unreadable or unknown document, or no recipient: 400; same number from the same sender: 409.
+// A document for an OIB that has no account here cannot be delivered: it is kept with status 50 (Unsuccessful).
 // Start by hand: mono MojERacunApiStandIn.exe <port> <username> <password> <oib> [<username> <password> <oib> ...]
 // It runs until stopped (Ctrl+C, or kill <pid> when started in the background).
 using System;
@@ -149,7 +150,7 @@ namespace MojERacunApiStandIn
                         }
                         var novi = new Dokument
                         {
-                            ElectronicId = sljedeciId++, DocumentNr = broj, DocumentTypeId = vrsta, DocumentTypeName = vrste[vrsta], StatusId = 30,
+                            ElectronicId = sljedeciId++, DocumentNr = broj, DocumentTypeId = vrsta, DocumentTypeName = vrste[vrsta], StatusId = korisnici.Values.Any(v => v.Item2 == primatelj) ? 30 : 50,
                             Posiljatelj = oib, PosiljateljNaziv = (string)dobavljac?.Descendants(cbc + "Name").FirstOrDefault(),
                             Primatelj = primatelj, PrimateljNaziv = (string)kupac?.Descendants(cbc + "Name").FirstOrDefault(),
                             Xml = (string)q["File"], Created = DateTime.Now

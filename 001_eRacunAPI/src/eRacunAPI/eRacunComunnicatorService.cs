@@ -390,6 +390,8 @@ namespace eRacunAPI
                     new XElement(cbc + "ID", l.rbr),
                     new XElement(cbc + "InvoicedQuantity", new XAttribute("unitCode", l.s.eRacunJedinicaMjere?.SkraceniNaziv ?? "H87"), l.s.Kolicina.ToString(CultureInfo.InvariantCulture)),
                     amt("LineExtensionAmount", l.neto),
+                    (l.s.RabatIznos ?? 0) == 0 ? null : new XElement(cac + "AllowanceCharge", new XElement(cbc + "ChargeIndicator", "false"),
+                        new XElement(cbc + "AllowanceChargeReasonCode", "95"), new XElement(cbc + "AllowanceChargeReason", "Popust"), amt("Amount", l.s.RabatIznos.Value)),
                     new XElement(cac + "Item",
                         new XElement(cbc + "Name", l.s.eRacunArtikal?.Naziv),
                         l.s.eRacunArtikal == null ? null : new XElement(cac + "SellersItemIdentification", new XElement(cbc + "ID", l.s.eRacunArtikal.Sifra)),

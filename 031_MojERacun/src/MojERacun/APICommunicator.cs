@@ -90,21 +90,11 @@ namespace MojERacun
 
         private static List<ResponseMojERacun> Popis(string ruta, Query query)
         {
-            try
-            {
-                string odg;
-                if (Posalji(ruta, query, out odg) != HttpStatusCode.OK)
-                {
-                    Console.WriteLine("Greška: " + odg);
-                    return new List<ResponseMojERacun>();
-                }
-                return JsonConvert.DeserializeObject<List<ResponseMojERacun>>(odg);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Greška: " + ex.Message);
-                return new List<ResponseMojERacun>();
-            }
+            string odg;
+            HttpStatusCode kod = Posalji(ruta, query, out odg);
+            if (kod != HttpStatusCode.OK)
+                throw new WebException(GetErrorMessageFromResponse(Greska(kod, odg)));
+            return JsonConvert.DeserializeObject<List<ResponseMojERacun>>(odg);
         }
 
         /// <summary>
