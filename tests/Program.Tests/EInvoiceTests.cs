@@ -325,6 +325,25 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>
+        /// Posao uz moj-eRačun stand-in s računima 1001 i 2002; adresa servisa i podaci 001 (Args) poslije se vraćaju
+        /// </summary>
+        static void UzMojERacun(Action posao)
+        {
+            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
+            eRacunAPI.eRacunArgs stariArgs = eRacunAPI.StaticsAndConstants.Args;
+            using (var posluzitelj = PokreniMojERacun())
+            {
+                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
+                try { posao(); }
+                finally
+                {
+                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
+                    eRacunAPI.StaticsAndConstants.Args = stariArgs;
+                }
+            }
+        }
+
         static eRacunCenter.PodaciPosiljatelja NasaTvrtka() => new eRacunCenter.PodaciPosiljatelja { OIB = "12345678901", Naziv = "Dobavljač d.o.o.", OznakaZemlje = "HR" };
 
         /// <summary>
@@ -349,103 +368,70 @@ namespace Program.Tests
         [Fact]
         public void SendERacunDeliversLineDiscountAndReportsARepeatedNumber()
         {
-            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
-            eRacunAPI.eRacunArgs stariArgs = eRacunAPI.StaticsAndConstants.Args;
-            using (var posluzitelj = PokreniMojERacun())
+            UzMojERacun(() =>
             {
-                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
-                try
-                {
-                    eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
-                    XmlDocument racun = RacunSRabatomNaPrvojStavci("14-1-1");
-                    Assert.True(eRacunAPI.eRacunCommunicator.SendERacun(racun, "14-1-1", out string id, out bool postoji, out bool greskaERacuna, out string greska), greska);
-                    Assert.False(postoji || greskaERacuna);
+                eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
+                XmlDocument racun = RacunSRabatomNaPrvojStavci("14-1-1");
+                Assert.True(eRacunAPI.eRacunCommunicator.SendERacun(racun, "14-1-1", out string id, out bool postoji, out bool greskaERacuna, out string greska), greska);
+                Assert.False(postoji || greskaERacuna);
 
-                    // isti broj drugi put: moj-eRačun ga odbija (409), SendERacun javlja da račun već postoji
-                    Assert.False(eRacunAPI.eRacunCommunicator.SendERacun(racun, "14-1-1", out _, out postoji, out greskaERacuna, out greska));
-                    Assert.True(postoji && greskaERacuna);
-                    Assert.Equal("Račun 14-1-1 nije poslan: Dokument 14-1-1 je već poslan.", greska);
+                // isti broj drugi put: moj-eRačun ga odbija (409), SendERacun javlja da račun već postoji
+                Assert.False(eRacunAPI.eRacunCommunicator.SendERacun(racun, "14-1-1", out _, out postoji, out greskaERacuna, out greska));
+                Assert.True(postoji && greskaERacuna);
+                Assert.Equal("Račun 14-1-1 nije poslan: Dokument 14-1-1 je već poslan.", greska);
 
-                    // primatelj: količina, cijena, rabat stavke i neto iznos stavke
-                    var upit = new MojERacun.QueryReceive { Username = "2002", Password = "lozinka", CompanyId = "10987654321", SoftwareId = "test", ElectronicId = id };
-                    XDocument x = XDocument.Parse(MojERacun.APICommunicator.GetInvoiceByElectronicId(upit));
-                    Assert.Equal(new[] { "2 x 50.00 - 10.00 = 90.00", "1 x 100.00 - 0 = 100.00" }, x.Root.Elements(cac + "InvoiceLine").Select(l =>
-                        (string)l.Element(cbc + "InvoicedQuantity") + " x " + (string)l.Element(cac + "Price").Element(cbc + "PriceAmount") + " - " +
-                        ((string)l.Element(cac + "AllowanceCharge")?.Element(cbc + "Amount") ?? "0") + " = " + (string)l.Element(cbc + "LineExtensionAmount")));
-                    Assert.Equal("false", (string)x.Root.Element(cac + "InvoiceLine").Element(cac + "AllowanceCharge").Element(cbc + "ChargeIndicator"));
-                    Assert.Equal("190.00", (string)x.Root.Element(cac + "LegalMonetaryTotal").Element(cbc + "LineExtensionAmount"));
-                }
-                finally
-                {
-                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
-                    eRacunAPI.StaticsAndConstants.Args = stariArgs;
-                }
-            }
+                // primatelj: količina, cijena, rabat stavke i neto iznos stavke
+                var upit = new MojERacun.QueryReceive { Username = "2002", Password = "lozinka", CompanyId = "10987654321", SoftwareId = "test", ElectronicId = id };
+                XDocument x = XDocument.Parse(MojERacun.APICommunicator.GetInvoiceByElectronicId(upit));
+                Assert.Equal(new[] { "2 x 50.00 - 10.00 = 90.00", "1 x 100.00 - 0 = 100.00" }, x.Root.Elements(cac + "InvoiceLine").Select(l =>
+                    (string)l.Element(cbc + "InvoicedQuantity") + " x " + (string)l.Element(cac + "Price").Element(cbc + "PriceAmount") + " - " +
+                    ((string)l.Element(cac + "AllowanceCharge")?.Element(cbc + "Amount") ?? "0") + " = " + (string)l.Element(cbc + "LineExtensionAmount")));
+                Assert.Equal("false", (string)x.Root.Element(cac + "InvoiceLine").Element(cac + "AllowanceCharge").Element(cbc + "ChargeIndicator"));
+                Assert.Equal("190.00", (string)x.Root.Element(cac + "LegalMonetaryTotal").Element(cbc + "LineExtensionAmount"));
+            });
         }
 
         [Fact]
         public void SendEOpomenaReachesRecipientAsReminder()
         {
-            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
-            eRacunAPI.eRacunArgs stariArgs = eRacunAPI.StaticsAndConstants.Args;
-            using (var posluzitelj = PokreniMojERacun())
+            UzMojERacun(() =>
             {
-                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
-                try
-                {
-                    // kao wOpomena (006): CreateOpomena s PDF-om opomene, zatim slanje
-                    var opomena = new eRacun_Opomene { DatumOpomene = new DateTime(2026, 4, 1), IznosOpomene = 150.25m, OpomenaText = "Molimo podmirite dug." };
-                    var pdf = new List<eRacunAPI.AttachmentIn> { new eRacunAPI.AttachmentIn { Filename = "OP-8.pdf", Type = ".pdf", Base64Value = Convert.ToBase64String(new byte[] { 1, 2, 3 }) } };
-                    eRacunAPI.eRacunCommunicator.CreateOpomena("Kupac d.o.o.", "10987654321", "OP-8", opomena, "kupac@example.com", new PoslovniSubjekt { Naziv = "Dobavljač d.o.o.", OIB = "12345678901" }, pdf);
+                // kao wOpomena (006): CreateOpomena s PDF-om opomene, zatim slanje
+                var opomena = new eRacun_Opomene { DatumOpomene = new DateTime(2026, 4, 1), IznosOpomene = 150.25m, OpomenaText = "Molimo podmirite dug." };
+                var pdf = new List<eRacunAPI.AttachmentIn> { new eRacunAPI.AttachmentIn { Filename = "OP-8.pdf", Type = ".pdf", Base64Value = Convert.ToBase64String(new byte[] { 1, 2, 3 }) } };
+                eRacunAPI.eRacunCommunicator.CreateOpomena("Kupac d.o.o.", "10987654321", "OP-8", opomena, "kupac@example.com", new PoslovniSubjekt { Naziv = "Dobavljač d.o.o.", OIB = "12345678901" }, pdf);
 
-                    eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "pogresna", "12345678901");
-                    Assert.False(eRacunAPI.eRacunCommunicator.SendEOpomena(opomena, out string id, out string greska));
-                    Assert.Equal("Opomena OP-8 nije poslana: Neispravno korisničko ime, lozinka ili OIB tvrtke.", greska);
-                    Assert.Null(opomena.OpomenaID);
+                eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "pogresna", "12345678901");
+                Assert.False(eRacunAPI.eRacunCommunicator.SendEOpomena(opomena, out string id, out string greska));
+                Assert.Equal("Opomena OP-8 nije poslana: Neispravno korisničko ime, lozinka ili OIB tvrtke.", greska);
+                Assert.Null(opomena.OpomenaID);
 
-                    eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
-                    Assert.True(eRacunAPI.eRacunCommunicator.SendEOpomena(opomena, out id, out greska), greska);
-                    Assert.Equal(id, opomena.OpomenaID);
-                    var ulazna = MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single();
-                    Assert.Equal((id, "OP-8", "eReminder", "12345678901"), (ulazna.ElectronicId, ulazna.DocumentNr, ulazna.DocumentTypeName, ulazna.SenderBusinessNumber));
-                }
-                finally
-                {
-                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
-                    eRacunAPI.StaticsAndConstants.Args = stariArgs;
-                }
-            }
+                eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
+                Assert.True(eRacunAPI.eRacunCommunicator.SendEOpomena(opomena, out id, out greska), greska);
+                Assert.Equal(id, opomena.OpomenaID);
+                var ulazna = MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single();
+                Assert.Equal((id, "OP-8", "eReminder", "12345678901"), (ulazna.ElectronicId, ulazna.DocumentNr, ulazna.DocumentTypeName, ulazna.SenderBusinessNumber));
+            });
         }
 
         [Fact]
         public void GetStatusNeuspjeliLooksUpOnlyTheUndeliveredInvoice()
         {
-            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
-            eRacunAPI.eRacunArgs stariArgs = eRacunAPI.StaticsAndConstants.Args;
-            using (var posluzitelj = PokreniMojERacun())
+            UzMojERacun(() =>
             {
-                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
-                try
-                {
-                    eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
-                    Assert.True(PosaljiKaoWRacuni(RacunSTriStavke("8-1-1"), out _, out _));
-                    // kupac bez računa na moj-eRačunu: dokument se ne može dostaviti (status 50)
-                    var bezPrimatelja = RacunSTriStavke("8-2-1");
-                    bezPrimatelja.PodaciPrimatelja.OIB = "11111111119";
-                    Assert.True(PosaljiKaoWRacuni(bezPrimatelja, out MojERacun.ResponseMojERacun neuspjeli, out _));
+                eRacunAPI.StaticsAndConstants.Args = Prijava("1001", "tajna", "12345678901");
+                Assert.True(PosaljiKaoWRacuni(RacunSTriStavke("8-1-1"), out _, out _));
+                // kupac bez računa na moj-eRačunu: dokument se ne može dostaviti (status 50)
+                var bezPrimatelja = RacunSTriStavke("8-2-1");
+                bezPrimatelja.PodaciPrimatelja.OIB = "11111111119";
+                Assert.True(PosaljiKaoWRacuni(bezPrimatelja, out MojERacun.ResponseMojERacun neuspjeli, out _));
 
-                    string greska = null;
-                    string sql = Assert.Single(PoslaniSql.Snimi(() => Assert.False(eRacunAPI.eRacunCommunicator.GetStatusNeuspjeli(false, null, out greska, true))));
-                    Assert.Contains("FROM [dbo].[eRacun_Poslani] AS", sql);
-                    Assert.EndsWith("@p__linq__0=" + neuspjeli.ElectronicId, sql);
-                    Assert.StartsWith("Greška kod osvježavanja statusa: ", greska);
-                }
-                finally
-                {
-                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
-                    eRacunAPI.StaticsAndConstants.Args = stariArgs;
-                }
-            }
+                string greska = null;
+                string sql = Assert.Single(PoslaniSql.Snimi(() => Assert.False(eRacunAPI.eRacunCommunicator.GetStatusNeuspjeli(false, null, out greska, true))));
+                Assert.Contains("FROM [dbo].[eRacun_Poslani] AS", sql);
+                Assert.EndsWith("@p__linq__0=" + neuspjeli.ElectronicId, sql);
+                Assert.StartsWith("Greška kod osvježavanja statusa: ", greska);
+            });
         }
 
         [Fact]
@@ -460,7 +446,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void RucniUvozAddsTheInvoiceFromItsFile()
+        public void RucniUvozHandsTheFilesInvoiceToTheDatabase()
         {
             string datoteka = Path.Combine(Path.GetTempPath(), "rucni-uvoz-" + Guid.NewGuid().ToString("N") + ".xml");
             try
@@ -510,62 +496,43 @@ namespace Program.Tests
         [Fact]
         public void PosaljiRacunXmlFormSendsWithMainsCredentialsOrReportsRefusal()
         {
-            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
-            using (var posluzitelj = PokreniMojERacun())
+            UzMojERacun(() =>
             {
-                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
-                try
-                {
-                    string xml = ((XmlDocument)EracunCommunicator.MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.MojERacun, RacunSTriStavke("4-1-1"), PdfRacuna("4-1-1"))).OuterXml;
-                    // vjerodajnice kao Main (006): SetMojERacunCreds
-                    EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "pogresna", "12345678901");
-                    Assert.False(EracunCommunicator.MainCommunicator.PosaljiRacun(xml, EracunCommunicator.EracunProviders.MojERacun));
-                    EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "tajna", "12345678901");
-                    Assert.True(EracunCommunicator.MainCommunicator.PosaljiRacun(xml, EracunCommunicator.EracunProviders.MojERacun));
+                string xml = ((XmlDocument)EracunCommunicator.MainCommunicator.CreateERacun(EracunCommunicator.EracunProviders.MojERacun, RacunSTriStavke("4-1-1"), PdfRacuna("4-1-1"))).OuterXml;
+                // vjerodajnice kao Main (006): SetMojERacunCreds
+                EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "pogresna", "12345678901");
+                Assert.False(EracunCommunicator.MainCommunicator.PosaljiRacun(xml, EracunCommunicator.EracunProviders.MojERacun));
+                EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "tajna", "12345678901");
+                Assert.True(EracunCommunicator.MainCommunicator.PosaljiRacun(xml, EracunCommunicator.EracunProviders.MojERacun));
 
-                    var ulazni = MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single();
-                    Assert.Equal(("4-1-1", "eInvoice", "12345678901"), (ulazni.DocumentNr, ulazni.DocumentTypeName, ulazni.SenderBusinessNumber));
-                }
-                finally
-                {
-                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
-                }
-            }
+                var ulazni = MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single();
+                Assert.Equal(("4-1-1", "eInvoice", "12345678901"), (ulazni.DocumentNr, ulazni.DocumentTypeName, ulazni.SenderBusinessNumber));
+            });
         }
 
         [Fact]
         public void PosaljiRacunInvoiceFormSendsToMojERacunAndToFinaUpToMonosWcf()
         {
-            string staraAdresa = MojERacun.APICommunicator.ServerUrl;
-            string mapa = Path.Combine(Path.GetTempPath(), "fina-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(mapa);
-            using (var posluzitelj = PokreniMojERacun())
+            UzMojERacun(() =>
             {
-                MojERacun.APICommunicator.ServerUrl = posluzitelj.Adresa;
-                try
-                {
-                    string id = null, greska = null;
-                    EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "pogresna", "12345678901");
-                    Assert.False(EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-1-1"), PdfRacuna("2-1-1"), EracunCommunicator.EracunProviders.MojERacun, ref id, ref greska));
-                    Assert.Equal("Greška 401: Neispravno korisničko ime, lozinka ili OIB tvrtke.", greska);
-                    EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "tajna", "12345678901");
-                    Assert.True(EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-1-1"), PdfRacuna("2-1-1"), EracunCommunicator.EracunProviders.MojERacun, ref id, ref greska), greska);
-                    Assert.Equal(MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single().ElectronicId, id);
+                string id = null, greska = null;
+                EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "pogresna", "12345678901");
+                Assert.False(EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-1-1"), PdfRacuna("2-1-1"), EracunCommunicator.EracunProviders.MojERacun, ref id, ref greska));
+                Assert.Equal("Greška 401: Neispravno korisničko ime, lozinka ili OIB tvrtke.", greska);
+                EracunCommunicator.MainCommunicator.SetMojERacunCreds("1001", "tajna", "12345678901");
+                Assert.True(EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-1-1"), PdfRacuna("2-1-1"), EracunCommunicator.EracunProviders.MojERacun, ref id, ref greska), greska);
+                Assert.Equal(MojERacun.APICommunicator.GetInboxByPeriod(new MojERacun.Query { Username = "2002", Password = "lozinka", CompanyId = "10987654321" }).Single().ElectronicId, id);
 
-                    // kao WRacuni (006) za FINA-u (B2G): račun se potpiše certifikatom korisnika, slanje staje na Monovom WCF-u
-                    string p12 = Path.Combine(mapa, "posiljatelj.p12");
-                    CertifikatPosiljatelja(p12);
-                    Assert.False(EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-2-1"), PdfRacuna("2-2-1"), EracunCommunicator.EracunProviders.Fina, ref id, ref greska, false, p12, "lozinka"));
-                    Assert.Equal("", id);
-                    Assert.StartsWith("Greška kod slanja računa FINA servisu: Method not found: ", greska);
-                    Assert.Contains("set_EnableUnsecuredResponse", greska);
-                }
-                finally
-                {
-                    MojERacun.APICommunicator.ServerUrl = staraAdresa;
-                    Directory.Delete(mapa, true);
-                }
-            }
+                // kao WRacuni (006) za FINA-u (B2G): račun se potpiše certifikatom korisnika, slanje staje na Monovom WCF-u
+                string p12 = Path.Combine(Path.GetTempPath(), "posiljatelj-" + Guid.NewGuid().ToString("N") + ".p12");
+                CertifikatPosiljatelja(p12);
+                bool poslano = EracunCommunicator.MainCommunicator.PosaljiRacun(RacunSTriStavke("2-2-1"), PdfRacuna("2-2-1"), EracunCommunicator.EracunProviders.Fina, ref id, ref greska, false, p12, "lozinka");
+                File.Delete(p12);
+                Assert.False(poslano);
+                Assert.Equal("", id);
+                Assert.StartsWith("Greška kod slanja računa FINA servisu: Method not found: ", greska);
+                Assert.Contains("set_EnableUnsecuredResponse", greska);
+            });
         }
 
         [Fact]
