@@ -124,11 +124,6 @@ namespace eRacunAPI
                         MojERacun.QueryReceive q = Upit<MojERacun.QueryReceive>();
                         q.ElectronicId = id;
                         string xml = MojERacun.APICommunicator.GetInvoiceByElectronicId(q);
-                        if (xml == "")
-                        {
-                            error += "Dokument " + id + " nije preuzet." + Environment.NewLine;
-                            continue;
-                        }
 
                         XDocument doc = XDocument.Parse(xml);
                         decimal iznos = Iznos(doc);

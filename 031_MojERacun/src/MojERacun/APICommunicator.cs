@@ -88,30 +88,29 @@ namespace MojERacun
             return Popis("/apis/v2/queryOutbox", query);
         }
 
-        private static List<ResponseMojERacun> Popis(string ruta, Query query)
+        /// <summary>
+        /// Tijelo odgovora; odbijen upit (npr. 401, bilo koji odgovor osim OK) baca grešku s porukom servisa
+        /// </summary>
+        private static string Odgovor(string ruta, object upit)
         {
             string odg;
-            HttpStatusCode kod = Posalji(ruta, query, out odg);
+            HttpStatusCode kod = Posalji(ruta, upit, out odg);
             if (kod != HttpStatusCode.OK)
                 throw new WebException(GetErrorMessageFromResponse(Greska(kod, odg)));
-            return JsonConvert.DeserializeObject<List<ResponseMojERacun>>(odg);
+            return odg;
+        }
+
+        private static List<ResponseMojERacun> Popis(string ruta, Query query)
+        {
+            return JsonConvert.DeserializeObject<List<ResponseMojERacun>>(Odgovor(ruta, query));
         }
 
         /// <summary>
-        /// XML primljenog dokumenta (prazan string ako ga servis ne vrati)
+        /// XML primljenog dokumenta
         /// </summary>
         public static string GetInvoiceByElectronicId(QueryReceive query)
         {
-            try
-            {
-                string odg;
-                return Posalji("/apis/v2/receive", query, out odg) == HttpStatusCode.OK ? odg : "";
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Greška: " + ex.Message);
-                return "";
-            }
+            return Odgovor("/apis/v2/receive", query);
         }
 
         /// <summary>
@@ -133,18 +132,7 @@ namespace MojERacun
 
         public static List<MerDcumentType> GetDocumentTypes(Query query)
         {
-            try
-            {
-                string odg;
-                if (Posalji("/apis/v2/documentTypes", query, out odg) != HttpStatusCode.OK)
-                    return new List<MerDcumentType>();
-                return JsonConvert.DeserializeObject<List<MerDcumentType>>(odg);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Greška: " + ex.Message);
-                return new List<MerDcumentType>();
-            }
+            return JsonConvert.DeserializeObject<List<MerDcumentType>>(Odgovor("/apis/v2/documentTypes", query));
         }
 
         public static string GetErrorMessageFromResponse(ResponseError error)
