@@ -143,7 +143,7 @@ namespace EracunCommunicator
 
 
 
-                        return false;
+                        return true;
 
 
 
