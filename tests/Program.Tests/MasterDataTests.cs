@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.Entity.Core;
 using System.Linq;
 using DataEvvarenMain;
 using DataOutside;
@@ -10,11 +11,17 @@ namespace Program.Tests
     public class MasterDataTests
     {
         [Fact]
-        public void PartnerSyncWithRobnoEndsInTheProviderConnectionError()
+        public void PartnerListSyncsWithRobnoFirst()
         {
-            // 022 DSPartner.GetAllPartner: SyncDataWithRobno reads the user's Robno settings (its catch writes the error
-            // and the sync stops), then the partner list itself fails on Open
-            Baza.NaOpen(() => DSPartner.GetAllPartner("admin"));
+            // 022 DSPartner.GetAllPartner: SyncDataWithRobno first reads the user's Robno settings; with no settings row it
+            // stops there, and the list reads the active partners by name
+            var sql = PoslaniSql.Snimi(() => Assert.ThrowsAny<EntityCommandExecutionException>(() => DSPartner.GetAllPartner("k-17", true)));
+            Assert.Equal(2, sql.Count);
+            Assert.Contains("FROM [dbo].[PostavkeKorisnik] AS [Extent1]", sql[0]);
+            Assert.EndsWith("WHERE [Extent1].[ID] = @p__linq__0\n@p__linq__0=k-17", sql[0]);
+            Assert.Contains("FROM [dbo].[Partner] AS [Extent1]", sql[1]);
+            Assert.Contains("WHERE [Extent1].[Aktivan] = 1", sql[1]);
+            Assert.EndsWith("ORDER BY [Extent1].[Naziv] ASC", sql[1]);
         }
 
         [Fact]

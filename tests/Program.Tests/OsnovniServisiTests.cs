@@ -81,7 +81,7 @@ namespace Program.Tests
         {
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSRobnoOsnovniPodaci.GetAllArtikli()));
             Assert.Null(DSRobnoOsnovniPodaci.GetDefaultJedMjere());
-            // najveća brojčana šifra + 1 (od 0); bez servera catch vraća ""
+            // bez servera catch vraća ""
             Assert.Equal("", DSRobnoOsnovniPodaci.GetNextSifra());
             // izjave o oslobođenju PDV-a: samo aktivne kad je onlyActive
             Assert.Contains("WHERE (@p__linq__0 <> 1) OR ([Extent1].[Aktivan] = 1)", Baza.Sql(DSRobnoOsnovniPodaci.GetAllIzjavaOslobodjenjaPDV()));
@@ -132,7 +132,7 @@ namespace Program.Tests
             Assert.False(DSKorisnickaPrava.AddPravaRazina(new Prava_Razina()));
             Assert.False(DSKorisnickaPrava.AddPravaRazinaKorisnik(new Prava_Razina_Korisnik()));
             Assert.Null(DSKorisnickaPrava.AddPravaRazinaWithReturnRazinID(new Prava_Razina()));
-            // zamjena razine prenosi i Aplikacija_Id korisnika
+            // bez servera catch vraća false
             Assert.False(DSKorisnickaPrava.RemoveRazinaWithAllHandles(new Prava_Razina(), "1"));
             Assert.False(DSKorisnickaPrava.AddPravaRazinaObjekt(new Prava_Razina_Objekt()));
             Assert.Null(DSKorisnickaPrava.GetListuPravaByAppID("1"));

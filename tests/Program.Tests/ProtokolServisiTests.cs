@@ -227,7 +227,7 @@ namespace Program.Tests
             Baza.NaOpen(() => DSProtokolStatusHeader.GetAllProtokolStatusHeader());
             Assert.False(DSProtokolStatusHeader.AddProtokolStatusHeader(new ProtokolStatusHeader()));
             Assert.False(DSProtokolStatusHeader.UpdateProtokolStatusHeader(new ProtokolStatusHeader()));
-            // najveći redni broj + 1; bez servera catch vraća 2
+            // bez servera catch vraća 2
             Assert.Equal(2, DSProtokolStatusHeader.GetNextGrupaRedniBroj());
             Assert.Null(DSProtokolStatusHeader.GetProtokolStatusHeaderById(7));
         }
@@ -300,13 +300,22 @@ namespace Program.Tests
             Assert.Null(DSProtokolStatusi.GetZaprimljenStatus());
             Assert.Null(DSProtokolStatusi.GetZaprimljenStatusStavka());
             Assert.Null(DSProtokolStatusi.GetProtokolStatusStavkeByKorisnik(7));
-            // odobravatelji se vraćaju odmah (prvi commit), bez provjere prava; bez servera catch vraća null
+            // bez servera catch vraća null
             Assert.Null(DSProtokolStatusi.GetAllKorisniciSPravomNaStatusId(7));
             Assert.False(DSProtokolStatusi.AddDokumentStatusStavka(7, 7, 7, 7, true, true));
+            // promjena statusa s prijavljenim korisnikom: ime korisnika "od" (bez servera catch preskoči "za"), zatim spremanje
+            var prijavljeni = VizitUserData.ProtokolStatic.evvarenUser;
+            VizitUserData.ProtokolStatic.evvarenUser = new DataEvvarenMaster.EvvarenUser { KorisnikID = "k-17", KorisnikEmail = "ana@tvrtka.hr" };
             int? spremljeni = null;
-            Assert.False(DSProtokolStatusi.AddDokumentStatusStavkaPromjena(7, 7, 7, 7, true, true, ref spremljeni));
+            List<string> sql;
+            try { sql = PoslaniSql.Snimi(() => Assert.False(DSProtokolStatusi.AddDokumentStatusStavkaPromjena(7, 7, 7, 8, true, true, ref spremljeni))); }
+            finally { VizitUserData.ProtokolStatic.evvarenUser = prijavljeni; }
             Assert.Null(spremljeni);
-            // postavlja StatusNaziv = "" i Napomenu
+            Assert.Equal(2, sql.Count);
+            Assert.Contains("FROM [dbo].[KorisniciHijerarhija] AS [Extent1]", sql[0]);
+            Assert.EndsWith("@p__linq__0=7", sql[0]);
+            Assert.Equal("BEGIN TRANSACTION\n+ProtokolDokumentStatus", sql[1]);
+            // bez servera catch vraća false
             Assert.False(DSProtokolStatusi.UpdateDokumentStavka(7, true, true));
             Assert.Null(DSProtokolStatusi.GetProtokolStatusStavkeByKorisnikOib("12345678903"));
             Assert.Null(DSProtokolStatusi.GetAllProtokolStatusi());
