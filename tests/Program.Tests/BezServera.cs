@@ -24,15 +24,15 @@ namespace Program.Tests
             Assert.Contains("failed on Open", ex.Message);
         }
 
-        // posao bez povratne vrijednosti: njegov catch ispiše grešku pružatelja pri otvaranju veze
-        public static void Tiho(Action posao)
+        // posao bez povratne vrijednosti: njegov catch ispiše grešku pružatelja pri otvaranju veze (EF ili zadanu)
+        public static void Tiho(Action posao, string greska = "failed on Open")
         {
             TextWriter prije = Console.Out;
             var ispis = new StringWriter();
             Console.SetOut(ispis);
             try { posao(); }
             finally { Console.SetOut(prije); }
-            Assert.Contains("failed on Open", ispis.ToString());
+            Assert.Contains(greska, ispis.ToString());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.Entity.Core;
+using System.Data.SqlClient;
 using System.Linq;
 using DataEvvarenMain;
 using DataOutside;
@@ -74,9 +75,16 @@ namespace Program.Tests
         [Fact]
         public void RobnoReadsReturnNullWhenTheServerCannotBeReached()
         {
+            // each read fills its table from the server it is given; its catch writes SqlClient's connection error (Mono:
+            // "error: 40") and returns null. The partner adapter (the partner sync's) reads from that server too, with no catch
             string conn = "Data Source=127.0.0.1,1;Initial Catalog=Robno;User ID=x;Password=y;Connect Timeout=2";
-            Assert.Null(DSEvvarenRobno.GetAVEPARTable(conn));
-            Assert.Null(DSEvvarenRobno.GetKontiranjeByParametri("001", "IR", conn));
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAVEPARTable(conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetKontiranjeByParametri("001", "IR", conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAvesklTable(conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAvevrkByPPKSKL("001", conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAVEPAR_join_Table(conn)), "error: 40");
+            var ex = Assert.Throws<SqlException>(() => DSEvvarenRobno.GetAveparTA(conn).FillBySifra(new EvvarenRobno().AVEPAR, "P001"));
+            Assert.Contains("error: 40", ex.Message);
         }
     }
 }

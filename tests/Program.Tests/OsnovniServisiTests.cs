@@ -117,6 +117,29 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ObvezneJedMjere_Provjera()
+        {
+            // VelbeTia pri pokretanju traži obvezne jedinice mjere redom, prva je Komad (H87); bez servera catch staje na prvoj
+            var sql = PoslaniSql.Snimi(() => DataServiceERacun.ObvezneJedMjere.CheckObvezneJedMjere());
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[eRacunJedinicaMjere] AS [Extent1]", upit);
+            Assert.EndsWith("@p__linq__0=%Komad%\n@p__linq__1=H87", upit);
+        }
+
+        [Fact]
+        public void SystemTablesLoggedIn_ZapisPrijave()
+        {
+            // zapis prijave (GarveVex, VelbeTia) najprije traži redak aplikacije i korisnika; bez servera catch vraća grešku.
+            // Ostatak (WindowsIdentity, WMI) radi samo na Windowsima.
+            string greska = "";
+            var sql = PoslaniSql.Snimi(() => Assert.False(DSSystemTablesLoggedIn.AddRecordLoggedIn(VizitUserData.PutniNaloziStatic.AplikacijaID.ToString(), "k-17", "ana@tvrtka.hr", ref greska)));
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[SystemTableLoggedIn] AS [Extent1]", upit);
+            Assert.EndsWith("@p__linq__0=9\n@p__linq__1=k-17", upit);
+            Assert.StartsWith("An error occurred while executing the command definition", greska);
+        }
+
+        [Fact]
         public void KorisnickaPrava_Poslovi()
         {
             Assert.Equal("", DSKorisnickaPrava.GetRazinaByKorisnikID("admin"));

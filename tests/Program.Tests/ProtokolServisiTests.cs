@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using DataEvvarenMain;
 using DataServiceProtokol;
 using DataServiceProtokolStatusi;
@@ -291,6 +292,19 @@ namespace Program.Tests
             Assert.False(DSProtokolDokumentStatus.AddProtokolDokumentStatus(new ProtokolDokumentStatus()));
             Assert.False(DSProtokolDokumentStatus.UpdateProtokolDokumentStatus(new ProtokolDokumentStatus()));
             Assert.Null(DSProtokolDokumentStatus.GetProtokolDokumentStatusById(7));
+        }
+
+        [Fact]
+        public void ProtokolRacunEvent_PraznjenjeSlusatelja()
+        {
+            // događaj se javi slušatelju; nakon EmptyProtokolRacunEvent više nikome
+            int javljeno = 0;
+            DSProtokolStatusi.ProtokolRacunEvent += (s, e) => javljeno++;
+            var podigni = typeof(DSProtokolStatusi).GetMethod("RaiseProtokolRacunEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            podigni.Invoke(null, null);
+            DSProtokolStatusi.EmptyProtokolRacunEvent();
+            podigni.Invoke(null, null);
+            Assert.Equal(1, javljeno);
         }
 
         [Fact]
