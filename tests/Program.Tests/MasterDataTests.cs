@@ -1,4 +1,6 @@
 using System.Data;
+using System.Data.Entity.Core;
+using System.Data.SqlClient;
 using System.Linq;
 using DataEvvarenMain;
 using DataOutside;
@@ -10,11 +12,17 @@ namespace Program.Tests
     public class MasterDataTests
     {
         [Fact]
-        public void PartnerSyncWithRobnoEndsInTheProviderConnectionError()
+        public void PartnerListSyncsWithRobnoFirst()
         {
-            // 022 DSPartner.GetAllPartner: SyncDataWithRobno reads the user's Robno settings (its catch writes the error
-            // and the sync stops), then the partner list itself fails on Open
-            Baza.NaOpen(() => DSPartner.GetAllPartner("admin"));
+            // 022 DSPartner.GetAllPartner: SyncDataWithRobno first reads the user's Robno settings; with no settings row it
+            // stops there, and the list reads the active partners by name
+            var sql = PoslaniSql.Snimi(() => Assert.ThrowsAny<EntityCommandExecutionException>(() => DSPartner.GetAllPartner("k-17", true)));
+            Assert.Equal(2, sql.Count);
+            Assert.Contains("FROM [dbo].[PostavkeKorisnik] AS [Extent1]", sql[0]);
+            Assert.EndsWith("WHERE [Extent1].[ID] = @p__linq__0\n@p__linq__0=k-17", sql[0]);
+            Assert.Contains("FROM [dbo].[Partner] AS [Extent1]", sql[1]);
+            Assert.Contains("WHERE [Extent1].[Aktivan] = 1", sql[1]);
+            Assert.EndsWith("ORDER BY [Extent1].[Naziv] ASC", sql[1]);
         }
 
         [Fact]
@@ -67,9 +75,16 @@ namespace Program.Tests
         [Fact]
         public void RobnoReadsReturnNullWhenTheServerCannotBeReached()
         {
+            // each read fills its table from the server it is given; its catch writes SqlClient's connection error (Mono:
+            // "error: 40") and returns null. The partner adapter (the partner sync's) reads from that server too, with no catch
             string conn = "Data Source=127.0.0.1,1;Initial Catalog=Robno;User ID=x;Password=y;Connect Timeout=2";
-            Assert.Null(DSEvvarenRobno.GetAVEPARTable(conn));
-            Assert.Null(DSEvvarenRobno.GetKontiranjeByParametri("001", "IR", conn));
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAVEPARTable(conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetKontiranjeByParametri("001", "IR", conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAvesklTable(conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAvevrkByPPKSKL("001", conn)), "error: 40");
+            Baza.Tiho(() => Assert.Null(DSEvvarenRobno.GetAVEPAR_join_Table(conn)), "error: 40");
+            var ex = Assert.Throws<SqlException>(() => DSEvvarenRobno.GetAveparTA(conn).FillBySifra(new EvvarenRobno().AVEPAR, "P001"));
+            Assert.Contains("error: 40", ex.Message);
         }
     }
 }

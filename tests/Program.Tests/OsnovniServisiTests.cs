@@ -81,7 +81,7 @@ namespace Program.Tests
         {
             Assert.Contains("WHERE [Extent1].[Aktivan] = 1", Baza.Sql(DSRobnoOsnovniPodaci.GetAllArtikli()));
             Assert.Null(DSRobnoOsnovniPodaci.GetDefaultJedMjere());
-            // najveća brojčana šifra + 1 (od 0); bez servera catch vraća ""
+            // bez servera catch vraća ""
             Assert.Equal("", DSRobnoOsnovniPodaci.GetNextSifra());
             // izjave o oslobođenju PDV-a: samo aktivne kad je onlyActive
             Assert.Contains("WHERE (@p__linq__0 <> 1) OR ([Extent1].[Aktivan] = 1)", Baza.Sql(DSRobnoOsnovniPodaci.GetAllIzjavaOslobodjenjaPDV()));
@@ -117,6 +117,29 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ObvezneJedMjere_Provjera()
+        {
+            // VelbeTia pri pokretanju traži obvezne jedinice mjere redom, prva je Komad (H87); bez servera catch staje na prvoj
+            var sql = PoslaniSql.Snimi(() => DataServiceERacun.ObvezneJedMjere.CheckObvezneJedMjere());
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[eRacunJedinicaMjere] AS [Extent1]", upit);
+            Assert.EndsWith("@p__linq__0=%Komad%\n@p__linq__1=H87", upit);
+        }
+
+        [Fact]
+        public void SystemTablesLoggedIn_ZapisPrijave()
+        {
+            // zapis prijave (GarveVex, VelbeTia) najprije traži redak aplikacije i korisnika; bez servera catch vraća grešku.
+            // Ostatak (WindowsIdentity, WMI) radi samo na Windowsima.
+            string greska = "";
+            var sql = PoslaniSql.Snimi(() => Assert.False(DSSystemTablesLoggedIn.AddRecordLoggedIn(VizitUserData.PutniNaloziStatic.AplikacijaID.ToString(), "k-17", "ana@tvrtka.hr", ref greska)));
+            string upit = Assert.Single(sql);
+            Assert.Contains("FROM [dbo].[SystemTableLoggedIn] AS [Extent1]", upit);
+            Assert.EndsWith("@p__linq__0=9\n@p__linq__1=k-17", upit);
+            Assert.StartsWith("An error occurred while executing the command definition", greska);
+        }
+
+        [Fact]
         public void KorisnickaPrava_Poslovi()
         {
             Assert.Equal("", DSKorisnickaPrava.GetRazinaByKorisnikID("admin"));
@@ -132,7 +155,7 @@ namespace Program.Tests
             Assert.False(DSKorisnickaPrava.AddPravaRazina(new Prava_Razina()));
             Assert.False(DSKorisnickaPrava.AddPravaRazinaKorisnik(new Prava_Razina_Korisnik()));
             Assert.Null(DSKorisnickaPrava.AddPravaRazinaWithReturnRazinID(new Prava_Razina()));
-            // zamjena razine prenosi i Aplikacija_Id korisnika
+            // bez servera catch vraća false
             Assert.False(DSKorisnickaPrava.RemoveRazinaWithAllHandles(new Prava_Razina(), "1"));
             Assert.False(DSKorisnickaPrava.AddPravaRazinaObjekt(new Prava_Razina_Objekt()));
             Assert.Null(DSKorisnickaPrava.GetListuPravaByAppID("1"));
