@@ -86,6 +86,7 @@ namespace GarveVex
                             NXControlLibrary.UserControls.NXLoad.Hide();
                             if (login.ShowDialog() == true)
                             {
+                                BriviTra.RegistryMethods.SetKey(GarveVexRegistryNames.UserName, KorisnikStatic.evvarenUser.KorisnikEmail, Microsoft.Win32.RegistryValueKind.String);
                                 MainWindow main = new MainWindow();
                                 Current.MainWindow = main;
                                 main.Show();
