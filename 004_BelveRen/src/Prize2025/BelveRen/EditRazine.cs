@@ -90,9 +90,9 @@ namespace BelveRen
             var zamjena = cboZamjena.SelectedItem as Prava_Razina;
             if (razina == null)
                 return;
-            if (zamjena == null || zamjena.Id == razina.Id)
+            if (zamjena == null)
             {
-                MessageBox.Show("Odaberite drugu grupu na koju se prebacuju korisnici!", "Grupe", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Odaberite grupu na koju se prebacuju korisnici!", "Grupe", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (MessageBox.Show("Obrisati grupu " + razina.Naziv + "? Korisnici prelaze u grupu " + zamjena.Naziv + ".", "Brisanje", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
