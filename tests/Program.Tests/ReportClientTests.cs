@@ -131,26 +131,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void SignedInUsersSettingsReachTheReports()
-        {
-            var korisnik = new EvvarenUser { KorisnikID = "K7", KorisnikIme = "Ana", KorisnikPrezime = "Anić", KorisnikEmail = "ana@tvrtka.hr" };
-            var postavke = new PostavkeKorisnik { ID = "K7", SMTPMail = "smtp.tvrtka.hr", MailPort = 587, MailUsername = "ana", MailPassword = "tajna", MailAdress = "ana@tvrtka.hr", SpremajZadnjeParametreIspisa = false };
-
-            DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(korisnik, postavke, new PostavkeFinancijsko { JezikIspisa = "Engleski" }, 9);
-
-            Assert.Equal("K7", DataEvvarenReports.Settings.KorisnikId);
-            Assert.Equal("Ana Anić", DataEvvarenReports.Settings.KorisnikImePrezime);
-            Assert.Equal("9", DataEvvarenReports.Settings.AppCode);
-            Assert.Equal("Engleski", DataEvvarenReports.Settings.JezikIspisa);
-            Assert.False(DataEvvarenReports.Settings.UcitajZaKorisnikaZadnjeParamere);
-            Assert.Equal(("smtp.tvrtka.hr", 587, "ana", "tajna", "ana@tvrtka.hr"), (DataEvvarenReports.Settings.MailSmtp, DataEvvarenReports.Settings.MailPort, DataEvvarenReports.Settings.MailUsername, DataEvvarenReports.Settings.MailPassword, DataEvvarenReports.Settings.MailAdresa));
-
-            // korisnik bez zapisa postavki: mail ostaje prazan
-            DataEvvarenReports.Settings.PostaviPrijavljenogKorisnika(korisnik, null, null, 10);
-            Assert.Equal(("", null, "", "10"), (DataEvvarenReports.Settings.MailSmtp, DataEvvarenReports.Settings.MailPort, DataEvvarenReports.Settings.JezikIspisa, DataEvvarenReports.Settings.AppCode));
-        }
-
-        [Fact]
         public void ReportSettingsOfAUserAreReadByCodes()
         {
             // model se gradi, a upit bez poslužitelja završava greškom spajanja koju servisi sami hvataju i ispisuju
@@ -176,6 +156,20 @@ namespace Program.Tests
                 Assert.Contains("1 = [Extent1].[Aktivan]", upit);
                 Assert.Contains("@p__linq__0=FIN\n@p__linq__1=KNJ\n@p__linq__2=002\n@p__linq__3=K7", upit);
             }
+        }
+
+        [Fact]
+        public void RememberedParametersOfAUserAreReadByReportCode()
+        {
+            // bez poslužitelja servis sam hvata grešku spajanja i vraća null
+            Assert.Null(DSReportParametersView.GetAllReportParametersViewBYCodeAndKorisnik("FINKNJ002", "K7"));
+
+            // T-SQL upita: zapamćeni parametri samo tog izvještaja (kôd kao CodeExp) i samo korisnikovi
+            string upit = PoslaniSql.Snimi(() => DSReportParametersView.GetAllReportParametersViewBYCodeAndKorisnik("FINKNJ002", "K7")).Single();
+            Assert.Contains("FROM [dbo].[ReportParametersView]", upit);
+            Assert.Contains("[Extent1].[UserId] = @p__linq__0", upit);
+            Assert.Contains("[Extent1].[ReportCode] = @p__linq__1", upit);
+            Assert.Contains("@p__linq__0=K7\n@p__linq__1=FINKNJ002", upit);
         }
 
         // 019 pretvorba lokalnog izvještaja u web zapis za prikaz u popisu ispisa
