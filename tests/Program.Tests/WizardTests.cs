@@ -1,5 +1,9 @@
 using System;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NXFirstRunWizard;
 using Xunit;
@@ -108,6 +112,35 @@ namespace Program.Tests
             Assert.Contains("create table [dbo].[KnjigaVrsta] (\r\n    [Id] [smallint] not null identity,\r\n    [Sifra] [tinyint] not null,", skripta);
             Assert.Contains("alter table [dbo].[BilancnePozicijePredlozakStavke] add constraint [BilancnePozicijePredlozakStavke_KontniPlan] foreign key ([KontniPlan_Id]) references [dbo].[KontniPlan]([Id]);", skripta);
             Assert.DoesNotContain("cascade", skripta);
+        }
+
+        /// <summary>Master baza: svaki stupac koji model 025 čita stvaraju MasterScript.query i nadogradnja master baze 042,
+        /// koje Završetak izvršava (tekst nadogradnje su ldstr naredbe iz IL-a RunDatabaseMasterUpgrade).</summary>
+        [Fact]
+        public void MasterBazaZavrsetkaImaStupceModelaMastera()
+        {
+            string skripta = (string)typeof(Main).Assembly.GetType("NXFirstRunWizard.MasterScript").GetField("query", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var nadogradnja = typeof(DBUpgrade.EvvarenNGUpdateDB).Assembly.GetType("DBUpgrade.EvvarenNGDBUpdater").GetMethod("RunDatabaseMasterUpgrade", BindingFlags.NonPublic | BindingFlags.Instance);
+            byte[] il = nadogradnja.GetMethodBody().GetILAsByteArray();
+            for (int i = 0; i + 4 < il.Length; i++)
+                if (il[i] == 0x72 && il[i + 4] == 0x70)
+                    skripta += "\r\n" + nadogradnja.Module.ResolveString(BitConverter.ToInt32(il, i + 1));
+
+            var stupci = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (Match t in Regex.Matches(skripta, @"CREATE TABLE \[dbo\]\.\[(\w+)\]\s*\(([\s\S]*?)(CONSTRAINT|\)\s*ON\s*\[PRIMARY\])"))
+                foreach (Match s in Regex.Matches(t.Groups[2].Value, @"^\s*\[(\w+)\]", RegexOptions.Multiline))
+                    stupci.Add(t.Groups[1].Value + "." + s.Groups[1].Value);
+            foreach (Match a in Regex.Matches(skripta, @"ALTER TABLE (?:\[dbo\]\.\[)?(\w+)\]? ADD +(?!CONSTRAINT)(\w+)", RegexOptions.IgnoreCase))
+                stupci.Add(a.Groups[1].Value + "." + a.Groups[2].Value);
+
+            using (var db = new DataEvvarenMaster.EvvarenMasterContext(true))
+            {
+                var tablice = ((IObjectContextAdapter)db).ObjectContext.MetadataWorkspace
+                    .GetItems<EntityContainer>(DataSpace.SSpace).Single()
+                    .BaseEntitySets.OfType<EntitySet>().ToList();
+                Assert.Equal(18, tablice.Count);
+                Assert.Empty(tablice.SelectMany(t => t.ElementType.Properties.Select(p => t.Table + "." + p.Name)).Where(x => !stupci.Contains(x)));
+            }
         }
 
         /// <summary>KatalogUvoz (Završetak putnih naloga): dnevnice iz kataloga do koraka baze, koji bez SQL Servera ne uspijeva i ne ruši uvoz.</summary>

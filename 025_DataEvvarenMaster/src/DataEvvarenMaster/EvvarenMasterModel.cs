@@ -27,6 +27,10 @@ namespace DataEvvarenMaster
             mb.Entity<Modul>().Property(x => x.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
 
             mb.Entity<Korisnik>().Ignore(x => x.MasterAdminExp).Ignore(x => x.TvrtkeKorisnika);
+            // stupce Solutions postavki stvara nadogradnja master baze 042 (verzija 15) pod imenima Zalnotec
+            mb.Entity<KorisnikPostavke>().Property(x => x.SifraTemeVizitSolutions).HasColumnName("SifraTemeZalnotecSolutions");
+            mb.Entity<KorisnikPostavke>().Property(x => x.ZadnjaTvrtkaVizitSolutions).HasColumnName("ZadnjaTvrtkaZalnotecSolutions");
+            mb.Entity<KorisnikPostavke>().Property(x => x.JezikVizitSolutions).HasColumnName("JezikZalnotecSolutions");
 
             mb.Entity<SystemTableGridColumns>().HasRequired(x => x.SystemTableGrids).WithMany(x => x.SystemTableGridColumns).HasForeignKey(x => x.SystemTableGridID);
         }
