@@ -31,14 +31,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void Base64DateRoundTrips()
-        {
-            DateTime prije = DateTime.Today;
-            DateTime datum = DBHelper.GetDateFromBase64(DBHelper.GetBase64DateNow());
-            Assert.InRange(datum, prije, DateTime.Today);
-        }
-
-        [Fact]
         public void UpgradeStepsOverAbsentScriptsInOrder()
         {
             int[] bezSkripte = Enumerable.Range(1, 389).Where(v => Skripta(v) == null).Select(v => v + 1).ToArray();

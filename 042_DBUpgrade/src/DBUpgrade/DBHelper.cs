@@ -32,7 +32,7 @@ namespace DBUpgrade
             {
                 Encoding encode = System.Text.Encoding.UTF8;
                 DateTime value = System.DateTime.Now;
-                return Convert.ToBase64String(encode.GetBytes(value.ToString("ddMMyyyyHHmmss")));
+                return Convert.ToBase64String(encode.GetBytes(value.ToString()));
             }
             catch
             {
