@@ -387,10 +387,10 @@ namespace NXFirstRunWizard
             }
             if (StaticVariables.UveziMjesta && StaticVariables.listaMjesta != null)
             {
-                Drzava hrvatska = DataServiceMaticni.DSDrzava.GetAllDrzava(false).FirstOrDefault(x => x.Naziv.ToUpper().StartsWith("HRVATSKA"));
+                Drzava hrvatska = Hrvatska();
                 foreach (REST.GradoviMjesta m in StaticVariables.listaMjesta)
                 {
-                    DataServiceMaticni.DSMjesta.AddMjesto(new Mjesto { Naziv = m.NazivPU, ZIP = m.PostanskiBroj, Drzava_Id = hrvatska != null ? hrvatska.Id : (short)0, Aktivan = true });
+                    DataServiceMaticni.DSMjesta.AddMjesto(new Mjesto { Naziv = m.NazivPU, ZIP = m.PostanskiBroj, Drzava_Id = hrvatska.Id, Aktivan = true });
                 }
             }
             if (StaticVariables.OdabraniKontniPlan > 0) UveziKontniPlan();
@@ -418,8 +418,7 @@ namespace NXFirstRunWizard
             if (mjesto == null)
             {
                 REST.GradoviMjesta m = StaticVariables.listaMjesta.First(x => x.NazivPU == naziv);
-                Drzava hrvatska = DataServiceMaticni.DSDrzava.GetAllDrzava(false).FirstOrDefault(x => x.Naziv.ToUpper().StartsWith("HRVATSKA"));
-                mjesto = new Mjesto { Naziv = m.NazivPU, ZIP = m.PostanskiBroj, Drzava_Id = hrvatska != null ? hrvatska.Id : (short)0, Aktivan = true };
+                mjesto = new Mjesto { Naziv = m.NazivPU, ZIP = m.PostanskiBroj, Drzava_Id = Hrvatska().Id, Aktivan = true };
                 Provjeri(DataServiceMaticni.DSMjesto.AddMjesto(mjesto), "Mjesto " + naziv + " nije spremljeno!");
             }
             OrganizacijskaJedinica orgJedinica = DataServiceMaticni.DSOrganizacijskaJedinica.GetDefaultOrgJed();
@@ -439,6 +438,19 @@ namespace NXFirstRunWizard
                 osnovno.Mjesto_Id = mjesto.Id;
                 Provjeri(DataServiceMaticni.DSMjestoTroska.UpdateMjestoTroska(osnovno), "Osnovno mjesto troška nije spremljeno!");
             }
+        }
+
+        /// <summary>Država mjesta iz kataloga gradova: Hrvatska iz baze tvrtke, a kad države nisu uvezene (preskočeni katalozi)
+        /// samo ona iz kataloga država, jer mjesto bez države baza ne prima.</summary>
+        private static Drzava Hrvatska()
+        {
+            Drzava hrvatska = DataServiceMaticni.DSDrzava.GetAllDrzava(false).FirstOrDefault(x => x.Naziv.ToUpper().StartsWith("HRVATSKA"));
+            if (hrvatska == null)
+            {
+                hrvatska = (RestExe.GetDrzave() ?? new List<Drzava>()).FirstOrDefault(x => x.Naziv.ToUpper().StartsWith("HRVATSKA"));
+                Provjeri(hrvatska != null && DataServiceMaticni.DSDrzava.AddDrzava(hrvatska), "Država Hrvatska nije spremljena u bazu tvrtke!");
+            }
+            return hrvatska;
         }
 
         private static void UveziKontniPlan()
