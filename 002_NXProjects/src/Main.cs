@@ -491,6 +491,8 @@ namespace NXFirstRunWizard
                     izvjestaji[katalogId] = z.Id;
                 }
                 Dictionary<string, short> kontaTvrtke = ctx.KontniPlan.ToList().GroupBy(x => x.Konto).ToDictionary(x => x.Key, x => x.First().Id);
+                // bez kontnog plana tvrtke ("Bez uvoza kontnog plana") stavke predložaka nemaju konto na koji bi pokazivale: ne uvoze se
+                if (kontaTvrtke.Count == 0) stavke.Clear();
                 foreach (BilancnePozicijePredlozakStavke s in stavke)
                 {
                     string konto = kontaKataloga.FirstOrDefault(x => x.Id == s.KontniPlan_Id)?.Konto;
