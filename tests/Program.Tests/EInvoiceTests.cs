@@ -482,7 +482,7 @@ namespace Program.Tests
                     eRacunAPI.StaticsAndConstants.SetProduction();
                     eRacunAPI.RestExe.CallApiData(new eRacunAPI.eRacunData { OiB = "12345678901", Naziv = "Dobavljač d.o.o.", Email = "ured@dobavljac.hr", eRacunID = "1001", PrvaInstalacija = "0" });
                     Func<string> zapis = () => { lock (stub.Zapisi) return stub.Zapisi.FirstOrDefault(z => z.StartsWith("stats ")); };
-                    Assert.True(SpinWait.SpinUntil(() => zapis() != null, 20000), "statistika nije stigla");
+                    Assert.True(SpinWait.SpinUntil(() => zapis() != null, 60000), "statistika nije stigla");
                     Assert.Equal("stats PinsUser {\"OiB\": \"12345678901\", \"Naziv\": \"Dobavljač d.o.o.\", \"Email\": \"ured@dobavljac.hr\", \"eRacunID\": \"1001\", \"PrvaInstalacija\": \"0\"}", zapis());
                 }
                 finally

@@ -42,6 +42,10 @@ namespace Program.Tests
             if (!pokrenut.Wait(TimeSpan.FromSeconds(60))) { Dispose(); throw new InvalidOperationException("stand-in " + skripta + " se nije pokrenuo"); }
         }
 
+        /// <summary>Čeka zapis koji ispunjava uvjet (iza prvih preskoci zapisa): ispis procesa stiže asinkrono, nakon odgovora.</summary>
+        public bool Zapisano(Func<string, bool> uvjet, int preskoci = 0) =>
+            SpinWait.SpinUntil(() => { lock (Zapisi) return Zapisi.Skip(preskoci).Any(uvjet); }, 60000);
+
         public void Dispose()
         {
             try { proces.Kill(); proces.WaitForExit(5000); } catch (InvalidOperationException) { }
@@ -89,7 +93,7 @@ namespace Program.Tests
                 Assert.False(reg.IsRegistered);
                 Assert.False(reg.CheckBit(0));
                 Assert.False(reg.ArgsWeb.WebArgsDownloadedOK);
-                lock (stub.Zapisi) Assert.Contains(stub.Zapisi, z => z.Contains("sw_select_by_code/9"));
+                Assert.True(stub.Zapisano(z => z.Contains("sw_select_by_code/9")));
             }
         }
 
@@ -101,6 +105,7 @@ namespace Program.Tests
                 GetSetRegistryValues.SetOib("12345678903");
                 GetSetRegistryValues.SetLicenceKey("GHIJK-GHIJK-GHIJK-GHIJ3-GHIJK");
                 RegistrationMain reg = Provjera(stub.Url);
+                Assert.True(stub.Zapisano(z => z.Contains("sw_select_by_code/9")));
                 int zahtjeva;
                 lock (stub.Zapisi) zahtjeva = stub.Zapisi.Count;
 
@@ -111,7 +116,7 @@ namespace Program.Tests
                 Assert.False(reg.IsRegistered);
                 Assert.False(reg.CheckBit(0));
                 Assert.False(reg.ArgsWeb.WebArgsDownloadedOK);
-                lock (stub.Zapisi) Assert.Contains(stub.Zapisi.Skip(zahtjeva), z => z.Contains("sw_select_by_code/9"));
+                Assert.True(stub.Zapisano(z => z.Contains("sw_select_by_code/9"), zahtjeva));
             }
         }
 

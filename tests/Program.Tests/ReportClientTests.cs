@@ -95,7 +95,7 @@ namespace Program.Tests
             ReportSync placeni = Sinkroniziraj(svi.Single(r => r.CodeExp == "FINBIL001"));
             Assert.False(placeni.Licenced);
             Assert.Null(placeni.ReportRowResult.Base64);
-            lock (stub.Zapisi) Assert.Contains(stub.Zapisi, z => z.Contains("rpt_licences_count/12345678903,FINBIL001"));
+            Assert.True(stub.Zapisano(z => z.Contains("rpt_licences_count/12345678903,FINBIL001")));
             Assert.False(CallReport.CheckReportLicence("FINBIL001", "12345678903"));
 
             ReportSync besplatni = Sinkroniziraj(svi.Single(r => r.CodeExp == "OBRPNL001"));
