@@ -15,6 +15,7 @@ namespace Program.Tests
         private static SynchronizationContext kontekst;
         private static ApplicationContext petlja;
         private static Thread nit;
+        private static Exception greskaPokretanja;
 
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Start()
@@ -22,10 +23,22 @@ namespace Program.Tests
             var spremna = new ManualResetEventSlim();
             nit = new Thread(() =>
             {
-                kontekst = new WindowsFormsSynchronizationContext();
-                SynchronizationContext.SetSynchronizationContext(kontekst);
-                petlja = new ApplicationContext();
-                spremna.Set();
+                try
+                {
+                    kontekst = new WindowsFormsSynchronizationContext();
+                    SynchronizationContext.SetSynchronizationContext(kontekst);
+                    petlja = new ApplicationContext();
+                }
+                catch (Exception ex)
+                {
+                    // npr. bez X poslužitelja: testovi s formama padaju s ovom greškom, ostali se izvode
+                    greskaPokretanja = ex;
+                    return;
+                }
+                finally
+                {
+                    spremna.Set();
+                }
                 Application.Run(petlja);
             }) { IsBackground = true, Name = "WinForms" };
             nit.SetApartmentState(ApartmentState.STA);
@@ -46,6 +59,8 @@ namespace Program.Tests
         /// <summary>Izvodi test na niti WinFormsa i čeka njegov kraj, najviše zadane sekunde; greška testa prenosi se pozivatelju.</summary>
         public static void Pokreni(Action test, int sekundi = 300)
         {
+            if (kontekst == null)
+                throw new InvalidOperationException("Nit WinFormsa nije pokrenuta.", greskaPokretanja);
             Exception greska = null;
             var gotovo = new ManualResetEventSlim();
             kontekst.Post(_ => { try { test(); } catch (Exception ex) { greska = ex; } finally { gotovo.Set(); } }, null);
