@@ -609,35 +609,39 @@ namespace Program.Tests
         public void PrebacivanjePodatakaReadsEachInvoiceKindInTurn()
         {
             string mapa = Path.Combine(Path.GetTempPath(), "eracun-xml-" + Guid.NewGuid().ToString("N"));
-            // kao Main (006): lokacija spremanja XML-ova iz postavki
-            using (var forma = new PrebacivanjePodataka(mapa))
+            // forma, njezini radnici i njihovi završeci na niti WinFormsa (FormeNit)
+            FormeNit.Pokreni(() =>
             {
-                forma.Show();
-                Assert.Equal(mapa, forma.Controls.Find("txtLokacija", true)[0].Text);
-                var koraci = new (string radnik, string gumb, string oznaka, string tablica)[]
+                // kao Main (006): lokacija spremanja XML-ova iz postavki
+                using (var forma = new PrebacivanjePodataka(mapa))
                 {
-                    ("bw", "btnPokreniPrijenosUlazni", "lblUlazniStatus", "eRacun_Ulazni"), ("bwPosl", "btnPrijenosPoslani", "lblPoslaniStatus", "eRacun_Poslani"),
-                    ("bwDost", "button2", "lblDotavljeniStatus", "eRacun_Dostavljen"), ("bwNeusp", "button3", "lblNeuspjeliStatus", "eRacun_Neuspjeh"),
-                    ("bwOtkaz", "btnPrijenosOtkazanih", "lblOtkazaniStatus", "eRacun_Otkazani")
-                };
-                foreach (var (radnik, gumb, oznaka, tablica) in koraci)
-                {
-                    var bw = (System.ComponentModel.BackgroundWorker)typeof(PrebacivanjePodataka).GetField(radnik, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(forma);
-                    bool gotovo = false;
-                    bw.RunWorkerCompleted += (s, e) => gotovo = true;
-                    var sql = PoslaniSql.Snimi(() => Konzola.Zapis(() =>
+                    forma.Show();
+                    Assert.Equal(mapa, forma.Controls.Find("txtLokacija", true)[0].Text);
+                    var koraci = new (string radnik, string gumb, string oznaka, string tablica)[]
                     {
-                        ((System.Windows.Forms.Button)forma.Controls.Find(gumb, true)[0]).PerformClick();
-                        DateTime kraj = DateTime.Now.AddSeconds(60);
-                        while (!gotovo && DateTime.Now < kraj)
-                            System.Windows.Forms.Application.DoEvents();
-                    }));
-                    Assert.True(gotovo, radnik + " nije završio");
-                    Assert.Contains("FROM [dbo].[" + tablica + "] AS", Assert.Single(sql));
-                    Assert.Contains(" - Proces završen, ", forma.Controls.Find(oznaka, true)[0].Text);
+                        ("bw", "btnPokreniPrijenosUlazni", "lblUlazniStatus", "eRacun_Ulazni"), ("bwPosl", "btnPrijenosPoslani", "lblPoslaniStatus", "eRacun_Poslani"),
+                        ("bwDost", "button2", "lblDotavljeniStatus", "eRacun_Dostavljen"), ("bwNeusp", "button3", "lblNeuspjeliStatus", "eRacun_Neuspjeh"),
+                        ("bwOtkaz", "btnPrijenosOtkazanih", "lblOtkazaniStatus", "eRacun_Otkazani")
+                    };
+                    foreach (var (radnik, gumb, oznaka, tablica) in koraci)
+                    {
+                        var bw = (System.ComponentModel.BackgroundWorker)typeof(PrebacivanjePodataka).GetField(radnik, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(forma);
+                        bool gotovo = false;
+                        bw.RunWorkerCompleted += (s, e) => gotovo = true;
+                        var sql = PoslaniSql.Snimi(() => Konzola.Zapis(() =>
+                        {
+                            ((System.Windows.Forms.Button)forma.Controls.Find(gumb, true)[0]).PerformClick();
+                            DateTime kraj = DateTime.Now.AddSeconds(60);
+                            while (!gotovo && DateTime.Now < kraj)
+                                System.Windows.Forms.Application.DoEvents();
+                        }));
+                        Assert.True(gotovo, radnik + " nije završio");
+                        Assert.Contains("FROM [dbo].[" + tablica + "] AS", Assert.Single(sql));
+                        Assert.Contains(" - Proces završen, ", forma.Controls.Find(oznaka, true)[0].Text);
+                    }
+                    forma.Close();
                 }
-                forma.Close();
-            }
+            }, 360);
             Assert.False(Directory.Exists(mapa));
         }
     }

@@ -78,29 +78,33 @@ namespace Program.Tests
         [Fact]
         public void AmountIsRecalculatedFromForeignAmountAndRate()
         {
-            using (var valuta = new NXComboBoxForms())
-            using (var tecaj = new NumericTextBox { Decimals = 6 })
-            using (var iznos = new NumericTextBox { Decimals = 2 })
-            using (var devIznos = new NumericTextBox { Decimals = 2 })
-            using (var datum = new DateTimePicker { Value = new DateTime(2023, 3, 1) })
+            // kontrole (dobivaju prozore) na niti WinFormsa (FormeNit)
+            FormeNit.Pokreni(() =>
             {
-                new NXDeviznoControlMethodsForms(valuta, tecaj, iznos, devIznos, datum) { ActivateControls = true };
+                using (var valuta = new NXComboBoxForms())
+                using (var tecaj = new NumericTextBox { Decimals = 6 })
+                using (var iznos = new NumericTextBox { Decimals = 2 })
+                using (var devIznos = new NumericTextBox { Decimals = 2 })
+                using (var datum = new DateTimePicker { Value = new DateTime(2023, 3, 1) })
+                {
+                    new NXDeviznoControlMethodsForms(valuta, tecaj, iznos, devIznos, datum) { ActivateControls = true };
 
-                // od 2023. tečaj je strane valute za 1 EUR: iznos u EUR = devizni iznos / tečaj
-                tecaj.ValueAsDcm = 1.0546m;
-                devIznos.ValueAsDcm = 210.92m;
-                Assert.Equal(200m, iznos.ValueAsDcm);
+                    // od 2023. tečaj je strane valute za 1 EUR: iznos u EUR = devizni iznos / tečaj
+                    tecaj.ValueAsDcm = 1.0546m;
+                    devIznos.ValueAsDcm = 210.92m;
+                    Assert.Equal(200m, iznos.ValueAsDcm);
 
-                tecaj.ValueAsDcm = 0m;
-                devIznos.ValueAsDcm = 50m;
-                Assert.Equal(0m, iznos.ValueAsDcm);
+                    tecaj.ValueAsDcm = 0m;
+                    devIznos.ValueAsDcm = 50m;
+                    Assert.Equal(0m, iznos.ValueAsDcm);
 
-                // do 2022. tečaj je kuna za jedinicu valute: iznos u kunama = devizni iznos * tečaj
-                datum.Value = new DateTime(2022, 12, 30);
-                tecaj.ValueAsDcm = 7.06477m;
-                devIznos.ValueAsDcm = 100m;
-                Assert.Equal(706.48m, iznos.ValueAsDcm);
-            }
+                    // do 2022. tečaj je kuna za jedinicu valute: iznos u kunama = devizni iznos * tečaj
+                    datum.Value = new DateTime(2022, 12, 30);
+                    tecaj.ValueAsDcm = 7.06477m;
+                    devIznos.ValueAsDcm = 100m;
+                    Assert.Equal(706.48m, iznos.ValueAsDcm);
+                }
+            });
         }
 
         [Fact]

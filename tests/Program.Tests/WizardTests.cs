@@ -44,19 +44,23 @@ namespace Program.Tests
             {
                 StaticVariables.catalogServer = stub.Url;
                 StaticVariables.catalogPass = "tajna";
-                using (var wizard = new Main(WizardType.vizitKatalogKontniPlan, false))
+                // čarobnjak (njegove kontrole dobivaju prozore) na niti WinFormsa (FormeNit)
+                FormeNit.Pokreni(() =>
                 {
-                    var stranica = (KontniPlanUvoz)wizard.StageOrder[0].UCStage;
-                    Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
-                    Assert.Contains(stranica.listaKonta, k => k.Konto == "1000" && k.Naziv == "Novac u banci");
-                    ((ComboBox)stranica.Controls.Find("cboKontniPlan", true)[0]).SelectedIndex = 1;
-                    Assert.True(wizard.Dalje());
-                    Assert.Equal(Stages.Finish, wizard.TrenutniStage);
-                    Assert.Equal(1, StaticVariables.OdabraniKontniPlan);
-                    Assert.False(wizard.Dalje());
-                    wizard.Natrag();
-                    Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
-                }
+                    using (var wizard = new Main(WizardType.vizitKatalogKontniPlan, false))
+                    {
+                        var stranica = (KontniPlanUvoz)wizard.StageOrder[0].UCStage;
+                        Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
+                        Assert.Contains(stranica.listaKonta, k => k.Konto == "1000" && k.Naziv == "Novac u banci");
+                        ((ComboBox)stranica.Controls.Find("cboKontniPlan", true)[0]).SelectedIndex = 1;
+                        Assert.True(wizard.Dalje());
+                        Assert.Equal(Stages.Finish, wizard.TrenutniStage);
+                        Assert.Equal(1, StaticVariables.OdabraniKontniPlan);
+                        Assert.False(wizard.Dalje());
+                        wizard.Natrag();
+                        Assert.Equal(Stages.KontniPlanUvoz, wizard.TrenutniStage);
+                    }
+                });
             }
         }
 
