@@ -78,7 +78,7 @@ namespace eRacunAPI
                     streamWriter.Write(output);
                 }
 
-                httpWebRequest.GetResponse();
+                httpWebRequest.GetResponse().Dispose();
             }
             catch { }
         }
@@ -127,7 +127,7 @@ namespace eRacunAPI
 
 
 
-                httpWebRequest.GetResponse();
+                httpWebRequest.GetResponse().Dispose();
             }
             catch { }
         }

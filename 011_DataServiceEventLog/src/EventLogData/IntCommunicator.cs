@@ -70,7 +70,7 @@ namespace DataServiceEventLog
 				{
 					streamWriter.Write(jsonItem);
 				}
-				var httpResponse = (HttpWebResponse)request.GetResponse();
+				request.GetResponse().Dispose();
 
 				return true;
 			}
@@ -102,7 +102,7 @@ namespace DataServiceEventLog
 				{
 					streamWriter.Write(jsonItem);
 				}
-				var httpResponse = (HttpWebResponse)request.GetResponse();
+				request.GetResponse().Dispose();
 
 				return true;
 			}
