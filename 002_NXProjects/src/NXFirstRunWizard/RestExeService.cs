@@ -222,7 +222,7 @@ namespace NXFirstRunWizard
                     streamWriter.Write(result);
                 }
 
-                httpWebRequest.GetResponse();
+                using (WebResponse response = httpWebRequest.GetResponse()) { }
             }
             catch { }
 
