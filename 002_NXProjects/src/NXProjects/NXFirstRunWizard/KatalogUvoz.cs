@@ -44,7 +44,7 @@ namespace NXFirstRunWizard
                         PutniNaloziDnevnice rec = new PutniNaloziDnevnice();
                         rec.Aktivan = (item.Aktivan == 1);
 
-                        Drzava d = lstDrzava.Where(x => x.Naziv.ToLower().Contains(item.Drzava.ToLower())).FirstOrDefault();
+                        Drzava d = lstDrzava.Where(x => x.Naziv.ToLower() == item.Drzava.ToLower()).FirstOrDefault();
                         if (d == null)
                         {
                             var newD = new Drzava();
