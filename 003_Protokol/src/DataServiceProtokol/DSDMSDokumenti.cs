@@ -127,7 +127,7 @@ namespace DataServiceProtokol
             try
             {
 				return db.DMSDokumenti
-                .Where(x => x.PredmetId == id && x.Aktivan)
+                .Where(x => x.PredmetId == id && (!samoAktivni || x.Aktivan))
 					.Include(x => x.DMSDokumentiVrste)
 					.Include(x => x.DMSDostaveVrste)
 					.Include(x => x.DMSMjestaPohrane)

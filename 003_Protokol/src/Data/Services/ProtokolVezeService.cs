@@ -102,7 +102,7 @@ namespace DataServiceProtokol
         {
             try
             {
-                return db.ProtokolVeze.Where(x => x.ProtokolTransakcijaId == id && x.Aktivan).ToList();
+                return db.ProtokolVeze.Where(x => x.ProtokolTransakcijaId == id && (!samoAktivni || x.Aktivan)).ToList();
             }
             catch (Exception ex)
             {

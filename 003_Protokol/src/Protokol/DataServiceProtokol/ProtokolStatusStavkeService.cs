@@ -84,7 +84,7 @@ namespace DataServiceProtokol
         {
             try
             {
-                return db.ProtokolStatusStavke.Where(x => x.Aktivan == true && x.ProtokolStatusHeader_Id == id).OrderBy(x => x.RedniBroj).ToList();
+                return db.ProtokolStatusStavke.Where(x => (!samoAktivni || x.Aktivan == true) && x.ProtokolStatusHeader_Id == id).OrderBy(x => x.RedniBroj).ToList();
             }
             catch (Exception ex)
             {

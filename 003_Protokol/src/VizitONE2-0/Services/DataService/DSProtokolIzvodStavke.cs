@@ -70,7 +70,7 @@ namespace DataServiceProtokol
             try
             {
                 var base_query = db.ProtokolIzvodStavke
-                      .Where(x => x.Aktivan && x.IzvodId == izvodId).Include(x => x.Partner).Include(x => x.Valuta);
+                      .Where(x => (!samoAktivni || x.Aktivan) && x.IzvodId == izvodId).Include(x => x.Partner).Include(x => x.Valuta);
 
                 return base_query.ToList();
             }
