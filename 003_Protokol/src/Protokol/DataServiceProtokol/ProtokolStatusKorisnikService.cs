@@ -17,7 +17,7 @@ namespace DataServiceProtokol
 
         public List<ProtokolStatusKorisnik> GetAllProtokolStatusKorisnik(bool samoAktivni = true)
         {
-            return db.ProtokolStatusKorisnik.ToList();
+            return db.ProtokolStatusKorisnik.Where(x => !samoAktivni || x.Aktivan == 1).ToList();
 
         }
 
