@@ -91,6 +91,12 @@ namespace LanraLin.Postavke
                         MojERacun.APIRoutesAndStuff.KoristiApiEPoslovanje = false;
                     }
                 }
+                else
+                {
+                    NXMsgBox.Show("Postavke nisu spremljene!",
+                    "Postavke korisnika", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
 
 
                 ERacunStatic.evvarenPostavke.PostavkeERacun = this.PostavkeERacun;
@@ -122,9 +128,10 @@ namespace LanraLin.Postavke
                 NXMsgBox.Show("Postavke su ažurirane!",
                 "Postavke korisnika", MessageBoxButton.OK, MessageBoxImage.Information);
             }
-            catch
+            catch (Exception ex)
             {
-
+                NXMsgBox.Show("Postavke nisu spremljene! " + ex.Message,
+                "Postavke korisnika", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
     }
