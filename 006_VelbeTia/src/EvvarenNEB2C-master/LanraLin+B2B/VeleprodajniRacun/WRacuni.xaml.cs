@@ -70,6 +70,20 @@ namespace LanraLin.VeleprodajniRacun
                     oznakaNarudzbe = dokZ.OznakaNarudzbe;
                     brojUgovora = dokZ.BrojUgovora;
                 });
+                bool nedostajuPodaci = false;
+                Dispatcher.Invoke(() =>
+                {
+                    nedostajuPodaci = poslSub == null || !(txtPoslSubjektRacun.SelectedItem is PoslovniSubjektRacun) || !(txtEracunPoslovniProces.SelectedItem is eRacun_PoslovniProces);
+                });
+                if (nedostajuPodaci)
+                {
+                    Dispatcher.Invoke(() =>
+                    {
+                        NXMsgBox.Show("Nedostaju podaci o poslovnom subjektu, računu ili poslovnom procesu!", "Greška!", MessageBoxButton.OK, MessageBoxImage.Error);
+                        NXLoad.Hide();
+                    });
+                    return;
+                }
                 int? idZ = DataServiceRobno.DSRobnoData.AddZaglavljeDokumentaAndReturnID(dokZ);
 
                 if (idZ == null)
