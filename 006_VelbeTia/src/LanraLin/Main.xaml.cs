@@ -714,6 +714,7 @@ namespace LanraLin
          {
             RefreshBrojeve();
             grpOsvjezavanje.Visibility = Visibility.Collapsed;
+            dispatcherTimer?.Start();
          }
          catch
          {
@@ -1256,7 +1257,7 @@ namespace LanraLin
             int? razinaId = DSKorisnickaPrava.GetRazinaIDByKorisnikID(ERacunStatic.evvarenUser.KorisnikID, (int)ERacunStatic.AplikacijaID);
             if (razinaId != null) { ERacunStatic.KorisnikRazinaID = razinaId.Value; } else { ERacunStatic.KorisnikRazinaID = -1; }
             PosaljiPravaKomponentiZaOdluku(DSKorisnickaPrava.GetListaPravaByRazina(ERacunStatic.KorisnikRazinaID));
-            bwUserLogedInChecker = new DispatcherTimer();
+            bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
             bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
             bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
             DataServiceKPr.DSKorisnickaPrava.HandleSuperaAdminToAdmin();
@@ -1274,7 +1275,7 @@ namespace LanraLin
             {
                try
                {
-                  bwUserLogedInChecker = new DispatcherTimer();
+                  bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
                   bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
                   bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
                   bwUserLogedInChecker.Start();
