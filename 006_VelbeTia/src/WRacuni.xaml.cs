@@ -278,7 +278,7 @@ namespace LanraLin.VeleprodajniRacun
                 eRacun.Racun.OznakaPonudeNarudzbe = oznakaNarudzbe;
                 eRacun.Racun.BrojUgovora = dokZ.BrojUgovora;
                 eRacun.Racun.OznakaValute = oznakaValute;
-                eRacun.Racun.ProfileID = poslovniprocesEracun.Oznaka == "" ? "" : poslovniprocesEracun.Oznaka;
+                eRacun.Racun.ProfileID = poslovniprocesEracun == null || poslovniprocesEracun.Oznaka == "" ? "" : poslovniprocesEracun.Oznaka;
 
                 foreach (eRacunDokumentStavke stavka in stavkePreSave)
                 {

@@ -121,7 +121,7 @@ namespace LanraLin.VeleprodajniRacun
                 decimal ukupanPopust = 0;
                 foreach (var stavka in stavkePreSave)
                 {
-                    decimal ukupanIznosArtikla = (decimal)stavka.CijenaKn.Value * stavka.Kolicina - stavka.RabatIznos.Value;
+                    decimal ukupanIznosArtikla = (decimal)stavka.CijenaKn.Value * stavka.Kolicina - (stavka.RabatIznos.HasValue ? stavka.RabatIznos.Value : new decimal(0));
                     decimal ukupanIznosPorezaNaArtikl = 0m;
                     decimal artiklRabatUKunama = (stavka.RabatIznos.HasValue ? stavka.RabatIznos.Value : new decimal(0));
                     ukupniIznos += ukupanIznosArtikla * (1 + stavka.PoreznaStopa / 100);
@@ -260,7 +260,7 @@ namespace LanraLin.VeleprodajniRacun
                 rac.Racun.OznakaPonudeNarudzbe = oznakaNarudzbe;
                 rac.Racun.BrojUgovora = dokZ.BrojUgovora;
                 rac.Racun.OznakaValute = oznakaValute;
-                rac.Racun.ProfileID = poslovniprocesEracun.Oznaka == "" ? "" : poslovniprocesEracun.Oznaka;
+                rac.Racun.ProfileID = poslovniprocesEracun == null || poslovniprocesEracun.Oznaka == "" ? "" : poslovniprocesEracun.Oznaka;
                 //obrada stavki
                 foreach (var stavka in stavkePreSave)
                 {
@@ -456,7 +456,7 @@ namespace LanraLin.VeleprodajniRacun
                     )
                 {
 
-                    System.IO.File.WriteAllText("info7.txt", "korak3");
+                    try { System.IO.File.WriteAllText("info7.txt", "korak3"); } catch (Exception) { }
                     posalti.RacunId = response.ElectronicId;
                     DataServiceERacun.DSeRacun.AddPoslani(posalti);
                     try
@@ -512,7 +512,7 @@ namespace LanraLin.VeleprodajniRacun
                 }
                 else
                 {
-                    System.IO.File.WriteAllText("info8.txt", "korak3");
+                    try { System.IO.File.WriteAllText("info8.txt", "korak3"); } catch (Exception) { }
                     neuspjehObj.Aktivan = true;
                     neuspjehObj.BrojDokumenta = dokZ.BrojDokumenta;
                     neuspjehObj.DatumSlanja = DateTime.Now;

@@ -83,7 +83,7 @@ namespace LanraLin.VeleprodajniRacun
                     decimal iznosAsDcm = 0;
                     foreach (eRacunDokumentStavke item in stavkePreSave)
                     {
-                        decimal osnovica = Math.Round(item.CijenaKn.Value * item.Kolicina - item.RabatIznos.Value, 2);
+                        decimal osnovica = Math.Round(item.CijenaKn.Value * item.Kolicina - (item.RabatIznos.HasValue ? item.RabatIznos.Value : 0), 2);
                         decimal iznosPoreza2 = Math.Round((osnovica * item.PoreznaStopa) / 100, 2);
 
                         iznosAsDcm = iznosAsDcm + osnovica + iznosPoreza2;
@@ -182,7 +182,7 @@ namespace LanraLin.VeleprodajniRacun
                 decimal iznosAsDcm2 = 0;
                 foreach (eRacunDokumentStavke item in stavkePreSave)
                 {
-                    decimal osnovica = Math.Round(item.CijenaKn.Value * item.Kolicina - item.RabatIznos.Value, 2);
+                    decimal osnovica = Math.Round(item.CijenaKn.Value * item.Kolicina - (item.RabatIznos.HasValue ? item.RabatIznos.Value : 0), 2);
                     decimal iznosPoreza2 = Math.Round((osnovica * item.PoreznaStopa) / 100, 2);
                     iznosAsDcm2 = iznosAsDcm2 + osnovica + iznosPoreza2;
 
