@@ -204,7 +204,8 @@ namespace LanraLin.VeleprodajniRacun
 
                 att.Type = ".pdf";
 
-                ListaAttachment.Insert(0, att);
+                List<eRacunAPI.AttachmentIn> listaZaSlanje = ListaAttachment != null ? new List<eRacunAPI.AttachmentIn>(ListaAttachment) : new List<eRacunAPI.AttachmentIn>();
+                listaZaSlanje.Insert(0, att);
 
                 string korisnik = "";
 
@@ -219,7 +220,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 List<EracunCommunicator.AttachmentIn> zaSlanje = new List<EracunCommunicator.AttachmentIn>();
 
-                foreach (eRacunAPI.AttachmentIn at in ListaAttachment)
+                foreach (eRacunAPI.AttachmentIn at in listaZaSlanje)
                 {
                     EracunCommunicator.AttachmentIn att1 = new EracunCommunicator.AttachmentIn();
                     att1.Base64Value = at.Base64Value;
@@ -412,7 +413,7 @@ namespace LanraLin.VeleprodajniRacun
                 eRacunP.OznakaValute = oznakaValute;
                 bool containsAttachments = false;
 
-                if (ListaAttachment != null && ListaAttachment.Count > 1 ) // jer cemo stavljati i svoj račun u attachement
+                if (listaZaSlanje != null && listaZaSlanje.Count > 1 ) // jer cemo stavljati i svoj račun u attachement
                 {
                     containsAttachments = true;
                 }

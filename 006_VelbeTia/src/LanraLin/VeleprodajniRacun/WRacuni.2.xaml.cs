@@ -191,7 +191,8 @@ namespace LanraLin.VeleprodajniRacun
                     att.Filename = txtRacunBroj.Text + ".pdf";
                 });
                 att.Type = ".pdf";
-                ListaAttachment.Insert(0, att);
+                List<eRacunAPI.AttachmentIn> listaZaSlanje = ListaAttachment != null ? new List<eRacunAPI.AttachmentIn>(ListaAttachment) : new List<eRacunAPI.AttachmentIn>();
+                listaZaSlanje.Insert(0, att);
                 try
                 {
                     var korisnikImePrezime = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
@@ -204,7 +205,7 @@ namespace LanraLin.VeleprodajniRacun
                 }
 
                 var listTemp = new List<EracunCommunicator.AttachmentIn>();
-                foreach (var att2 in ListaAttachment)
+                foreach (var att2 in listaZaSlanje)
                 {
                     EracunCommunicator.AttachmentIn att3 = new EracunCommunicator.AttachmentIn();
                     att3.Base64Value = att2.Base64Value;
@@ -430,7 +431,7 @@ namespace LanraLin.VeleprodajniRacun
                 posalti.Poslao = VizitUserData.ERacunStatic.evvarenUser.KorisnikImePrezime;
                 posalti.OznakaValute = oznakaValute;
                 var imaLiAttachmenta = false;
-                if (ListaAttachment != null && ListaAttachment.Count > 1)
+                if (listaZaSlanje != null && listaZaSlanje.Count > 1)
                 {
                     imaLiAttachmenta = true;
                 }

@@ -183,7 +183,8 @@ namespace LanraLin.VeleprodajniRacun
                     att.Filename = txtRacunBroj.Text + ".pdf";
                 });
                 att.Type = ".pdf";
-                ListaAttachment.Insert(0, att);
+                List<AttachmentIn> listaZaSlanje = ListaAttachment != null ? new List<AttachmentIn>(ListaAttachment) : new List<AttachmentIn>();
+                listaZaSlanje.Insert(0, att);
 
                 string userLog = "";
                 try
@@ -196,7 +197,7 @@ namespace LanraLin.VeleprodajniRacun
                 }
 
                 List<EracunCommunicator.AttachmentIn> atts = new List<EracunCommunicator.AttachmentIn>();
-                foreach (var item in ListaAttachment)
+                foreach (var item in listaZaSlanje)
                 {
                     EracunCommunicator.AttachmentIn attIn = new EracunCommunicator.AttachmentIn();
                     attIn.Base64Value = item.Base64Value;
@@ -373,7 +374,7 @@ namespace LanraLin.VeleprodajniRacun
                 poslani.OznakaValute = oznakaValute;
 
                 bool sadrziAttachmet = false;
-                if (ListaAttachment != null && ListaAttachment.Count > 1)
+                if (listaZaSlanje != null && listaZaSlanje.Count > 1)
                 {
                     sadrziAttachmet = true;
                 }

@@ -201,7 +201,8 @@ namespace LanraLin.VeleprodajniRacun
                 });
                 att.Type = ".pdf";
 
-                ListaAttachment.Insert(0, att);
+                List<AttachmentIn> listaZaSlanje = ListaAttachment != null ? new List<AttachmentIn>(ListaAttachment) : new List<AttachmentIn>();
+                listaZaSlanje.Insert(0, att);
 
                 string autor = "";
                 try
@@ -213,7 +214,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 }
 
-                XmlDocument xmlEracun = eRacunCommunicator.CreateXmlERacunNG(dokZ, stavkePreSave, poslSub, posSubRacun, racunBase64, ListaAttachment, oznaka_operatera, autor, iznosPredujma);
+                XmlDocument xmlEracun = eRacunCommunicator.CreateXmlERacunNG(dokZ, stavkePreSave, poslSub, posSubRacun, racunBase64, listaZaSlanje, oznaka_operatera, autor, iznosPredujma);
                 bool ocekujeEposljednjiDefault = false;
                 bool uspjeh = false;
                 string detaljiGreske = "";
@@ -236,7 +237,7 @@ namespace LanraLin.VeleprodajniRacun
                 dokumentPoslani.Poslao = ERacunStatic.evvarenUser.KorisnikImePrezime;
 
                 bool containsAttachments = false;
-                if (ListaAttachment != null && ListaAttachment.Count > 1)
+                if (listaZaSlanje != null && listaZaSlanje.Count > 1)
                 {
                     containsAttachments = true;
                 }
