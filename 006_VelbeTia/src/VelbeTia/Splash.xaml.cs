@@ -80,6 +80,7 @@ namespace LanraLin
                 if (main.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
                     this.Close();
+                    return;
                 }
                 else
                 {
@@ -94,6 +95,7 @@ namespace LanraLin
                 if (main.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
                     this.Close();
+                    return;
                 }
                 else
                 {
