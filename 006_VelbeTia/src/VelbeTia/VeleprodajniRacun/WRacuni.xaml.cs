@@ -259,6 +259,11 @@ namespace LanraLin.VeleprodajniRacun
             catch (Exception ex)
             {
                 Console.WriteLine("Greška:" + ex.Message);
+                Dispatcher.Invoke(() =>
+                {
+                    NXControlLibrary.UserControls.NXLoad.Hide();
+                    NXControlLibrary.UserControls.NXMsgBox.ShowError("Račun nije uspješno spremljen!", "Greška!", MessageBoxButton.OK, MessageBoxImage.Hand);
+                });
             }
         }
 
