@@ -38,7 +38,6 @@ namespace VelbeTia.Views
                     odobrenje.eOdobrenjeIznosPretp = numericTextBox1.ValueAsDcm;
                     odobrenje.eOdobrenjeRazlog = "";
                     odobrenje.eOdobrenjeKorisnik = VizitUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
-                    DSeRacun.UpdateUlazni(odobrenje);
                 }
                 else
                 {
@@ -47,7 +46,6 @@ namespace VelbeTia.Views
                     odobrenje.eOdobrenjeIznosPretp = numericTextBox1.ValueAsDcm;
                     odobrenje.eOdobrenjeRazlog = txtRazlogOdbijanja.Text;
                     odobrenje.eOdobrenjeKorisnik = VizitUserData.ERacunStatic.evvarenUser.KorisnikPrezime;
-                    DSeRacun.UpdateUlazni(odobrenje);
                 }
 
 
@@ -190,6 +188,7 @@ namespace VelbeTia.Views
                 if (MojERacun.APICommunicator.Send(q, out resp, out error))
                 {
                     //slanje uspjesno
+                    DSeRacun.UpdateUlazni(odobrenje);
                     return true;
                 }
                 else
@@ -201,7 +200,10 @@ namespace VelbeTia.Views
                         return false;
                     }
                     else
+                    {
+                        DSeRacun.UpdateUlazni(odobrenje);
                         return true;
+                    }
                 }
             }
             catch (Exception e)
