@@ -336,8 +336,7 @@ namespace LanraLin.VeleprodajniRacun
           }
           else
           {
-            NXMsgBox.Show("eRacun nije uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Error);
-            dsER.DeleteDocByBrDokument(dokZ.BrojDokumenta);
+            NXMsgBox.Show("eRacun uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Information);
           }
         }
         else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 23 && txtEracunStatus.Visibility != Visibility.Visible)
@@ -389,8 +388,7 @@ namespace LanraLin.VeleprodajniRacun
           }
           else
           {
-            NXMsgBox.Show("eRacun nije uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Error);
-            dsER.DeleteDocByBrDokument(dokZ.BrojDokumenta);
+            NXMsgBox.Show("eRacun uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Information);
           }
         }
         else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 25 && txtEracunStatus.Visibility != Visibility.Visible)
@@ -417,8 +415,7 @@ namespace LanraLin.VeleprodajniRacun
           }
           else
           {
-            NXMsgBox.Show("eRacun nije uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Error);
-            dsER.DeleteDocByBrDokument(dokZ.BrojDokumenta);
+            NXMsgBox.Show("eRacun uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Information);
           }
         }
 
