@@ -156,7 +156,7 @@ namespace LanraLin.VeleprodajniRacun
               NXMsgBox.Show("eRačun nije uspješno poslan!\r\nPoruka greške: " + error, "", MessageBoxButton.OK, MessageBoxImage.Error);
             }
           }
-          else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.FiskalOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
+          else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.FiskalOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
           {
             //Račun ZKI/JIR
             txtEracunStatus.Visibility = Visibility.Visible;
@@ -183,7 +183,7 @@ namespace LanraLin.VeleprodajniRacun
               dsER.SetEracunSent(dokas.Id, true);
             }
           }
-          else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BFISKALOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
+          else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BFISKALOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
           {
             // F2B
             txtEracunStatus.Visibility = Visibility.Visible;
@@ -206,7 +206,7 @@ namespace LanraLin.VeleprodajniRacun
               NXMsgBox.Show("eRačun nije uspješno poslan!\r\nPoruka greške: " + error, "", MessageBoxButton.OK, MessageBoxImage.Error);
             }
           }
-          else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BOdabirFINA) && txtEracunStatus.Visibility != Visibility.Visible)
+          else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BOdabirFINA) && txtEracunStatus.Visibility != Visibility.Visible)
           {
             // F2B
             txtEracunStatus.Visibility = Visibility.Visible;
@@ -339,7 +339,7 @@ namespace LanraLin.VeleprodajniRacun
             NXMsgBox.Show("eRacun uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Information);
           }
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 23 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 23 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try
@@ -364,7 +364,7 @@ namespace LanraLin.VeleprodajniRacun
           else
             dsER.SetEracunSent(dokas.Id, true);
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 24 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 24 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try
@@ -391,7 +391,7 @@ namespace LanraLin.VeleprodajniRacun
             NXMsgBox.Show("eRacun uspješno poslan! ", "", MessageBoxButton.OK, MessageBoxImage.Information);
           }
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 25 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 25 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try

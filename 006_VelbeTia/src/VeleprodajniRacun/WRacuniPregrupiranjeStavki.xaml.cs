@@ -167,7 +167,7 @@ namespace LanraLin.VeleprodajniRacun
                 dsER.SetDocumentSynchSent(dokZ.Id, 1);
               }
             }
-            else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.FiskalOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
+            else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.FiskalOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
             {
               //Račun ZKI/JIR
               txtEracunStatus.Visibility = Visibility.Visible;
@@ -194,7 +194,7 @@ namespace LanraLin.VeleprodajniRacun
                 dsER.SetEracunSent(dokas.Id, true);
               }
             }
-            else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BFISKALOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
+            else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BFISKALOdabir) && txtEracunStatus.Visibility != Visibility.Visible)
             {
               // F2B
               txtEracunStatus.Visibility = Visibility.Visible;
@@ -217,7 +217,7 @@ namespace LanraLin.VeleprodajniRacun
                 NXMsgBox.Show("eRačun nije uspješno poslan!\r\nPoruka greške: " + error, "", MessageBoxButton.OK, MessageBoxImage.Error);
               }
             }
-            else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BOdabirFINA) && txtEracunStatus.Visibility != Visibility.Visible)
+            else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == Convert.ToInt32(eRacunOdabirEnum.B2BOdabirFINA) && txtEracunStatus.Visibility != Visibility.Visible)
             {
               // F2B
               txtEracunStatus.Visibility = Visibility.Visible;
@@ -350,7 +350,7 @@ namespace LanraLin.VeleprodajniRacun
             dsER.SetDocumentSynchSent(dokZ.Id, 1);
           }
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 23 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 23 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try
@@ -375,7 +375,7 @@ namespace LanraLin.VeleprodajniRacun
           else
             dsER.SetEracunSent(dokas.Id, true);
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 24 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 24 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try
@@ -403,7 +403,7 @@ namespace LanraLin.VeleprodajniRacun
             dsER.SetDocumentSynchSent(dokZ.Id, 1);
           }
         }
-        else if (poslovniprocesEracun.EracunPoslovniProcesOdabir == 25 && txtEracunStatus.Visibility != Visibility.Visible)
+        else if (poslovniprocesEracun?.EracunPoslovniProcesOdabir == 25 && txtEracunStatus.Visibility != Visibility.Visible)
         {
           txtEracunStatus.Visibility = Visibility.Visible;
           try
