@@ -126,7 +126,7 @@ namespace LanraLin.VeleprodajniRacun
 
                 foreach (eRacunDokumentStavke stavka in stavkePreSave)
                 {
-                    decimal osnovica = stavka.CijenaKn.Value * stavka.Kolicina - stavka.RabatIznos.Value;
+                    decimal osnovica = stavka.CijenaKn.Value * stavka.Kolicina - (stavka.RabatIznos.HasValue ? stavka.RabatIznos.Value : 0);
                     decimal porez = osnovica * stavka.PoreznaStopa / 100;
                     decimal rabat = stavka.RabatIznos.HasValue ? stavka.RabatIznos.Value : 0;
 
@@ -386,9 +386,7 @@ namespace LanraLin.VeleprodajniRacun
                 }
                 else if (messaggio.GetType() == typeof(string))
                 {
-                    XmlDocument doc = messaggio as XmlDocument;
-
-                    s3 = doc.InnerXml;
+                    s3 = messaggio as string;
                 }
 
                 string s4 = s3;
