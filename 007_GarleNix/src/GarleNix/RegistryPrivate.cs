@@ -373,7 +373,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     //To create subkey if it does not exists
                     if (registryKey == null)
@@ -482,7 +497,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     //To create subkey if it does not exists
                     if (registryKey == null)
@@ -591,7 +621,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     //To create subkey if it does not exists
                     if (registryKey == null)
@@ -707,7 +752,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
@@ -762,7 +822,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
@@ -817,7 +892,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
@@ -872,7 +962,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString(), true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString(), true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
@@ -927,7 +1032,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
@@ -982,7 +1102,22 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true))
+                Microsoft.Win32.RegistryKey openedKey;
+                try
+                {
+                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
+                }
+                catch (Exception e)
+                {
+                    if (throwException)
+                        throw e;
+                    else
+                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    return false;
+                }
+
+                using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
                     if (registryKey == null)
                         return false;
