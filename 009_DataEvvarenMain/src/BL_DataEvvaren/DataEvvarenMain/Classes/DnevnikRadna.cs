@@ -27,7 +27,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                if (DatumDokumenta.Value.Year > 2022)
+                if (DatumDokumenta?.Year > 2022)
                     return (TecajVrijednostEUR ?? 0);
                 else
                     return TecajVrijednost;
@@ -37,7 +37,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                if (DatumDokumenta.Value.Year > 2022)
+                if (DatumDokumenta?.Year > 2022)
                     return DugujeEUR;
                 else
                     return Duguje;
@@ -47,7 +47,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                if (DatumDokumenta.Value.Year > 2022)
+                if (DatumDokumenta?.Year > 2022)
                     return PotrazujeEUR;
                 else
                     return Potrazuje;
@@ -87,7 +87,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                if (DatumDokumenta.Value.Year > 2022)
+                if (DatumDokumenta?.Year > 2022)
                 {
                     try
                     {
