@@ -11,12 +11,12 @@ namespace DataEvvarenMain
 
 		public string PrezimeIme => this.Prezime + " " + this.Ime;
 
-		public string ZvanjeExp => this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault().Zvanje;
+		public string ZvanjeExp => this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault()?.Zvanje;
 
 		public string RadnoMjestoExp =>
-			this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault().DjelatnikRadnoMjesto.Naziv;
+			this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault()?.DjelatnikRadnoMjesto.Naziv;
 
-		public string IbanExp => this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault().Iban;
+		public string IbanExp => this.DjelatnikInfo.Where(x => x.DjelatnikId == Id).FirstOrDefault()?.Iban;
 
 		public Djelatnik()
 		{
