@@ -359,7 +359,7 @@ namespace DataEvvarenMain
                     }
                     else if (this.KnjigaUra_Id != null)
                     {
-                        return this.KnjigaUra.PreostaliNezatvoreniIznos.ToString();
+                        return this.KnjigaUra.PreostaliNestorniraniIznos.ToString();
                     }
                     else if (this.Uplata_Id != null)
                     {
@@ -386,7 +386,7 @@ namespace DataEvvarenMain
                     }
                     else if (this.KnjigaUra_Id != null)
                     {
-                        return this.KnjigaUra.PreostaliNezatvoreniIznosEUR.ToString();
+                        return this.KnjigaUra.PreostaliNestorniraniIznosEUR.ToString();
                     }
                     else if (this.Uplata_Id != null)
                     {
@@ -413,7 +413,7 @@ namespace DataEvvarenMain
                     }
                     else if (this.KnjigaUra_Id != null)
                     {
-                        return this.KnjigaUra.PreostaliNezatvoreniIznosDEV.ToString();
+                        return this.KnjigaUra.PreostaliNestorniraniIznosDEV.ToString();
                     }
                     else if (this.Uplata_Id != null)
                     {
