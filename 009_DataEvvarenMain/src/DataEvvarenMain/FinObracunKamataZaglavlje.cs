@@ -30,7 +30,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                return new EvvarenDataContext(true).FinKamataVrste.Where(x => x.Id == this.KamataVrstaId).FirstOrDefault().Naziv;
+                return new EvvarenDataContext(true).FinKamataVrste.Where(x => x.Id == this.KamataVrstaId).Select(x => x.Naziv).FirstOrDefault();
             }
         }
 
