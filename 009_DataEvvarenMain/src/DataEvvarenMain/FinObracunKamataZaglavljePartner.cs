@@ -24,7 +24,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                return this.Valuta1.Oznaka;
+                return this.Valuta1 != null ? this.Valuta1.Oznaka : null;
             }
         }
 
