@@ -179,7 +179,7 @@ namespace DataEvvarenMain
             {
                 try
                 {
-                    return this.SaldakontiVeze.Where(x => x.KnjigaUra_Id == this.Id && x.Uplata_Id != null).Sum(x => (decimal)x.ZatvoreniIznosEUR);
+                    return this.SaldakontiVeze.Where(x => x.KnjigaUra_Id == this.Id && x.Uplata_Id != null).Sum(x => x.ZatvoreniIznosEUR.GetValueOrDefault());
                 }
                 catch (Exception)
                 {
@@ -621,7 +621,7 @@ namespace DataEvvarenMain
                     {
                         return _IznosRacunStorniranEUR;
                     }
-                    return this.SaldakontiVeze.Where(x => x.KnjigaUra_Id == this.Id && x.StornoKnjigaURAId != null).Sum(x => (decimal)x.ZatvoreniIznosEURStorno);
+                    return this.SaldakontiVeze.Where(x => x.KnjigaUra_Id == this.Id && x.StornoKnjigaURAId != null).Sum(x => x.ZatvoreniIznosEURStorno.GetValueOrDefault());
 
                 }
                 catch (Exception)
