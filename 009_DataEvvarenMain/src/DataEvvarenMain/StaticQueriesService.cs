@@ -888,7 +888,7 @@ namespace DataEvvarenMain
             }
         }
 
-        private static EvvarenDataContext db = new EvvarenDataContext(true);
+        private EvvarenDataContext db;
         private static EvvarenMasterContext dbMaster = new EvvarenMasterContext(true);
     }
 }
