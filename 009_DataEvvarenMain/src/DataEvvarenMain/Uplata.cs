@@ -53,7 +53,7 @@ namespace DataEvvarenMain
             get
             {
                 if (this.IznosDevizni.Value >= 0)
-                    return this.UplataIskoristenaDEV + Math.Abs(this.UplataJeStorniranaIznosomDEV) + - Math.Abs(this.IskoristenaKaoPovratIznosomDEV);
+                    return this.UplataIskoristenaDEV - Math.Abs(this.UplataJeStorniranaIznosomDEV) - Math.Abs(this.IskoristenaKaoPovratIznosomDEV);
                 else
                     return UplataIskoristenaDEV + this.UplataJeStorniralaOStaleIznosomDEV + IskoristenaKaoPovratIznosomDEV;
             }
@@ -235,7 +235,7 @@ namespace DataEvvarenMain
             {
                 try
                 {
-                    decimal u = this.SaldakontiVeze.Where(x => x.Uplata_Id == this.ID).Sum(x => x.ZatvoreniIznosEUR.Value);
+                    decimal u = this.SaldakontiVeze.Where(x => x.Uplata_Id == this.ID).Sum(x => x.ZatvoreniIznosEUR ?? 0);
 
                     _uUplataIskoristenaEUR = u;
                     prviPutUcitan_UplataIskoristenaEUR = true;
@@ -599,7 +599,7 @@ namespace DataEvvarenMain
             {
                 try
                 {
-                    uplataIznosStorniranEUR = this.SaldakontiVeze.Where(x => x.Uplata_Id != null && x.StornoUplataId != null && x.Uplata_Id == this.ID).Sum(x => x.ZatvoreniIznosEURStorno.Value);
+                    uplataIznosStorniranEUR = this.SaldakontiVeze.Where(x => x.Uplata_Id != null && x.StornoUplataId != null && x.Uplata_Id == this.ID).Sum(x => x.ZatvoreniIznosEURStorno ?? 0);
                     prviPutUcitanUplataIznosStorniranEUR = true;
 
                     return uplataIznosStorniranEUR;
