@@ -25,7 +25,7 @@ namespace DataEvvarenMain
         {
             get
             {
-                return DMSKlase.Oznaka + "/" + KlasaRbr;
+                return (DMSKlase != null ? DMSKlase.Oznaka : null) + "/" + KlasaRbr;
             }
         }
         public string StatusExp
