@@ -211,7 +211,7 @@ public class Protokol
                         .FirstOrDefault() is not null)
                         return "POSLAN NA PLAĆANJE";
 
-                    if (Math.Abs(IznosEUR.Value) < Math.Abs(UkupnoPlacenoEURExp) && Math.Abs(UkupnoPlacenoEURExp) != 0)
+                    if (Math.Abs(IznosEUR ?? 0) < Math.Abs(UkupnoPlacenoEURExp) && Math.Abs(UkupnoPlacenoEURExp) != 0)
                         return "PREPLAĆEN";
 
                     if (IznosEUR != UkupnoPlacenoEURExp && UkupnoPlacenoEURExp != 0)
