@@ -5,7 +5,7 @@ namespace DataEvvarenMain
 {
     public class PartnerRacun
     {
-        public string PartnerRacunBankaExp => Banka.Naziv + " (" + IBAN+ " )";
+        public string PartnerRacunBankaExp => Banka?.Naziv + " (" + IBAN+ " )";
 
         public int Id { get; set; }
         public string Naziv { get; set; }
