@@ -5,7 +5,7 @@ namespace DataEvvarenMain
 {
     public class ProtokolKontiranje
     {
-        public string KontoExp => KontniPlan.Konto + " - " + KontniPlan.Naziv;
+        public string KontoExp => KontniPlan == null ? string.Empty : KontniPlan.Konto + " - " + KontniPlan.Naziv;
 
         public int Id { get; set; }
         public System.Nullable<int> Protokol_Id { get; set; }
