@@ -77,7 +77,10 @@ namespace FinaInvoiceB2GENClient
                     }
                 }).ChangeB2GIncomingInvoiceStatusAckMsg;
                 if (ack?.Error != null)
+                {
                     Console.Out.WriteLine("Greška: " + ack.Error.ErrorMessage);
+                    throw new InvalidOperationException(ack.Error.ErrorMessage);
+                }
             }
         }
     }

@@ -54,10 +54,8 @@ namespace B2BFinaInvoiceENClient
             if (changeB2BIncomingInvoiceStatusAckMsg.Error != null)
             {
                 Console.Out.WriteLine(changeB2BIncomingInvoiceStatusAckMsg.Error.ErrorMessage);
+                throw new InvalidOperationException(changeB2BIncomingInvoiceStatusAckMsg.Error.ErrorMessage);
             }
-
-
-            Console.In.ReadLine();
 
         }
 
