@@ -64,7 +64,8 @@ namespace B2BFinaInvoiceENClient
                 }
 
                 //Za vizualizaciju
-                File.WriteAllBytes("D:/Temp/"+getOutgoingInvoice.InvoiceID+ ".pdf", getOutgoingInvoice.OutgoingInvoiceEnvelope.PdfDocument);
+                if (getOutgoingInvoice.OutgoingInvoiceEnvelope.PdfDocument != null)
+                    File.WriteAllBytes(Path.Combine(Path.GetTempPath(), getOutgoingInvoice.InvoiceID + ".pdf"), getOutgoingInvoice.OutgoingInvoiceEnvelope.PdfDocument);
 
             }
             else if (getOutgoingInvoiceAckMsg.Item is ErrorType)
