@@ -71,8 +71,9 @@ namespace Program.Tests
             Assert.False(DSRobnoData.RemoveDokumentStavku(new eRacunDokumentStavke(), true));
             Assert.Contains("WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[DokumentZaglavlje_Id] = @p__linq__0)", Baza.Sql(DSRobnoData.GetAllDokumentStavkeByZaglavlje(true, 7)));
             Assert.Null(DSRobnoData.GetZaglavljeById(7));
-            Assert.Equal(1, DSRobnoData.GetNextBrojDokumentaByVrstaRobnogId(7, 7));
-            Assert.Equal(1, DSRobnoData.GetNextBrojOpomene());
+            // bez servera greška ide pozivatelju, ne broj 1 (dupli broj dokumenta)
+            Assert.Throws<System.Data.Entity.Core.EntityException>(() => DSRobnoData.GetNextBrojDokumentaByVrstaRobnogId(7, 7));
+            Assert.Throws<System.Data.Entity.Core.EntityException>(() => DSRobnoData.GetNextBrojOpomene());
             Assert.Null(DSRobnoData.GetLastOpomenaDatum());
         }
 

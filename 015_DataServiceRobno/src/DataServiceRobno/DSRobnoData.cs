@@ -346,7 +346,7 @@ namespace DataServiceRobno
                     }
 
                 }
-                catch (Exception)
+                catch (InvalidOperationException)
                 {
 
                     return 1;
@@ -368,7 +368,7 @@ namespace DataServiceRobno
                     }
 
                 }
-                catch (Exception)
+                catch (InvalidOperationException)
                 {
 
                     return 1;
