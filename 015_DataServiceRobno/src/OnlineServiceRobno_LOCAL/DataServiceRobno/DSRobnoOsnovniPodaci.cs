@@ -403,26 +403,30 @@ namespace DataServiceRobno
             {
                 try
                 {
-                    if (item.OsnovnaJedinica == true)
+                    using (var transakcija = db.Database.BeginTransaction())
                     {
-                        foreach (var jm in db.eRacunJedinicaMjere)
+                        if (item.OsnovnaJedinica == true)
                         {
-                            jm.OsnovnaJedinica = false;
+                            foreach (var jm in db.eRacunJedinicaMjere)
+                            {
+                                jm.OsnovnaJedinica = false;
+                            }
+                            db.SaveChanges();
                         }
+
+                        eRacunJedinicaMjere itemTemp = db.eRacunJedinicaMjere
+                            .Where(x => x.Id == item.Id)
+                            .Single();
+
+                        if (itemTemp == null)
+                            return false;
+
+                        db.Entry(itemTemp).CurrentValues.SetValues(item);
+
                         db.SaveChanges();
+                        transakcija.Commit();
+                        return true;
                     }
-
-                    eRacunJedinicaMjere itemTemp = db.eRacunJedinicaMjere
-                        .Where(x => x.Id == item.Id)
-                        .Single();
-
-                    if (itemTemp == null)
-                        return false;
-
-                    db.Entry(itemTemp).CurrentValues.SetValues(item);
-
-                    db.SaveChanges();
-                    return true;
                 }
                 catch (Exception)
                 {
