@@ -77,7 +77,7 @@ namespace BriviTra
                 if (regSubAppName == string.Empty)
                     return string.Empty;
 
-                var value = Registry.LocalMachine.CreateSubKey(regSubKey + regSubAppName + regKeyPrefix).GetValue(name);
+                var value = Registry.LocalMachine.OpenSubKey(regSubKey + regSubAppName + regKeyPrefix)?.GetValue(name);
 
                 if (value != null)
                 {
@@ -135,7 +135,7 @@ namespace BriviTra
                 if (regSubAppName == string.Empty)
                     return string.Empty;
 
-                var value = Registry.LocalMachine.CreateSubKey(regSubKey + regSubAppName + regKeyPrefix).GetValue(name);
+                var value = Registry.LocalMachine.OpenSubKey(regSubKey + regSubAppName + regKeyPrefix)?.GetValue(name);
                 
                 if (value != null)
                 {
@@ -165,7 +165,7 @@ namespace BriviTra
                 if (regSubAppName == string.Empty)
                     return string.Empty;
 
-                var value = Registry.LocalMachine.CreateSubKey(regSubKey + regSubAppName + regKeyPrefix).GetValue(name);
+                var value = Registry.LocalMachine.OpenSubKey(regSubKey + regSubAppName + regKeyPrefix)?.GetValue(name);
                 if (value != null)
                 {
                     return value.ToString();                  
