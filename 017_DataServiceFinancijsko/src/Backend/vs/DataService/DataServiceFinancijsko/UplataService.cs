@@ -39,6 +39,10 @@ namespace DataServiceFinancijsko
                             string evvarenRobnoPass = korisnik.EvvarenRobnoPass;
                             string evvarenRobnoDB = korisnik.EvvarenRobnoDBName;
 
+                            if (string.IsNullOrEmpty(evvarenRobnoServer) || string.IsNullOrEmpty(evvarenRobnoUserName) || string.IsNullOrEmpty(evvarenRobnoPass) || string.IsNullOrEmpty(evvarenRobnoDB))
+                            {
+                                return true;
+                            }
                             var veza = db.VizitEvvarenVeza.Where(x => x.UplataId != null && x.Aktivan != null && x.Aktivan == true && x.UplataId == upl.ID).FirstOrDefault();
                             if (veza != null)
                             {
@@ -746,6 +750,17 @@ namespace DataServiceFinancijsko
 
                     }
 
+                    //Brisanje veza
+                    try
+                    {
+
+                        db.SaldakontiVeze.RemoveRange(SaldaKontiVeziIRA);
+                        db.SaveChanges();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Greška:" + ex.Message);
+                    }
                     try
                     {
 
@@ -761,17 +776,6 @@ namespace DataServiceFinancijsko
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
-                    }
-                    //Brisanje veza
-                    try
-                    {
-
-                        db.SaldakontiVeze.RemoveRange(SaldaKontiVeziIRA);
-                        db.SaveChanges();
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine("Greška:" + ex.Message);
                     }
 
                     try
@@ -946,6 +950,18 @@ namespace DataServiceFinancijsko
                         }
                     }
 
+                    //Brisanje veza
+                    try
+                    {
+
+                        dbIzvod.SaldakontiVeze.RemoveRange(SaldaKontiVeze);
+                        dbIzvod.SaveChanges();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Greška:" + ex.Message);
+                        return false;
+                    }
                     try
                     {
 
@@ -961,18 +977,6 @@ namespace DataServiceFinancijsko
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
-                        return false;
-                    }
-                    //Brisanje veza
-                    try
-                    {
-
-                        dbIzvod.SaldakontiVeze.RemoveRange(SaldaKontiVeze);
-                        dbIzvod.SaveChanges();
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine("Greška:" + ex.Message);
                         return false;
                     }
 
