@@ -683,15 +683,31 @@ namespace DataServiceFinancijsko
                     {
                         var kik = DataServiceFinancijsko.DSKnjigaIRA.GetByID(skv.KnjigaIra_Id.Value);
 
-                        decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
-                        DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaIRA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                        if (kik.DatumDokumenta.Year > 2022)
+                        {
+                            decimal kikEuNijePodlongEU = kik.IznosNePodlijezeEUR.HasValue ? kik.IznosNePodlijezeEUR.Value : 0;
+                            DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaEURKnjigaIRA(kik.Id, skv.Uplata_Id.Value, kikEuNijePodlongEU, skv.Id, skv.ZatvoreniIznosEUR ?? 0, kik.IznosRacunEUR ?? 0);
+                        }
+                        else
+                        {
+                            decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
+                            DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaIRA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                        }
                     }
                     if (skv.KnjigaUra_Id.HasValue)
                     {
                         var kik = DataServiceFinancijsko.DSKnjigaURA.GetByID(skv.KnjigaUra_Id.Value);
 
-                        decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
-                        DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                        if (kik.DatumDokumenta.Value.Year > 2022)
+                        {
+                            decimal kikNijePodlongEUR = kik.IznosNePodlijezeEUR.HasValue ? kik.IznosNePodlijezeEUR.Value : 0;
+                            DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaEurURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlongEUR, skv.Id, skv.ZatvoreniIznosEUR ?? 0, kik.IznosRacunEUR ?? 0);
+                        }
+                        else
+                        {
+                            decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
+                            DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                        }
                     }
                 }
                 else
@@ -706,8 +722,16 @@ namespace DataServiceFinancijsko
                             //dodat u naplacenu realizaciju
                             if (kik.VrstaPartnera == "R2")
                             {
-                                decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
-                                DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                                if (kik.DatumDokumenta.Value.Year > 2022)
+                                {
+                                    decimal kikNijePodlongEUR = kik.IznosNePodlijezeEUR.HasValue ? kik.IznosNePodlijezeEUR.Value : 0;
+                                    DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaEurURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlongEUR, skv.Id, skv.ZatvoreniIznosEUR ?? 0, kik.IznosRacunEUR ?? 0);
+                                }
+                                else
+                                {
+                                    decimal kikNijePodlong = kik.IznosNePodlijeze.HasValue ? kik.IznosNePodlijeze.Value : 0;
+                                    DataServiceFinancijsko.DSNaplacenaRealizacija.AddNaplacenaRealizacijaKnjigaURA(kik.Id, skv.Uplata_Id.Value, kikNijePodlong, skv.Id, skv.ZatvoreniIznosKn, kik.IznosRacun);
+                                }
                             }
                         }
 
@@ -1244,6 +1268,8 @@ namespace DataServiceFinancijsko
                         db.SaveChanges();
 
                     }
+                    else
+                        return false;
                     try
                     {
                         try
