@@ -209,7 +209,7 @@ namespace DataServiceFinancijsko
                                 try
                                 {
                                     entityProperty.SetValue(addItem,
-                                    Convert.ChangeType(row[fn.Name], entityProperty.PropertyType));
+                                    Convert.ChangeType(row[fn.Name], Nullable.GetUnderlyingType(entityProperty.PropertyType) ?? entityProperty.PropertyType));
                                 }
                                 catch (Exception)
                                 {
