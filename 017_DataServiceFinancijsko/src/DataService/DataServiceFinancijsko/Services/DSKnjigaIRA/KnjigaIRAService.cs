@@ -1001,7 +1001,7 @@ namespace DataServiceFinancijsko
             {
                 KnjigaIra knjiga = new KnjigaIra();
 
-                knjiga.Godina = Convert.ToInt16(DateTime.Now.Year);
+                knjiga.Godina = Convert.ToInt16(item.DatumNastanka.Year);
                 knjiga.Mjesec = Convert.ToByte(DateTime.Now.Month);
                 knjiga.DatumDokumenta = DateTime.Now;
                 knjiga.DatumDospijece = item.DatumDospijece.Value;
@@ -1031,9 +1031,10 @@ namespace DataServiceFinancijsko
                 knjiga.KnjigaIraBroj = Convert.ToInt32(maxBroj + 1);
                 knjiga.Aktivan = true;
 
-                item.PrebacenURAIRA = true;
+                if (!AddKnjigaIRA(knjiga))
+                    return false;
 
-                AddKnjigaIRA(knjiga);
+                item.PrebacenURAIRA = true;
 
                 DSProtokol.Update(item);
 
