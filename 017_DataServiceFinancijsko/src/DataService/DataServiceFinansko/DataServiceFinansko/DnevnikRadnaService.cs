@@ -204,6 +204,7 @@ namespace DataServiceFinancijsko
                 try
                 {
                     TemeljnicaRadna t = db.TemeljnicaRadna.Where(x => x.ID == item.Temeljnica_Id).FirstOrDefault();
+                    if (t == null) return true;
                     try
                     {
                         t.VirtualBrojStavkiTemeljnice = Convert.ToInt32(t.BrojStavkiTemeljniceExp);
