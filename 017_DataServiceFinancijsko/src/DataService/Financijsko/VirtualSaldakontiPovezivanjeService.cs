@@ -30,6 +30,7 @@ namespace DataServiceFinancijsko
                 string select = "*";               
 
                 using (SqlDataAdapter a = new SqlDataAdapter("", DataManager.ConnectionStringData.ConnStrEvvarenData))
+                using (a.SelectCommand.Connection)
                 {
                     if (a.SelectCommand.Connection.State != ConnectionState.Open) { a.SelectCommand.Connection.Open(); }
                     a.SelectCommand.CommandText = @"
@@ -126,6 +127,7 @@ order by  b.VezniId desc ,b.KnjigaId desc ,b.SaldakontiVezeId
                 string select = "*";
 
                 using (SqlDataAdapter a = new SqlDataAdapter("", DataManager.ConnectionStringData.ConnStrEvvarenData))
+                using (a.SelectCommand.Connection)
                 {
                     if (a.SelectCommand.Connection.State != ConnectionState.Open) { a.SelectCommand.Connection.Open(); }
                     a.SelectCommand.CommandText = @"
@@ -208,6 +210,7 @@ order by  b.VezniId desc ,b.KnjigaId desc ,b.SaldakontiVezeId
                 string select = "*";
 
                 using (SqlDataAdapter a = new SqlDataAdapter("", DataManager.ConnectionStringData.ConnStrEvvarenData))
+                using (a.SelectCommand.Connection)
                 {
                     if (a.SelectCommand.Connection.State != ConnectionState.Open) { a.SelectCommand.Connection.Open(); }
                     a.SelectCommand.CommandText = @"
@@ -409,7 +412,7 @@ NULL as SaldakontiVezeId,d.Uplata_Id as UplataId,NULL as KnjigaIraId, NULL AS Kn
 
 
  from dnevnik d  
-left join Temeljnica t on t.Id = (select Temeljnica_Id from Dnevnik where aktivan = 1 and Uplata_Id = (select TOP(1) Uplata_Id from SaldakontiVeze where StornoUplataId = d.Uplata_id)) left join NalogVrsta v on v.Id = t.NalogVrsta_Id 
+left join Temeljnica t on t.Id = (select TOP(1) Temeljnica_Id from Dnevnik where aktivan = 1 and Uplata_Id = (select TOP(1) Uplata_Id from SaldakontiVeze where StornoUplataId = d.Uplata_id)) left join NalogVrsta v on v.Id = t.NalogVrsta_Id 
 left join Uplata u on u.Id = d.Uplata_Id
 left join Uplata uv  on uv.Id = (select TOP(1)Uplata_Id from SaldakontiVeze where StornoUplataId = d.Uplata_id)
 
