@@ -24,6 +24,7 @@ namespace DataServiceFinancijsko
                 return true;
             }
             catch (Exception e) { 
+                db.Entry(item).State = EntityState.Detached;
                 Console.WriteLine("BIL PREDL STAVKA ERROR: "+ e.Message); return false; 
             }
         }
