@@ -84,7 +84,7 @@ namespace DataServiceFinancijsko
                             uplata.KontniPlan_Id = (short)item.KontniPlan_Id.Value;
                         }
 
-                        uplata.BlagajnaStavkaID = itemSaved.ID;
+                        uplata.BlagajnaStavkaID = item.BlagajnaStavkaID;
 
                         ID = DSUplata.AddUplataWithIDReturn(uplata);
 
@@ -286,7 +286,7 @@ namespace DataServiceFinancijsko
 
                         var uplata = new Uplata()
                         {
-                            Aktivan = true,
+                            Aktivan = item.PartnerID != null,
                             BrojDokumenta = item.BrojDokumentaExp,
                             DatumPDV = item.Datum,
                             DatumUplate = item.Datum,
@@ -364,7 +364,7 @@ namespace DataServiceFinancijsko
                         currentDnevnik.DugujeDevizno = item.IzlazDevizno;
                         currentDnevnik.PotrazujeDevizno = item.UlazDevizno;
                         currentDnevnik.MjestoTroska_Id = item.MjestoTroskaID.Value;
-                        currentDnevnik.Konto_Id = (short?)item.KontniPlan_Id.Value;
+                        currentDnevnik.Konto_Id = (short?)item.KontniPlan_Id;
                         currentDnevnik.Opis = item.Napomena;
                         currentDnevnik.KnjigaIra_Id = null;
                         currentDnevnik.KnjigaUra_Id = null;
