@@ -67,7 +67,7 @@ namespace DataServiceFinancijsko
 
     class VrsteTemeljniceService
     {
-        private static EvvarenDataContext db;
+        private EvvarenDataContext db;
         public VrsteTemeljniceService()
         {
             db = new EvvarenDataContext(true);
