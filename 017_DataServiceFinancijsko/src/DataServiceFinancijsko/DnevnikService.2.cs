@@ -39,7 +39,9 @@ namespace DataServiceFinancijsko
                         KnjigaIra edit = db.KnjigaIra.Where(x => x.Id == item.KnjigaIra_Id.Value).FirstOrDefault();
                         edit.VirtualTemeljnica = edit.TemeljnicaExp;
                         edit.VirtualDMinP = edit.SaldoPripremeKnjizenja;
+                        edit.VirtualDMinPEUR = edit.SaldoPripremeKnjizenjaEUR;
                         edit.VirtualSaldo = edit.Saldo;
+                        edit.VirtualSaldoEUR = edit.SaldoEUR;
                         edit.VirtualDevSaldo = edit.SaldoDEV;
                         db.SaveChanges();
                     }
