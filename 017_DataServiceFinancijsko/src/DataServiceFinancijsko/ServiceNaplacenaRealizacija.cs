@@ -382,7 +382,7 @@ public class ServiceNaplacenaRealizacija
             //2. obradimo porezne stavke i dodamo ih
             foreach (DataEvvarenMain.RazradaPorezaUra item in lista)
             {
-                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId, item.PozicijaPdvId.Value, item.IznosOsnovica, item.IznosPorezMozeOdbiti, item.IznosPorezNeMozeOdbiti, item.VrijednostPorezneStope, item.OsnovicaMozeSeOdbiti,item.ReverseCharge);
+                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId, item.PozicijaPdvId, item.IznosOsnovica, item.IznosPorezMozeOdbiti, item.IznosPorezNeMozeOdbiti, item.VrijednostPorezneStope, item.OsnovicaMozeSeOdbiti,item.ReverseCharge);
             }
 
             //3. vrijednosti dodamo u tablicu
@@ -457,7 +457,7 @@ public class ServiceNaplacenaRealizacija
             //2. obradimo porezne stavke i dodamo ih
             foreach (DataEvvarenMain.RazradaPorezaUra item in lista)
             {
-                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId, item.PozicijaPdvId.Value, item.IznosOsnovicaEUR.GetValueOrDefault(), item.IznosPorezMozeSeOdbitiEUR.GetValueOrDefault(), item.IznosPorezNeMozeSeOdbitiEUR.GetValueOrDefault(), item.VrijednostPorezneStope, item.OsnovicaMozeSeOdbitiEUR.GetValueOrDefault(),item.ReverseCharge);
+                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId, item.PozicijaPdvId, item.IznosOsnovicaEUR.GetValueOrDefault(), item.IznosPorezMozeSeOdbitiEUR.GetValueOrDefault(), item.IznosPorezNeMozeSeOdbitiEUR.GetValueOrDefault(), item.VrijednostPorezneStope, item.OsnovicaMozeSeOdbitiEUR.GetValueOrDefault(),item.ReverseCharge);
             }
 
             //3. vrijednosti dodamo u tablicu
@@ -762,7 +762,7 @@ public class ServiceNaplacenaRealizacija
             //2. obradimo porezne stavke i dodamo ih
             foreach (DataEvvarenMain.RazradaPorezaIRA item in lista)
             {
-                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value , item.PoreznaStopaId.Value, item.PozicijaPdvId.Value, item.IznosOsnovica, item.IznosPorezMozeOdbiti, item.IznosPorezNeMozeOdbiti, item.VrijednostPorezneStope.HasValue? item.VrijednostPorezneStope.Value:0, item.OsnovicaMozeSeOdbiti,item.ReverseCharge);
+                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value , item.PoreznaStopaId.Value, item.PozicijaPdvId, item.IznosOsnovica, item.IznosPorezMozeOdbiti, item.IznosPorezNeMozeOdbiti, item.VrijednostPorezneStope.HasValue? item.VrijednostPorezneStope.Value:0, item.OsnovicaMozeSeOdbiti,item.ReverseCharge);
             }
 
             //3. vrijednosti dodamo u tablicu
@@ -837,7 +837,7 @@ public class ServiceNaplacenaRealizacija
             //2. obradimo porezne stavke i dodamo ih
             foreach (DataEvvarenMain.RazradaPorezaIRA item in lista)
             {
-                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId.Value, item.PozicijaPdvId.Value, item.IznosOsnovicaEUR.GetValueOrDefault(), item.IznosPorezMozeSeOdbitiEUR.GetValueOrDefault(), item.IznosPorezNeMozeSeOdbitiEUR.GetValueOrDefault(), item.VrijednostPorezneStope.HasValue ? item.VrijednostPorezneStope.Value : 0, item.OsnovicaMozeSeOdbitiEUR.GetValueOrDefault(),item.ReverseCharge);
+                naplacenaReal.AddPoreznaStavkaInfo(item.KategorijaPoreza_Id.Value, item.PoreznaStopaId.Value, item.PozicijaPdvId, item.IznosOsnovicaEUR.GetValueOrDefault(), item.IznosPorezMozeSeOdbitiEUR.GetValueOrDefault(), item.IznosPorezNeMozeSeOdbitiEUR.GetValueOrDefault(), item.VrijednostPorezneStope.HasValue ? item.VrijednostPorezneStope.Value : 0, item.OsnovicaMozeSeOdbitiEUR.GetValueOrDefault(),item.ReverseCharge);
             }
 
             //3. vrijednosti dodamo u tablicu
