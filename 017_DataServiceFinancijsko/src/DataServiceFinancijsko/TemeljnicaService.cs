@@ -444,21 +444,6 @@ namespace DataServiceFinancijsko
 
                 var temeljnicaRadnaID = DSTemeljnicaRadna.AddRadnaTemeljnicaWithReturnID(temeljnicaRadna);
 
-                try
-                {
-                    List<ProtokolIzvod> listaPiTemeljnice = db.ProtokolIzvod.Where(x => x.Aktivan && x.TemeljnicaId != null && x.TemeljnicaId == temeljnica.ID).ToList();
-
-                    foreach (var p in listaPiTemeljnice)
-                    {
-                        p.RadnaTemeljnicaId = temeljnicaRadnaID;
-                        db.SaveChanges();
-                    }
-                }
-                catch (Exception greska)
-                {
-                    Console.WriteLine(greska.Message);
-                }
-
                 if (temeljnicaRadnaID == null)
                     return false;
 
@@ -468,7 +453,8 @@ namespace DataServiceFinancijsko
 
                 try
                 {
-                    using (SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("", new System.Data.SqlClient.SqlConnection(ConnectionStringData.ConnStrEvvarenData)))
+                    using (SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(ConnectionStringData.ConnStrEvvarenData))
+                    using (SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("", sqlConnection))
                     {
                         sqlCommand.CommandText = @"
 	                    INSERT INTO 
@@ -559,7 +545,23 @@ namespace DataServiceFinancijsko
 
                 try
                 {
-                    using (SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("", new System.Data.SqlClient.SqlConnection(ConnectionStringData.ConnStrEvvarenData)))
+                    List<ProtokolIzvod> listaPiTemeljnice = db.ProtokolIzvod.Where(x => x.Aktivan && x.TemeljnicaId != null && x.TemeljnicaId == temeljnica.ID).ToList();
+
+                    foreach (var p in listaPiTemeljnice)
+                    {
+                        p.RadnaTemeljnicaId = temeljnicaRadnaID;
+                        db.SaveChanges();
+                    }
+                }
+                catch (Exception greska)
+                {
+                    Console.WriteLine(greska.Message);
+                }
+
+                try
+                {
+                    using (SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(ConnectionStringData.ConnStrEvvarenData))
+                    using (SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("", sqlConnection))
                     {
                         sqlCommand.CommandText = @" UPDATE Temeljnica SET 
  
@@ -861,7 +863,8 @@ namespace DataServiceFinancijsko
         {
             try
             {
-                return db.Temeljnica.FirstOrDefault(x => x.Aktivan && x.NalogVrsta.Sifra.ToLower().TrimStart(new Char[] { '0' }).Trim()  == sifra.ToLower().TrimStart(new Char[] { '0' }).Trim() && x.Datum == datum);
+                string sifraTrim = sifra.ToLower().TrimStart(new Char[] { '0' }).Trim();
+                return db.Temeljnica.Include(x => x.NalogVrsta).Where(x => x.Aktivan && x.Datum == datum).AsEnumerable().FirstOrDefault(x => x.NalogVrsta != null && x.NalogVrsta.Sifra != null && x.NalogVrsta.Sifra.ToLower().TrimStart(new Char[] { '0' }).Trim() == sifraTrim);
             }
             catch (Exception greska)
             {
