@@ -31,7 +31,7 @@ namespace DataServiceFinancijsko
         public static IQueryable<Uplata> GetAll(bool onlyActive = true, DateTime? startDate = null, DateTime? endDate = null)
         {
             UplataService uplataService = new UplataService();
-            return uplataService.GetAll(onlyActive, null, null);
+            return uplataService.GetAll(onlyActive, startDate, endDate);
         }
 
         public static IQueryable<Uplata> GetAllBezArhivske(bool onlyActive = true, bool bezArhivske = true, int? arhivskaid =null)

@@ -143,13 +143,18 @@ namespace DataServiceFinancijsko
 
         public IQueryable<Uplata> GetAll(bool onlyActive = true, DateTime? startDate = null, DateTime? endDate = null)
         {
+            IQueryable<Uplata> uplate = db.Uplata;
+            if (startDate != null)
+                uplate = uplate.Where(x => x.DatumUplate >= startDate);
+            if (endDate != null)
+                uplate = uplate.Where(x => x.DatumUplate <= endDate);
             if (onlyActive)
             {
-                return db.Uplata.Where(x => x.Aktivan).Include(x => x.Partner).Include(x => x.Valuta).Include(x => x.Valuta1).Include(x => x.KontniPlan).OrderByDescending(x => x.ID);
+                return uplate.Where(x => x.Aktivan).Include(x => x.Partner).Include(x => x.Valuta).Include(x => x.Valuta1).Include(x => x.KontniPlan).OrderByDescending(x => x.ID);
             }
             else
             {
-                return db.Uplata.Include(x => x.Partner).Include(x => x.KontniPlan).Include(x => x.Valuta).Include(x => x.Valuta1).OrderByDescending(x => x.ID);
+                return uplate.Include(x => x.Partner).Include(x => x.KontniPlan).Include(x => x.Valuta).Include(x => x.Valuta1).OrderByDescending(x => x.ID);
             }
         }
 
