@@ -247,7 +247,8 @@ namespace DataServiceFinancijsko
                 {
                     top = "TOP(" + brojZapisa.ToString() + ") *";
                 }
-                using (SqlDataAdapter sda = new SqlDataAdapter("", new SqlConnection(DataManager.ConnectionStringData.ConnStrEvvarenData)))
+                using (SqlConnection conn = new SqlConnection(DataManager.ConnectionStringData.ConnStrEvvarenData))
+                using (SqlDataAdapter sda = new SqlDataAdapter("", conn))
                 {
                     if ((sda.SelectCommand.Connection.State == ConnectionState.Open)) { }
                     else
@@ -885,7 +886,7 @@ namespace DataServiceFinancijsko
                 {
                     item.Aktivan = false;
                     DSProtokol.Update(item);
-
+                    return false;
                 }
 
                 var porezi = db.ProtokolPorez.Where(x => x.Aktivan && x.ProtokolId == item.Id).ToList();
@@ -1099,7 +1100,7 @@ namespace DataServiceFinancijsko
                 knjiga.Valuta_Id = item.Valuta_Id;
                 knjiga.ValutaEURId = item.ValutaEURId;
                 knjiga.Partner_Id = item.Partner_Id;
-                knjiga.DatumPDV = (DateTime)item.DatumPdv;
+                knjiga.DatumPDV = item.DatumPdv != null ? (DateTime)item.DatumPdv : item.DatumNastanka;
                 knjiga.Godina = (short)knjiga.DatumPDV.Year;
                 knjiga.Mjesec = (byte)knjiga.DatumPDV.Month;
                 knjiga.Napomena = item.Napomena;
@@ -1177,7 +1178,7 @@ namespace DataServiceFinancijsko
                 {
                     item.Aktivan = false;
                     DSProtokol.Update(item);
-
+                    return null;
                 }
 
                 var porezi = db.ProtokolPorez.Where(x => x.Aktivan && x.ProtokolId == item.Id).ToList();
@@ -1312,6 +1313,7 @@ namespace DataServiceFinancijsko
                             rpu.IznosPorezNeMozeOdbiti = 0;
                             rpu.IznosPorezNeMozeSeOdbitiEUR = 0;
                             rpu.KnjigaUraId = knjiga.Id;
+                            rpu.VrijednostPorezneStope = p.StopaPoreza.HasValue ? p.StopaPoreza.Value : 0;
                             try
                             {
                                 var koeficijent = DSFinPDVKoeficijent.GetPDVKoeficijentForGodina(knjiga.DatumPDV.Year);
@@ -1350,7 +1352,7 @@ namespace DataServiceFinancijsko
                                 rpu.PoreznaStopaId = katporeza.Id;
                             }
                             else {
-                                break;
+                                continue;
                             }
                             #region Pozicija PDV
                             try
