@@ -283,7 +283,7 @@ namespace DataServiceFinancijsko
 Update Dnevnik SET TecajVrijednostEUR				                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round(@TecajKon /  TecajVrijednost ,6) ,0) ELSE 0 END where TecajVrijednostEUR is null
 Update DnevnikRadna SET  TecajVrijednostEUR			                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round(@TecajKon / TecajVrijednost ,6),0)  ELSE 0 END where TecajVrijednostEUR is null
 Update FinKompenzacije SET TecajVrijednostEUR		                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round(@TecajKon / TecajVrijednost ,6),0) ELSE 0 END where TecajVrijednostEUR is null
-Update FinObracunKamataStavke SET  TecajEUR			                        = CASE WHEN COALESCE(Tecaj,0)		    <> 0 THEN COALESCE(Round( @TecajKon / Tecaj / @TecajKon,6) ,0) ELSE 0 END where TecajEUR is null
+Update FinObracunKamataStavke SET  TecajEUR			                        = CASE WHEN COALESCE(Tecaj,0)		    <> 0 THEN COALESCE(Round( @TecajKon / Tecaj ,6) ,0) ELSE 0 END where TecajEUR is null
 Update KnjigaIra SET  TecajVrijednostEUR			                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round( @TecajKon / TecajVrijednost ,6),0)  ELSE 0 END where TecajVrijednostEUR is null
 Update KnjigaUra SET TecajVrijednostEUR				                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round( @TecajKon / TecajVrijednost ,6) ,0) ELSE 0 END where TecajVrijednostEUR is null
 Update Protokol SET  TecajVrijednostEUR				                        = CASE WHEN COALESCE(TecajVrijednost,0) <> 0 THEN COALESCE(Round( @TecajKon / TecajVrijednost ,6) ,0) ELSE 0 END where TecajVrijednostEUR is null
@@ -473,6 +473,7 @@ Update Uplata SET TecajIznosEUR										        = CASE WHEN COALESCE(TecajIznos
 				else
 				{
 					var Valuta = DataServiceMaticni.DSValuta.GetValutaById(valutaId);
+					if (Valuta.ValutaKnjizenja == false) return Valuta.Id;
 					//systemski datum
 
 					if (DateTime.Today.Year <= 2022)
