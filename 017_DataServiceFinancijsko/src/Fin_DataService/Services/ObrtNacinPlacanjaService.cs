@@ -31,17 +31,20 @@ namespace DataEvvarenFinancijsko
                 db.SaveChanges();
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Console.WriteLine(ex.ToString());
+                db.ObrtNacinPlacanja.Remove(item);
                 return false;
             }
         }
 
         public bool UpdateObrtNacinPlacanja(ObrtNacinPlacanja item)
         {
+            ObrtNacinPlacanja update = null;
             try
             {
-                ObrtNacinPlacanja update = db.ObrtNacinPlacanja.Where(x => x.Id == item.Id).FirstOrDefault();
+                update = db.ObrtNacinPlacanja.Where(x => x.Id == item.Id).FirstOrDefault();
                 if (update == null)
                     return false;
                 db.Entry(update).CurrentValues.SetValues(item);
@@ -50,7 +53,18 @@ namespace DataEvvarenFinancijsko
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.ToString());
+                if (update != null)
+                {
+                    try
+                    {
+                        db.Entry(update).Reload();
+                    }
+                    catch (Exception reloadEx)
+                    {
+                        Console.WriteLine(reloadEx.ToString());
+                    }
+                }
                 return false;
             }
         }
