@@ -60,7 +60,7 @@ namespace DataServiceFinancijsko.Helpers
         }
         internal string UPLATA_PovezanaExp(Uplata uplata, EvvarenDataContext dbContext)
         {
-            if (uplata.IznosDevizni != 0.0M)
+            if (uplata.IznosDevizni.GetValueOrDefault() != 0.0M)
             {
                 var UplatetfPreostalo = UPLATA_IznosZaPovezivanjeDEV(uplata, dbContext);
 
