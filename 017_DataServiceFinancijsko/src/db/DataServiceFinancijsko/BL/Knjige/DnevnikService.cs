@@ -47,21 +47,23 @@ create table #Ura  (
 insert into #Upl 
 select u.Id,
 COALESCE( ltrim(v.sifra)+'/'+REPLICATE('0',5-LEN(RTRIM(T.TemeljnicaBroj)))+RTRIM(T.TemeljnicaBroj) +'-'+substring(ltrim(str(T.Godina)),3,2),'') as BrojTemeljnice,
-d.Konto_Id as IdKonto
+max(d.Konto_Id) as IdKonto
  from Uplata u
 join Dnevnik d on (coalesce(d.Uplata_id,0)=u.Id and d.Aktivan=1)
 join Temeljnica t on (t.ID=d.Temeljnica_Id and t.Aktivan=1)
 join NalogVrsta v on (v.Id=t.NalogVrsta_Id and coalesce(v.TemTecajnihRazlika,0)=0)
 where d.Aktivan=1 and u.Aktivan=1 and t.Aktivan=1 and t.Id = " + id.ToString() + @"
+group by u.Id, v.Sifra, t.TemeljnicaBroj, t.Godina
 union all
 select u.Id,
 COALESCE( ltrim(v.sifra)+'/'+REPLICATE('0',5-LEN(RTRIM(T.TemeljnicaBroj)))+RTRIM(T.TemeljnicaBroj) +'-'+substring(ltrim(str(T.Godina)),3,2),'') as BrojTemeljnice,
-d.Konto_Id as IdKonto
+max(d.Konto_Id) as IdKonto
  from Uplata u
 join DnevnikRadna d on (coalesce(d.Uplata_id,0)=u.Id and d.Aktivan=1)
 join TemeljnicaRadna t on (t.ID=d.Temeljnica_Id and t.Aktivan=1)
 join NalogVrsta v on (v.Id=t.NalogVrsta_Id and coalesce(v.TemTecajnihRazlika,0)=0)
 where d.Aktivan=1 and u.Aktivan=1 and t.Aktivan=1 and t.Id = " + id.ToString() + @"
+group by u.Id, v.Sifra, t.TemeljnicaBroj, t.Godina
 
 
 
