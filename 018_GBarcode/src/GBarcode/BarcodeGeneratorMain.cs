@@ -92,7 +92,7 @@ namespace GBarcode
                 Barcode barcode = new Barcode();
 
                 barcode.OznakaValute = ValidateValute((barkod.OznakaValute.ToUpper().Trim()));
-                barcode.Iznos = barkod.Iznos;
+                barcode.Iznos = FixIznos(Convert.ToDecimal(barkod.Iznos));
 
                 //Odkreši ostale
                 if (barkod.NazivPlatitelja.ToUpper().Trim().Length <= 30) barcode.NazivPlatitelja = barkod.NazivPlatitelja.ToUpper().Trim();
@@ -188,11 +188,6 @@ namespace GBarcode
                 gress += " - Iznos ne može biti 0" + Environment.NewLine;
                 greska = true;
             }
-            if (Convert.ToDecimal(barkod.Iznos) > 0)
-            {
-                barkod.Iznos = FixIznos(Convert.ToDecimal(barkod.Iznos));
-            }
-
             //Validate NazivPlatitelja
             if (barkod.NazivPlatitelja == null || barkod.NazivPlatitelja == string.Empty)
             {
