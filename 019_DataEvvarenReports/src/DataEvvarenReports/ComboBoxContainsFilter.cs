@@ -57,6 +57,15 @@ namespace DataEvvarenReports
             if (!States.TryGetValue(combo, out state))
                 return;
 
+            combo.SelectionChanged -= Combo_SelectionChanged;
+            combo.SelectionChanged += Combo_SelectionChanged;
+            combo.PreviewKeyDown -= Combo_PreviewKeyDown;
+            combo.PreviewKeyDown += Combo_PreviewKeyDown;
+            combo.LostFocus -= Combo_LostFocus;
+            combo.LostFocus += Combo_LostFocus;
+            combo.Unloaded -= Combo_Unloaded;
+            combo.Unloaded += Combo_Unloaded;
+
             AttachEditBox(combo, state);
         }
 
@@ -460,15 +469,13 @@ namespace DataEvvarenReports
             {
                 if (state.EditBox != null)
                     state.EditBox.PreviewKeyDown -= EditBox_PreviewKeyDown;
+                state.EditBox = null;
             }
 
             combo.SelectionChanged -= Combo_SelectionChanged;
             combo.PreviewKeyDown -= Combo_PreviewKeyDown;
-            combo.Loaded -= Combo_Loaded;
             combo.LostFocus -= Combo_LostFocus;
             combo.Unloaded -= Combo_Unloaded;
-
-            States.Remove(combo);
         }
 
         private static readonly Dictionary<ComboBox, ComboState> States = new Dictionary<ComboBox, ComboState>();
