@@ -87,7 +87,8 @@ namespace DataEvvarenReports
                         uc.PrintReport += Uc_PrintReport;
                         
                         mainGrid.Children.Add(uc);
-                        this.Height = uc.ActualHeight + 15;
+                        uc.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
+                        this.Height = uc.DesiredSize.Height + 15;
                     }
                 }                
                 else
@@ -108,6 +109,7 @@ namespace DataEvvarenReports
             }
             catch (Exception ex)
             {
+                NXMsgBox.Show(ex.Message);
             }
         }
 
