@@ -161,6 +161,7 @@ namespace DataEvvarenReports {
                 }
             } catch (Exception e2) {
                 Console.WriteLine("Greška:" + e2.Message);
+                NXMsgBox.ShowError("Promjene nisu uspješno spremljene. Pokušajte ponovo.\n" + e2.Message, "Greška!", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
             }
         }
 
