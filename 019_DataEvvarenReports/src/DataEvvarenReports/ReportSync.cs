@@ -40,7 +40,7 @@ namespace DataEvvarenReports {
 
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             try {
-                this.DialogResult = DialogResult.OK;
+                this.DialogResult = (e.Cancelled || e.Error != null) ? DialogResult.Cancel : DialogResult.OK;
             } catch (Exception e2) {
                 Console.WriteLine("GREŠKAA 5:" + e2.Message);
                 this.DialogResult = DialogResult.Cancel;
@@ -95,7 +95,7 @@ namespace DataEvvarenReports {
 
             } catch (Exception e2) {
                 Console.WriteLine("GREŠKAA 7: " + e2.Message);
-                this.DialogResult = DialogResult.Cancel;
+                e.Cancel = true;
             }
         }
 
