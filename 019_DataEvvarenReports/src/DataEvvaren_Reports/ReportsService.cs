@@ -172,9 +172,9 @@ namespace DataEvvarenReports
                 Reports temp = db.Reports.Where(x => x.WebID == webID).FirstOrDefault();
                 if(temp == null)
                 {
-                    return false;
+                    return true;
                 }
-                return temp.VersionNumber == version;
+                return temp.VersionNumber != version;
             }
             catch
             {
