@@ -370,7 +370,7 @@ namespace DataServiceKPr
             {
                 HandleContext();
                 db.Prava_Razina_Korisnik.Add(newItem);
-                Prava_Razina_Korisnik find = db.Prava_Razina_Korisnik.Where(x => x.Korisnik_id == item.Korisnik_id && x.Aplikacija_Id == item.Aplikacija_Id).Single();
+                Prava_Razina_Korisnik find = db.Prava_Razina_Korisnik.Where(x => x.Korisnik_id == item.Korisnik_id && x.Aplikacija_Id == item.Aplikacija_Id).SingleOrDefault();
                 db.SaveChanges();
                 if (find == null)
                     return true;
