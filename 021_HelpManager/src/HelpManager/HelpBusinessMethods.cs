@@ -135,7 +135,7 @@ namespace HelpManager
             {
                 iban = string.Empty;
 
-                ziro = ziro.Remove(7, 1); // brišemo -. Npr. 1000012-3456781023 -> ziro, a nakon toga 10000123456781023
+                ziro = ziro.Replace("-", string.Empty); // brišemo -. Npr. 1000012-3456781023 -> ziro, a nakon toga 10000123456781023
 
                 BigInt ib;
                 if (!BigInt.TryParse(ziro + "172700", out ib)) // 172700 je dodatak na ziro račun s predznamenkom HR za predbroj
@@ -169,7 +169,7 @@ namespace HelpManager
                     error = "IBAN broj je prekratak!";
                     return false;
                 }
-                if (!char.IsLetter(ibanCompacted[0]) || !char.IsLetter(ibanCompacted[1]))
+                if (!ISO13616CharacterTable.ContainsKey(ibanCompacted[0]) || !ISO13616CharacterTable.ContainsKey(ibanCompacted[1]))
                 {
                     error = "IBAN broj mora počinjati sa oznakom države ('HR')!";
                     return false;
@@ -258,7 +258,7 @@ namespace HelpManager
 
                 int asciiShift = 55;
                 iban = iban.ToUpper();
-                if (!Regex.IsMatch(iban, "^[A-Z0-9]"))
+                if (!Regex.IsMatch(iban, "^ *([A-Z0-9] *){4,}$"))
                 {
                     return false;
                 }
