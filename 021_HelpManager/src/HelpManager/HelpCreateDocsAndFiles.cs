@@ -49,8 +49,9 @@ namespace HelpManager
                 path = path.Replace("/", "-");
                 if (File.Exists(path))
                 {
-                    path = Path.GetFileNameWithoutExtension(path) + "_" + DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss") +
-                           Path.GetExtension(path);
+                    path = Path.Combine(Path.GetDirectoryName(path) ?? string.Empty,
+                           Path.GetFileNameWithoutExtension(path) + "_" + DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss") +
+                           Path.GetExtension(path));
                 }
 
                 FileStream stream =
