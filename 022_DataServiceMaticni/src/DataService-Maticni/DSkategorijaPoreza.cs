@@ -130,7 +130,7 @@ namespace DataServiceMaticni
         public static KategorijaPoreza GetById(int ID, bool samoAktivni = true)
         {
             HandleContext();
-            return db.KategorijaPoreza.Where(x => x.Aktivan && x.Id == ID).FirstOrDefault();
+            return db.KategorijaPoreza.Where(x => (!samoAktivni || x.Aktivan) && x.Id == ID).FirstOrDefault();
         }
 
         public static int? AddKategorijaPoreza(KategorijaPoreza item)
