@@ -241,7 +241,8 @@ namespace Program.Tests
                 Assert.Null(DSPorezneStope.GetPoreznaStopaByIznosStopePoreza(13m));
             });
             Naredbe("PoreznaStopa", sql, "WHERE (1 = [Extent1].[Aktivan]) AND ([Extent1].[KategorijaPorezaId] = @p__linq__0)\n@p__linq__0=3",
-                "BEGIN TRANSACTION\n+PoreznaStopa", "WHERE 1 = [Extent1].[Aktivan]",
+                "BEGIN TRANSACTION\n+PoreznaStopa",
+                "WHERE (1 = [Extent1].[Aktivan]) AND ((cast(cast([Extent1].[DatumStart] as date) as datetime2)) <= @p__linq__0) AND (([Extent1].[DatumKraj] IS NULL) OR (@p__linq__1 <= (cast(cast([Extent1].[DatumKraj] as date) as datetime2))))",
                 "WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[DatumKraj] IS NULL) AND ([Extent1].[Iznos] = @p__linq__0)\n@p__linq__0=13");
         }
 

@@ -68,7 +68,9 @@ namespace DataServiceMaticni
 
                 // Filtriranje podataka iz baze (IQueryable)
                 var poreznaStope = db.PoreznaStopa
-                    .Where(x => x.Aktivan == true);
+                    .Where(x => x.Aktivan == true
+                        && DbFunctions.TruncateTime(x.DatumStart) <= currentDate
+                        && (x.DatumKraj == null || currentDate <= DbFunctions.TruncateTime(x.DatumKraj)));
                 return poreznaStope.ToList();
             }
             catch (Exception)
