@@ -83,6 +83,7 @@ namespace DataServiceMaticni
         {
             try
             {
+                HandleContext();
                 var data = db.PoslovniSubjektRacun.Where(x => x.Id == item.Id).Single();
                
                 if (data == null)
