@@ -11,6 +11,8 @@ namespace DataServiceMaticni
         private static System.Windows.Controls.ComboBox txtValutaApoen = new System.Windows.Controls.ComboBox();
         private static System.Windows.Controls.Button btnAddValutaApoen = new System.Windows.Controls.Button();
         private static NXControlLibrary.UserControls.NXWindow _popupValutaApoen = null;
+        private static System.Collections.Generic.Dictionary<object, System.Windows.Controls.ComboBox> comboZaGumb = new System.Collections.Generic.Dictionary<object, System.Windows.Controls.ComboBox>();
+        private static System.Collections.Generic.Dictionary<object, NXControlLibrary.UserControls.NXWindow> popupZaCombo = new System.Collections.Generic.Dictionary<object, NXControlLibrary.UserControls.NXWindow>();
 
         /// <summary>
         /// Dohvat <see cref="ValutaApoen"/> obratom <see cref="ValutaApoen.Id"/>
@@ -64,8 +66,12 @@ namespace DataServiceMaticni
         public static void GetForCombo(System.Windows.Controls.ComboBox cbo, System.Windows.Controls.Button btn, NXControlLibrary.UserControls.NXWindow popup)
         {
             _popupValutaApoen = popup;
+            comboZaGumb[btn] = cbo;
+            popupZaCombo[cbo] = popup;
+            cbo.KeyDown -= Key_down;
             cbo.KeyDown += Key_down;
             listaValutaApoeni = GetAll().ToList();
+            btn.Click -= Btn_Click;
             btn.Click += Btn_Click;
             cbo.ItemsSource = listaValutaApoeni;
             cbo.DisplayMemberPath = "Apoen";
@@ -84,6 +90,11 @@ namespace DataServiceMaticni
         {
             if (e.Key == System.Windows.Input.Key.Return)
             {
+                if (sender != null && popupZaCombo.ContainsKey(sender))
+                {
+                    txtValutaApoen = (System.Windows.Controls.ComboBox)sender;
+                    _popupValutaApoen = popupZaCombo[sender];
+                }
                 if (txtValutaApoen.SelectedItem is ValutaApoen)
                 {
                     txtValutaApoen.Focus();
@@ -98,6 +109,11 @@ namespace DataServiceMaticni
 
         private static void Btn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            if (sender != null && comboZaGumb.ContainsKey(sender))
+            {
+                txtValutaApoen = comboZaGumb[sender];
+                _popupValutaApoen = popupZaCombo[txtValutaApoen];
+            }
             if (_popupValutaApoen == null) return;
 
             var uc = _popupValutaApoen.UserControl;
