@@ -53,7 +53,7 @@ namespace DataServiceMaticni
             if (samoAktivni)
                 return db.Djelatnik.Where(x => x.Aktivan && x.Inkasator != null && x.Inkasator.Value == true && (x.AktivanDjelatnik == null || x.AktivanDjelatnik.Value == true)).OrderBy(x => x.Ime).ToList();
             else
-                return db.Djelatnik.ToList();
+                return db.Djelatnik.Where(x => x.Inkasator != null && x.Inkasator.Value == true).ToList();
         }
         
         public bool AddDjelatnik(Djelatnik item)
