@@ -66,7 +66,7 @@ namespace DataServiceMaticni
 		
                                             SELECT	@PARTNER = PPKPAR FROM INSERTED
 	
-                                            UPDATE AVEPAR SET TimeStamp = GETDATE() WHERE PPKPAR = @PARTNER
+                                            UPDATE AVEPAR SET TimeStamp = GETDATE() WHERE PPKPAR IN (SELECT PPKPAR FROM INSERTED)
                                             ');
                                             END	
                                             ";
@@ -88,6 +88,7 @@ namespace DataServiceMaticni
                     bool SameServer = true;
                     SameServer = !servPartn.EvvarenRobnoIsLinkaniServer;
                     using (SqlDataAdapter adapter = new SqlDataAdapter("", new SqlConnection(ConnectionStringData.ConnStrEvvarenData)))
+                    using (adapter.SelectCommand.Connection)
                     {
                         if (!SameServer)
                         {
@@ -138,6 +139,8 @@ namespace DataServiceMaticni
                             }
 
                         }
+                        if (codes == "")
+                            codes = "NULL";
                         //prvo ih pokusaj napuniti po tvojim id-evima
                         if (ids != "")
                             adapter.SelectCommand.CommandText = "SELECT * FROM Partner where Id in (" + ids + ") and Aktivan = 1";
@@ -217,7 +220,7 @@ namespace DataServiceMaticni
                                                 noviMje.Aktivan = true;
 
                                                 string nazDrz = zaDodati["nazivdrzave"].ToString();
-                                                Drzava novaDr = db.Drzava.Where(x => x.Naziv.ToLower().Contains(nazDrz.Trim().ToLower())).FirstOrDefault();
+                                                Drzava novaDr = nazDrz.Trim() == "" ? null : db.Drzava.Where(x => x.Naziv.ToLower().Contains(nazDrz.Trim().ToLower())).FirstOrDefault();
 
                                                 if (novaDr != null)
                                                 {
@@ -522,7 +525,7 @@ namespace DataServiceMaticni
                                                     noviMje.Aktivan = true;
 
                                                     string nazDrz = zaDodati["nazivdrzave"].ToString();
-                                                    Drzava novaDr = db.Drzava.Where(x => x.Naziv.ToLower().Contains(nazDrz.Trim().ToLower())).FirstOrDefault();
+                                                    Drzava novaDr = nazDrz.Trim() == "" ? null : db.Drzava.Where(x => x.Naziv.ToLower().Contains(nazDrz.Trim().ToLower())).FirstOrDefault();
 
                                                     if (novaDr != null)
                                                     {
@@ -590,6 +593,8 @@ namespace DataServiceMaticni
                                                     }
                                                     catch (Exception ex)
                                                     {
+                                                        if (db.Mjesto.Local.Contains(noviMje))
+                                                            db.Mjesto.Remove(noviMje);
                                                         Console.WriteLine(ex.Message);
                                                     }
                                                 }
@@ -712,6 +717,8 @@ namespace DataServiceMaticni
                             catch (Exception ex)
                             {
                                 Console.WriteLine("Greška:" + ex.Message);
+                                foreach (var upis in db.ChangeTracker.Entries().Where(x => x.State == System.Data.Entity.EntityState.Added).ToList())
+                                    upis.State = System.Data.Entity.EntityState.Detached;
                             }
                         }
                     }
