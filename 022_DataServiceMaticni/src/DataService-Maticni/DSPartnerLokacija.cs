@@ -69,11 +69,11 @@ namespace DataServiceMaticni
                 listaPartnerLokacije = GetAllActiveByPartnerId().ToList();
             }
             btnAddPartnerLokacija = btn;
-            btnAddPartnerLokacija.Click += Btn_Click;
+            btnAddPartnerLokacija.Click += (s, e) => { txtPartnerLokacija = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartnerLokacije;
             cbo.DisplayMemberPath = "Naziv";
             txtPartnerLokacija = cbo;
-            txtPartnerLokacija.KeyDown += Key_down;
+            txtPartnerLokacija.KeyDown += (s, e) => { txtPartnerLokacija = cbo; Key_down(s, e); };
         }
         private static void HandleContext()
         {

@@ -67,9 +67,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupPartnerRacun = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPartnerRacun = cbo; Key_down(s, e); };
             listaPartnerRacuni = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPartnerRacun = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartnerRacuni;
             cbo.DisplayMemberPath = "Naziv";
             txtPartnerRacun = cbo;

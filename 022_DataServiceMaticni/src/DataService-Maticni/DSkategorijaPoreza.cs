@@ -151,9 +151,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupKategorijaPoreza = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtKatPoreza = cbo; Key_down(s, e); };
             listaPartnerRacuni = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtKatPoreza = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartnerRacuni;
             cbo.DisplayMemberPath = "Opis";
             txtKatPoreza = cbo;

@@ -58,9 +58,9 @@ namespace DataServiceMaticni
         {
             _popupFunkcija = popup;
 
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtFunkcija = cbo; Key_down(s, e); };
             listaFunkcije = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtFunkcija = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaFunkcije;
             cbo.DisplayMemberPath = "Naziv";
             txtFunkcija = cbo;

@@ -61,9 +61,9 @@ namespace DataServiceMaticni
         {
             _popupGrupaPartnera = popup;
             _popupGrupaPartneraNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtGrupaPartnera = cbo; Key_down(s, e); };
             listaGrupePartnera = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtGrupaPartnera = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaGrupePartnera;
             cbo.DisplayMemberPath = "Naziv";
             txtGrupaPartnera = cbo;

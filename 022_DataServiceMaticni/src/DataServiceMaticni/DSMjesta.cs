@@ -109,10 +109,10 @@ namespace DataServiceMaticni
             _popupMjesto = popup;
             _popupMjestoNew = popupNew;
             txtMjesto = cbo;
-            txtMjesto.KeyDown += Key_down;
+            txtMjesto.KeyDown += (s, e) => { txtMjesto = cbo; Key_down(s, e); };
             listaMjesta = GetAll().ToList();
             btnAddMjesto = btn;
-            btnAddMjesto.Click += Btn_Click;
+            btnAddMjesto.Click += (s, e) => { txtMjesto = cbo; Btn_Click(s, e); };
             txtMjesto.ItemsSource = listaMjesta;
             txtMjesto.DisplayMemberPath = "Naziv";
             txtMjesto.SelectedValuePath = "Id";

@@ -114,9 +114,9 @@ namespace DataServiceMaticni
         {
             _popupPoslovniSubjektRacun = popup;
 
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPoslovniSubjektRacun = cbo; Key_down(s, e); };
             listaPoslovniSubjektRacuni = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPoslovniSubjektRacun = cbo; Btn_Click(s, e); };
 
             cbo.ItemsSource = listaPoslovniSubjektRacuni;
             cbo.DisplayMemberPath = "Naziv";

@@ -114,9 +114,9 @@ namespace DataServiceMaticni
         {
             _popupPoslovniSubjekti = popup;
 
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPoslovniSubjekt = cbo; Key_down(s, e); };
             listaPoslovniSubjekti =  GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPoslovniSubjekt = cbo; Btn_Click(s, e); };
             
             cbo.ItemsSource =listaPoslovniSubjekti;
             cbo.DisplayMemberPath = "Naziv";

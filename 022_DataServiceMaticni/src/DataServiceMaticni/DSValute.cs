@@ -106,9 +106,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(System.Windows.Controls.ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupValuta = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtValuta = cbo; Key_down(s, e); };
             listaValute = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtValuta = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaValute;
             cbo.DisplayMemberPath = "Naziv";
             cbo.SelectedValuePath = "Id";

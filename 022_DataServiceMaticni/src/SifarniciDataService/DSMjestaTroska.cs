@@ -125,9 +125,9 @@ namespace DataServiceMaticni
         {
             _popupMjestoTroska = popup;
             _popupMjestoTroskaNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtMjestoTroska = cbo; Key_down(s, e); };
             listaMjestaTroska = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtMjestoTroska = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaMjestaTroska;
             cbo.DisplayMemberPath = "Naziv";
             txtMjestoTroska = cbo;

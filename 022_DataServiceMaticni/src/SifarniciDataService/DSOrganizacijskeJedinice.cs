@@ -58,9 +58,9 @@ namespace DataServiceMaticni
         {
             _popupOrganizacijskaJedinica = popup;
             _popupOrganizacijskaJedinicaNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtOrganizacijskaJedinica = cbo; Key_down(s, e); };
             listaOrganizacijskihJedinica = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtOrganizacijskaJedinica = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaOrganizacijskihJedinica;
             cbo.DisplayMemberPath = "Naziv";
             txtOrganizacijskaJedinica = cbo;

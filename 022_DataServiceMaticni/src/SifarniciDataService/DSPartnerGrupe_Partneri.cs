@@ -55,9 +55,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupPartnerGrupa_Partner = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPartnerGrupa_Partner = cbo; Key_down(s, e); };
             listaPartnerGrupe_Partneri = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPartnerGrupa_Partner = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartnerGrupe_Partneri;
             cbo.DisplayMemberPath = "Partner.Naziv";
             txtPartnerGrupa_Partner = cbo;

@@ -116,9 +116,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(System.Windows.Controls.ComboBox cbo, System.Windows.Controls.Button btn, NXControlLibrary.UserControls.NXWindow popup)
         {
             _popupTecajnaLista = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtTecajnaLista = cbo; Key_down(s, e); };
             listaTecajneListe = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtTecajnaLista = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaTecajneListe;
             cbo.DisplayMemberPath = "Valuta.Naziv";
             txtTecajnaLista = cbo;

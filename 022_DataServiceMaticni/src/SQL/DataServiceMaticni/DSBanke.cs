@@ -100,9 +100,9 @@ namespace DataServiceMaticni
         {
             _popupBanka = popup;
             _popupBankaNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtBanka = cbo; Key_down(s, e); };
             listaBanke = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtBanka = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaBanke;
             cbo.DisplayMemberPath = "Naziv";
             txtBanka = cbo;

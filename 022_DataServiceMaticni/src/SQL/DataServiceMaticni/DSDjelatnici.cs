@@ -50,9 +50,9 @@ namespace DataServiceMaticni
         public static void GetForCombo(ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupDjelatnik = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtDjelatnik = cbo; Key_down(s, e); };
             listaDjelatnici = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtDjelatnik = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaDjelatnici;
             cbo.DisplayMemberPath = "ImePrezime";
             txtDjelatnik = cbo;

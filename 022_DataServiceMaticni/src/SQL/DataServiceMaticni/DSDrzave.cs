@@ -67,9 +67,9 @@ namespace DataServiceMaticni
         {
             _popupDrzava = popup;
             _popupDrzavaNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtDrzava = cbo; Key_down(s, e); };
             listaDrzave = GetAll().ToList();
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtDrzava = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaDrzave;
             cbo.DisplayMemberPath = "Naziv";
             cbo.SelectedValuePath = "Id";

@@ -79,10 +79,10 @@ namespace DataServiceMaticni
         public static void GetForCombo(ComboBox cbo, Button btn, NXWindow popup)
         {
             _popupPartnerKontakt = popup;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPartnerKontakt = cbo; Key_down(s, e); };
             listaPartnerKontakti =  GetAll()!.ToList();
 
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPartnerKontakt = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartnerKontakti;
             cbo.DisplayMemberPath = "Naziv";
             txtPartnerKontakt = cbo;

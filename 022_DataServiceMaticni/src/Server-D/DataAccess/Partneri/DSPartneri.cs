@@ -177,10 +177,10 @@ namespace DataServiceMaticni
             HandleContext();
             _popupPartner = popup;
             _popupPartnerNew = popupNew;
-            cbo.KeyDown += Key_down;
+            cbo.KeyDown += (s, e) => { txtPartner = cbo; Key_down(s, e); };
             listaPartneri = GetAll(userId)!.ToList();
 
-            btn.Click += Btn_Click;
+            btn.Click += (s, e) => { txtPartner = cbo; Btn_Click(s, e); };
             cbo.ItemsSource = listaPartneri;
             cbo.DisplayMemberPath = "Naziv";
             cbo.SelectedValuePath = "Id";
