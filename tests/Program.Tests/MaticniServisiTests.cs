@@ -281,7 +281,7 @@ namespace Program.Tests
             Assert.Contains(Aktivni, Baza.Sql(DSPozicijaPDV.GetAll()));
             var sql = PoslaniSql.Snimi(() =>
             {
-                DSPozicijaPDV.Delete(new PozicijaPdv { Id = 7, Opis = "Prolazna stavka" });
+                Assert.ThrowsAny<EntityException>(() => DSPozicijaPDV.Delete(new PozicijaPdv { Id = 7, Opis = "Prolazna stavka" }));
                 DSPozicijaPDV.Deactivate(new Banka { Id = 7 });
                 Assert.Null(DSPozicijaPDV.GetAllList(true, true));
                 Assert.Null(DSPozicijaPDV.GetAllList());

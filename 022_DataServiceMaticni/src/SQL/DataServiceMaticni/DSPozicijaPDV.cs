@@ -20,7 +20,7 @@ namespace DataServiceMaticni
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         public static void Deactivate(Banka item)
@@ -69,7 +69,7 @@ namespace DataServiceMaticni
                 }
                 else
                 {
-                    return db.PozicijaPdv.ToList();
+                    return db.PozicijaPdv.Where(x => x.KnjigaUra == knjigaUra).ToList();
                 }
             }
             catch
