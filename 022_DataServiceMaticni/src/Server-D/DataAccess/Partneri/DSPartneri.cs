@@ -209,7 +209,7 @@ namespace DataServiceMaticni
             if (_popupPartner != null)
             {
                 UserControl nxUC;
-                if (txtPartner.SelectedItem == null && txtPartner.Text != String.Empty)
+                if (txtPartner.SelectedItem == null && txtPartner.Text != String.Empty && _popupPartnerNew != null)
                 {
                     nxUC = _popupPartnerNew!.UserControl;
                 }
