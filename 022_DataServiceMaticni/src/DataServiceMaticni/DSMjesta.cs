@@ -148,7 +148,7 @@ namespace DataServiceMaticni
             {
                 if (_popupMjesto == null) return;
                 UserControl usercontrol;
-                if (txtMjesto.SelectedItem == null && txtMjesto.Text != string.Empty)
+                if (txtMjesto.SelectedItem == null && txtMjesto.Text != string.Empty && _popupMjestoNew != null)
                 {
                     usercontrol = _popupMjestoNew.UserControl;
                 }

@@ -92,7 +92,7 @@ namespace DataServiceMaticni
         {
             if (_popupOrganizacijskaJedinica == null) return;
             UserControl uc;
-            if (txtOrganizacijskaJedinica.SelectedItem == null && txtOrganizacijskaJedinica.Text != string.Empty)
+            if (txtOrganizacijskaJedinica.SelectedItem == null && txtOrganizacijskaJedinica.Text != string.Empty && _popupOrganizacijskaJedinicaNew != null)
             {
                 uc = _popupOrganizacijskaJedinicaNew.UserControl;
             }
