@@ -24,6 +24,7 @@ namespace DataEvvarenMaster
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                db.Entry(korisnik).State = EntityState.Detached;
                 return false;
             }
         }
