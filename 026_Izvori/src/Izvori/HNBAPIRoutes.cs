@@ -21,7 +21,7 @@ namespace NXDeviznoPoslovanje
         {
             var endD = DateTime.Parse(enddate);
             return GetServerCombinedString((endD.Year > 2022)) +
-                "?datum-primjene-od=" + startDate + "&datum-primjene-do= " + enddate;
+                "?datum-primjene-od=" + startDate + "&datum-primjene-do=" + enddate;
         }
 
         private static string GetServerCombinedString(bool euro = true)
