@@ -142,15 +142,15 @@ namespace NXDeviznoPoslovanje
                             tlnew.IznosObracun = 1;
 
                             decimal prodajnitecaj = 1;
-                            decimal.TryParse(tecaj.prodajni_tecaj, out prodajnitecaj);
+                            if (!decimal.TryParse(tecaj.prodajni_tecaj, out prodajnitecaj)) prodajnitecaj = 1;
                             tlnew.ProdajniTecaj = prodajnitecaj / jedinica;
 
                             decimal kupovnitecaj = 1;
-                            decimal.TryParse(tecaj.kupovni_tecaj, out kupovnitecaj);
+                            if (!decimal.TryParse(tecaj.kupovni_tecaj, out kupovnitecaj)) kupovnitecaj = 1;
                             tlnew.KupovniTecaj = kupovnitecaj / jedinica;
 
                             decimal srednjitecaj = 1;
-                            decimal.TryParse(tecaj.srednji_tecaj, out srednjitecaj);
+                            if (!decimal.TryParse(tecaj.srednji_tecaj, out srednjitecaj)) srednjitecaj = 1;
                             tlnew.SrednjiTecaj = srednjitecaj / jedinica;
 
                             tlnew.TecajnaListaMaster_ID = tlista.Id;
@@ -190,7 +190,7 @@ namespace NXDeviznoPoslovanje
                 }
 
                 //add first TecLst: pretpostavljam da nije unesen danasnji tečaj
-                var tlista = db.TecajnaListaMaster.Where(x => x.Aktivan && x.Datum == date).FirstOrDefault();
+                var tlista = db.TecajnaListaMaster.Where(x => x.Aktivan && x.Datum == date && x.TecajnaListaZaglavljeBanka.Sifra == HNBAPIRoutes.HNBInternaSifraBanke).FirstOrDefault();
                 bool saveMaster = false;
                 bool foruNot = false;
                 bool addNewOnUnknown = false;
@@ -238,6 +238,7 @@ namespace NXDeviznoPoslovanje
                             tlista.Aktivan = true;
                             tlista.DatumUtvrde = tecaj.DatumUtvrde;
                             tlista.BrojTecajneListe = tecaj.BrojTecListe;
+                            tlista.TecListaBanka_Id = GetHNBZaglavljeBanka().Value;
 
                             db.TecajnaListaMaster.Add(tlista);
                             db.SaveChanges();
@@ -252,22 +253,22 @@ namespace NXDeviznoPoslovanje
                         tlnew.Aktivan = true;
 
                         decimal jedinica = 1;
-                        decimal.TryParse(tecaj.FaktorValute, out jedinica);
+                        if (!decimal.TryParse(tecaj.FaktorValute, out jedinica)) jedinica = 1;
                         tlnew.Faktor = jedinica;
 
 
                         tlnew.IznosObracun = 1;
 
                         decimal prodajnitecaj = 1;
-                        decimal.TryParse(tecaj.ProdajniTecaj, out prodajnitecaj);
+                        if (!decimal.TryParse(tecaj.ProdajniTecaj, out prodajnitecaj)) prodajnitecaj = 1;
                         tlnew.ProdajniTecaj = prodajnitecaj;
 
                         decimal kupovnitecaj = 1;
-                        decimal.TryParse(tecaj.KupovniTecaj, out kupovnitecaj);
+                        if (!decimal.TryParse(tecaj.KupovniTecaj, out kupovnitecaj)) kupovnitecaj = 1;
                         tlnew.KupovniTecaj = kupovnitecaj;
 
                         decimal srednjitecaj = 1;
-                        decimal.TryParse(tecaj.SrednjiTecaj, out srednjitecaj);
+                        if (!decimal.TryParse(tecaj.SrednjiTecaj, out srednjitecaj)) srednjitecaj = 1;
                         tlnew.SrednjiTecaj = srednjitecaj;
 
                         tlnew.TecajnaListaMaster_ID = tlista.Id;
