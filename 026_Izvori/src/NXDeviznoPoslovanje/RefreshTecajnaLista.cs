@@ -158,6 +158,8 @@ namespace NXDeviznoPoslovanje
 
                 for (int i = 1; i < rows.Count(); i++)
                 {
+                    if (string.IsNullOrWhiteSpace(rows[i]))
+                        continue;
                     var columns = System.Text.RegularExpressions.Regex.Split(rows[i], @"\s{2,}");
                     var tecaj = new TecRazlikaParseClass();
                     tecaj.BrojTecListe = tecajBrojLista;
