@@ -200,6 +200,18 @@ namespace DataServiceAttached
                             }
                             catch (Exception ew)
                             {
+                                try
+                                {
+                                    if (n10 != null && context.Entry(n10).State == EntityState.Unchanged)
+                                    {
+                                        n10.Aktivan = false;
+                                        DSeRacunXMLs.UpdateeRacunXMLs(n10);
+                                    }
+                                }
+                                catch (Exception c)
+                                {
+                                }
+
                                 neuspOtkaz++;
                                 Console.WriteLine("Greška:" + ew.Message);
                             }
@@ -371,6 +383,18 @@ namespace DataServiceAttached
                             }
                             catch (Exception ew)
                             {
+                                try
+                                {
+                                    if (n10 != null && context.Entry(n10).State == EntityState.Unchanged)
+                                    {
+                                        n10.Aktivan = false;
+                                        DSeRacunXMLs.UpdateeRacunXMLs(n10);
+                                    }
+                                }
+                                catch (Exception c)
+                                {
+                                }
+
                                 neuspNeusp++;
                                 Console.WriteLine("Greška:" + ew.Message);
                             }
@@ -540,6 +564,18 @@ namespace DataServiceAttached
                             }
                             catch (Exception ew)
                             {
+                                try
+                                {
+                                    if (n10 != null && context.Entry(n10).State == EntityState.Unchanged)
+                                    {
+                                        n10.Aktivan = false;
+                                        DSeRacunXMLs.UpdateeRacunXMLs(n10);
+                                    }
+                                }
+                                catch (Exception c)
+                                {
+                                }
+
                                 neuspDostav++;
                                 Console.WriteLine("Greška:" + ew.Message);
                             }
@@ -712,6 +748,18 @@ namespace DataServiceAttached
                             }
                             catch (Exception ew)
                             {
+                                try
+                                {
+                                    if (n10 != null && context.Entry(n10).State == EntityState.Unchanged)
+                                    {
+                                        n10.Aktivan = false;
+                                        DSeRacunXMLs.UpdateeRacunXMLs(n10);
+                                    }
+                                }
+                                catch (Exception c)
+                                {
+                                }
+
                                 neuspPosla++;
                                 Console.WriteLine("Greška:" + ew.Message);
                             }
@@ -893,6 +941,18 @@ namespace DataServiceAttached
                             }
                             catch(Exception ew)
                             {
+                                try
+                                {
+                                    if (n10 != null && context.Entry(n10).State == EntityState.Unchanged)
+                                    {
+                                        n10.Aktivan = false;
+                                        DSeRacunXMLs.UpdateeRacunXMLs(n10);
+                                    }
+                                }
+                                catch (Exception c)
+                                {
+                                }
+
                                 neuspUlazni++;
                                 Console.WriteLine("Greška:" + ew.Message);
                             }
