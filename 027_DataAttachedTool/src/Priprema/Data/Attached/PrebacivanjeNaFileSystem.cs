@@ -35,7 +35,10 @@ namespace DataServiceAttached
         private void BwNeusp_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             NXLoad.Hide();
-            NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+            if (e.Error != null)
+                NXMsgBox.ShowOK("Greška:" + e.Error.Message, "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            else
+                NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
         }
 
         private void BwNeusp_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -80,6 +83,7 @@ namespace DataServiceAttached
             catch (Exception exception)
             {
                 Console.WriteLine("Greška:" + exception.Message);
+                throw;
             }
 
 
@@ -89,7 +93,10 @@ namespace DataServiceAttached
         private void BwDost_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             NXLoad.Hide();
-            NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+            if (e.Error != null)
+                NXMsgBox.ShowOK("Greška:" + e.Error.Message, "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            else
+                NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
         }
 
         private void BwDost_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -134,6 +141,7 @@ namespace DataServiceAttached
             catch (Exception exception)
             {
                 Console.WriteLine("Greška:" + exception.Message);
+                throw;
             }
 
 
@@ -143,7 +151,10 @@ namespace DataServiceAttached
         private void BwPosl_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             NXLoad.Hide();
-            NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+            if (e.Error != null)
+                NXMsgBox.ShowOK("Greška:" + e.Error.Message, "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            else
+                NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
         }
 
         private void BwPosl_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -188,6 +199,7 @@ namespace DataServiceAttached
             catch (Exception exception)
             {
                 Console.WriteLine("Greška:" + exception.Message);
+                throw;
             }
 
         }
@@ -195,7 +207,10 @@ namespace DataServiceAttached
         private void Bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             NXLoad.Hide();
-            NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+            if (e.Error != null)
+                NXMsgBox.ShowOK("Greška:" + e.Error.Message, "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+            else
+                NXMsgBox.ShowOK("Gotovo", "Info", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
         }
 
         public void PrebaciUlazneRacune()
@@ -265,6 +280,7 @@ namespace DataServiceAttached
             catch (Exception exception)
             {
                 Console.WriteLine("Greška:" + exception.Message);
+                throw;
             }
 
             
