@@ -261,7 +261,7 @@ namespace DataServiceAttached
                 novi.DocumentDateTime = eRacunUlazni.DatumDokumenta;
                 novi.DateSaved = DateTime.Now;
 
-                if (DSeRacunXMLs.AddeRacunXMLs(novi))
+                if (eRacunUlazni.Xml != null && DSeRacunXMLs.AddeRacunXMLs(novi))
                 {
 
                     // Spremi XML na file system koristeći SaveAndFetchDocuments
@@ -318,7 +318,7 @@ namespace DataServiceAttached
                 novi.DocumentDateTime = eRacunDostavljen.DatumDokumenta;
                 novi.DateSaved = DateTime.Now;
 
-                if (DSeRacunXMLs.AddeRacunXMLs(novi))
+                if (eRacunDostavljen.Xml != null && DSeRacunXMLs.AddeRacunXMLs(novi))
                 {
 
                     // Spremi XML na file system koristeći SaveAndFetchDocuments
@@ -375,7 +375,7 @@ namespace DataServiceAttached
                 novi.DocumentDateTime = eRacunNeuspjeli.DatumDokumenta;
                 novi.DateSaved = DateTime.Now;
 
-                if (DSeRacunXMLs.AddeRacunXMLs(novi))
+                if (eRacunNeuspjeli.Xml != null && DSeRacunXMLs.AddeRacunXMLs(novi))
                 {
 
                     // Spremi XML na file system koristeći SaveAndFetchDocuments
@@ -432,7 +432,7 @@ namespace DataServiceAttached
                 novi.DocumentDateTime = eRacunPoslani.DatumDokumenta;
                 novi.DateSaved = DateTime.Now;
 
-                if (DSeRacunXMLs.AddeRacunXMLs(novi))
+                if (eRacunPoslani.Xml != null && DSeRacunXMLs.AddeRacunXMLs(novi))
                 {
 
                     // Spremi XML na file system koristeći SaveAndFetchDocuments

@@ -65,7 +65,7 @@ namespace DataServiceAttached
                         newRecord.DocumentDateTime = p.DatumDokumenta;
                         newRecord.DateSaved = DateTime.Now;
 
-                        if (DSeRacunXMLs.AddeRacunXMLs(newRecord))
+                        if (p.Xml != null && DSeRacunXMLs.AddeRacunXMLs(newRecord))
                         {
                             byte[] contenta = System.Text.Encoding.Default.GetBytes(p.Xml);
                             if (contenta != null)
@@ -123,7 +123,7 @@ namespace DataServiceAttached
                         newRecord.DocumentDateTime = p.DatumDokumenta;
                         newRecord.DateSaved = DateTime.Now;
 
-                        if (DSeRacunXMLs.AddeRacunXMLs(newRecord))
+                        if (p.Xml != null && DSeRacunXMLs.AddeRacunXMLs(newRecord))
                         {
                             byte[] contenta = System.Text.Encoding.Default.GetBytes(p.Xml);
                             if (contenta != null)
@@ -181,7 +181,7 @@ namespace DataServiceAttached
                         newRecord.DocumentDateTime = p.DatumDokumenta;
                         newRecord.DateSaved = DateTime.Now;
 
-                        if (DSeRacunXMLs.AddeRacunXMLs(newRecord))
+                        if (p.Xml != null && DSeRacunXMLs.AddeRacunXMLs(newRecord))
                         {
                             byte[] contenta = System.Text.Encoding.Default.GetBytes(p.Xml);
                             if (contenta != null)
@@ -262,7 +262,7 @@ namespace DataServiceAttached
                         newRecord.DocumentDateTime = p.DatumDokumenta;
                         newRecord.DateSaved = DateTime.Now;
 
-                        if (DSeRacunXMLs.AddeRacunXMLs(newRecord))
+                        if (p.Xml != null && DSeRacunXMLs.AddeRacunXMLs(newRecord))
                         {
                             byte[] contenta = System.Text.Encoding.Default.GetBytes(p.Xml);
                             if (contenta != null)
