@@ -109,7 +109,7 @@ namespace DataServicePutniNalozi
         {
             try
             {
-                return db.PutniNaloziAkontacije.Where(x => x.Aktivan && x.PutniTroskoviZaglavlje_Id == id ).ToList();
+                return db.PutniNaloziAkontacije.Where(x => (!samoAktivni || x.Aktivan) && x.PutniTroskoviZaglavlje_Id == id ).ToList();
             }
             catch (Exception ex)
             {
