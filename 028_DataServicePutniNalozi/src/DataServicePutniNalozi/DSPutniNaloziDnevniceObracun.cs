@@ -110,7 +110,7 @@ namespace DataServicePutniNalozi
         {
             try
             {
-                return db.PutniNaloziDnevniceObracun.Where(x => x.Aktivan && x.PutniNaloziZaglavlje_Id == id ).ToList();
+                return db.PutniNaloziDnevniceObracun.Where(x => (!samoAktivni || x.Aktivan) && x.PutniNaloziZaglavlje_Id == id ).ToList();
             }
             catch (Exception ex)
             {
