@@ -8,7 +8,11 @@ namespace NXControlLibrary.UserControls
     /// </summary>
     public partial class NXMenuItemButton : Button
     {
-        public bool Active { get; set; }
+        public bool Active
+        {
+            get { return (bool)GetValue(IsActive); }
+            set { SetValue(IsActive, value); }
+        }
         public string MainText { get; set; }
         public static readonly DependencyProperty IsActive =
         DependencyProperty.RegisterAttached(
