@@ -112,6 +112,7 @@ namespace NXControlLibrary.UserControls
             {
                 MaxLength = 11;
                 Text = OnlyNumbersAllowed(Text);
+                SelectionStart = Text.Length;
             }
             else if (_typeTxt == TxtType.IBAN)
             {
@@ -152,6 +153,7 @@ namespace NXControlLibrary.UserControls
                     string concatenatedText = "";
                     concatenatedText = texts.Substring(0, 2) + OnlyNumbersAllowed(textForNumbersOnly);
                     Text = concatenatedText;
+                    SelectionStart = Text.Length;
                 }
             }
             else if (_typeTxt == TxtType.OnlyNumbers)
