@@ -166,6 +166,7 @@ namespace NXControlLibrary.UserControls
         {
             if (_loader != null)
                 _loader.Close();
+            RefreshValues();
         }
 
         /// <summary>
