@@ -511,12 +511,12 @@ namespace NXControlLibrary
             }
             else if (m.Msg == WM_COPY)
             {
-                Clipboard.SetText(SelectedText);
+                if (SelectionLength > 0) Clipboard.SetText(SelectedText);
                 return;
             }
             else if (m.Msg == WM_CUT)
             {
-                Clipboard.SetText(SelectedText);
+                if (SelectionLength > 0) Clipboard.SetText(SelectedText);
                 ClearSelection();
                 OnTextChanged(EventArgs.Empty);
                 return;
@@ -536,6 +536,7 @@ namespace NXControlLibrary
 
             if (keyData == (Keys.V | Keys.Control))
             {
+                if (ReadOnly) return true;
                 ClearSelection();
                 var clip = Clipboard.GetText();
                 for (int i = 0; i < clip.Length; i++)
@@ -546,7 +547,7 @@ namespace NXControlLibrary
             }
             else if (keyData == (Keys.C | Keys.Control))
             {
-                Clipboard.SetText(SelectedText);
+                if (SelectionLength > 0) Clipboard.SetText(SelectedText);
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
