@@ -63,9 +63,10 @@ namespace NXControlLibrary.UserControls
                 this.SetMessageBoxStuff();
                 this.ButtonOK.Visibility = Visibility.Collapsed;
                 this.btnServis.Visibility = Visibility.Collapsed;
-                base.Show();
-                Thread.Sleep(1000 * seconds);
-                this.Hide();
+                var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(seconds) };
+                timer.Tick += (s, e) => { timer.Stop(); this.Close(); };
+                timer.Start();
+                base.ShowDialog();
                 return MessageBoxResult.OK;
             }
             catch 
