@@ -26,7 +26,9 @@ namespace NXControlLibrary.UserControls
             set { SetValue(MyItemsSourceProperty, value); }
         }
 
-        public static DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(CustomComboBox));
+        public static DependencyProperty SelectedItemProperty = DependencyProperty.Register("MySelectedItem", typeof(object), typeof(CustomComboBox));
+
+        public static DependencyProperty MySelectedItemProperty = SelectedItemProperty;
 
         public object MySelectedItem
         {
