@@ -2367,9 +2367,17 @@ public partial class NXCustomDataGrid : UserControl, INotifyPropertyChanged
 		{
 			return;
 		}
+		foreach (BrojcaniTexBlock oldIznos in listaIznosa)
+		{
+			gridInfo.Children.Remove(oldIznos.Txt);
+		}
 		listaIznosa.Clear();
 		listaIznosa = new List<BrojcaniTexBlock>();
 		gridFilters.ColumnDefinitions.Clear();
+		foreach (NXTextBlock oldTextBlock in _listTextBlock)
+		{
+			gridFilters.Children.Remove(oldTextBlock);
+		}
 		_listTextBlock = new List<NXTextBlock>();
 		gridInfo.ColumnDefinitions.Clear();
 		List<System.Windows.Controls.Button> list = new List<System.Windows.Controls.Button>();
