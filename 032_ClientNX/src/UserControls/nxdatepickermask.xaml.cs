@@ -296,7 +296,7 @@ namespace NXControlLibrary.UserControls
 
                 try
                 {
-                    sat = Convert.ToInt32(txtHour.Text);
+                    sat = timePicking ? Convert.ToInt32(txtHour.Text) : 0;
                 }
                 catch
                 {
@@ -304,7 +304,7 @@ namespace NXControlLibrary.UserControls
                 }
                 try
                 {
-                    minuta = Convert.ToInt32(txtMinutes.Text);
+                    minuta = timePicking ? Convert.ToInt32(txtMinutes.Text) : 0;
                 }
                 catch
                 {
@@ -393,7 +393,7 @@ namespace NXControlLibrary.UserControls
 
                 try
                 {
-                    sat = Convert.ToInt32(txtHour.Text);
+                    sat = timePicking ? Convert.ToInt32(txtHour.Text) : 0;
                 }
                 catch
                 {
@@ -401,7 +401,7 @@ namespace NXControlLibrary.UserControls
                 }
                 try
                 {
-                    minuta = Convert.ToInt32(txtMinutes.Text);
+                    minuta = timePicking ? Convert.ToInt32(txtMinutes.Text) : 0;
                 }
                 catch
                 {
