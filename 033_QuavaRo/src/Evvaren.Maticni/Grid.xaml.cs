@@ -742,7 +742,8 @@ namespace Evvaren.Views.MaticniPodaci
 
                     }
 
-                    modelP.SaveChanges();
+                    if (modelP.SaveChanges() == 0)
+                        return;
                  
                     PostojiPromjena = true;
 
