@@ -485,6 +485,7 @@ namespace Evvaren.Views.MaticniPodaci
                         PoslSGodinaNapl.DoMjeseca = System.Convert.ToInt32(txtDoMjeseca.Text);
                     }
                     DSPoslSubjektNaplReal.AddPoslSubjekGodinaNaplacReal(PoslSGodinaNapl);
+                    dbActions = HelpEnums.DatabaseActions.NONE;
                     LoadData();
                     NXMsgBox.ShowAutoHide("Zapis uspješno spremljen!", "Uspjeh", 1);
                 }
