@@ -142,6 +142,10 @@ namespace Evvaren.Views.MaticniPodaci {
                 writeAccess = VizitUserData.ERacunLicAndStuffStatic.rightsClass.CheckAccess(VizitUserData.ERacunStatic.KorisnikRazinaSifra, BelveRen.URightsControlClass.CheckLevels.Write, "ERA001", null, VizitUserData.ERacunStatic.SUPERADMIN);
             }
 
+            if (obrada != null) {
+                gridObrada.Children.Remove(obrada);
+            }
+
             switch (_mat) {
                 case QuavaRo.ZalnotecMaticniEnums.ZalnotecMaticniEnum.EvvarenMaticni.Banke:
                     obrada = new Evvaren.Views.MaticniPodaci.DataPanels.DPBanke();
@@ -265,27 +269,35 @@ namespace Evvaren.Views.MaticniPodaci {
             GenerateDataGrid();
 
             if (ZalnotecApp == VizitUserData.VizitApplications.Evvaren) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase -= VizitUserData.EvvarenStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.EvvarenStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
                 mainDataGridControl.ReadListSortedColumns = VizitUserData.EvvarenStatic.GetSortedColumnsByOIBAndId(VizitUserData.EvvarenStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase -= VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
                 mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.EvvarenStatic.SaveSortedColumnsEvent;
             }
             if (ZalnotecApp == VizitUserData.VizitApplications.Protokol) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase -= VizitUserData.ProtokolStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.ProtokolStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
                 mainDataGridControl.ReadListSortedColumns = VizitUserData.ProtokolStatic.GetSortedColumnsByOIBAndId(VizitUserData.ProtokolStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase -= VizitUserData.ProtokolStatic.SaveSortedColumnsEvent;
                 mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.ProtokolStatic.SaveSortedColumnsEvent;
             }
             if (ZalnotecApp == VizitUserData.VizitApplications.PutniNalozi) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase -= VizitUserData.PutniNaloziStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.PutniNaloziStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
                 mainDataGridControl.ReadListSortedColumns = VizitUserData.PutniNaloziStatic.GetSortedColumnsByOIBAndId(VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase -= VizitUserData.PutniNaloziStatic.SaveSortedColumnsEvent;
                 mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.PutniNaloziStatic.SaveSortedColumnsEvent;
             }
             if (ZalnotecApp == VizitUserData.VizitApplications.ERacun) {
+                mainDataGridControl.WriteHiddenColumnsInDatabase -= VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.WriteHiddenColumnsInDatabase += VizitUserData.ERacunStatic.SaveHiddenColumnsEvent;
                 mainDataGridControl.ReadListOfHiddenColumns = DataEvvarenMain.DataServiceSystemTables.GetAllHiddenColumnsByOIBAndDGSifra(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.DataGridIdentifier);
                 mainDataGridControl.ReadListSortedColumns = VizitUserData.ERacunStatic.GetSortedColumnsByOIBAndId(VizitUserData.ERacunStatic.evvarenUser.KorisnikID, mainDataGridControl.CustDataGrid.GuidId);
+                mainDataGridControl.WriteSortedColumnsInDatabase -= VizitUserData.ERacunStatic.SaveSortedColumnsEvent;
                 mainDataGridControl.WriteSortedColumnsInDatabase += VizitUserData.ERacunStatic.SaveSortedColumnsEvent;
             }
 
@@ -297,6 +309,7 @@ namespace Evvaren.Views.MaticniPodaci {
                 ObradaHandle(false);
             }
 
+            this.PreviewKeyDown -= WMaticni_PreviewKeyDown;
             this.PreviewKeyDown += WMaticni_PreviewKeyDown;
 
             btnDodaj.IsEnabled = writeAccess;
