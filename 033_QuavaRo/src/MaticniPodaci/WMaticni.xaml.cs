@@ -176,7 +176,7 @@ namespace Evvaren.Views.MaticniPodaci
 
                         dppartneri.chkKrajnjaPotrosnja.IsChecked = (b as Partner).KrajnjaPotrosnja;
 
-                        if (!string.IsNullOrEmpty((b as Partner).VrstaRacuna.Trim())) dppartneri.txtVrstaRacuna.SelectedIndex = (b as Partner).VrstaRacuna == "1" ? 1 : 2;
+                        if (!string.IsNullOrEmpty((b as Partner).VrstaRacuna?.Trim())) dppartneri.txtVrstaRacuna.SelectedIndex = (b as Partner).VrstaRacuna == "1" ? 1 : 2;
                         dppartneri.chkPoslovniSubjekt.IsChecked = (b as Partner).PoslovniSubjekt;
                         dppartneri.chkAktivan.IsChecked = (b as Partner).Aktivan;
                         dppartneri.txtRokDospijecaKupac.ValueAsI32 = ((b as Partner).RokDospijecaKupac == null ? 0 : (b as Partner).RokDospijecaKupac.Value);
