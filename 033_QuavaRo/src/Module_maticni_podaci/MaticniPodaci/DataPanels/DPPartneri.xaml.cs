@@ -156,6 +156,7 @@ namespace Evvaren.Views.MaticniPodaci.DataPanels
                         catch (Exception ex)
                         {
                             Console.WriteLine("Greška:" + ex.Message);
+                            break;
                         }
                     }
                 }
