@@ -510,7 +510,16 @@ namespace Evvaren.Views.MaticniPodaci
                     case ZalnotecMaticniEnum.EvvarenMaticni.TecajneListeMaster:
                         {
                             NXLoad.Show("Osvježavam tečajnu listu...", false);
-                            NXDeviznoClass.AzurirajTecajnuListuZaDan(DateTime.Today);
+                            try
+                            {
+                                NXDeviznoClass.AzurirajTecajnuListuZaDan(DateTime.Today);
+                            }
+                            catch (Exception ex)
+                            {
+                                NXLoad.Hide();
+                                MessageBox.Show("Greška:" + ex.Message);
+                                break;
+                            }
                             NXLoad.Hide();
                             LoadData();
 
@@ -543,7 +552,9 @@ namespace Evvaren.Views.MaticniPodaci
                 }
                 catch (Exception ex)
                 {
+                    NXLoad.Hide();
                     Console.WriteLine("Greška:" + ex.Message);
+                    MessageBox.Show("Greška:" + ex.Message);
                 }
             }
 
