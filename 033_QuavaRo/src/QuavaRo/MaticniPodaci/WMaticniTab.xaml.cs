@@ -405,7 +405,7 @@ namespace Evvaren.Views.MaticniPodaci
                             if (page3.Content is null)
                                 page3.Content = new WMaticni(ZalnotecMaticniEnum.EvvarenMaticni.PartnerRacuni, false, null, _mainRow, null, true);
 
-                            _mainRow = (page2.Content as WMaticni).SelectedRow;
+                            _mainRow2 = (page2.Content as WMaticni)?.SelectedRow;
                         }
 
                         if (page4.IsSelected && page4.Content is null)
