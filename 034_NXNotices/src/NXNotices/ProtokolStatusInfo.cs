@@ -23,7 +23,11 @@ namespace NXNotices
             Button btnZatvori = new Button { Text = "Zatvori", Width = 110, DialogResult = DialogResult.Cancel };
             btnPotvrdi.Click += (s, e) =>
             {
-                DSProtokolStatusi.UpdateDokumentStavka(status.Id, status.StatusPotvrdjen, true, status.Napomena, status.StatusOdbijen ?? false);
+                if (!DSProtokolStatusi.UpdateDokumentStavka(status.Id, status.StatusPotvrdjen, true, status.Napomena, status.StatusOdbijen ?? false))
+                {
+                    MessageBox.Show("Status nije spremljen.", Text);
+                    return;
+                }
                 notice.Readed = true;
                 notice.Obradjen = true;
                 DSNotices.UpdateNotice(notice);
