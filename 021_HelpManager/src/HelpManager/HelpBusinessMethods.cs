@@ -305,7 +305,7 @@ namespace HelpManager
                 return false;
             }
             long val;
-            if (!long.TryParse(oib, out val))
+            if (!long.TryParse(oib, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out val))
             {
                 return false;
             }

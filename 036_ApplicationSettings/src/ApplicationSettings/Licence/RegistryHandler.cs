@@ -35,7 +35,7 @@ namespace LanroRix
                 return false;
             }
 
-            if (!long.TryParse(oib, out _))
+            if (!long.TryParse(oib, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out _))
             {
                 return false;
             }
