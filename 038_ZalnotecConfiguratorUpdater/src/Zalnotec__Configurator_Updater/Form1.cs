@@ -125,7 +125,11 @@ namespace SyviVia
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Nadogradnja nije uspjela: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    throw;
+                }
                 
                 if (File.Exists(path + "\\ZalnotecConfiguratorUpdate.zip"))
                     File.Delete(path + "\\ZalnotecConfiguratorUpdate.zip");
@@ -226,9 +230,15 @@ namespace SyviVia
                 return;
             }
 
+            string destRoot = System.IO.Path.GetFullPath(destinationDirectoryName);
+            if (!destRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                destRoot += System.IO.Path.DirectorySeparatorChar;
+
             foreach (ZipArchiveEntry file in archive.Entries)
             {
-                string completeFileName = System.IO.Path.Combine(destinationDirectoryName, file.FullName);
+                string completeFileName = System.IO.Path.GetFullPath(System.IO.Path.Combine(destinationDirectoryName, file.FullName));
+                if (!completeFileName.StartsWith(destRoot, StringComparison.OrdinalIgnoreCase))
+                    throw new IOException("Entry is outside the target directory: " + file.FullName);
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(completeFileName));
                 if (file.Name == "")
                 {// Assuming Empty for Directory
