@@ -176,6 +176,19 @@ namespace TalreRo
                 int ap = -1;
                 Int32.TryParse(aplikacijaID, out ap);
                 listaPrava = DSKorisnickaPrava.GetListaPravaByRazinaID(_razina, ap);
+
+                //za osnovne grupe (sifre 1, 2 i 3) prava se ne mogu mijenjati
+                var osnovnaRazina = DSKorisnickaPrava.GetPravaRazinabyID(_razina);
+                if (osnovnaRazina != null &&
+                    (osnovnaRazina.Sifra == 1.ToString() ||
+                    osnovnaRazina.Sifra == 3.ToString() ||
+                    osnovnaRazina.Sifra == 2.ToString()))
+                {
+                    dgvPrava.Enabled = false;
+                    pictureBoxCitanje.Enabled = false;
+                    pictureBoxPristup.Enabled = false;
+                    pictureBoxPisanje.Enabled = false;
+                }
             }
             catch (Exception _ex)
             {
@@ -211,6 +224,7 @@ namespace TalreRo
                 {
                     _razina = razID.Value;
                 }
+                cboRazina.SelectedValue = _razina;
                 try
                 {
                     listaPrava = DSKorisnickaPrava.GetListaPravaByRazinaID(_razina, aplId);
