@@ -327,6 +327,7 @@ namespace GarveVex
                     catch (Exception ep)
                     {
                         Console.WriteLine(ep.Message);
+                        stringBuilder.AppendLine($"Greška pri obračunu stavke {i + 1}: {ep.Message}");
                     }
 
                 }
@@ -426,7 +427,7 @@ namespace GarveVex
                     ob.DatumVrijemePovratak = drzava.Povratak;
                     ob.PutniNaloziZaglavlje_Id = _selected.Id;
                     ob.BrojSati = drzava.BrojSati;
-                    ob.BrojDnevnica = IzracunajBrojDnevnica(drzava.BrojSati);
+                    ob.BrojDnevnica = drzava.UkupnoDnevnica;
                     ob.IznosDnevnice = drzava.IznosJedneDn;
                     ob.Aktivan = true;
                     ob.UkljucenRucak = false;
@@ -481,8 +482,10 @@ namespace GarveVex
                 NXMsgBox.ShowAutoHide("Obračun završen!", "Obračun");
                 LoadDataDnevnice();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                NXMsgBox.Show($"Greška prilikom obračuna dnevnica!\r\n{ex.Message}", "Obračun!", MessageBoxButton.OK, MessageBoxImage.Hand);
+                LoadDataDnevnice();
             }
         }
 
@@ -547,9 +550,10 @@ namespace GarveVex
                 NXMsgBox.ShowAutoHide("Dnevnice su obrisane!", "Troškovi!");
                 LoadDataDnevnice();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                NXMsgBox.Show($"Greška prilikom poništavanja dnevnica!\r\n{ex.Message}", "Troškovi!", MessageBoxButton.OK, MessageBoxImage.Hand);
+                LoadDataDnevnice();
             }
         }
 
