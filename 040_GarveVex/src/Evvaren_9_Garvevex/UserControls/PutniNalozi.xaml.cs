@@ -222,9 +222,14 @@ namespace GarveVex
                 }
                 LoadData();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                NXMsgBox.Show(ex.Message);
+                try
+                {
+                    LoadData();
+                }
+                catch { }
             }
         }
 
