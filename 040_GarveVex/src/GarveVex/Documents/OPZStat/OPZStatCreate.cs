@@ -262,7 +262,7 @@ group by P.Naziv, I.IznosRacun, I.DokumentBroj, I.DatumDokumenta, I.DatumDospije
                     Email = kreatorEmail,
                     Fax = fax,
                     NisuNaplaceniDo = naDan.ToString("yyyy-MM-dd"),
-                    NaDan = (naDan.AddDays(DateTime.DaysInMonth(naDan.Year, naDan.Month) * -1)).ToString("yyyy-MM-dd")
+                    NaDan = (naDan.AddDays(naDan.Day * -1)).ToString("yyyy-MM-dd")
                 };
                 if (adresant == string.Empty)
                 {
@@ -274,8 +274,16 @@ group by P.Naziv, I.IznosRacun, I.DokumentBroj, I.DatumDokumenta, I.DatumDospije
                 }
                 //dohvatimo podatke za grupu 2
                 DataTable dt = GetDataGrupa2(naDan);
+                if (dt == null)
+                {
+                    return;
+                }
                 //dohvatimo podatke za grupu 3
                 DataTable dt2 = GetDataGrupa3(naDan);
+                if (dt2 == null)
+                {
+                    return;
+                }
                 decimal ukupniIznosRacunaObrasca = 0;
                 decimal ukupniIznosPdvaObrasca = 0;
                 decimal ukupniIznosRacunaSPdvaObrasca = 0;
