@@ -77,8 +77,10 @@ namespace GarveVex.Postavke
 
                 NXMsgBox.ShowAutoHide("Postavke su ažurirane!", "Postavke korisnika", MessageBoxAnimationEnum.FadeIn);
             }
-            catch
-            { }
+            catch (System.Exception ex)
+            {
+                NXMsgBox.Show(ex.Message, "Postavke korisnika", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
     }
 }
