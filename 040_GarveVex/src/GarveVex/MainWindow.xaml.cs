@@ -552,6 +552,7 @@ namespace GarveVex
             {
                 try
                 {
+                    bwUserLogedInChecker.Stop();
                     bwUserLogedInChecker = new DispatcherTimer();
                     bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
                     bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
