@@ -51,7 +51,7 @@ namespace Evvaren.Reporting.DocumentData.PDVObrazac
             }
             catch
             {
-                return "0";
+                throw;
             }
 
         }
