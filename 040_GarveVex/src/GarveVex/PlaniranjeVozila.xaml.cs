@@ -301,7 +301,7 @@ namespace GarveVex
                 txtIznosKunski.ValueAsDcm = item.IznosKunski;
                 txtIznosUValuti.ValueAsDcm = item.IznosUValuti;
                 txtTecajVrijednost.ValueAsDcm = item.TecajVrijednost;
-                txtValutaDnevnice.SelectedValue = item.Valuta_Id.Value;
+                txtValutaDnevnice.SelectedValue = item.Valuta_Id;
                 txtIznosDnevnice.ValueAsDcm = item.IznosDnevnice;
                 txtBrojSatiDnevnica.ValueAsDcm = item.BrojSati == null ? 0 : item.BrojSati.Value;
                 lblBrojSatiMinute.Text = item.BrojSatMinute;
