@@ -668,7 +668,17 @@ namespace GarveVex
                 itemPutniNaloziLokoVoznja.Svrha = item.Svrha;
                 itemPutniNaloziLokoVoznja.OstaliTroskoviIznos = item.OstaliTroskoviIznos;
                 itemPutniNaloziLokoVoznja.Napomena = item.Napomena;
+                itemPutniNaloziLokoVoznja.CijenaPoKm = item.CijenaPoKm;
+                itemPutniNaloziLokoVoznja.NacinIsplate_Id = item.NacinIsplate_Id;
 
+                try
+                {
+                    itemPutniNaloziLokoVoznja.KorisnikId = VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikID;
+                    itemPutniNaloziLokoVoznja.NalogIzradio = VizitUserData.PutniNaloziStatic.evvarenUser.KorisnikImePrezime;
+                }
+                catch
+                {
+                }
 
                 itemPutniNaloziLokoVoznja.Mjesec = DateTime.Today.Month;
                 itemPutniNaloziLokoVoznja.UkupanIznos = item.UkupanIznos;
