@@ -129,7 +129,7 @@ namespace GarveVex
                 if (txtValutaAkontacije.SelectedItem != null)
                 {
                     var a = txtValutaAkontacije.SelectedItem as Valuta;
-                    if (a != null && a.ValutaKnjizenja && txtIznosAkontacije.ValueAsDbl != 0)
+                    if (a != null && a.ValutaKnjizenja && txtIznosDevAkontacija.ValueAsDbl != 0)
                         message.AppendLine("Upisan je devizni iznos a nije odabrana devizna valuta. Potrebno je odabrati deviznu valutu!");
                 }
 
