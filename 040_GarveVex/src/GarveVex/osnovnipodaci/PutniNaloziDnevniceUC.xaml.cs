@@ -81,8 +81,8 @@ namespace GarveVex
                 if (item == null)
                     return;
 
-                txtDrzava_Id.SelectedValue = item.Drzava_Id.Value;
-                txtValuta_Id.SelectedValue = item.Valuta_Id.Value;
+                txtDrzava_Id.SelectedValue = item.Drzava_Id;
+                txtValuta_Id.SelectedValue = item.Valuta_Id;
                 txtIznos.ValueAsDcm = item.Iznos;
                 txtMaxNeoporeziv.ValueAsDcm = item.MaxNeporezivIznos;
             }
