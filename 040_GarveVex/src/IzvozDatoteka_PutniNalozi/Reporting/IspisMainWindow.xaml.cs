@@ -582,6 +582,10 @@ namespace PutniNalozi.Reporting
                         string finalpath = "";
                         CreateSepa(izvoz_sepa, ref finalpath);
                         NXLoad.Hide();
+                        if (string.IsNullOrEmpty(finalpath))
+                        {
+                            return;
+                        }
                         NXMsgBox.Show("Sepa nalog uspješno stvoren!", "Uspjeh!", MessageBoxButton.OK, MessageBoxImage.Information, "", "", "", finalpath);
                         break;
                     case DokumentVrsta.VrstaDokumentaEnum.SepaPutniNalozi_2023_001_001_09_format:
@@ -605,6 +609,10 @@ namespace PutniNalozi.Reporting
                         string finalpathNova = "";
                         CreateSepa_NoviFormat_001_001_09(izvoz_sepa_nova, ref finalpathNova);
                         NXLoad.Hide();
+                        if (string.IsNullOrEmpty(finalpathNova))
+                        {
+                            return;
+                        }
                         NXMsgBox.Show("Sepa nalog uspješno stvoren!", "Uspjeh!", MessageBoxButton.OK, MessageBoxImage.Information, "", "", "", finalpathNova);
                         break;
                     default:
@@ -774,6 +782,11 @@ namespace PutniNalozi.Reporting
 
                     DataServiceVizit.DSSystem_DataCounter.IncrementDataCounterByNazivAndDate("SEPA", DateTime.Today);
                     sepaUC.txtRedniBrojSepa.ValueAsI32 = DataServiceVizit.DSSystem_DataCounter.GetNextBrojSystem_DataCounterByDatumAndNaziv("SEPA", DateTime.Today);
+                }
+                else
+                {
+                    finalPath = string.Empty;
+                    MessageBox.Show(msgerror);
                 }
 
             }
