@@ -69,7 +69,7 @@ namespace GarveVex
                     return;
 
                 txtNaziv.Text = item.Naziv;
-                txtDrzava_Id.SelectedValue = item.Drzava_Id.Value;
+                txtDrzava_Id.SelectedValue = item.Drzava_Id;
             }
             catch { }
         }
