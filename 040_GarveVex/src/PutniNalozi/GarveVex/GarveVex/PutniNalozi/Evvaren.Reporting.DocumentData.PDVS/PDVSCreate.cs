@@ -1,6 +1,7 @@
 using Evvaren.Reporting.DocumentData.PDVS;
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Evvaren.Reporting.DocumentData.PDVS
 {
@@ -81,8 +82,8 @@ namespace Evvaren.Reporting.DocumentData.PDVS
                         decimal.TryParse(i1_temp, out i1Dec);
                         decimal.TryParse(i2_temp, out i2Dec);
                         
-                        isporuka.I1 = i1Dec.ToString().Replace(".","").Replace(",", ".");
-                        isporuka.I2 = i2Dec.ToString().Replace(".", "").Replace(",", ".");
+                        isporuka.I1 = i1Dec.ToString(CultureInfo.InvariantCulture);
+                        isporuka.I2 = i2Dec.ToString(CultureInfo.InvariantCulture);
 
                         i1 = i1 + i1Dec;
                         i2 = i2 + i2Dec;
@@ -97,8 +98,8 @@ namespace Evvaren.Reporting.DocumentData.PDVS
                 }
 
 
-                arg.I1 = i1.ToString().Replace(".", "").Replace(",", ".");
-                arg.I2 = i2.ToString().Replace(".", "").Replace(",", ".");
+                arg.I1 = i1.ToString(CultureInfo.InvariantCulture);
+                arg.I2 = i2.ToString(CultureInfo.InvariantCulture);
 
                 ObrazacPDVS report = new ObrazacPDVS(arg);
                 report.CreateObrazacPDVS(path, filename);
