@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Evvaren.Reporting.DocumentData.PPO
@@ -215,17 +216,17 @@ namespace Evvaren.Reporting.DocumentData.PPO
 
                         Ipodaci.RedniBroj = (++jklp).ToString();
                         Ipodaci.OIB = PPO.OIB;
-                        Ipodaci.Iznos = PPO.Iznos.ToString().Replace(".", "").Replace(",", ".");
+                        Ipodaci.Iznos = PPO.Iznos.ToString(CultureInfo.InvariantCulture);
                         ukupnoIznos += PPO.Iznos;
                         I.PodaciList.Add(Ipodaci);
                     }
-                    I.Iznos = ukupnoIznos.ToString().Replace(".", "").Replace(",", ".");
+                    I.Iznos = ukupnoIznos.ToString(CultureInfo.InvariantCulture);
                     iznosUK+=ukupnoIznos;
                     PPOArgs.DodajPPOIsporuku(I);
                 }
                 
 
-                PPOArgs.Ukupno = iznosUK.ToString().Replace(".", "").Replace(",", "."); ;
+                PPOArgs.Ukupno = iznosUK.ToString(CultureInfo.InvariantCulture); ;
 
                 Vizit.ObrazacPPO obrazac = new Vizit.ObrazacPPO(PPOArgs);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace Evvaren.Reporting.DocumentData.ZPObrazac
@@ -100,17 +101,17 @@ namespace Evvaren.Reporting.DocumentData.ZPObrazac
 
                         I.RedBr = (++j).ToString();
 
-                        I.I1 = result1.ToString().Replace(".", "").Replace(",", ".");
-                        I.I2 = result2.ToString().Replace(".", "").Replace(",", ".");
-                        I.I3 = result3.ToString().Replace(".", "").Replace(",", ".");
-                        I.I4 = result4.ToString().Replace(".", "").Replace(",", ".");
+                        I.I1 = result1.ToString(CultureInfo.InvariantCulture);
+                        I.I2 = result2.ToString(CultureInfo.InvariantCulture);
+                        I.I3 = result3.ToString(CultureInfo.InvariantCulture);
+                        I.I4 = result4.ToString(CultureInfo.InvariantCulture);
                         ZPArgs.DodajIsporuku(I);
                     } }
 
-                ZPArgs.I1 = result1ukupno.ToString().Replace(".", "").Replace(",", ".");
-                ZPArgs.I2 = result2ukupno.ToString().Replace(".", "").Replace(",", ".");
-                ZPArgs.I3 = result3ukupno.ToString().Replace(".", "").Replace(",", ".");
-                ZPArgs.I4 = result4ukupno.ToString().Replace(".", "").Replace(",", ".");
+                ZPArgs.I1 = result1ukupno.ToString(CultureInfo.InvariantCulture);
+                ZPArgs.I2 = result2ukupno.ToString(CultureInfo.InvariantCulture);
+                ZPArgs.I3 = result3ukupno.ToString(CultureInfo.InvariantCulture);
+                ZPArgs.I4 = result4ukupno.ToString(CultureInfo.InvariantCulture);
                 
 
                 Vizit.ObrazacZP obrazac = new Vizit.ObrazacZP(ZPArgs);
