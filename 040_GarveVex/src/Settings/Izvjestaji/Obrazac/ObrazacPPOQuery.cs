@@ -62,7 +62,7 @@ namespace Evvaren.Reporting.DocumentData.PPO
             }
             catch
             {
-                return null;
+                throw;
             }
         }
     }

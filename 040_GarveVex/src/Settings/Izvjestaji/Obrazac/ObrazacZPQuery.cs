@@ -55,7 +55,7 @@ namespace Evvaren.Reporting.DocumentData.ZPObrazac
             }
             catch
             {
-                return null;
+                throw;
             }
         }
     }

@@ -47,7 +47,7 @@ namespace Evvaren.Reporting.DocumentData.PDVS
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return null;
+                throw;
             }
         }
 
