@@ -29,7 +29,7 @@ namespace Evvaren.Reporting.DocumentData.ZPObrazac
                 ZPArgs.DatumOd = datumOD.ToString("yyyy-MM-dd"); // od kad 
                 ZPArgs.DatumDo = datumDO.ToString("yyyy-MM-dd"); // do kad  
                 ZPArgs.Identifikator = Guid.NewGuid().ToString();
-                ZPArgs.Naslov = "Prijava prijenosa porezne obveze";
+                ZPArgs.Naslov = "Zbirna prijava za isporuke dobara i usluga u druge države članice Europske unije";
                 ZPArgs.Prezime = kreatorPrezime;
                 ZPArgs.Ime = kreatorIme;
                 ZPArgs.OIB = poslovniSubjekt.OIB;
@@ -40,7 +40,7 @@ namespace Evvaren.Reporting.DocumentData.ZPObrazac
                 ZPArgs.Jezik = "hr-HR";
                 ZPArgs.Tip = "Elektronički obrazac";
                 ZPArgs.Adresant = "Ministarstvo Financija, Porezna uprava, Zagreb";
-                ZPArgs.Uskladjenost = "ObrazacPPO-v1-0";
+                ZPArgs.Uskladjenost = "ObrazacZP-v1-0";
 
                 ZPArgs.Telefon = telefon;
                 ZPArgs.Email = email;
@@ -100,6 +100,8 @@ namespace Evvaren.Reporting.DocumentData.ZPObrazac
                         result4ukupno += result4;
 
                         I.RedBr = (++j).ToString();
+                        I.KodDrzave = KodDrzave;
+                        I.PDVID = pdvid;
 
                         I.I1 = result1.ToString(CultureInfo.InvariantCulture);
                         I.I2 = result2.ToString(CultureInfo.InvariantCulture);
