@@ -119,28 +119,28 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
                     {
                         putniNalogUkupanIznosPredujma =  DSPutniNaloziAkontacije.GetAllPutniNaloziAkontacijeByZaglavljeId(nalog.Id, true).ToList().Where(x => x.PutniNaloziNaciniPlacanja.VlasnistvoTvrtke == false && (x.PutniNaloziNaciniPlacanja.PoreznaOznaka == "1" || x.PutniNaloziNaciniPlacanja.PoreznaOznaka == "2")).Sum(x => x.Iznos);
                     }
-                    catch { }
+                    catch { throw; }
 
                     decimal? putniNalogUkupanIznosDnevnica = 0;
                     try
                     {
-                        putniNalogUkupanIznosDnevnica = DSPutniNaloziDnevniceObracun.GetAllPutniNaloziDnevniceObracunByZaglavljeId(nalog.Id, true).ToList().Where(x => x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja.VlasnistvoTvrtke == false && (x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja.PoreznaOznaka == "1" || x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja.PoreznaOznaka == "2")).Sum(x => x.IznosKunski);
+                        putniNalogUkupanIznosDnevnica = DSPutniNaloziDnevniceObracun.GetAllPutniNaloziDnevniceObracunByZaglavljeId(nalog.Id, true).ToList().Where(x => x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja?.VlasnistvoTvrtke == false && (x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja.PoreznaOznaka == "1" || x.PutniNaloziZaglavlje.PutniNaloziNaciniPlacanja.PoreznaOznaka == "2")).Sum(x => x.IznosKunski);
                     }
-                    catch { }
+                    catch { throw; }
 
                     decimal? ukupanPutniNalogIznosTroskovi = 0;
                     try
                     {
                         ukupanPutniNalogIznosTroskovi = DSPutniNaloziPutniTroskovi.GetAllPutniNaloziPutniTroskoviByZaglavljeId(nalog.Id, true).ToList().Where(x => x.PutniNaloziNaciniPlacanja.VlasnistvoTvrtke == false && (x.PutniNaloziNaciniPlacanja.PoreznaOznaka == "1" || x.PutniNaloziNaciniPlacanja.PoreznaOznaka == "2")).Sum(x => x.Iznos);
                     }
-                    catch { }
+                    catch { throw; }
 
                     decimal? ukupanIznosTroskoviPrijevoza = 0;
                     try
                     {
                         ukupanIznosTroskoviPrijevoza = DSPutniNaloziLokoVoznja.GetPutniNaloziLokoVoznjaByPutniNalogId(nalog.Id).ToList().Sum(x => x.UkupanIznos);
                     }
-                    catch { }
+                    catch { throw; }
 
                     decimal? iznosIsplate = 0;
                     if (txtIsplataPredujmaRad.IsChecked != null && txtIsplataPredujmaRad.IsChecked.Value == true)
@@ -185,6 +185,7 @@ namespace GarveVex.Reporting.IzvozDatotekaPaneliArgs
             {
                 Console.WriteLine(Ex.Message);
                 NXLoad.Hide();
+                NXMsgBox.Show(Ex.Message, "Greška!", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
             #endregion
