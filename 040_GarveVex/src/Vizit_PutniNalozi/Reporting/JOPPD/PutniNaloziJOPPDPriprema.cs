@@ -18,6 +18,8 @@ namespace GarveVex.Reporting.JOPPD
             try
             {
                 List<Redak> redci = new List<Redak>();
+                List<PutniNaloziZaglavlje> zaUpdatePN = new List<PutniNaloziZaglavlje>();
+                List<PutniNaloziLokoVoznja> zaUpdateLoko = new List<PutniNaloziLokoVoznja>();
                 using (EvvarenDataContext ctxPDC = new EvvarenDataContext(true))
                 {
                     if (putni)
@@ -84,9 +86,15 @@ namespace GarveVex.Reporting.JOPPD
 
                             if (putniTroskovi.Count > 0)
                             {
-                                redak = new Redak();
+                                Dictionary<string, Redak> poOznaci = new Dictionary<string, Redak>();
                                 foreach (PutniNaloziPutniTroskovi t in putniTroskovi)
                                 {
+                                    string oznakaT = t.PutniNaloziVrstaPutnogTroska != null ? (t.PutniNaloziVrstaPutnogTroska.OznakaUJOPPD ?? "") : "";
+                                    if (!poOznaci.TryGetValue(oznakaT, out redak))
+                                    {
+                                        redak = new Redak();
+                                        poOznaci.Add(oznakaT, redak);
+                                    }
                                     redak.JOPPDB_4 = x.Djelatnik.Id;
                                     try
                                     {
@@ -111,11 +119,11 @@ namespace GarveVex.Reporting.JOPPD
                                         redak.JOPPDB_15_1 = "";
                                     }
                                 }
-                                if (redak.JOPPDB_16_2 != 0d)
-                                    redci.Add(redak);
+                                foreach (Redak r in poOznaci.Values)
+                                    if (r.JOPPDB_16_2 != 0d)
+                                        redci.Add(r);
                             }
-                            x.PoslanUJoppd = true;
-                            DSPutniNaloziZaglavlje.UpdatePutniNaloziZaglavlje(x);
+                            zaUpdatePN.Add(x);
                         }
                     }
 
@@ -137,8 +145,8 @@ namespace GarveVex.Reporting.JOPPD
                             {
                                 redakLV = new Redak();
                                 redakLV.JOPPDB_4 = x.Djelatnik.Id;
-                                redakLV.JOPPDB_15_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.Value;
-                                redakLV.JOPPDB_16_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.Value;
+                                redakLV.JOPPDB_15_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.GetValueOrDefault();
+                                redakLV.JOPPDB_16_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.GetValueOrDefault();
                                 redakLV.JOPPDB_11 = 0;
                                 redakLV.JOPPDB_14_1 = 0;
                                 redakLV.JOPPDB_14_2 = 0;
@@ -155,13 +163,22 @@ namespace GarveVex.Reporting.JOPPD
                             }
                             else
                             {
-                                redakLV.JOPPDB_15_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.Value;
-                                redakLV.JOPPDB_16_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.Value;
+                                redakLV.JOPPDB_15_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.GetValueOrDefault();
+                                redakLV.JOPPDB_16_2 += (double)x.UkupanIznos + (double)x.OstaliTroskoviIznos.GetValueOrDefault();
                             }
-                            x.PoslanUJoppd = true;
-                            DSPutniNaloziLokoVoznja.UpdatePutniNaloziLokoVoznja(x);
+                            zaUpdateLoko.Add(x);
                         }
                     }
+                }
+                foreach (PutniNaloziZaglavlje z in zaUpdatePN)
+                {
+                    z.PoslanUJoppd = true;
+                    DSPutniNaloziZaglavlje.UpdatePutniNaloziZaglavlje(z);
+                }
+                foreach (PutniNaloziLokoVoznja lv in zaUpdateLoko)
+                {
+                    lv.PoslanUJoppd = true;
+                    DSPutniNaloziLokoVoznja.UpdatePutniNaloziLokoVoznja(lv);
                 }
                 return redci;
             }
