@@ -29,7 +29,12 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries
 
                                 ALTER TABLE [dbo].[TecajnaListaMaster] ADD  CONSTRAINT [DF_TecajnaListaMaster_Napomena]  DEFAULT ('') FOR [Napomena]
                                 
-                                ALTER TABLE TecajnaLista ADD TecajnaListaMaster_ID int not null
+                                ALTER TABLE TecajnaLista ADD TecajnaListaMaster_ID int null
+
+                                EXEC('INSERT INTO [dbo].[TecajnaListaMaster] (Datum) SELECT DISTINCT CAST(Datum AS date) FROM TecajnaLista
+                                UPDATE tl SET TecajnaListaMaster_ID = m.Id FROM TecajnaLista tl INNER JOIN [dbo].[TecajnaListaMaster] m ON m.Datum = CAST(tl.Datum AS date)')
+
+                                EXEC('ALTER TABLE TecajnaLista ALTER COLUMN TecajnaListaMaster_ID int not null')
 
                                 ALTER TABLE [dbo].[TecajnaLista]  WITH CHECK ADD  CONSTRAINT [FK_TecajnaLista_TecajnaListaMaster] FOREIGN KEY([TecajnaListaMaster_ID])
                                 REFERENCES [dbo].[TecajnaListaMaster] ([Id])
