@@ -2,6 +2,6 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries
 {
    public class V98
    {
-      public const string query = @"ALTER TABLE BlagajnaStavke ADD COLUMN ArhivskaGodina_Id int null";
+      public const string query = @"ALTER TABLE BlagajnaStavke ADD ArhivskaGodina_Id int null";
    }
 }
