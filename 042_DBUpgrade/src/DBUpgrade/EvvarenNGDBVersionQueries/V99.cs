@@ -2,6 +2,6 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries
 {
    public class V99
    {
-      public const string query = @"ALTER TABLE PostavkeAplikacija ADD COLUMN ZakljucenjePoreznogPeriodaDanUMjesecu int null";
+      public const string query = @"ALTER TABLE PostavkeAplikacija ADD ZakljucenjePoreznogPeriodaDanUMjesecu int null";
    }
 }
