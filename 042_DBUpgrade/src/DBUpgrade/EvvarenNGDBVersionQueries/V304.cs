@@ -60,7 +60,7 @@ join
 		where
 		u.IznosRacun<0 and
 		U.Aktivan= 1  and l.Aktivan= 1 and p.Aktivan= 1 and coalesce(TemTecajnihRazlika,0)=0 
-		group by U.id, U.KnjigaIrabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina,zatvoreniiznosDev,zatvoreniiznosDevstorno,L.oznaka,
+		group by U.id, U.KnjigaIrabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina,L.oznaka,
 		U.RazradjenPorez, U.PripremljenZaKnjizenje,Datumdokumenta,IznosDevizni
 
 		union all
@@ -173,7 +173,7 @@ join
 		where
 		u.IznosRacun<0 and
 		U.Aktivan= 1  and l.Aktivan= 1 and p.Aktivan= 1 and coalesce(TemTecajnihRazlika,0)=0 
-		group by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina,zatvoreniiznosDev,zatvoreniiznosDevstorno,L.oznaka,
+		group by U.id, U.Knjigaurabroj,IznosRacun,P.Naziv, DokumentBroj, V.sifra, t.TemeljnicaBroj, T.godina,L.oznaka,
 		U.RazradjenPorez, U.PripremljenZaKnjizenje,DatumNastanka,IznosDevizni
 
 		union all
