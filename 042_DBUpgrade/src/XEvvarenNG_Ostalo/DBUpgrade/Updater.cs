@@ -202,6 +202,7 @@ namespace DBUpgrade {
                                        FROM INFORMATION_SCHEMA.TABLES 
                                        WHERE TABLE_TYPE='BASE TABLE' 
                                        AND TABLE_NAME='SystemVerzija') 
+                                    BEGIN
                                     CREATE TABLE [dbo].[SystemVerzija](
 	                                    [ID] [varchar](50) NOT NULL,
 	                                    [DatabaseVersion] [int] NOT NULL
@@ -213,6 +214,9 @@ namespace DBUpgrade {
 
                                     UPDATE SystemVerzija SET DatabaseVersion = 0 where ID = 'verzija'
 
+                                    END
+
+                                    IF NOT EXISTS (SELECT 1 FROM SystemVerzija WHERE ID = 'verzija')
                                     INSERT INTO SystemVerzija (ID, DatabaseVersion)
                                     VALUES ('verzija',0); 
 
@@ -221,7 +225,7 @@ namespace DBUpgrade {
                         sqlCommand.ExecuteNonQuery();
                         db_version = 0;
                         string dateView = DBHelper.GetBase64DateNow();
-                        sqlCommand.CommandText = "UPDATE SystemVerzija SET DatabaseVersion = '" + db_version.ToString() + "' WHERE ID = 'verzija' ";
+                        sqlCommand.CommandText = "UPDATE SystemVerzija SET DatabaseVersion = '" + db_version.ToString() + "' WHERE ID = 'verzija' AND DatabaseVersion < '" + db_version.ToString() + "' ";
 
                         sqlCommand.ExecuteNonQuery();
 
