@@ -242,6 +242,18 @@ namespace Program.Tests
             Assert.Null(DSProtokolStatusKorisnik.GetProtokolStatusKorisnikByKorisnikId("1"));
         }
 
+        /// <summary>Zastavica samoAktivni stiže do upita: statusi korisnika bez neaktivnih, veze transakcije s neaktivnima kad se traže sve.</summary>
+        [Fact]
+        public void ProtokolStatusKorisnikIVeze_SamoAktivni()
+        {
+            string statusi = Assert.Single(PoslaniSql.Snimi(() => Record.Exception(() => DSProtokolStatusKorisnik.GetAllProtokolStatusKorisnik())));
+            Assert.Contains("WHERE (@p__linq__0 <> 1) OR (1 = [Extent1].[Aktivan])", statusi);
+            Assert.EndsWith("\n@p__linq__0=True", statusi);
+            string veze = Assert.Single(PoslaniSql.Snimi(() => Assert.Null(DSProtokolVeze.GetAllProtokolVezeByTransakcijaID(7, false))));
+            Assert.Contains("WHERE ([Extent1].[ProtokolTransakcijaId] = @p__linq__0) AND ((@p__linq__1 <> 1) OR ([Extent1].[Aktivan] = 1))", veze);
+            Assert.EndsWith("\n@p__linq__0=7\n@p__linq__1=False", veze);
+        }
+
         [Fact]
         public void ProtokolStatusStavke_Poslovi()
         {
