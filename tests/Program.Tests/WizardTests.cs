@@ -118,6 +118,17 @@ namespace Program.Tests
             Assert.DoesNotContain("cascade", skripta);
         }
 
+        /// <summary>Vrste knjiga koje Završetak upisuje: knjige URA (i uvoza robe) su URA, knjige IRA su IRA.</summary>
+        [Fact]
+        public void VrsteKnjigaZavrsetkaPoURAIIRA()
+        {
+            string skripta = NXFirstRunWizard.OsnovniPodaciSQL.KnjigaVrstaInsert.query("12345678903");
+            var redci = Regex.Matches(skripta, @"VALUES \((\d+), \d+, N'([^']*)', (\d), (\d),");
+            Assert.Equal(5, redci.Count);
+            foreach (Match r in redci)
+                Assert.Equal(r.Groups[2].Value.StartsWith("Knjiga URA") ? "1 0" : "0 1", r.Groups[3].Value + " " + r.Groups[4].Value);
+        }
+
         /// <summary>Master baza: svaki stupac koji model 025 čita stvaraju MasterScript.query i nadogradnja master baze 042,
         /// koje Završetak izvršava (tekst nadogradnje su ldstr naredbe iz IL-a RunDatabaseMasterUpgrade).</summary>
         [Fact]
