@@ -36,6 +36,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Hub3BarcodeSamePaymentTwiceKeepsAmount()
+        {
+            Barcode b = Uplatnica();
+            BarcodeGeneratorMain.Generate2DCode(b);
+            Assert.Equal("150", b.Iznos);
+            BarcodeResponse odg = BarcodeGeneratorMain.Generate2DCode(b);
+            Assert.False(odg.error.isErrorDetected, odg.error.errorMessage);
+            using (var bmp = new Bitmap(new MemoryStream(odg.barkod)))
+            {
+                var rezultat = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.PDF_417 }, CharacterSet = "utf-8" } }.Decode(bmp);
+                Assert.StartsWith("HRVHUB30\nEUR\n000000000015000\n", rezultat.Text);
+            }
+        }
+
+        [Fact]
         public void Hub3BarcodeWithMissingFieldsListsThem()
         {
             Barcode b = Uplatnica();
