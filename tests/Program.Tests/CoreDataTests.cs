@@ -79,6 +79,37 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void EurSumsSkipLinksWithoutEurAmount()
+        {
+            // veza iz 2022. nema EUR iznosa; zbroj su ostale veze, ne 0
+            var ura = new KnjigaUra { Id = 3, IznosRacun = 800m, IznosRacunEUR = 106.18m };
+            ura.SaldakontiVeze.Add(new SaldakontiVeze { KnjigaUra_Id = 3, Uplata_Id = 1, ZatvoreniIznosKn = 150m });
+            ura.SaldakontiVeze.Add(new SaldakontiVeze { KnjigaUra_Id = 3, Uplata_Id = 2, ZatvoreniIznosKn = 150m, ZatvoreniIznosEUR = 19.91m });
+            ura.SaldakontiVeze.Add(new SaldakontiVeze { KnjigaUra_Id = 3, StornoKnjigaURAId = 4, ZatvoreniIznosKnStorno = -50m });
+            ura.SaldakontiVeze.Add(new SaldakontiVeze { KnjigaUra_Id = 3, StornoKnjigaURAId = 5, ZatvoreniIznosKnStorno = -50m, ZatvoreniIznosEURStorno = -6.64m });
+            Assert.Equal(19.91m, ura.IznosZatvorenUplatomEUR);
+            Assert.Equal(-6.64m, ura.IznosRacunStorniranEUR);
+
+            var uplata = new Uplata { ID = 1, IznosKunski = 500m, IznosEUR = 66.36m };
+            uplata.SaldakontiVeze.Add(new SaldakontiVeze { Uplata_Id = 1, StornoUplataId = 2, ZatvoreniIznosKnStorno = -100m });
+            uplata.SaldakontiVeze.Add(new SaldakontiVeze { Uplata_Id = 1, StornoUplataId = 3, ZatvoreniIznosKnStorno = -100m, ZatvoreniIznosEURStorno = -13.27m });
+            Assert.Equal(-13.27m, uplata.UplataIznosStorniranEUR);
+        }
+
+        [Fact]
+        public void ListColumnsWithoutDateOrEurAmount()
+        {
+            var stavka = new DnevnikRadna { Duguje = 100m, DugujeEUR = 13.27m, Potrazuje = 0m, PotrazujeEUR = 0m };
+            Assert.Equal(100m, stavka.DugujeExp);
+            Assert.Equal(0m, stavka.PotrazujeExp);
+            stavka.DatumDokumenta = new DateTime(2023, 2, 1);
+            Assert.Equal(13.27m, stavka.DugujeExp);
+
+            var p = new Protokol { DatumNastanka = new DateTime(2024, 1, 10), Iznos = 753.45m };
+            Assert.Equal("NEPLAĆEN", p.StatusExp);
+        }
+
+        [Fact]
         public void ProtokolPaymentStatusFollowsTransactions()
         {
             var p = new Protokol { DatumNastanka = new DateTime(2024, 1, 10), Iznos = 753.45m, IznosEUR = 100m };
