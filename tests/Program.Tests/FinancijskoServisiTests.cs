@@ -640,6 +640,20 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Uplata_GetAll_SamoUplateIzRazdoblja()
+        {
+            // uplate siječnja 2023: filter po datumu uplate, u oba načina (aktivne i sve)
+            string aktivne = Baza.Sql(DSUplata.GetAll(true, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31)));
+            Assert.Contains("[Extent1].[DatumUplate] >= @p__linq__0", aktivne);
+            Assert.Contains("[Extent1].[DatumUplate] <= @p__linq__1", aktivne);
+            Assert.Contains("[Extent1].[Aktivan] = 1", aktivne);
+            string sve = Baza.Sql(DSUplata.GetAll(false, new DateTime(2023, 1, 1), new DateTime(2023, 1, 31)));
+            Assert.Contains("[Extent1].[DatumUplate] >= @p__linq__0", sve);
+            Assert.Contains("[Extent1].[DatumUplate] <= @p__linq__1", sve);
+            Assert.DoesNotContain("[Extent1].[Aktivan] = 1", sve);
+        }
+
+        [Fact]
         public void VirtualSaldakontiPovezivanje_Poslovi()
         {
             Assert.Null(DSVirtualSaldakontiPovezivanje.GetAllVirtualSaldakontiPovezivanjeKUPCIRacuni(7, 7, 7));
