@@ -50,6 +50,14 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Djelatnik_SviInkasatori()
+        {
+            // i bez samo aktivnih traže se samo inkasatori
+            var sql = PoslaniSql.Snimi(() => Assert.ThrowsAny<EntityCommandExecutionException>(() => DSDjelatnik.GetAllDjelatnikInkasatori(false)));
+            Naredbe("Djelatnik", sql, "WHERE ([Extent1].[Inkasator] IS NOT NULL) AND (1 = [Extent1].[Inkasator])");
+        }
+
+        [Fact]
         public void DjelatnikInfo_Poslovi()
         {
             var sql = PoslaniSql.Snimi(() =>
@@ -292,6 +300,14 @@ namespace Program.Tests
                 "WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[KnjigaUra] = @p__linq__0)\n@p__linq__0=True", Aktivni,
                 "WHERE ([Extent1].[Aktivan] = 1) AND (([Extent1].[KnjigaUra] = 1) OR (LOWER([Extent1].[Opis]) LIKE N'%prolazna stavka%'))",
                 "WHERE ([Extent1].[Aktivan] = 1) AND ([Extent1].[KnjigaUra] <> 1)");
+        }
+
+        [Fact]
+        public void PozicijaPDV_SveIzKnjige()
+        {
+            // i s neaktivnima: samo pozicije tražene knjige
+            var sql = PoslaniSql.Snimi(() => Assert.Null(DSPozicijaPDV.GetAllList(true, false)));
+            Naredbe("PozicijaPdv", sql, "WHERE [Extent1].[KnjigaUra] = @p__linq__0\n@p__linq__0=True");
         }
 
         [Fact]

@@ -108,6 +108,15 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void ReportSyncOfAReportTheServerDoesNotHaveEndsCancelled()
+        {
+            // izvještaj 99 ne postoji na poslužitelju: sinkronizacija ne uspije i prozor završi s Cancel, ne s praznim izvještajem kao OK
+            DialogResult rezultat = DialogResult.None;
+            FormeNit.Pokreni(() => { rezultat = new ReportSync(99, null, true, false).ShowDialog(); }, 120);
+            Assert.Equal(DialogResult.Cancel, rezultat);
+        }
+
+        [Fact]
         public void BulkMailFillsThePartnerAndEndsInTheStandInsExport()
         {
             byte[] ios;

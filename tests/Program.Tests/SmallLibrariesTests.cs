@@ -92,6 +92,22 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void IbanFromZiroWithoutDashAndIbanChecksWithoutExceptions()
+        {
+            // žiro bez crtice: nijedna znamenka ne otpada
+            Assert.True(HelpBusinessMethods.Iban.TryConvertZiroToHRIban("10010051863000160", out string iban));
+            Assert.Equal("HR1210010051863000160", iban);
+            // oznaka države koje nema u tablici (mala slova): greška provjere umjesto iznimke
+            string greska = null;
+            Assert.False(HelpBusinessMethods.Iban.KontrolaIbanBroja("hr1210010051863000160", ref greska));
+            Assert.Equal("IBAN broj mora počinjati sa oznakom države ('HR')!", greska);
+            // crtice i prekratak broj: false umjesto iznimke
+            Assert.False(HelpBusinessMethods.Iban.ValidateIban("HR12-1001-0051-8630-0016-0"));
+            Assert.False(HelpBusinessMethods.Iban.ValidateIban("HR1"));
+            Assert.True(HelpBusinessMethods.Iban.ValidateIban("HR12 1001 0051 8630 0016 0"));
+        }
+
+        [Fact]
         public void LogRecordsNameTheCallingMethod()
         {
             LogArguments info = MainClass.GetInformationLogFinancijsko("Prijava.", "1", "Ivo");
