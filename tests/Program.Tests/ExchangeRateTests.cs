@@ -108,6 +108,34 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void TextListEndingWithANewLineKeepsAllItsRates()
+        {
+            // tečajna lista u tekstu (BankWebServiceLinks.HNBLink): zaglavlje (broj, datum utvrde, datum primjene), pa retci; zadnji redak završava novim retkom
+            string datoteka = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hnb_" + Guid.NewGuid().ToString("N") + ".dat");
+            System.IO.File.WriteAllText(datoteka, "251" + "30122022" + "31122022" + Environment.NewLine
+                + "348HUF100       1,878160       1,883810       1,889460" + Environment.NewLine
+                + "840USD001       7,043580       7,064770       7,085960" + Environment.NewLine);
+            try
+            {
+                var lista = RefreshTecajnaLista.GetContentFromLink(new Uri(datoteka).AbsoluteUri);
+
+                Assert.NotNull(lista);
+                Assert.Equal(2, lista.Count);
+                var huf = lista.Single(x => x.NazivValute == "HUF");
+                Assert.Equal("348", huf.SifraValute);
+                Assert.Equal("100", huf.FaktorValute);
+                Assert.Equal("1,883810", huf.SrednjiTecaj);
+                Assert.Equal("251", huf.BrojTecListe);
+                Assert.Equal(new DateTime(2022, 12, 30), huf.DatumUtvrde);
+                Assert.Equal("7,085960", lista.Single(x => x.NazivValute == "USD").ProdajniTecaj);
+            }
+            finally
+            {
+                System.IO.File.Delete(datoteka);
+            }
+        }
+
+        [Fact]
         public void UnreachableHnbGivesNoList()
         {
             HNBAPIRoutes.Server = "http://127.0.0.1:1";
