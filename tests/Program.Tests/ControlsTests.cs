@@ -21,6 +21,12 @@ namespace Program.Tests
                 OnKeyPress(e);
                 return e.Handled;
             }
+
+            public bool Tipke(Keys tipke)
+            {
+                var poruka = new Message();
+                return ProcessCmdKey(ref poruka, tipke);
+            }
         }
 
         private static TestBox NoviBox()
@@ -89,6 +95,28 @@ namespace Program.Tests
                 Assert.True(box.Pritisni('-'));
                 Assert.Equal("5.50", box.Text);
             }
+        }
+
+        [Fact]
+        public void NumericTextBoxReadOnlyPasteKeepsDigitsAndEmptyCopyDoesNotThrow()
+        {
+            FormeNit.Pokreni(() =>
+            {
+                using (TestBox box = NoviBox())
+                {
+                    box.ValueAsDcm = 1234.5m;
+                    box.ReadOnly = true;
+                    box.SelectionStart = 0;
+                    box.SelectionLength = 3;
+                    Assert.True(box.Tipke(Keys.Control | Keys.V));
+                    Assert.Equal(1234.5m, box.ValueAsDcm);
+
+                    box.ReadOnly = false;
+                    box.SelectionLength = 0;
+                    Assert.True(box.Tipke(Keys.Control | Keys.C));
+                    Assert.Equal(1234.5m, box.ValueAsDcm);
+                }
+            }, 120);
         }
 
         // Stupci grida (NXCustomDataGrid) vežu se na putanju svojstva ("Mjesto.Drzava.Naziv"); filtar i zbrojevi je čitaju s GetPropValue.
