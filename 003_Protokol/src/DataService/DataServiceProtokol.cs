@@ -684,7 +684,7 @@ namespace DataServiceProtokol
     }
     #endregion
     #region DSDMSUredi
-#if false // duplicate of VizitONE2-0/Services/DataService/DSDMSUredi.cs, which is built
+#if false // duplicate of DataServiceProtokol/DSDMSUredi.cs, which is built
     public static class DSDMSUredi
     {
         public static List<DMSUredi> GetAllDMSUredi(bool samoAktivni = true)
