@@ -13,7 +13,7 @@ using System.Windows.Controls;
 namespace QuavaRo
 {
     /// <summary>
-    /// Interaction logic for UCProjektii.xaml
+    /// Interaction logic for UCProjekti.xaml
     /// </summary>
     public partial class UCProjekti : System.Windows.Controls.UserControl
     {
