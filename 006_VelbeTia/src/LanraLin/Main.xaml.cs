@@ -176,7 +176,7 @@ namespace LanraLin
       int aOsvjeziZa = 0;
       private bool isBgwbwSyncOutboxSignedXmlsInitialized;
 
-      DispatcherTimer bwUserLogedInChecker = new DispatcherTimer();
+      DispatcherTimer tmrUserLogedInChecker = new DispatcherTimer();
       BackgroundWorker bwMain = new BackgroundWorker();
       BackgroundWorker bwLoadReportAssemblies = new BackgroundWorker();
       BackgroundWorker bwSyncOutboxSignedXmls = new BackgroundWorker();
@@ -1257,9 +1257,9 @@ namespace LanraLin
             int? razinaId = DSKorisnickaPrava.GetRazinaIDByKorisnikID(ERacunStatic.evvarenUser.KorisnikID, (int)ERacunStatic.AplikacijaID);
             if (razinaId != null) { ERacunStatic.KorisnikRazinaID = razinaId.Value; } else { ERacunStatic.KorisnikRazinaID = -1; }
             PosaljiPravaKomponentiZaOdluku(DSKorisnickaPrava.GetListaPravaByRazina(ERacunStatic.KorisnikRazinaID));
-            bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
-            bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-            bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+            tmrUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
+            tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+            tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
             DataServiceKPr.DSKorisnickaPrava.HandleSuperaAdminToAdmin();
             try
             {
@@ -1269,16 +1269,16 @@ namespace LanraLin
                {
                   NXMsgBox.Show(message);
                }
-               bwUserLogedInChecker.Start();
+               tmrUserLogedInChecker.Start();
             }
             catch
             {
                try
                {
-                  bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
-                  bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-                  bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
-                  bwUserLogedInChecker.Start();
+                  tmrUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Background, this.Dispatcher);
+                  tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+                  tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+                  tmrUserLogedInChecker.Start();
                }
                catch { }
             }
@@ -1312,7 +1312,7 @@ namespace LanraLin
 
       }
 
-      private void BwUserLogedInChecker_Tick(object sender, EventArgs e)
+      private void TmrUserLogedInChecker_Tick(object sender, EventArgs e)
       {
          try
          {
@@ -1327,17 +1327,17 @@ namespace LanraLin
             }
             else
             {
-               bwUserLogedInChecker.Start();
+               tmrUserLogedInChecker.Start();
             }
          }
          catch
          {
             try
             {
-               bwUserLogedInChecker = new DispatcherTimer();
-               bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-               bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
-               bwUserLogedInChecker.Start();
+               tmrUserLogedInChecker = new DispatcherTimer();
+               tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+               tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+               tmrUserLogedInChecker.Start();
             }
             catch { }
          }

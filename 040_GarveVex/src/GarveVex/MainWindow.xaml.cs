@@ -96,7 +96,7 @@ namespace GarveVex
 
         bool tekPokrenut = true;
 
-        DispatcherTimer bwUserLogedInChecker = new DispatcherTimer();
+        DispatcherTimer tmrUserLogedInChecker = new DispatcherTimer();
         private BackgroundWorker bwMain = new BackgroundWorker();
         private BackgroundWorker bwLoadReportAssemblies = new BackgroundWorker();
 
@@ -355,9 +355,9 @@ namespace GarveVex
                 }
                 PosaljiPravaKomponentiZaOdluku(DataServiceKPr.DSKorisnickaPrava.GetListaPravaByRazina(PutniNaloziStatic.KorisnikRazinaID));
 
-                bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-                bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-                bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+                tmrUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+                tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+                tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
 
                 DataServiceKPr.DSKorisnickaPrava.HandleSuperaAdminToAdmin();
                 try
@@ -368,16 +368,16 @@ namespace GarveVex
                     {
                         NXMsgBox.Show(retVal);
                     }
-                    bwUserLogedInChecker.Start();
+                    tmrUserLogedInChecker.Start();
                 }
                 catch
                 {
                     try
                     {
-                        bwUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
-                        bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-                        bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
-                        bwUserLogedInChecker.Start();
+                        tmrUserLogedInChecker = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
+                        tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+                        tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+                        tmrUserLogedInChecker.Start();
                     }
                     catch
                     {
@@ -531,7 +531,7 @@ namespace GarveVex
         {
         }
 
-        private void BwUserLogedInChecker_Tick(object sender, EventArgs e)
+        private void TmrUserLogedInChecker_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -546,17 +546,17 @@ namespace GarveVex
                     btnChangeUser_Click(null, null);
                 }
                 else
-                    bwUserLogedInChecker.Start();
+                    tmrUserLogedInChecker.Start();
             }
             catch
             {
                 try
                 {
-                    bwUserLogedInChecker.Stop();
-                    bwUserLogedInChecker = new DispatcherTimer();
-                    bwUserLogedInChecker.Tick += BwUserLogedInChecker_Tick;
-                    bwUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
-                    bwUserLogedInChecker.Start();
+                    tmrUserLogedInChecker.Stop();
+                    tmrUserLogedInChecker = new DispatcherTimer();
+                    tmrUserLogedInChecker.Tick += TmrUserLogedInChecker_Tick;
+                    tmrUserLogedInChecker.Interval = new TimeSpan(0, 0, 0, 15);
+                    tmrUserLogedInChecker.Start();
                 }
                 catch
                 {
