@@ -61,8 +61,7 @@ namespace NXFirstRunWizard
 
         protected DataGridView Tablica(string oznaka, string ime)
         {
-            DataGridView dgv = Dodaj(oznaka, new DataGridView { Height = 220, Width = 500, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill }, ime);
-            return dgv;
+            return Dodaj(oznaka, new DataGridView { Height = 220, Width = 500, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill }, ime);
         }
 
         protected static bool Provjera(StringBuilder greskaPoruka)
