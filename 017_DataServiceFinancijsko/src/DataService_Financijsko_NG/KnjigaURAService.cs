@@ -1531,7 +1531,7 @@ namespace DataServiceFinancijsko
                                         var ptkoz = DSKnjigaURA.GetPostavkeKnjizenjaForVrstuDcoumentFromMasterFin(knjiga.Dokument_Id.Value);
                                         if (ptkoz != null)
                                         {
-                                            if (ptkoz.GospodarskiDogadjajId == 2)
+                                            if (ptkoz.GospodarskiDogadjajId == PostavkeKnjizenjaVrsteDokumenta.PrijenosPorezneObveze)
                                             {
                                                 KnjigaIra iraCopy = new KnjigaIra();
                                                 iraCopy.DatumDokumenta = knjiga.DatumNastanka;
