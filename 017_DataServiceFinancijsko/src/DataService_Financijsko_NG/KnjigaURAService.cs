@@ -859,7 +859,7 @@ namespace DataServiceFinancijsko
                     .ToList()
                     .Where(x => x.Ulazni && x.Aktivan)
                         .FirstOrDefault();
-                    knjiga.Dokument_Id = (short)doktest.Id;
+                    knjiga.Dokument_Id = doktest.Id;
 
                 }
 
@@ -1157,7 +1157,7 @@ namespace DataServiceFinancijsko
                     .ToList()
                     .Where(x => x.Ulazni && x.Aktivan)
                         .FirstOrDefault();
-                    knjiga.Dokument_Id = (short)doktest.Id;
+                    knjiga.Dokument_Id = doktest.Id;
                 }
 
                 
@@ -1186,7 +1186,7 @@ namespace DataServiceFinancijsko
                 {
                     var doksd = DSDokumenti.GetDefault(true);
                     if (doksd != null)
-                        knjiga.Dokument_Id = (short)doksd.Id;
+                        knjiga.Dokument_Id = doksd.Id;
                     knjiga.Dokument = doksd;
 
                 }
@@ -1597,7 +1597,7 @@ namespace DataServiceFinancijsko
                                                 noviPortezIRAStavka.IznosPorezNeMozeSeOdbitiEUR = 0;
 
                                                 var pozIRA = GetReverseChargePozicijaPDV(rpu.PozicijaPdvId);
-                                                noviPortezIRAStavka.PozicijaPdvId = (int)pozIRA.Id;
+                                                noviPortezIRAStavka.PozicijaPdvId = pozIRA.Id;
 
                                                 noviPortezIRAStavka.NazivPorezneStope = porstopa.Naziv;
                                                 noviPortezIRAStavka.VrijednostPorezneStope = porstopa.VrijednostPorezneStope;

@@ -77,7 +77,7 @@ namespace DataServiceFinancijsko
             {
                 int? max = db.EvidencijaPremjestanjaDobara.Where(x => x.Aktivan).Max(x => x.Rbr);
                 if (max == null) return 1;
-                return (int)(max.Value + 1);
+                return max.Value + 1;
             }
             catch (Exception e)
             {
