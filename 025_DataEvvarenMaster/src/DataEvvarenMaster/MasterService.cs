@@ -498,9 +498,9 @@ namespace DataEvvarenMaster
         {
             try
             {
-                var aaa = db.Korisnik.Where(x => x.Id == korisnik.Id).Single();
-                aaa.Brojac += incrementFor;
-                korisnik.Brojac = aaa.Brojac;
+                var korisnikIzBaze = db.Korisnik.Where(x => x.Id == korisnik.Id).Single();
+                korisnikIzBaze.Brojac += incrementFor;
+                korisnik.Brojac = korisnikIzBaze.Brojac;
                 db.SaveChanges();
                 return true;
             }
