@@ -2,7 +2,7 @@ namespace MojERacun
 {
     /// <summary>
     /// Odabir API-ja: ePoslovanje umjesto moj-eRačuna (postavljaju ga WPostavkeKorisnika i Main u 006).
-    /// Prvi commit nema ruta ePoslovanja, pa APICommunicator uvijek radi s moj-eRačunom (README, "Known limits").
+    /// Rute ePoslovanja ne postoje, pa APICommunicator uvijek radi s moj-eRačunom (README, "Known limits").
     /// </summary>
     public static class APIRoutesAndStuff
     {
