@@ -354,7 +354,7 @@ namespace GarveVex
                         if (txtMjestoIzdavanja.SelectedItem != null)
                             newzaglavlje.MjestoIzdavanja_Id = (int)txtMjestoIzdavanja.SelectedValue;
                         if (txtDjelatnik.SelectedItem != null)
-                            newzaglavlje.Djelatnik_Id = (string)txtDjelatnik.SelectedValue.ToString();
+                            newzaglavlje.Djelatnik_Id = txtDjelatnik.SelectedValue.ToString();
                         if (txtDatumIzdavanja.SelectedDate.HasValue)
                             newzaglavlje.DatumIzdavanja = txtDatumIzdavanja.SelectedDate.Value;
                         if (txtPolazak.SelectedDate.HasValue)
@@ -432,7 +432,7 @@ namespace GarveVex
                         if (txtMjestoIzdavanja.SelectedItem != null)
                             item.MjestoIzdavanja_Id = (int)txtMjestoIzdavanja.SelectedValue;
                         if (txtDjelatnik.SelectedItem != null)
-                            item.Djelatnik_Id = (string)txtDjelatnik.SelectedValue.ToString();
+                            item.Djelatnik_Id = txtDjelatnik.SelectedValue.ToString();
                         if (txtDatumIzdavanja.SelectedDate.HasValue)
                             item.DatumIzdavanja = txtDatumIzdavanja.SelectedDate.Value;
                         if (txtPolazak.SelectedDate.HasValue)
