@@ -38,7 +38,7 @@ namespace B2GSendInvoicePKIClient
             return new RacunDostavljenInfo
             {
                 RacunId = int.TryParse(invoiceId, out id) ? id : (int?)null,
-                DatumVrijemeDostavljen = dostavljen ? vrijeme : null,
+                DatumVrijemeDostavljen = vrijeme,
                 StatusText = string.IsNullOrEmpty(statusText) ? statusCode : statusText,
                 Napomena = napomena
             };
