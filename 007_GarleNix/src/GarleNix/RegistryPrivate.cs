@@ -361,6 +361,30 @@ namespace GarleNix
 
         #region WRITE
         /// <summary>
+        /// Open a LOCAL_MACHINE key for writing; false when the open is refused
+        /// </summary>
+        /// <param name="path">SOFTWARE\Training Course</param>
+        /// <param name="throwException">Whether to rethrow exceptions instead of showing a message box</param>
+        private static bool OpenLocalMachineForWrite(string path, bool throwException, out Microsoft.Win32.RegistryKey registryKey)
+        {
+            registryKey = null;
+            try
+            {
+                registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(path, true);
+                return true;
+            }
+            catch (Exception e)
+            {
+                if (throwException)
+                    throw e;
+                else
+                    MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Write into Registry
         /// </summary>
         /// <param name="hive">LOCAL_MACHINE or CURRENT_USER</param>
@@ -373,20 +397,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -497,20 +509,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -621,20 +621,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -752,20 +740,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -822,20 +798,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -892,20 +856,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey + @"\" + subkeyFolder + @"\" + subFolder, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -962,20 +914,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString(), true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString(), throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -1032,20 +972,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
@@ -1102,20 +1030,8 @@ namespace GarleNix
         {
             if (hive == R.Hive.LOCAL_MACHINE)
             {
-                Microsoft.Win32.RegistryKey openedKey;
-                try
-                {
-                    openedKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, true);
-                }
-                catch (Exception e)
-                {
-                    if (throwException)
-                        throw e;
-                    else
-                        MessageBox.Show(e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                if (!OpenLocalMachineForWrite(key.ToString() + @"\" + subkey + @"\" + subkeyFolder, throwException, out Microsoft.Win32.RegistryKey openedKey))
                     return false;
-                }
 
                 using (Microsoft.Win32.RegistryKey registryKey = openedKey)
                 {
