@@ -170,7 +170,7 @@ namespace DataServiceEventLog
                 if(DataLogCommunicator.InsertInAppMessage(_args))
                 {
                     MessageBox.Show("Poruka uspješno poslana, odgovorit ćemo Vam u najkraćem mogućem roku!", "Poruka!", MessageBoxButton.OK, MessageBoxImage.Information);
-                    
+                    ResetData();
                 }
                 else
                 {
@@ -179,7 +179,6 @@ namespace DataServiceEventLog
                 
                 this.Cursor = Cursors.Arrow;
                 btnPosalji.IsEnabled = true;
-                ResetData();
             }
             catch
             {
