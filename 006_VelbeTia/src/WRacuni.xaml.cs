@@ -77,6 +77,17 @@ namespace LanraLin.VeleprodajniRacun
                     brojUgovora = dokZ.BrojUgovora;
                 }));
                 
+                if (poslSub == null)
+                {
+                    Dispatcher.Invoke(new Action(() =>
+                    {
+                        NXMsgBox.Show("Nedostaju podaci o poslovnom subjektu!", "Greška!", MessageBoxButton.OK, MessageBoxImage.Error);
+                        NXLoad.Hide();
+                    }));
+
+                    return;
+                }
+
                 int? intZaglavljeDokId = DSRobnoData.AddZaglavljeDokumentaAndReturnID(dokZ);
 
                 if (intZaglavljeDokId == null)

@@ -82,6 +82,15 @@ namespace LanraLin.VeleprodajniRacun
                     brojUgovora = dokZ.BrojUgovora;
                 });
 
+                if (poslSub == null)
+                {
+                    this.Dispatcher.Invoke(() =>
+                    {
+                        NXMsgBox.Show("Nedostaju podaci o poslovnom subjektu!", "Greška!", MessageBoxButton.OK, MessageBoxImage.Error);
+                        NXLoad.Hide();
+                    });
+                    return;
+                }
                 int? zagDokID = DataServiceRobno.DSRobnoData.AddZaglavljeDokumentaAndReturnID(dokZ);
                 if (zagDokID == null)
                 {
