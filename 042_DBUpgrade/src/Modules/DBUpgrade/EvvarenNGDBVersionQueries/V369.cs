@@ -4,6 +4,7 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries
     {
         public const string query = @"
 
+IF COL_LENGTH('BlagajnaStavke', 'ArhivskaGodina_Id') IS NULL
 ALTER TABLE [BlagajnaStavke] ADD [ArhivskaGodina_Id] [int] NULL
 ALTER TABLE [FinObracunKamataZaglavlje] ADD [ArhivskaGodina_Id] [int] NULL
 ALTER TABLE [ProtokolIzvod] ADD [ArhivskaGodina_Id] [int] NULL
