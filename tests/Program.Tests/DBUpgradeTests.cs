@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using DataManager;
 using DBUpgrade;
 using DBUpgrade.EvvarenNGDBVersionQueries;
@@ -45,6 +47,27 @@ namespace Program.Tests
             Assert.Contains("ADD UlaziUKnjige", Skripta(36));
             Assert.Contains("SET UlaziUKnjige = 1", Skripta(37));
             Assert.Equal(V390.query, Skripta(389));
+        }
+
+        [Fact]
+        public void UpgradeAddsNoColumnTwiceWithoutCheck()
+        {
+            // stupac koji je dodala ranija verzija: ponovni ADD bez provjere koja imenuje stupac (u 300 znakova prije) prekida nadogradnju
+            var dodani = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            var ponovljeni = new List<string>();
+            for (int v = 1; v < 390; v++)
+            {
+                string s = Skripta(v) ?? "";
+                foreach (Match m in Regex.Matches(s, @"ALTER TABLE \[?(?:dbo\]?\.\[?)?(\w+)\]?\s+ADD\s+\[?(?!CONSTRAINT|PRIMARY|UNIQUE|FOREIGN)(\w+)", RegexOptions.IgnoreCase))
+                {
+                    bool provjeren = s.Substring(Math.Max(0, m.Index - 300), Math.Min(300, m.Index)).IndexOf("'" + m.Groups[2].Value + "'", StringComparison.OrdinalIgnoreCase) >= 0;
+                    if (!dodani.Add(m.Groups[1].Value + "." + m.Groups[2].Value) && !provjeren)
+                        ponovljeni.Add((v + 1) + ": " + m.Groups[1].Value + "." + m.Groups[2].Value);
+                }
+            }
+            Assert.Empty(ponovljeni);
+            Assert.Contains("Protokol.VrstaPlacanja_Id", dodani);
+            Assert.Contains("BlagajnaStavke.DonosAzuriran", dodani);
         }
     }
 }
