@@ -69,5 +69,15 @@ namespace Program.Tests
             Assert.Contains("Protokol.VrstaPlacanja_Id", dodani);
             Assert.Contains("BlagajnaStavke.DonosAzuriran", dodani);
         }
+
+        [Fact]
+        public void V357FillsVizitSifraOfExistingRowsBeforeNotNullAndUnique()
+        {
+            // bez poslužitelja: redoslijed u skripti - stupac dodan kao NULL, postojeći redovi dobiju različite šifre, tek onda NOT NULL i UNIQUE
+            string s = Skripta(356);
+            int dodan = s.IndexOf("ADD VizitSifra varchar(10) NULL"), popunjen = s.IndexOf("SET VizitSifra = CAST(Id AS varchar(10))");
+            int obavezan = s.IndexOf("ALTER COLUMN VizitSifra varchar(10) NOT NULL"), jedinstven = s.IndexOf("ADD UNIQUE(VizitSifra)");
+            Assert.True(dodan >= 0 && dodan < popunjen && popunjen < obavezan && obavezan < jedinstven, s);
+        }
     }
 }

@@ -4,7 +4,9 @@ namespace DBUpgrade.EvvarenNGDBVersionQueries
     {
         public const string query = @"
 
-ALTER TABLE EskulapDokument ADD VizitSifra varchar(10) NOT NULL
+ALTER TABLE EskulapDokument ADD VizitSifra varchar(10) NULL
+EXEC('UPDATE EskulapDokument SET VizitSifra = CAST(Id AS varchar(10))')
+EXEC('ALTER TABLE EskulapDokument ALTER COLUMN VizitSifra varchar(10) NOT NULL')
 ALTER TABLE EskulapDokument ADD UNIQUE(VizitSifra)
 
 ";
