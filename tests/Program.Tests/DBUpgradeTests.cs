@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using DataManager;
 using DBUpgrade;
@@ -78,6 +79,18 @@ namespace Program.Tests
             int dodan = s.IndexOf("ADD VizitSifra varchar(10) NULL"), popunjen = s.IndexOf("SET VizitSifra = CAST(Id AS varchar(10))");
             int obavezan = s.IndexOf("ALTER COLUMN VizitSifra varchar(10) NOT NULL"), jedinstven = s.IndexOf("ADD UNIQUE(VizitSifra)");
             Assert.True(dodan >= 0 && dodan < popunjen && popunjen < obavezan && obavezan < jedinstven, s);
+        }
+
+        [Fact]
+        public void V286InterestRatesLeaveNoGapUpToEnd2022()
+        {
+            var stope = Regex.Matches(Skripta(285), @"SELECT \d+, '(\d{8}) 00:00:00\.000', '(\d{8}) 00:00:00\.000', NULL, NULL, ([\d.]+), 1").Cast<Match>()
+                .Select(m => (Od: DateTime.ParseExact(m.Groups[1].Value, "yyyyMMdd", null), Do: DateTime.ParseExact(m.Groups[2].Value, "yyyyMMdd", null),
+                    Stopa: decimal.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture))).OrderBy(x => x.Od).ToList();
+            for (int i = 1; i < stope.Count; i++)
+                Assert.Equal(stope[i - 1].Do.AddDays(1), stope[i].Od);
+            Assert.Equal(3.25m, stope.Single(x => x.Od == new DateTime(2019, 7, 1)).Stopa);
+            Assert.Equal(new DateTime(2022, 12, 31), stope.Last().Do);
         }
     }
 }
