@@ -1578,7 +1578,7 @@ namespace Evvaren.Reporting.DocumentData.PDVObrazac
             }
             catch
             {
-                return "0";
+                throw;
             }
 
         }
