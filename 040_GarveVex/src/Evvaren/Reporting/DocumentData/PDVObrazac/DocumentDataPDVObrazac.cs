@@ -849,8 +849,8 @@ namespace Evvaren.Reporting.DocumentData.PDVObrazac
         #endregion 213
 
         #region 214
-        #region Porez
-        obgs.Podatak214Porez = PDVObrazacQuery.ExecuteScalar(@"
+        #region Vrijednost
+        obgs.Podatak214Vrijednost = PDVObrazacQuery.ExecuteScalar(@"
         ---<Podatak214>
 
             --<Vrijednost>
@@ -867,8 +867,8 @@ namespace Evvaren.Reporting.DocumentData.PDVObrazac
             --</Vrijednost>", datumOD, datumDO);
         #endregion
 
-        #region Vrijednost
-        obgs.Podatak214Vrijednost = PDVObrazacQuery.ExecuteScalar(@"
+        #region Porez
+        obgs.Podatak214Porez = PDVObrazacQuery.ExecuteScalar(@"
 
 
 	            --<Porez>
