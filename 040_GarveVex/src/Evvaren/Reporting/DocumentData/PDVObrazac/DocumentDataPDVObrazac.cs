@@ -2004,8 +2004,7 @@ namespace Evvaren.Reporting.DocumentData.PDVObrazac
       }
       catch (Exception ex)
       {
-        
-
+        NXControlLibrary.UserControls.NXMsgBox.Show("4588 -" + ex.Message);
       }
     }
 
