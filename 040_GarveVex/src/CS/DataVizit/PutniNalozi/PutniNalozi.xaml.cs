@@ -404,13 +404,19 @@ namespace GarveVex
                     {
                         StringBuilder sbSpasi = new StringBuilder();
                         double? tecaj = DSTecajneListe.GetTecajByValutaID(drzava.ValutaId, DateTime.Today, ref sbSpasi, HNBAPIRoutes.HNBInternaSifraBanke);
+                        if (sbSpasi.Length > 0)
+                        {
+                            NXMsgBox.Show($"Nije moguće obračunati dnevnice!\r\n{sbSpasi.ToString()}", "Obračun!", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            LoadDataDnevnice();
+                            return;
+                        }
                         if (tecaj.HasValue)
                         {
                             ob.TecajVrijednost = Convert.ToDecimal(tecaj.Value);
                         }
                         else
                         {
-                            ob.TecajVrijednost = 0.00m;
+                            ob.TecajVrijednost = 1.00m;
                         }
 
                         ob.IznosUValuti = Math.Round(drzava.UkupnoDnevnica * drzava.IznosJedneDn, 2);
