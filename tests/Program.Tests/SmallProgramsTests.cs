@@ -168,5 +168,29 @@ namespace Program.Tests
             Assert.False(File.Exists(Path.Combine(dir, "ZalnotecConfiguratorUpdate.zip")));
             Directory.Delete(dir, true);
         }
+
+        /// <summary>038: korisnik zatvara prozor za vrijeme nadogradnje: prozor ostaje otvoren i pokaže upozorenje "Nemojte prekidati nadogradnju".</summary>
+        [Fact]
+        public void UpdaterStaysOpenWhenClosedDuringUpdate()
+        {
+            FormeNit.Pokreni(() =>
+            {
+                using (var forma = new UpdaterUTijeku())
+                {
+                    forma.Show();
+                    forma.Close();
+                    Assert.False(forma.IsDisposed);
+                    Assert.True(forma.Visible);
+                    Assert.True(forma.Controls["lblWarn"].Visible);
+                }
+            }, 60);
+        }
+
+        /// <summary>Updater u tijeku nadogradnje: Load ne pokreće preuzimanje (ono završava gašenjem aplikacije, Application.Exit).</summary>
+        private class UpdaterUTijeku : SyviVia.frmUpdater
+        {
+            public UpdaterUTijeku() : base(false, "", 7) { }
+            protected override void OnLoad(EventArgs e) { }
+        }
     }
 }

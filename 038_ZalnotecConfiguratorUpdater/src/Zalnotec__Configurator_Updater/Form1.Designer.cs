@@ -122,6 +122,7 @@ namespace SyviVia
             this.Name = "frmUpdater";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Updater";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmUpdater_FormClosing);
             this.Load += new System.EventHandler(this.frmUpdater_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
