@@ -35,6 +35,21 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>013: prijave kojima pretraga provjerava poslužitelje i koje zapisuje u registar su u postavkama programa (iste vrijednosti), a ne u samom programu.</summary>
+        [Fact]
+        public void AutoSetupAccountsComeFromSettings()
+        {
+            string exe = typeof(frmAutoSetup).Assembly.Location;
+            var postavke = System.Configuration.ConfigurationManager.OpenExeConfiguration(exe).AppSettings.Settings;
+            var bajtovi = System.Text.Encoding.GetEncoding(28591); // bajt po znak: tražimo UTF-16 literal u datoteci programa
+            string program = bajtovi.GetString(File.ReadAllBytes(exe));
+            foreach (var (kljuc, vrijednost) in new[] { ("VizitBisUser", "VizitBisUser"), ("VizitBisPassword", "<VIZITBIS_DB_PASSWORD>"), ("EvvarenPassword", "<EVVAREN_DB_PASSWORD>") })
+            {
+                Assert.Equal(vrijednost, postavke[kljuc]?.Value);
+                if (kljuc.EndsWith("Password")) Assert.DoesNotContain(bajtovi.GetString(System.Text.Encoding.Unicode.GetBytes(vrijednost)), program);
+            }
+        }
+
         private const string NetKljuc = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
 
         /// <summary>Postavlja vrijednosti ključa .NET-a za vrijeme akcije, a zatim vraća one koje su bile (ili briše ključ koji nije postojao).</summary>

@@ -51,8 +51,8 @@ namespace InstallShield_Base64_encoder__GUI_
         {
             List<SQLServer> result = new List<SQLServer>();
 
-            string user = "VizitBisUser";
-            string pswd = "<VIZITBIS_DB_PASSWORD>";
+            string user = System.Configuration.ConfigurationManager.AppSettings["VizitBisUser"];
+            string pswd = System.Configuration.ConfigurationManager.AppSettings["VizitBisPassword"];
             string db = "VizitMaster";
             string listenerDatabase = "master";
             string connectionString = string.Empty;
@@ -132,8 +132,8 @@ namespace InstallShield_Base64_encoder__GUI_
         {
             List<SQLServer> result = new List<SQLServer>();
 
-            string user = "evvaren";
-            string pswd = "<EVVAREN_DB_PASSWORD>";
+            string user = System.Configuration.ConfigurationManager.AppSettings["EvvarenUser"];
+            string pswd = System.Configuration.ConfigurationManager.AppSettings["EvvarenPassword"];
             string db = "VizitMaster";
             string listenerDatabase = "master";
             string connectionString = string.Empty;
@@ -390,15 +390,15 @@ namespace InstallShield_Base64_encoder__GUI_
                         if (serv.InstanceName == "" || serv.InstanceName == string.Empty || serv.InstanceName == null)
                         {
                             firstpart = serv.ServerName;
-                            user = "VizitBisUser";
-                            pswd = "<VIZITBIS_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["VizitBisUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["VizitBisPassword"];
                             
                         }
                         else
                         {
                             firstpart = serv.ServerName + "\\"+ serv.InstanceName;
-                            user = "VizitBisUser";
-                            pswd = "<VIZITBIS_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["VizitBisUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["VizitBisPassword"];
                             
                         }
                         break;
@@ -407,15 +407,15 @@ namespace InstallShield_Base64_encoder__GUI_
                         if (serv.InstanceName == "" || serv.InstanceName == string.Empty || serv.InstanceName == null)
                         {
                             firstpart = serv.ServerName;
-                            user = "evvaren";
-                            pswd = "<EVVAREN_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["EvvarenUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["EvvarenPassword"];
 
                         }
                         else
                         {
                             firstpart = serv.ServerName + "\\" + serv.InstanceName;
-                            user = "evvaren";
-                            pswd = "<EVVAREN_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["EvvarenUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["EvvarenPassword"];
 
                         }
                         break;
