@@ -43,7 +43,7 @@ namespace Program.Tests
             var postavke = System.Configuration.ConfigurationManager.OpenExeConfiguration(exe).AppSettings.Settings;
             var bajtovi = System.Text.Encoding.GetEncoding(28591); // bajt po znak: tražimo UTF-16 literal u datoteci programa
             string program = bajtovi.GetString(File.ReadAllBytes(exe));
-            foreach (var (kljuc, vrijednost) in new[] { ("VizitBisUser", "VizitBisUser"), ("VizitBisPassword", "<VIZITBIS_DB_PASSWORD>"), ("EvvarenPassword", "<EVVAREN_DB_PASSWORD>") })
+            foreach (var (kljuc, vrijednost) in new[] { ("VizitBisUser", "VizitBisUser"), ("VizitBisPassword", "<VIZITBIS_DB_PASSWORD>"), ("EvvarenPassword", "<EVVAREN_DB_PASSWORD>"), ("FipsUser", "sa"), ("FipsPassword", "<FIPS_DB_PASSWORD>"), ("DaPassword", "<DA_DB_PASSWORD>") })
             {
                 Assert.Equal(vrijednost, postavke[kljuc]?.Value);
                 if (kljuc.EndsWith("Password")) Assert.DoesNotContain(bajtovi.GetString(System.Text.Encoding.Unicode.GetBytes(vrijednost)), program);

@@ -213,8 +213,8 @@ namespace InstallShield_Base64_encoder__GUI_
         {
             List<SQLServer> result = new List<SQLServer>();
 
-            string user = "sa";
-            string pswd = "<FIPS_DB_PASSWORD>";
+            string user = System.Configuration.ConfigurationManager.AppSettings["FipsUser"];
+            string pswd = System.Configuration.ConfigurationManager.AppSettings["FipsPassword"];
             string db = "VizitMaster";
             string listenerDatabase = "master";
             string connectionString = string.Empty;
@@ -293,8 +293,8 @@ namespace InstallShield_Base64_encoder__GUI_
         {
             List<SQLServer> result = new List<SQLServer>();
 
-            string user = "sa";
-            string pswd = "<DA_DB_PASSWORD>";
+            string user = System.Configuration.ConfigurationManager.AppSettings["DaUser"];
+            string pswd = System.Configuration.ConfigurationManager.AppSettings["DaPassword"];
             string db = "VizitMaster";
             string listenerDatabase = "master";
             string connectionString = string.Empty;
@@ -424,15 +424,15 @@ namespace InstallShield_Base64_encoder__GUI_
                         if (serv.InstanceName == "" || serv.InstanceName == string.Empty || serv.InstanceName == null)
                         {
                             firstpart = serv.ServerName;
-                            user = "sa";
-                            pswd = "<FIPS_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["FipsUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["FipsPassword"];
 
                         }
                         else
                         {
                             firstpart = serv.ServerName + "\\" + serv.InstanceName;
-                            user = "sa";
-                            pswd = "<FIPS_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["FipsUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["FipsPassword"];
 
                         }
                         break;
@@ -441,15 +441,15 @@ namespace InstallShield_Base64_encoder__GUI_
                         if (serv.InstanceName == "" || serv.InstanceName == string.Empty || serv.InstanceName == null)
                         {
                             firstpart = serv.ServerName;
-                            user = "sa";
-                            pswd = "<DA_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["DaUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["DaPassword"];
 
                         }
                         else
                         {
                             firstpart = serv.ServerName + "\\" + serv.InstanceName;
-                            user = "sa";
-                            pswd = "<DA_DB_PASSWORD>";
+                            user = System.Configuration.ConfigurationManager.AppSettings["DaUser"];
+                            pswd = System.Configuration.ConfigurationManager.AppSettings["DaPassword"];
 
                         }
                         break;
