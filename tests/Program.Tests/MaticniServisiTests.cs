@@ -290,7 +290,7 @@ namespace Program.Tests
             var sql = PoslaniSql.Snimi(() =>
             {
                 Assert.ThrowsAny<EntityException>(() => DSPozicijaPDV.Delete(new PozicijaPdv { Id = 7, Opis = "Prolazna stavka" }));
-                DSPozicijaPDV.Deactivate(new Banka { Id = 7 });
+                DSPozicijaPDV.Deactivate(new PozicijaPdv { Id = 7, Opis = "Prolazna stavka" });
                 Assert.Null(DSPozicijaPDV.GetAllList(true, true));
                 Assert.Null(DSPozicijaPDV.GetAllList());
                 Assert.Null(DSPozicijaPDV.GetAllListKnjigaURA());

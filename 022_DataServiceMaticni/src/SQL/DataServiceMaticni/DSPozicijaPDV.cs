@@ -23,7 +23,7 @@ namespace DataServiceMaticni
                 throw;
             }
         }
-        public static void Deactivate(Banka item)
+        public static void Deactivate(PozicijaPdv item)
         {
             try
             {
