@@ -89,8 +89,11 @@ namespace NXControlLibrary.UserControls
                 }
                 try
                 {
-                    _selectedDate.Value.AddHours(txtHour.ValueAsI32);
-                    _selectedDate.Value.AddMinutes(txtMinutes.ValueAsI32);
+                    if (timePicking && _selectedDate.Value.TimeOfDay == TimeSpan.Zero)
+                    {
+                        _selectedDate = _selectedDate.Value.AddHours(txtHour.ValueAsI32);
+                        _selectedDate = _selectedDate.Value.AddMinutes(txtMinutes.ValueAsI32);
+                    }
                 }
                 catch
                 {
