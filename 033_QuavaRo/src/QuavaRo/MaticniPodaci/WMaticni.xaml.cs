@@ -512,7 +512,11 @@ namespace Evvaren.Views.MaticniPodaci
                             NXLoad.Show("Osvježavam tečajnu listu...", false);
                             try
                             {
-                                NXDeviznoClass.AzurirajTecajnuListuZaDan(DateTime.Today);
+                                if (!NXDeviznoClass.AzurirajTecajnuListuZaDan(DateTime.Today))
+                                {
+                                    NXLoad.Hide();
+                                    NXMsgBox.Show("Tečajna lista nije uspješno ažurirana!", "Tečajna lista!", MessageBoxButton.OK, MessageBoxImage.Warning);
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -542,7 +546,11 @@ namespace Evvaren.Views.MaticniPodaci
                                 OdabirDanaTecajneListe window = new OdabirDanaTecajneListe();
                                 if (window.ShowDialog() == true && window.OdabraniDatum.HasValue)
                                 {
-                                    NXDeviznoClass.AzurirajTecajnuListuZaDan(window.OdabraniDatum.Value);
+                                    if (!NXDeviznoClass.AzurirajTecajnuListuZaDan(window.OdabraniDatum.Value))
+                                    {
+                                        NXLoad.Hide();
+                                        NXMsgBox.Show("Tečajna lista nije uspješno ažurirana!", "Tečajna lista!", MessageBoxButton.OK, MessageBoxImage.Warning);
+                                    }
                                 }
                                 NXLoad.Hide();
                                 LoadData();
