@@ -93,7 +93,7 @@ namespace DataServiceFinancijsko
                         db.SaveChanges();
                     }
 
-                    if (genDnevnik)
+                    if (genDnevnik && item.MjestoTroskaID != null)
                     {
                         DnevnikRadna dnevnik = new DnevnikRadna()
                         {
@@ -363,7 +363,7 @@ namespace DataServiceFinancijsko
                         currentDnevnik.PotrazujeEUR = item.UlazEUR;
                         currentDnevnik.DugujeDevizno = item.IzlazDevizno;
                         currentDnevnik.PotrazujeDevizno = item.UlazDevizno;
-                        currentDnevnik.MjestoTroska_Id = item.MjestoTroskaID.Value;
+                        currentDnevnik.MjestoTroska_Id = item.MjestoTroskaID ?? currentDnevnik.MjestoTroska_Id;
                         currentDnevnik.Konto_Id = (short?)item.KontniPlan_Id;
                         currentDnevnik.Opis = item.Napomena;
                         currentDnevnik.KnjigaIra_Id = null;
@@ -380,7 +380,7 @@ namespace DataServiceFinancijsko
 
                         DSDnevnikRadna.Update(currentDnevnik);
                     }
-                    else
+                    else if (item.MjestoTroskaID != null)
                     {
                         DnevnikRadna dnevnik = new DnevnikRadna()
                         {
